@@ -1,0 +1,12 @@
+using EvvaRex.SalesGear.Domain.RiskAdvice;
+using EvvaRex.SalesGear.Windows.Core;
+
+namespace EvvaRex.SalesGear.Windows.RiskAdvice
+{
+    /// <summary>
+    /// Non-generic base so the designer can host a view over BusinessOverheadsReplacerNeed.
+    /// </summary>
+    public class BusinessOverheadSubjView : SubjectView<BusinessOverheadsReplacerNeed>
+    {
+    }
+}

@@ -1,0 +1,48 @@
+namespace EvvaRex.SalesGear.Core
+{
+    public class UserModes : ReferenceObjectList<UserMode, int>
+    {
+        UserModes()
+        {
+            var userMode = new UserMode(id__1) { Description = "Submit to Branch / Support Person" };
+            InnerList.Add(userMode);
+
+            userMode = new UserMode(id__3) { Description = "Submit to EvvaRex H/O" };
+            InnerList.Add(userMode);
+
+            userMode = new UserMode(id__2) { Description = "Branch/Support Person - Submit to H/O" };
+            InnerList.Add(userMode);
+        }
+
+        static UserModes _default;
+
+        public static UserModes Items
+        {
+            get { return _default ?? (_default = new UserModes()); }
+        }
+
+        public const int id__1 = 1;
+        public const int id__3 = 3;
+        public const int id__2 = 2;
+
+        public static UserMode _1
+        {
+            get { return Items[id__1]; }
+        }
+
+        public static UserMode _3
+        {
+            get { return Items[id__3]; }
+        }
+
+        public static UserMode _2
+        {
+            get { return Items[id__2]; }
+        }
+
+        public static UserMode GetItem(int key)
+        {
+            return Items[key];
+        }
+    }
+}

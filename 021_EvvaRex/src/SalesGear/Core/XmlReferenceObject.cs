@@ -1,0 +1,13 @@
+using System;
+using Microsoft.Practices.Unity;
+
+namespace EvvaRex.SalesGear.Core
+{
+    public abstract class XmlReferenceObject<T> : ReferenceObject<T> where T : IComparable
+    {
+        [InjectionConstructor]
+        protected XmlReferenceObject() { }
+
+        protected XmlReferenceObject(T id) : base(id) { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvvaRex.SalesGear.Reference.Shared
+{
+    /// <summary>
+    /// Explicit numbers keep stored or serialized values stable.
+    /// </summary>
+    public enum LicenseType
+    {
+        LIFE = 0,
+        LISP = 1
+    }
+}

@@ -1,0 +1,15 @@
+namespace EvvaRex.SalesGear.Reference.Shared
+{
+    /// <summary>
+    /// Explicit numbers keep stored values stable when members are added.
+    /// </summary>
+    public enum SellType
+    {
+        STANDALONE = 0,
+        RA = 1,
+        PRESPEN = 2,
+        PRESPRO = 3,
+        ANNUITY = 4,
+        ACCELERATOR = 5,
+    }
+}

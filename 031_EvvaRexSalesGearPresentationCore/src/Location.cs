@@ -1,0 +1,11 @@
+namespace EvvaRex.SalesGear.Presentation.Core
+{
+    /// <summary>
+    /// Tells whether an item is appended or inserted at a position.
+    /// </summary>
+    public enum Location
+    {
+        Add=0,
+        Insert =1
+    }
+}

@@ -1,0 +1,14 @@
+namespace EvvaRex.SalesGear.Domain.Work.Roles.Info
+{
+	/// <summary>
+	/// Role codes; the numeric values are fixed.
+	/// </summary>
+	public enum RoleType
+	{
+		BO = 0,
+		CP = 1,
+		LC = 2,
+		BE = 3,
+		AC = 4
+	}
+}

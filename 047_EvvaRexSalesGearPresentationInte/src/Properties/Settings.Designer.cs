@@ -1,0 +1,48 @@
+namespace EvvaRex.SalesGear.Presentation.Intermediary.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+    [global::System.Configuration.SettingsGroupNameAttribute("EvvaRex.SalesGear.Windows.Main.Properties.Settings")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public int UserMode {
+            get {
+                return ((int)(this["UserMode"]));
+            }
+            set {
+                this["UserMode"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Guid LastIntermediary {
+            get {
+                return ((global::System.Guid)(this["LastIntermediary"]));
+            }
+            set {
+                this["LastIntermediary"] = value;
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string Territories {
+            get {
+                return ((string)(this["Territories"]));
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvvaRex.SalesGear.Calculators
+{
+    /// <summary>
+    /// Empty base class with a protected constructor.
+    /// </summary>
+    public abstract class BaseNettInvestmentAmount
+    {
+        protected BaseNettInvestmentAmount()
+        {
+        }
+    }
+}
