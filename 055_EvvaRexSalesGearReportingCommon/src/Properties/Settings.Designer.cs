@@ -59,7 +59,7 @@ namespace EvvaRex.SalesGear.Reporting.Common.Properties {
         }
     }
 }
-namespace EvvaRex.SalesGear.Reporting.Common.Properties {
+namespace EvvaRex.SalesGear.Reporting.Common {
     using System;
     
     
