@@ -66,14 +66,20 @@ namespace BranoMex.Hydra
     }
 
     /// <summary>
-    /// The interface references are cleared before FreeLibrary because their code lives in the dll
-    /// being unloaded.
+    /// The interface references are released before FreeLibrary because their code lives in the dll
+    /// being unloaded; the runtime would otherwise release them later, into the unloaded code.
     /// </summary>
     public override void Dispose()
     {
       base.Dispose();
       if (fDllHandle != IntPtr.Zero)
       {
+        foreach (UnmanagedPluginDescriptor lPlugin in fPlugins)
+          Marshal.ReleaseComObject(lPlugin.UnmanagedDescriptor);
+        if (fUnmanagedModuleController != null)
+          Marshal.ReleaseComObject(fUnmanagedModuleController);
+        if (fUnmanagedModule != null)
+          Marshal.ReleaseComObject(fUnmanagedModule);
         fUnmanagedModuleController = null;
         fUnmanagedModule = null;
 

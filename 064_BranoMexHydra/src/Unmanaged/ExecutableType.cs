@@ -1,5 +1,4 @@
 using BranoMex.Hydra.CrossPlatform;
-using BranoMex.Hydra.Win32;
 
 namespace BranoMex.Hydra.Unmanaged {
     /// <summary>
