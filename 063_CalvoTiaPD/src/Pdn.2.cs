@@ -53,7 +53,7 @@ namespace CalvoTia.PD {
 
             RecNo = 0;
             Graphics.EnumerateMetafileProc pEnumCallback = new Graphics.EnumerateMetafileProc(EnhMetafileProc);
-            MetaGr.EnumerateMetafile(metafile, new Rectangle(0, 0, iWidth, iHeight), pEnumCallback);
+            Win32.EnumerateMetafile(MetaGr, metafile, new Rectangle(0, 0, iWidth, iHeight), pEnumCallback);
 
             // The Graphics is disposed before the old bitmap is put back and the bitmap and DC are
             // deleted, so GDI objects are released in reverse order of creation.
@@ -171,7 +171,7 @@ namespace CalvoTia.PD {
                         pc.StrRectangle Rec = new pc.StrRectangle();
                         Rec = (pc.StrRectangle)Marshal.PtrToStructure(pData, typeof(pc.StrRectangle));
                         if (type == EmfPlusRecordType.EmfRoundRect) {
-                            int pEll = (int)pData + Marshal.SizeOf(Rec);
+                            long pEll = (long)pData + Marshal.SizeOf(Rec);
                             EllipseWidth = Marshal.ReadInt32((IntPtr)pEll);
                             EllipseHeight = Marshal.ReadInt32((IntPtr)(pEll + 4));
                         }
@@ -255,7 +255,7 @@ namespace CalvoTia.PD {
                     } else if (type == EmfPlusRecordType.EmfGdiComment && RecordHolds(pData, DataSize, 4)) {
                         int DataLen;
                         // The first 4 bytes of the comment hold its data length; the body follows.
-                        IntPtr pBody = (IntPtr)((int)pData + 4);
+                        IntPtr pBody = (IntPtr)((long)pData + 4);
                         pc.StrPdfBkm Bkm;
                         pc.StrPdfHlink Link;
                         pc.StrPdfFontId FId;
@@ -349,7 +349,7 @@ namespace CalvoTia.PD {
             // The record is replayed into the back-buffer DC unless a handler set played; this
             // keeps the clip region read by PreProcess and later records in step with what was
             // written to the PDF.
-            if(!played)metafile.PlayRecord(type, flags, DataSize, pDataArr);
+            if(!played)Win32.PlayRecord(hMetaDC, type, flags, DataSize, pDataArr);
             RecNo++;
             return true;
         }
@@ -388,7 +388,7 @@ namespace CalvoTia.PD {
                             // rectangle, so only the bounding box of the clip is used, not its
                             // separate rectangles.
                             int iOffset = 16;
-                            IntPtr buf2 = (IntPtr)((int)buf + iOffset);
+                            IntPtr buf2 = (IntPtr)((long)buf + iOffset);
                             pc.StrRectangle rec = new pc.StrRectangle();
                             rec = (pc.StrRectangle)Marshal.PtrToStructure(buf2, typeof(pc.StrRectangle));
                             pPt[0].x = rec.BoundsLeft; pPt[0].y = rec.BoundsTop;

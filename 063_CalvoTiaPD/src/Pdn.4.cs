@@ -889,7 +889,8 @@ namespace CalvoTia.PD
 		internal bool DoFillRgn(Int32 DataSize, IntPtr pData)
 		{
 			ClsPdfOut pPdfOut = pPdf;
-			int		i, nCount, Indx;
+			int		i, nCount;
+			long	Indx;
 			RECT	pRect = new RECT();
 			string	str;
 			Int32	Width, Height;
@@ -922,7 +923,7 @@ namespace CalvoTia.PD
 			
 			nColor = HandleTable[Marks.ihBrush].color;
 
-			Indx = (int) pData + Marshal.SizeOf(RgnHeader);
+			Indx = (long) pData + Marshal.SizeOf(RgnHeader);
 			for (i=0; i < nCount; i++)
 			{
 				pRect = (RECT) Marshal.PtrToStructure((IntPtr)Indx,typeof(RECT));

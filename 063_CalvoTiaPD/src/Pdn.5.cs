@@ -13,7 +13,6 @@ namespace CalvoTia.PD
     using Region = System.Drawing.Region;
     using Rectangle = System.Drawing.Rectangle;
     using System.Windows.Forms;
-    using PdnRcDll;
 
     public partial class Pdn : CalvoTia.PD.COp
     {

@@ -628,12 +628,12 @@ namespace CalvoTia.PD
             // Record offsets count from the record start, but pData points past the 8-byte header,
             // so the header size is taken off.
             offset = bb.offBmiSrc - (uint)HeaderSize;
-            BitmapInfo = (IntPtr)((int)pData + offset);
+            BitmapInfo = (IntPtr)((long)pData + offset);
             offset = bb.offBitsSrc - (uint)HeaderSize;
-            BitmapBits = (IntPtr)((int)pData + offset);
+            BitmapBits = (IntPtr)((long)pData + offset);
             pdata = new byte[bb.cbBitsSrc];
 
-            Marshal.Copy((IntPtr) ( (int)pData+offset),pdata,0,(int)bb.cbBitsSrc);
+            Marshal.Copy((IntPtr) ( (long)pData+offset),pdata,0,(int)bb.cbBitsSrc);
 
             bool ret = WriteImage(bb.xSrc, bb.ySrc, bb.cxDest, bb.cyDest, bb.xDest, bb.yDest, bb.cxDest, bb.cyDest, BitmapInfo, BitmapBits,pdata, (int)bb.dwRop, (int)bb.iUsageSrc);
 
@@ -653,12 +653,12 @@ namespace CalvoTia.PD
                 !RecordRangeFits(DataSize, HeaderSize, bb.offBitsSrc, bb.cbBitsSrc))
                 return false;
             offset = bb.offBmiSrc - (uint)HeaderSize;
-            BitmapInfo = (IntPtr)((int)pData + offset);
+            BitmapInfo = (IntPtr)((long)pData + offset);
             offset = bb.offBitsSrc - (uint)HeaderSize;
-            BitmapBits = (IntPtr)((int)pData + offset);
+            BitmapBits = (IntPtr)((long)pData + offset);
             pdata = new byte[bb.cbBitsSrc];
 
-            Marshal.Copy((IntPtr)((int)pData + offset), pdata, 0, (int)bb.cbBitsSrc);
+            Marshal.Copy((IntPtr)((long)pData + offset), pdata, 0, (int)bb.cbBitsSrc);
 
             bool ret = WriteImage(bb.xSrc, bb.ySrc, bb.cxSrc, bb.cySrc, 
                 bb.xDest, bb.yDest, bb.cxDest, bb.cyDest, BitmapInfo, BitmapBits, pdata, (int)bb.dwRop, (int)bb.iUsageSrc);
@@ -679,12 +679,12 @@ namespace CalvoTia.PD
                 !RecordRangeFits(DataSize, HeaderSize, bb.offBitsSrc, bb.cbBitsSrc))
                 return false;
             offset = bb.offBmiSrc - (uint)HeaderSize;
-            BitmapInfo = (IntPtr)((int)pData + offset);
+            BitmapInfo = (IntPtr)((long)pData + offset);
             offset = bb.offBitsSrc - (uint)HeaderSize;
-            BitmapBits = (IntPtr)((int)pData + offset);
+            BitmapBits = (IntPtr)((long)pData + offset);
             pdata = new byte[bb.cbBitsSrc];
 
-            Marshal.Copy((IntPtr)((int)pData + offset), pdata, 0, (int)bb.cbBitsSrc);
+            Marshal.Copy((IntPtr)((long)pData + offset), pdata, 0, (int)bb.cbBitsSrc);
 
             bool ret = WriteImage(bb.xSrc, bb.ySrc, bb.cxSrc, bb.cySrc, 
                 bb.xDest, bb.yDest, bb.cxDest, bb.cyDest, BitmapInfo, BitmapBits, pdata, (int)bb.dwRop, (int)bb.iUsageSrc);
@@ -726,7 +726,7 @@ namespace CalvoTia.PD
                 a = new byte[DataSize];
                 Marshal.Copy(pData, a, 0, DataSize);
             }
-            metafile.PlayRecord(type, flags, DataSize, a);
+            Win32.PlayRecord(hMetaDC, type, flags, DataSize, a);
             played = true;
             if (False(hMetaDC))
                 hMetaDC = GetMetaDC();

@@ -211,7 +211,7 @@ namespace CalvoTia
                     {
                         /* get color values */
 
-                        pBitsCompressed = (IntPtr) (((uint) (int) pInfoPtr + System.Runtime.InteropServices.Marshal.SizeOf(pInfo)));
+                        pBitsCompressed = (IntPtr) (((long) pInfoPtr + System.Runtime.InteropServices.Marshal.SizeOf(pInfo)));
 
                         x = 1 << ColorUsed;
 
@@ -232,7 +232,7 @@ namespace CalvoTia
                             // Reading from DIB table
                             pColor[idx] = new pc.RGBQUAD();
                             pColor[idx] = (pc.RGBQUAD) System.Runtime.InteropServices.Marshal.PtrToStructure(
-                                (IntPtr) (((uint) (int) pBitsCompressed) + idx*System.Runtime.InteropServices.Marshal.SizeOf(pColor[idx])),
+                                (IntPtr) (((long) pBitsCompressed) + idx*System.Runtime.InteropServices.Marshal.SizeOf(pColor[idx])),
                                 typeof (pc.RGBQUAD));
                         }
                     }
