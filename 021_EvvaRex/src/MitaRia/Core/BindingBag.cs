@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using EvvaRex.MitaRia.Core.Data;
+using EvvaRex.SalesGear.Core.Data;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Binding list of entities that raises add, change, remove and clear events and keeps each

@@ -1,7 +1,7 @@
 using System;
-using EvvaRex.MitaRia.Core.Validation;
+using EvvaRex.SalesGear.Core.Validation;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// At most one child rule per method; the child type is optional and passed as null when omitted.

@@ -1,7 +1,7 @@
 using System;
-using EvvaRex.MitaRia.Core.Validation;
+using EvvaRex.SalesGear.Core.Validation;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Several collection rules may sit on one method; without a child type the base receives null.

@@ -1,6 +1,6 @@
 using System;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Carries the old and new value of a change so handlers can compare both.

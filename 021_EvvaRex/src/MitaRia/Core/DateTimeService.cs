@@ -1,6 +1,6 @@
 using System;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Clock over the system local time; CurrentDate has no time part.

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   public static class Email
   {

@@ -1,6 +1,6 @@
 using System;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Marker on a class; carries no data, only its presence matters.

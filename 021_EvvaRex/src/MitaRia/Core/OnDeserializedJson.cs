@@ -1,6 +1,6 @@
 using System;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Marks the method hooked as the after-deserialization callback.

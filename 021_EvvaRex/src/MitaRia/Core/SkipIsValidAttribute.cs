@@ -1,6 +1,6 @@
 using System;
 
-namespace EvvaRex.MitaRia.Core
+namespace EvvaRex.SalesGear.Core
 {
   /// <summary>
   /// Marker on a property; carries no data, only its presence matters.

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using ActiveSharp.PropertyMapping;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Core.EventBroker;
@@ -51,10 +51,21 @@ namespace EvvaRex.SalesGear.Core
         }
 
         /// <summary>
+        /// Unity calls every [InjectionMethod] of the class chain, the subclass's first: an
+        /// override of Initialise carrying the attribute has then run, so Initialise runs here
+        /// only when none did, once per object.
+        /// </summary>
+        [InjectionMethod]
+        public void InitialiseOnce(IUnityContainer iocContainer)
+        {
+            if (_iocContainer == null)
+                Initialise(iocContainer);
+        }
+
+        /// <summary>
         /// Setup ioc container and any other dependencies.
         /// </summary>
         /// <param name="iocContainer"></param>
-        [InjectionMethod]
         public virtual void Initialise(IUnityContainer iocContainer)
         {
             _iocContainer = iocContainer;
@@ -387,7 +398,7 @@ namespace EvvaRex.SalesGear.Core
             if (newValue > MaxDateAllowed)
                 newValue = MaxDateAllowed;
 
-            SetValue(ref value, newValue);
+            SetValue(ref value, newValue, true);
         }
 
         /// <summary>
@@ -407,7 +418,7 @@ namespace EvvaRex.SalesGear.Core
                     newValue = MaxDateAllowed;
             }
 
-            SetValue(ref value, newValue);
+            SetValue(ref value, newValue, true);
         }
         
         /// <summary>
@@ -437,7 +448,7 @@ namespace EvvaRex.SalesGear.Core
             newValue = Math.Min(newValue, MaxValueAllowed);
             newValue = Math.Max(newValue, 0);
 
-            SetValue(ref value, newValue);
+            SetValue(ref value, newValue, true);
         }
 
         protected virtual void SetValue(ref decimal? value, decimal? newValue)
@@ -446,7 +457,7 @@ namespace EvvaRex.SalesGear.Core
             // Null stays null; zero and negatives become 0.
             if (newValue <= 0 && newValue.HasValue) newValue = 0;
 
-            SetValue(ref value, newValue);
+            SetValue(ref value, newValue, true);
         }
 
         protected void SetValue(ref int? value, int? newValue)
@@ -457,7 +468,7 @@ namespace EvvaRex.SalesGear.Core
             if (newValue > roundedMax && newValue.HasValue) newValue = roundedMax;
             if (newValue <= 0 && newValue.HasValue) newValue = null;
 
-            SetValue(ref value, newValue);
+            SetValue(ref value, newValue, true);
         }
 
         /// <summary>

@@ -2,6 +2,14 @@ using System;
 namespace EvvaRex.SalesGear.Core
 {
     /// <summary>
+    /// A condition an object of type T meets or not.
+    /// </summary>
+    public interface ISpecification<T>
+    {
+        bool IsSatisfiedBy(T obj);
+    }
+
+    /// <summary>
     /// Provides the boolean operator &, |, ! and the IsTrue & IsFause
     /// operator's to the Specification pattern.
     /// <remarks>The C# and code fanatics will not agree with me compiling all these

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 
 namespace EvvaRex.SalesGear.Core

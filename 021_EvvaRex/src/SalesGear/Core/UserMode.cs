@@ -8,6 +8,12 @@ namespace EvvaRex.SalesGear.Core
 		public UserMode() {}
 		
 		public UserMode(int refId) : base(refId) {}
+
+		/// <summary>
+		/// Id of the mode in which a branch or support person submits for several intermediaries
+		/// and so may switch between them.
+		/// </summary>
+		public const int Wficc = UserModes.id__2;
         
 		string _Description;
 

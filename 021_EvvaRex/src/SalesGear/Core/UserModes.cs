@@ -40,6 +40,19 @@ namespace EvvaRex.SalesGear.Core
             get { return Items[id__2]; }
         }
 
+        public const int id_System = 0;
+
+        static UserMode _system;
+
+        /// <summary>
+        /// Mode of a session started by another system through the command line; it is not
+        /// offered at logon, so it is not in Items.
+        /// </summary>
+        public static UserMode System
+        {
+            get { return _system ?? (_system = new UserMode(id_System) { Description = "System" }); }
+        }
+
         public static UserMode GetItem(int key)
         {
             return Items[key];

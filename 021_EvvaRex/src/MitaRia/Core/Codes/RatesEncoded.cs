@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace EvvaRex.MitaRia.Core.Codes
+namespace EvvaRex.SalesGear.Core.Codes
 {
   /// <summary>
   /// Code whose payload holds a header, rate fields and padding, each rate scaled by a divider so

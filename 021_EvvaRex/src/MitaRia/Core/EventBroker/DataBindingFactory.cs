@@ -1,8 +1,8 @@
 using System;
 using LinFu.DynamicProxy;
-using Microsoft.Practices.Unity;
+using Unity;
 
-namespace EvvaRex.MitaRia.Core.EventBroker
+namespace EvvaRex.SalesGear.Core.EventBroker
 {
   /// <summary>
   /// Resolves a type from the container and wraps it in a proxy that raises PropertyChanged.

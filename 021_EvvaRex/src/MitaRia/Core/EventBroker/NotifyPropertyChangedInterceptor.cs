@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using LinFu.DynamicProxy;
 
-namespace EvvaRex.MitaRia.Core.EventBroker
+namespace EvvaRex.SalesGear.Core.EventBroker
 {
   /// <summary>
   /// Forwards calls to the real target and raises PropertyChanged after a setter changes a readable

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace EvvaRex.MitaRia.Core.Json
+namespace EvvaRex.SalesGear.Core.Json
 {
   /// <summary>
   /// Reads an entity collection into a BindingBag of the same element type; read only.

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using NHibernate.Proxy;
 
-namespace EvvaRex.MitaRia.Core.Json
+namespace EvvaRex.SalesGear.Core.Json
 {
   /// <summary>
   /// Builds contracts for the base type of NHibernate proxies and creates instances through the
@@ -64,8 +64,8 @@ namespace EvvaRex.MitaRia.Core.Json
       // The parameterless constructor leaves the container null, so creating objects then throws.
       result.DefaultCreator = () => _iocContainer.Resolve(baseType);
 
-      HookMethods(baseType, typeof (OnDeserializingJson), m => result.OnDeserializing = m);
-      HookMethods(baseType, typeof (OnDeserializedJson), m => result.OnDeserialized = m);
+      HookMethods(baseType, typeof (OnDeserializingJson), m => result.OnDeserializingCallbacks.Add((o, context) => m.Invoke(o, new object[] { context })));
+      HookMethods(baseType, typeof (OnDeserializedJson), m => result.OnDeserializedCallbacks.Add((o, context) => m.Invoke(o, new object[] { context })));
 
       return result;
     }

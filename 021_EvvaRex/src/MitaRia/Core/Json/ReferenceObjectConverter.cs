@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 
-namespace EvvaRex.MitaRia.Core.Json
+namespace EvvaRex.SalesGear.Core.Json
 {
   /// <summary>
   /// Reads reference-list items by code from the static Items list of the type named by

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using EvvaRex.MitaRia.Core.Validation;
+using EvvaRex.SalesGear.Core.Validation;
 
-namespace EvvaRex.MitaRia.Core.Sparse
+namespace EvvaRex.SalesGear.Core.Sparse
 {
   /// <summary>
   /// A row in a list of master items that can each be ticked on or off. Selecting adds an inner

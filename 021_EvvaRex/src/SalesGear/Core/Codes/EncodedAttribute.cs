@@ -7,10 +7,20 @@ namespace EvvaRex.SalesGear.Core.Codes
     public class EncodedAttribute : Attribute
     {
         private readonly RateDetails[] _rates;
-        private readonly String _key;
+        private String _key;
         private readonly int _validPeriod;
-        private readonly PeriodType _periodType;
-        private readonly int _divider;
+        private PeriodType _periodType;
+        private int _divider;
+
+        /// <summary>
+        /// For the named form: Charset is the key, PercentFlag the divider, and the rates are either
+        /// IncreasesEncoded (size, count pairs) or DecimalPlaces rates wide enough for UpperLimit
+        /// times PercentFlag. Such a code stays valid for one period of PeriodType.
+        /// </summary>
+        public EncodedAttribute()
+        {
+            _validPeriod = 1;
+        }
 
         public EncodedAttribute(RateDetails[] rates, String key, int validPeriod, PeriodType periodType, int divider)
         {
@@ -50,6 +60,7 @@ namespace EvvaRex.SalesGear.Core.Codes
         public PeriodType PeriodType 
         { 
             get { return _periodType; } 
+            set { _periodType = value; }
         }
 
         public int ValidPeriod 
@@ -77,7 +88,48 @@ namespace EvvaRex.SalesGear.Core.Codes
 
         public RateDetails[] Rates
         {
-            get { return _rates; }
+            get
+            {
+                if (_rates != null)
+                    return _rates;
+                if (IncreasesEncoded != null)
+                    return MapRateDetials(IncreasesEncoded);
+                return new[] { new RateDetails(BitsFor((int)Math.Round((decimal)UpperLimit * PercentFlag)), DecimalPlaces) };
+            }
         }
+
+        private static int BitsFor(int maxValue)
+        {
+            int bits = 1;
+            while ((maxValue >> bits) > 0)
+                bits++;
+            return bits;
+        }
+
+        public float UpperLimit { get; set; }
+
+        /// <summary>
+        /// Number of rates held when no IncreasesEncoded is given.
+        /// </summary>
+        public int DecimalPlaces { get; set; }
+
+        public String Charset
+        {
+            get { return _key; }
+            set { _key = value; }
+        }
+
+        public char BlankChar { get; set; }
+
+        public int PercentFlag
+        {
+            get { return _divider; }
+            set { _divider = value; }
+        }
+
+        /// <summary>
+        /// Rate sizes and counts in pairs, as for the params constructor.
+        /// </summary>
+        public int[] IncreasesEncoded { get; set; }
     }
 }

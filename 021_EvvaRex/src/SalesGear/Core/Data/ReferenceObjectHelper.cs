@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace EvvaRex.SalesGear.Core.Data

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters;
 using System.Xml.Serialization;
 using EvvaRex.SalesGear.Core.EventBroker;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core.Json;
 

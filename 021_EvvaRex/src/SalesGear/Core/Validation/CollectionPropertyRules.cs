@@ -70,7 +70,7 @@ namespace EvvaRex.SalesGear.Core.Validation
         /// Runs every per-item-property rule set against one item rather than against the owning
         /// entity.
         /// </summary>
-        private void ExecuteCollectionItemRules(EntityCore entity, PropertyStateInfo stateInfo)
+        internal void ExecuteCollectionItemRules(EntityCore entity, PropertyStateInfo stateInfo)
         {
             foreach (string key in _rules.Keys)
             {

@@ -1,0 +1,9 @@
+namespace EvvaRex.SalesGear.Core
+{
+    public enum ConfirmResult
+    {
+        Yes,
+        No,
+        Cancel
+    }
+}

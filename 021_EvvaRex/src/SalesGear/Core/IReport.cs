@@ -1,0 +1,14 @@
+namespace EvvaRex.SalesGear.Core
+{
+    /// <summary>
+    /// A generated report shown in a preview.
+    /// </summary>
+    public interface IReport
+    {
+        string Description { get; }
+
+        string Data { get; set; }
+
+        bool DataChanged { get; }
+    }
+}
