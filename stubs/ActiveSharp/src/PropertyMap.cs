@@ -75,6 +75,23 @@ namespace ActiveSharp.PropertyMapping
             return (long)Unsafe.ByteOffset(ref start, ref Unsafe.As<T, byte>(ref field));
         }
 
+        private static long FieldOffset(FieldInfo fi, object owner)
+        {
+            var method = new DynamicMethod("off_" + fi.Name, typeof(long), new[] { typeof(object) }, typeof(PropertyMap), true);
+            var il = method.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Castclass, fi.DeclaringType);
+            il.Emit(OpCodes.Ldflda, fi);
+            il.Emit(OpCodes.Conv_U);
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Ldflda, typeof(RawData).GetField("Data"));
+            il.Emit(OpCodes.Conv_U);
+            il.Emit(OpCodes.Sub);
+            il.Emit(OpCodes.Conv_I8);
+            il.Emit(OpCodes.Ret);
+            return ((Func<object, long>)method.CreateDelegate(typeof(Func<object, long>)))(owner);
+        }
+
         private static FieldInfo FindField<T>(object owner, long offset, ref T field)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)
@@ -84,8 +101,7 @@ namespace ActiveSharp.PropertyMapping
                     if (fi.FieldType != typeof(T))
                         continue;
 
-                    var reference = TypedReference.MakeTypedReference(owner, new[] { fi });
-                    if (OffsetOf(owner, ref __refvalue(reference, T)) == offset)
+                    if (FieldOffset(fi, owner) == offset)
                         return fi;
                 }
             }

@@ -56,7 +56,7 @@ namespace EvvaRex.SalesGear.Core
         /// only when none did, once per object.
         /// </summary>
         [InjectionMethod]
-        public void InitialiseOnce(IUnityContainer iocContainer)
+        public virtual void InitialiseOnce(IUnityContainer iocContainer)
         {
             if (_iocContainer == null)
                 Initialise(iocContainer);
