@@ -2,7 +2,7 @@ namespace EvvaRex.SalesGear.Domain.Shared
 {
 	using System.Linq;
 
-	using Microsoft.Practices.Unity;
+	using Unity;
 
 	using Newtonsoft.Json;
 

@@ -4,7 +4,7 @@ using NHibernate.Mapping;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 
 namespace EvvaRex.SalesGear.Domain.Party

@@ -1,6 +1,6 @@
 using System;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Linq;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Domain.Party.Properties;

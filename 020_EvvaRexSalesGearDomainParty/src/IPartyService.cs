@@ -6,8 +6,6 @@ using EvvaRex.SalesGear.Core.Data;
 using NHibernate;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using System.Collections;
-using EvvaRex.SalesGear.Reference.Shared.Query.DTO;
-using EvvaRex.SalesGear.Domain.Party.Service.ModelExchange;
 namespace EvvaRex.SalesGear.Domain.Party
 {
     ///<summary>Service interface for PartyCore service</summary>

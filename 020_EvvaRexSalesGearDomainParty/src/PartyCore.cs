@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Utils;

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using NHibernate;
 using NHibernate.Criterion;
@@ -30,9 +30,9 @@ namespace EvvaRex.SalesGear.Domain.Party
         {
             ICriteria criteria = Repository.CreateCriteria();
             criteria.Add(Restrictions.IsNull("ExternalSystem"));
-            // Only internal parties are listed, sorted by Fullname for every subtype, unlike the
+            // Only internal parties are listed, sorted by FullName for every subtype, unlike the
             // per-type sorting in the untyped service.
-            criteria.AddOrder(new Order("Fullname", true));
+            criteria.AddOrder(new Order("FullName", true));
             
             return new BindingBag<TParty>(Repository.GetByCriteria(criteria));
         }

@@ -7,7 +7,7 @@ using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Domain.Party
 {

@@ -1,12 +1,10 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Logging;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Shared;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Domain.Party.Model;
 using EvvaRex.SalesGear.Domain.Party.Properties;
 using System;
 using EvvaRex.SalesGear.Reference.Shared;

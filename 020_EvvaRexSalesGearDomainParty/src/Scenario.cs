@@ -2,7 +2,6 @@ using System;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Core.Utils;
-using EvvaRex.SalesGear.Core.Collection;
 using EvvaRex.SalesGear.Reference.Shared;
 
 using Newtonsoft.Json;

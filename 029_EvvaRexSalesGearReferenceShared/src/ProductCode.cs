@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Reference.Shared.Database;
 
 namespace EvvaRex.SalesGear.Reference.Shared
 {

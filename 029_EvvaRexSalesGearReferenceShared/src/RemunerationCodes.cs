@@ -51,53 +51,53 @@ namespace EvvaRex.SalesGear.Reference.Shared{
       // necessarily String.Empty.
       RemunerationCode tmp;
 
-      // Names carry en-ZA and af-ZA text. Entries given only en-ZA depend on CultureString's
-      // behaviour for a missing culture when shown in Afrikaans.
-      tmp = new RemunerationCode(id_UpfrontRemunerationFee) { Name = new CultureString() {{"en-ZA","Initial Adviser Fee"},{"af-ZA","Aanvanklike Adviseurgeld"}},Heading=String.Empty};
+      // Names carry the default (en-ZA) and af-ZA text. Entries given only the default show it in
+      // Afrikaans too.
+      tmp = new RemunerationCode(id_UpfrontRemunerationFee) { Heading=String.Empty }; tmp.set_Name("", "Initial Adviser Fee"); tmp.set_Name("af-ZA", "Aanvanklike Adviseurgeld");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_TrailRemunerationFee_STANDARD) { Name = new CultureString() {{"en-ZA","Annual Adviser Fee"},{"af-ZA","Jaarlikse Adviseurgeld"}},Heading="Standard Funds" };
+      tmp = new RemunerationCode(id_TrailRemunerationFee_STANDARD) { Heading="Standard Funds" }; tmp.set_Name("", "Annual Adviser Fee"); tmp.set_Name("af-ZA", "Jaarlikse Adviseurgeld");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_Discount) { Name = new CultureString() {{"en-ZA","Annual Adviser Fee Discount"},{"af-ZA","Jaarlikse Adviseurgeld Afslag"}},Heading="Elite Funds" };
+      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_Discount) { Heading="Elite Funds" }; tmp.set_Name("", "Annual Adviser Fee Discount"); tmp.set_Name("af-ZA", "Jaarlikse Adviseurgeld Afslag");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_Additional) { Name = new CultureString() {{"en-ZA","Additional Annual Adviser Fee"},{"af-ZA","Addisionele Jaarlikse Adviseurgeld"}}, Heading = "Elite Funds" };
+      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_Additional) { Heading = "Elite Funds" }; tmp.set_Name("", "Additional Annual Adviser Fee"); tmp.set_Name("af-ZA", "Addisionele Jaarlikse Adviseurgeld");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_MATADOR_Discount) { Name = new CultureString() {{"en-ZA","Annual Adviser Fee Discount"},{"af-ZA","Jaarlikse Adviseurgeld Afslag"}},Heading=String.Empty };
+      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_MATADOR_Discount) { Heading=String.Empty }; tmp.set_Name("", "Annual Adviser Fee Discount"); tmp.set_Name("af-ZA", "Jaarlikse Adviseurgeld Afslag");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_MATADOR_Additional) { Name = new CultureString() {{"en-ZA","Additional Annual Adviser Fee"},{"af-ZA","Addisionele Jaarlikse Adviseurgeld"}},Heading=String.Empty };
+      tmp = new RemunerationCode(id_TrailRemunerationFee_ELITE_MATADOR_Additional) { Heading=String.Empty }; tmp.set_Name("", "Additional Annual Adviser Fee"); tmp.set_Name("af-ZA", "Addisionele Jaarlikse Adviseurgeld");
       this.InnerList.Add(tmp);
 
       // The Heading embeds literal double quotes around All-in-fee.
-      tmp = new RemunerationCode(id_TrailRemunerationFee_ALL_IN_Additional) { Name = new CultureString() {{"en-ZA","Additional Annual Adviser Fee"},{"af-ZA","Addisionele Jaarlikse Adviseurgeld"}},Heading="\"All-in-fee\" Funds"};
+      tmp = new RemunerationCode(id_TrailRemunerationFee_ALL_IN_Additional) { Heading="\"All-in-fee\" Funds" }; tmp.set_Name("", "Additional Annual Adviser Fee"); tmp.set_Name("af-ZA", "Addisionele Jaarlikse Adviseurgeld");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_DistributionFee) { Name = new CultureString() {{"en-ZA","Distribution Fee"},{"af-ZA","Verspreidingsfooi"}} };
+      tmp = new RemunerationCode(id_DistributionFee); tmp.set_Name("", "Distribution Fee"); tmp.set_Name("af-ZA", "Verspreidingsfooi");
       this.InnerList.Add(tmp);
 
       // English name only, and the same text as TrailRemunerationFee_STANDARD; the id is the only
       // distinction.
-      tmp = new RemunerationCode(id_TrailRemuneration_FCash) { Name = new CultureString() {{"en-ZA","Annual Adviser Fee"}} };
+      tmp = new RemunerationCode(id_TrailRemuneration_FCash); tmp.set_Name("", "Annual Adviser Fee");
       this.InnerList.Add(tmp);
 
       // AsAndWhenRemuneration and AssetRemuneration share identical Name and Heading, so any
       // display grouped by label merges them.
-      tmp = new RemunerationCode(id_AsAndWhenRemuneration) { Name = new CultureString() {{"en-ZA","Remuneration Scaling %"},{"af-ZA", "Vergoeding Skaalpunt %"}}, Heading = "Scaling %" };
+      tmp = new RemunerationCode(id_AsAndWhenRemuneration) { Heading = "Scaling %" }; tmp.set_Name("", "Remuneration Scaling %"); tmp.set_Name("af-ZA", "Vergoeding Skaalpunt %");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_AssetRemuneration) { Name = new CultureString() {{"en-ZA","Remuneration Scaling %"},{"af-ZA", "Vergoeding Skaalpunt %"}}, Heading = "Scaling %" };
+      tmp = new RemunerationCode(id_AssetRemuneration) { Heading = "Scaling %" }; tmp.set_Name("", "Remuneration Scaling %"); tmp.set_Name("af-ZA", "Vergoeding Skaalpunt %");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_UpfrontCommission) { Name = new CultureString() {{"en-ZA","Commission"}} };
+      tmp = new RemunerationCode(id_UpfrontCommission); tmp.set_Name("", "Commission");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_AssetCommission) { Name = new CultureString() {{"en-ZA","Asset Commission"}} };
+      tmp = new RemunerationCode(id_AssetCommission); tmp.set_Name("", "Asset Commission");
       this.InnerList.Add(tmp);
 
-      tmp = new RemunerationCode(id_FinancialPlanningFee) { Name = new CultureString() {{"en-ZA","Financial Planning Fee"}} };
+      tmp = new RemunerationCode(id_FinancialPlanningFee); tmp.set_Name("", "Financial Planning Fee");
       this.InnerList.Add(tmp);
 
     }

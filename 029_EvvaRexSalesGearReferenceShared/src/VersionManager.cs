@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core.Data;
 
 namespace EvvaRex.SalesGear.Reference.Shared

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using EvvaRex.SalesGear.Reporting.Core;
 using System.Xml.XPath;
-using EvvaRex.SalesGear.Reporting.Resx;
 using System.Resources;
 
 namespace EvvaRex.SalesGear.Reporting.HealthSolutions

@@ -1,6 +1,6 @@
 using EvvaRex.SalesGear.Reporting.Builder;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.Core
 {

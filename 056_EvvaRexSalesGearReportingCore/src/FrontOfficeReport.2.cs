@@ -1,7 +1,7 @@
 using EvvaRex.SalesGear.Core;
 using System.Xml.XPath;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Reference.Shared;
 using System.IO.Compression;
 

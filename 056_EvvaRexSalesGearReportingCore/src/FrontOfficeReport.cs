@@ -11,7 +11,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.XPath;
 using dotnetCHARTING.WinForms;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reporting.Builder;
@@ -46,7 +46,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
         /// through a single root navigator.
         /// </summary>
         protected FrontOfficeReport(string xml, string culture)
-            : this (culture, null)
+            : this (culture, (Territory)null)
         {
             StringReader stream;
 
@@ -72,7 +72,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
         /// <summary>
         /// The given context is used as the root for XML placeholders as it is.
         /// </summary>
-        protected FrontOfficeReport(XmlReportingContext context, string culture) : this (culture, null)
+        protected FrontOfficeReport(XmlReportingContext context, string culture) : this (culture, (Territory)null)
         {
             SetChartColors();
             _xmlContext = context;
@@ -1023,10 +1023,10 @@ namespace EvvaRex.SalesGear.Reporting.Core
             {
                 switch (item.Type)
                 {
-                    case TemplateItemType.Text:
+                    case TemplateItemType.RTF:
                         sb.Append(item.Text);
                         break;
-                    case TemplateItemType.String:
+                    case TemplateItemType.DirectRef:
                         // When the XML context is null and the entity context's Entity is not an
                         // EntityCore, the placeholder produces nothing.
                         if (xmlContext != null)

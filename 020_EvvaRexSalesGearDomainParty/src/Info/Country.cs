@@ -27,6 +27,10 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             return result;
         }
         internal void set_Value(string culture, string value) { _Value[culture] = value; }
+        /// <summary>
+        /// The text for a culture, read and written as get_Value and set_Value do (Countries fills it this way).
+        /// </summary>
+        public string this[string culture] { get { return get_Value(culture); } set { set_Value(culture, value); } }
 
         /// <summary>
         /// Example: Value "Kenya" and DialingCode "254" give "Kenya - 254"; a null part prints as

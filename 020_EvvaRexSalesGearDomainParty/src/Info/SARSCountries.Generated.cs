@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Exceptions;
 using EvvaRex.SalesGear.Core.Globalization;
 
 namespace EvvaRex.SalesGear.Domain.Party.Info

@@ -1,6 +1,6 @@
-using EvvaRex.MitaRia.Core;
+using EvvaRex.SalesGear.Core;
 
-namespace EvvaRex.MitaRia.Domain.Party.Info
+namespace EvvaRex.SalesGear.Domain.Party.Info
 {
     /// <summary>
     /// Fixed reference list of countries used to record where a client may be taxed twice. Each
