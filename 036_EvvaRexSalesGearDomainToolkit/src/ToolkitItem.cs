@@ -9,7 +9,7 @@ using Microsoft.Win32;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Data;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Reflection;
 
 namespace EvvaRex.SalesGear.Domain.Toolkit

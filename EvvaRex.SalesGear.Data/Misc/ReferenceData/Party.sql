@@ -1,5 +1,8 @@
 -- Reference rows the client domain (020 Domain.Party) reads by code: OccupationInfos.Unknown and
--- .Unemployed, SARSCountryInfos.Unknown.
+-- .Unemployed, SARSCountryInfos.Unknown. Deleted first, as every reference script runs on each upgrade.
+
+DELETE FROM OccupationInfo WHERE Id IN ('UNKNOWN', 'UNEMPLOYED');
+DELETE FROM SARSCountryInfo WHERE Id = 'UNKNOWN';
 
 INSERT INTO OccupationInfo (Id, LegacyOccupationId, NameEnglish, NameAfrikaans, OccupationClass, DisabilityClass, OccupationalQuestionaire, MiningQuestionaire, AviationQuestionnaire)
 VALUES ('UNKNOWN', 0, 'Unknown', 'Onbekend', 0, 3, 0, 0, 0);

@@ -1,6 +1,6 @@
 -- Tables of the client domain (020 Domain.Party), as its NHibernate mappings (src/**/*.hbm.xml) use them.
 -- Reference objects are stored by their code (nvarchar, or int where the code is an int); Person and
--- Institution share the table Party, told apart by PartyType. Runs after PRE_0_Shared.sql (Questionaire).
+-- Institution share the table Party, told apart by PartyType. Refers to Questionaire of PRE_0_Shared.sql.
 
 CREATE TABLE OccupationInfo (
     Id nvarchar(255) NOT NULL PRIMARY KEY,
