@@ -3,7 +3,7 @@ namespace EvvaRex.SalesGear.Reference.Work
     using EvvaRex.SalesGear.Core.Codes;
     using EvvaRex.SalesGear.Domain.Intermediary.Info;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     [Info("Bond Code Adjustment", "Codes2007", "BondCodeExtra", "P2", AltName="BondCodeExtra")]
     [Encoded(DecimalPlaces = 1, 

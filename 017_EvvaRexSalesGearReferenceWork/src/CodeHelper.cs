@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 using Microsoft.Win32;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Utils;
 

@@ -11,5 +11,10 @@ namespace EvvaRex.SalesGear.Reference.Shared
         PRESPRO = 3,
         ANNUITY = 4,
         ACCELERATOR = 5,
+        DividendMaximiser = 6,
+        FixedBond = 7,
+        SafeIncomePlus = 8,
+        SaverRetirement = 9,
+        RegularContributions = 10,
     }
 }

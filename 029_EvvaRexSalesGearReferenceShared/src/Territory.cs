@@ -23,9 +23,9 @@ namespace EvvaRex.SalesGear.Reference.Shared
             Territory t = new Territory(id_SouthAfrica);
             t.set_Name("", "South Africa");
             t.set_Name("af-ZA", "Suid-Afrika");
-            // VAT is held as a fraction, so 0.15 on a 100 amount gives 15; Namibia's zero rate
+            // VAT is held as a percent, so 15 on a 100 amount gives 15; Namibia's zero rate
             // gives none.
-            t.VATRate = 0.15m;
+            t.VATRate = 15m;
             t.Symbol = "R";
             InnerList.Add(t);
 

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using Iesi.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;
@@ -512,7 +512,7 @@ namespace EvvaRex.SalesGear.Domain.Intermediary
 
         private string _code;
         protected virtual ISet<IntermediaryProfile> Profiles { get { return _profiles; } set { _profiles = value; } }
-        ISet<IntermediaryProfile> _profiles = new HashedSet<IntermediaryProfile>();
+        ISet<IntermediaryProfile> _profiles = new HashSet<IntermediaryProfile>();
 
         private IntermediaryProfile _profile;
         public virtual IntermediaryProfile Profile
@@ -787,7 +787,7 @@ namespace EvvaRex.SalesGear.Domain.Intermediary
         }
 
         protected virtual ISet<IntermediaryQualityCategory> QualityCategories { get { return _qualityCategories; } set { _qualityCategories = value; } }
-        private ISet<IntermediaryQualityCategory> _qualityCategories = new HashedSet<IntermediaryQualityCategory>();
+        private ISet<IntermediaryQualityCategory> _qualityCategories = new HashSet<IntermediaryQualityCategory>();
 
         private string _qualityCategory;
 

@@ -83,7 +83,7 @@ namespace EvvaRex.SalesGear.Calculators
                 case FundGroups.Standard:
                     // Standard excludes Elite, exclusive All-In, Matador and fixed bond funds, so
                     // a fund may be in both Standard and other groups like SmoothFund.
-                    return (fund.ContractFundInfo.Elite == false && fund.ContractFundInfo.ExclusiveAllIn == false && fund.ContractFundInfo.Matador == false && fund.CoreFundInfo.GuaranteedType != FundGuaranteedType.Fixed);
+                    return (fund.ContractFundInfo.Elite == false && fund.ContractFundInfo.ExclusiveAllIn == false && fund.ContractFundInfo.Matador == false && fund.CoreFundInfo.GuaranteedType != FundGuaranteedType.FixedBond);
                 case FundGroups.Elite:
                     return (fund.ContractFundInfo.Elite == true);
                 case FundGroups.Matador:
@@ -99,11 +99,11 @@ namespace EvvaRex.SalesGear.Calculators
                 case FundGroups.EliteOrAllInFee:
                     return (fund.ContractFundInfo.Elite == true ||fund.ContractFundInfo.ExclusiveAllIn == true || fund.ContractFundInfo.Matador == true);
                 case FundGroups.FixedBond:
-                    return (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.Fixed);
+                    return (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.FixedBond);
                 case FundGroups.SmoothFund:
-                    return (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.Smooth);
+                    return (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.SmoothFund);
                 case FundGroups.AllExclBonds:
-                    return (fund.CoreFundInfo.GuaranteedType != FundGuaranteedType.Fixed);
+                    return (fund.CoreFundInfo.GuaranteedType != FundGuaranteedType.FixedBond);
                 case FundGroups.All:
                     return true;
                 default:

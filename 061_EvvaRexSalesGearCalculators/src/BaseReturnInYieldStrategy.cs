@@ -6,10 +6,6 @@ namespace EvvaRex.SalesGear.Calculators
 
     using EvvaRex.SalesGear.Reference.Work;
     using EvvaRex.SalesGear.Reference.Shared;
-    using EvvaRex.SalesGear.Core.Percentages.InterestRates;
-    using EvvaRex.SalesGear.Core.Percentages.Inflation;
-    using EvvaRex.SalesGear.Core.Intervals;
-    using EvvaRex.SalesGear.Core.Percentages.TaxRates;
     using EvvaRex.SalesGear.Core.Types;
     using EvvaRex.SalesGear.Core;
 
@@ -25,7 +21,7 @@ namespace EvvaRex.SalesGear.Calculators
         }
     }
 
-    public class BaseReturnInYieldStrategy
+    public abstract class BaseReturnInYieldStrategy
     {
         #region Protected properties
 
@@ -92,6 +88,15 @@ namespace EvvaRex.SalesGear.Calculators
             this._applicableFunds = new ApplicableFunds(this._listOfAgreements);
         }
         #endregion
+
+        /// <summary>
+        /// The reduction in yield of the agreements, worked out by each brand's strategy.
+        /// </summary>
+        public abstract ReturnInYieldResult CalculateReturnInYield(decimal existingFundValue,
+            bool adminFeeDiscountRequired, decimal adminFeeDiscount, bool isConsolidation,
+            Frequency withdrawalFrequency, decimal? withdrawalPercentage, decimal startGrossAnnualGrowthRatePerc,
+            Bond bondCode, BondExtra bondCodeExtraRate, bool adjustGrossRate, bool isInstitution,
+            InstitutionType institutionType, GuaranteedAnnuityType guarType, int guarEscRate);
 
         /// <summary>
         /// Writes the results to CSV file.

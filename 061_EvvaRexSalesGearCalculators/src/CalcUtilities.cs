@@ -1,10 +1,7 @@
 using System;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Reference.Shared.ManagerHelpers;
 using EvvaRex.SalesGear.Calculators.Interfaces;
-using EvvaRex.SalesGear.Reference.Shared.Managers;
-using EvvaRex.SalesGear.Reference.Work.Managers;
 
 namespace EvvaRex.SalesGear.Calculators
 {

@@ -1,8 +1,6 @@
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
 using System.Linq;
-using EvvaRex.SalesGear.Reference.Shared.Managers;
-using EvvaRex.SalesGear.Reference.Work.Managers;
 using EvvaRex.SalesGear.Core.Types;
 
 namespace EvvaRex.SalesGear.Calculators

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvvaRex.SalesGear.Calculators.Repositories.WorkReferenceData.Interfaces;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Reference.Work;
 
@@ -85,7 +84,7 @@ namespace EvvaRex.SalesGear.Calculators
                 // below the bond rate.
                 projectionItem.IRR = CalcIRR(projectionItem.DateOfEntry, guarDate, projectionItem.MaturityValue, projectionItem.GrossInvestment);
 
-                projectionItem.GuaranteedRate = (double)(decimal)Reference.Work.CalcRounding.RoundToNearerTwoDecimals((decimal)guarRate);
+                projectionItem.GuaranteedRate = (double)(decimal)CalcRounding.RoundToNearerTwoDecimals((decimal)guarRate);
 
                 projectionItems.Add(projectionItem);
             }
@@ -244,7 +243,7 @@ namespace EvvaRex.SalesGear.Calculators
         private double CalcMaturityValue(double netInvestment, double guaranteedRate)
         {
             var maturityValue = netInvestment * guaranteedRate;
-            return (double)(decimal)Reference.Work.CalcRounding.RoundToNearerCent((decimal)maturityValue);
+            return (double)(decimal)CalcRounding.RoundToNearerCent((decimal)maturityValue);
         }
 
         /// <summary>
@@ -255,7 +254,7 @@ namespace EvvaRex.SalesGear.Calculators
         {
             var days = guarDate - dateOfEntry;
             var guarAmount = (Math.Pow(maturityValue / grossInvestment, 1 / (days.Value.Days / 365.0)) - 1.0) * 100;
-            return (double)(decimal)Reference.Work.CalcRounding.RoundToNearerTwoDecimals((decimal)guarAmount);
+            return (double)(decimal)CalcRounding.RoundToNearerTwoDecimals((decimal)guarAmount);
 
         }
 

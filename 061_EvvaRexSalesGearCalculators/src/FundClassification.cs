@@ -1,6 +1,4 @@
 using EvvaRex.SalesGear.Calculators.Interfaces;
-using EvvaRex.SalesGear.Reference.Data;
-using EvvaRex.SalesGear.Reference.Work.Data;
 
 namespace EvvaRex.SalesGear.Calculators
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using EvvaRex.SalesGear.Core.Extensions;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;

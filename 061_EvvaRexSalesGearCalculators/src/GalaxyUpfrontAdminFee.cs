@@ -135,7 +135,7 @@ namespace EvvaRex.SalesGear.Calculators
             {
                 // The scale bands are looked up under "UpfrontAdminFeeAmt" for this product and
                 // brand, selected by the amount itself.
-                List<Limit<decimal>> limits = CalcDatabase.Instance.GetLimitsBasedOnAmount("UpfrontAdminFeeAmt", _productCode, _brandCode, grossInvestmentAmount);
+                List<Limit<decimal>> limits = CalcDatabase.Instance.GetLimitsBasedOnAmount("UpfrontAdminFeeAmt", _productCode, _brandCode, grossInvestmentAmount, false);
 
                 calculatedAdminFee = ExpenseCharges.CalculateTotalCharge(grossInvestmentAmount, limits, _adminFeeDiscount);
             }
@@ -147,7 +147,7 @@ namespace EvvaRex.SalesGear.Calculators
         {
             decimal calculatedAdminFee = 0;
            
-            List <Limit<decimal>> limits = CalcDatabase.Instance.GetLimitsBasedOnAmount("UpfrontAdminFeeAmt", _productCode, _brandCode, grossInvestmentAmount);
+            List <Limit<decimal>> limits = CalcDatabase.Instance.GetLimitsBasedOnAmount("UpfrontAdminFeeAmt", _productCode, _brandCode, grossInvestmentAmount, false);
             calculatedAdminFee = ExpenseCharges.CalculateTotalCharge(grossInvestmentAmount, limits);
 
             return calculatedAdminFee;

@@ -749,7 +749,7 @@ namespace EvvaRex.SalesGear.Calculators
         public static ClientTaxStatus GetClientTaxStatus(SellType sellType, bool isIntitution, InstitutionType institutionType)
         {
             // Client Tax Status is DEFAULTED to an INDIVIDUAL
-            ClientTaxStatus clientTaxStatus = ClientTaxStatus.Individual;
+            ClientTaxStatus clientTaxStatus = ClientTaxStatus.IPF;
             
             switch (sellType)
             {
@@ -757,7 +757,7 @@ namespace EvvaRex.SalesGear.Calculators
                 case SellType.DividendMaximiser:
                 case SellType.FixedBond:
                 case SellType.SafeIncomePlus:
-                    clientTaxStatus = ClientTaxStatus.DividendMaximiser;
+                    clientTaxStatus = ClientTaxStatus.RPF;
                     break;
                 default:
                     // Check if the client is a institution
@@ -768,11 +768,11 @@ namespace EvvaRex.SalesGear.Calculators
                         {
                             case "Corporate":
                             case "TrustCorporation":
-                                clientTaxStatus = ClientTaxStatus.Company;
+                                clientTaxStatus = ClientTaxStatus.CPF;
                                 break;
                             case "TaxExemptInstitution":
                             case "TrustTaxExemptInstitution":
-                                clientTaxStatus = ClientTaxStatus.TaxExempt;
+                                clientTaxStatus = ClientTaxStatus.UPF;
                                 break;
                         }
                     }
@@ -836,7 +836,7 @@ namespace EvvaRex.SalesGear.Calculators
             decimal nettInvestmentGuaranteedBond = 0;
             decimal percOfGuaranteedBonds = 0;
 
-            if (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.GuaranteedFund)
+            if (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.FixedBond)
             {
                 nettInvestmentGuaranteedBond = FixedBondProjection.CalcNettInvestmentAmount(upfrontRemuneration, fund.FundSplit.Amount ?? 0) ;
                 // A guaranteed fund's adjusted percentage is its own nett bond investment as a
@@ -847,7 +847,7 @@ namespace EvvaRex.SalesGear.Calculators
 
             foreach (IFund sFund in selectedFunds)
             {
-                if (sFund.CoreFundInfo.GuaranteedType == FundGuaranteedType.GuaranteedFund)
+                if (sFund.CoreFundInfo.GuaranteedType == FundGuaranteedType.FixedBond)
                 {
                     percSplitTotal += sFund.FundSplit.Split ?? 0;
                     nettInvestmentGuaranteedBond = FixedBondProjection.CalcNettInvestmentAmount(upfrontRemuneration, sFund.FundSplit.Amount ?? 0) ;
@@ -873,7 +873,7 @@ namespace EvvaRex.SalesGear.Calculators
             decimal nettInvestmentIntoBonds = 0;
 
             foreach (IFund fund in selectedFunds)
-                if (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.GuaranteedFund)
+                if (fund.CoreFundInfo.GuaranteedType == FundGuaranteedType.FixedBond)
                     nettInvestmentIntoBonds += FixedBondProjection.CalcNettInvestmentAmount(upfrontRemunerationPerc, fund.FundSplit.Amount ?? 0);
 
             return nettInvestmentIntoBonds;

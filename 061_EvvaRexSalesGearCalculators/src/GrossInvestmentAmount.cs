@@ -6,8 +6,6 @@ namespace EvvaRex.SalesGear.Calculators
 
     using EvvaRex.SalesGear.Reference.Shared;
     using EvvaRex.SalesGear.Core;
-    using EvvaRex.SalesGear.Core.Matrix;
-    using EvvaRex.SalesGear.Core.Intervals;
 
     /// <summary>
     /// Used to determine the gross fund value payable on inception.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using EvvaRex.SalesGear.Core.Configuration;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Core.Types;
 
@@ -129,7 +128,7 @@ namespace EvvaRex.SalesGear.Calculators
            _illustrationPeriodInYears = CalculatorConstants.NUMBER_ILLUSTRATIVE_YEARS;
            // Annuities use their own illustration length, which also sets the number of months
            // projected.
-           if (_productCode.SellType == SellType.Annuity)
+           if (_productCode.SellType == SellType.ANNUITY)
            {
                _illustrationPeriodInYears = CalculatorConstants.ANNUITY_NUMBER_ILLUSTRATIVE_YEARS;
            }

@@ -2,7 +2,6 @@ using EvvaRex.SalesGear.Calculators.Interfaces;
 using EvvaRex.SalesGear.Reference.Shared;
 using System;
 using System.Collections.Generic;
-using EvvaRex.SalesGear.Calculators.Repositories.WorkReferenceData.Interfaces;
 using EvvaRex.SalesGear.Reference.Work;
 
 namespace EvvaRex.SalesGear.Calculators

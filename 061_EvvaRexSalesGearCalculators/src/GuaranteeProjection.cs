@@ -23,7 +23,7 @@ namespace EvvaRex.SalesGear.Calculators
             _thresholds = thresholds;
         }
 
-        public ProjectionItem[] Generate(IAgreement singleAgreement, IRecurringAgreement recurringAgreement, IFund singleFund, IFund recurringFund, Func<IAgreement, IFund, decimal> nettAmount, Func<decimal, decimal> growth, IAgreement[] extraSingle, IFund[] extraFund)
+        public ProjectionItem[] Generate(IAgreement singleAgreement, IRecurringAgreement recurringAgreement, IFund singleFund, IFund recurringFund, Func<IAgreement, IFund, decimal> nettAmount, Func<decimal, decimal> growth, IAgreement[] extraSingle = null, IFund[] extraFund = null)
         {
             var extraNettInitial = new List<Tuple<decimal, int>>();
 
@@ -120,11 +120,11 @@ namespace EvvaRex.SalesGear.Calculators
                     initial += nettSchedule;
 
                     // add amount for extra per specify month
-                    var extra = Array.Find(extraNettInitial, e => e.Second == month);
+                    var extra = Array.Find(extraNettInitial, e => e.Item2 == month);
                     // Extras are matched only on schedule months, so an extra in any other month
                     // is skipped.
                     if (extra != null)
-                        initial += extra.First;
+                        initial += extra.Item1;
 
                     // calculate growth
                     initial *= (growth(initial) / ((decimal)frequency.Multiplier * 1) + 1);
@@ -136,7 +136,7 @@ namespace EvvaRex.SalesGear.Calculators
 
                     guaranteed += nettSchedule * percentage;
                     if (extra != null)
-                        guaranteed += extra.First * percentage;
+                        guaranteed += extra.Item1 * percentage;
 
                     // The guaranteed value grows monthly by growth/12, while the accumulated value
                     // grows by growth divided by the frequency multiplier.

@@ -3,7 +3,6 @@ namespace EvvaRex.SalesGear.Calculators
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using EvvaRex.SalesGear.Core.Intervals;
     using EvvaRex.SalesGear.Reference.Shared;
 
     public class IncomeAmount

@@ -6,7 +6,6 @@ using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Calculators.RIY;
 using EvvaRex.SalesGear.Calculators.Exposed_Classes;
 
-using EvvaRex.SalesGear.Core.Configuration;
 
 namespace EvvaRex.SalesGear.Calculators
 {

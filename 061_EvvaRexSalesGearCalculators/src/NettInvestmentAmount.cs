@@ -4,8 +4,6 @@ namespace EvvaRex.SalesGear.Calculators
     using System.Collections.Generic;
     using System.Linq;
     
-    using EvvaRex.SalesGear.Core.Percentages.Inflation;
-    using EvvaRex.SalesGear.Core.Intervals;
 
     public class NettInvestmentAmount
     {

@@ -101,7 +101,7 @@ namespace EvvaRex.SalesGear.Calculators
             _illustrationPeriodInYears = CalculatorConstants.NUMBER_ILLUSTRATIVE_YEARS;
             // Regular contribution products are illustrated over the annuity number of years
             // instead of the standard number.
-            if (_productCode.SellType == SellTypes.RegularigContributions)
+            if (_productCode.SellType == SellType.RegularContributions)
                 _illustrationPeriodInYears = CalculatorConstants.ANNUITY_NUMBER_ILLUSTRATIVE_YEARS;
             _standardFundsRIYParameters = new FundsRIYInputParameters(FundGroups.Standard
                 , productCode
@@ -203,7 +203,7 @@ namespace EvvaRex.SalesGear.Calculators
 
             // The bond projection term follows the same rule as the illustration period in the
             // constructor: regular contributions use the annuity number of years.
-            if (_productCode.SellType == SellTypes.RegularigContributions)
+            if (_productCode.SellType == SellType.RegularContributions)
                 fixedBondParameters.ProjectionTerm = CalculatorConstants.ANNUITY_NUMBER_ILLUSTRATIVE_YEARS;
             else
                 fixedBondParameters.ProjectionTerm = CalculatorConstants.NUMBER_ILLUSTRATIVE_YEARS;

@@ -1,6 +1,5 @@
 using EvvaRex.SalesGear.Core;
 
-using EvvaRex.SalesGear.Domain.Intermediary.Services;
 using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Domain.Intermediary.Info

@@ -1,5 +1,4 @@
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Domain.Intermediary.Services;
 
 namespace EvvaRex.SalesGear.Domain.Intermediary.Info
 {

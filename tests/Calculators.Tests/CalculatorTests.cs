@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvvaRex.SalesGear.Calculators;
+using EvvaRex.SalesGear.Calculators.Interfaces;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Reference.Work;
+using Xunit;
+
+namespace Calculators.Tests
+{
+    // The calculators' own rules, worked without the calc limits database (the administration charges, which read
+    // their scale from it, are left out of the projections here).
+    public class CalculatorTests
+    {
+        private class Remuneration : IRemuneration
+        {
+            public RemunerationCode Code { get; set; }
+            public decimal? Percentage { get; set; }
+            public decimal MaximumPercent { get; set; }
+        }
+
+        private static readonly DateTime Start = new DateTime(2026, 1, 1);
+
+        private static CalcFund Fund(int id, decimal split, decimal assetManagementFee, decimal guaranteeRate)
+        {
+            return new CalcFund
+            {
+                CoreFundInfo = new CoreFundInfo { Id = id, AssetManagementFee = assetManagementFee },
+                ContractFundInfo = new ContractFundInfo { GuaranteeRate = guaranteeRate },
+                FundSplit = new FundSplit { Split = split }
+            };
+        }
+
+        private static IRemuneration[] Upfront(decimal percentage)
+        {
+            return new IRemuneration[] { new Remuneration { Code = RemunerationCodes.UpfrontRemunerationFee, Percentage = percentage } };
+        }
+
+        private static CalcAgreementDetails Single(decimal amount, decimal upfrontPercentage, params IFund[] funds)
+        {
+            return new CalcAgreementDetails
+            {
+                InputParameters = new InvestmentInputParameters(ProductCodes.SA_LISP_INV02_STANDALONE, "", amount, Start,
+                    Upfront(upfrontPercentage), funds, new IFund[0], false, 40, 39, null)
+            };
+        }
+
+        [Fact]
+        public void ProjectionTakesTheUpfrontFeeThenGrowsAndChargesAssetManagementMonthly()
+        {
+            var months = Expenses.CalcExpensesAndNettInvestment(new[] { Single(100000, 3, Fund(1, 100, 1.2m, 0)) }, 12, EACExpenseTypes.AdminCharges, 2, null, 0, false);
+            double growth = Math.Pow(1.12, 1.0 / 12);
+
+            Assert.Equal(97000, months[0].PaymentAfterCharges, 6);
+            Assert.Equal(97000 * growth * (1 - 0.012 / 12), months[0].NettInvestment, 6);
+            Assert.Equal(0, months[1].Payment);
+            Assert.Equal(months[0].NettInvestment * growth * (1 - 0.012 / 12), months[1].NettInvestment, 6);
+        }
+
+        [Fact]
+        public void ProjectionWithEveryChargeLeftOutOnlyGrows()
+        {
+            var month = Expenses.CalcExpensesAndNettInvestment(new[] { Single(100000, 3, Fund(1, 100, 1.2m, 0)) }, 12, EACExpenseTypes.All, 1, null, 0, false)[0];
+
+            Assert.Equal(100000, month.PaymentAfterCharges, 6);
+            Assert.Equal(100000 * Math.Pow(1.12, 1.0 / 12), month.NettInvestment, 6);
+        }
+
+        [Fact]
+        public void RecurringPaymentsFallEveryPeriodAndIncreaseOnTheAnniversary()
+        {
+            var recurring = new CalcAgreementDetails
+            {
+                InputParameters = new ScheduledInvestmentInputParameters(ProductCodes.SA_LISP_INV02_STANDALONE, "", 1000, Start, Upfront(0),
+                    new IFund[] { Fund(1, 100, 0, 0) }, new IFund[0], false, null, 10, Frequencies.Quarterly, null, 0, 40, 10, 39, null)
+            };
+
+            var months = Expenses.CalcExpensesAndNettInvestment(new[] { recurring }, 0, EACExpenseTypes.All, 16, null, 0, false);
+
+            Assert.Equal(new double[] { 1000, 0, 0, 1000, 0, 0, 1000, 0, 0, 1000, 0, 0, 1100, 0, 0, 1100 }, months.Select(m => m.Payment).ToArray());
+            Assert.Equal(6200, months[15].NettInvestment, 6);
+        }
+
+        [Fact]
+        public void CapitalChargeIsTheSplitWeightedGuaranteeRateLoadedByATenth()
+        {
+            var agreements = new[] { Single(100000, 0, Fund(1, 60, 0, 1), Fund(2, 40, 0, 2)) };
+
+            Assert.Equal(0.0154m, Expenses.CalcCapitalChargePercentage(agreements));
+        }
+
+        [Fact]
+        public void SlidingScaleChargesEachBandAtItsRateLessTheDiscount()
+        {
+            var bands = new List<Limit<decimal>> { new Limit<decimal>(0, 100000, 1.5m, 0), new Limit<decimal>(100000, 200000, 1m, 0) };
+
+            Assert.Equal(2000m, ExpenseCharges.CalculateTotalCharge(150000, bands));
+            Assert.Equal(1800m, ExpenseCharges.CalculateTotalCharge(150000, bands, 10));
+        }
+
+        [Fact]
+        public void RoundingIsHalfUpNearAndTruncatesDown()
+        {
+            Assert.Equal(1.01m, CalcRounding.RoundNear(2, 1.005m));
+            Assert.Equal(1.23m, CalcRounding.RoundDown(1.239m, 2));
+        }
+
+        [Fact]
+        public void ClientTaxStatusFollowsTheInstitutionType()
+        {
+            Assert.Equal(ClientTaxStatus.IPF, General.GetClientTaxStatus(SellType.STANDALONE, false, null));
+            Assert.Equal(ClientTaxStatus.CPF, General.GetClientTaxStatus(SellType.STANDALONE, true, InstitutionTypes.Items[InstitutionTypes.id_Corporate]));
+            Assert.Equal(ClientTaxStatus.UPF, General.GetClientTaxStatus(SellType.STANDALONE, true, InstitutionTypes.Items[InstitutionTypes.id_TaxExemptInstitution]));
+        }
+
+        [Fact]
+        public void BondNettInvestmentIsGrossLessTheUpfrontFee()
+        {
+            Assert.Equal(97000m, FixedBondProjection.CalcNettInvestmentAmount(3, 100000));
+        }
+    }
+}
