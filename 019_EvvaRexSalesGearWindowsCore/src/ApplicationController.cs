@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.XtraBars.Ribbon;
 
 namespace EvvaRex.SalesGear.Windows.Core
@@ -230,6 +230,16 @@ namespace EvvaRex.SalesGear.Windows.Core
         /// </summary>
         public bool RunModal<TSubject>(TSubject subject, Action<ISubjectPresenter> action) where TSubject : class
         {
+            return RunModal(PresenterMapper.ResolvePresenter<TSubject>(subject, null), subject, action);
+        }
+
+        public bool RunModal<TPresenter, TSubject>(TSubject subject) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class
+        {
+            return RunModal(typeof(TPresenter), subject, null);
+        }
+
+        private bool RunModal<TSubject>(Type presenterType, TSubject subject, Action<ISubjectPresenter> action) where TSubject : class
+        {
             _inDialog = true;
 
             try
@@ -237,7 +247,7 @@ namespace EvvaRex.SalesGear.Windows.Core
                 IModalContainer modalContainer = _iocContainer.Resolve<IModalContainer>();
                 // Dialog presenters get their own child container and RibbonMode.None, so a dialog
                 // never rewrites the main ribbon.
-                ISubjectPresenter subjectPresenter = Run(subject, true, RibbonMode.None);
+                ISubjectPresenter subjectPresenter = Run(presenterType, null, subject, true, RibbonMode.None);
                 Form form = modalContainer as Form;
                 Icon icon = DefaultIcon();
                 // The icon is applied only when the modal container is a Form and the
@@ -246,6 +256,48 @@ namespace EvvaRex.SalesGear.Windows.Core
                 bool result = modalContainer.Execute(subjectPresenter, action);
                 ReactivateLastPresenter();
                 return result;
+            }
+            finally
+            {
+                _inDialog = false;
+            }
+        }
+
+        /// <summary>
+        /// A dialog presenter shows its own modal view; asChild resolves it from its own child
+        /// container, as the subject dialogs are. It is disposed when the dialog closes.
+        /// </summary>
+        public bool RunModal<TPresenter, TResult>(ref TResult result, bool asChild) where TPresenter : IModalPresenter<TResult>
+        {
+            _inDialog = true;
+
+            try
+            {
+                using (TPresenter presenter = ResolvePresenter<TPresenter>(null, asChild, RibbonMode.None))
+                {
+                    bool accepted = presenter.Execute(ref result);
+                    ReactivateLastPresenter();
+                    return accepted;
+                }
+            }
+            finally
+            {
+                _inDialog = false;
+            }
+        }
+
+        public bool RunModal<TPresenter>() where TPresenter : IModalPresenter
+        {
+            _inDialog = true;
+
+            try
+            {
+                using (TPresenter presenter = ResolvePresenter<TPresenter>(null, false, RibbonMode.None))
+                {
+                    bool accepted = presenter.Execute();
+                    ReactivateLastPresenter();
+                    return accepted;
+                }
             }
             finally
             {

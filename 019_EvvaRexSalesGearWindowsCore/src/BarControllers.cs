@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.XtraEditors;
 
 namespace EvvaRex.SalesGear.Windows.Core

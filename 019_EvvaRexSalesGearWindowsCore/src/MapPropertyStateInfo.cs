@@ -1,4 +1,5 @@
 using System;
+using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Validation;
 using DevExpress.XtraEditors.DXErrorProvider;
 
@@ -17,9 +18,9 @@ namespace EvvaRex.SalesGear.Windows.Core
             };
 
             // Warning is checked first, so a state carrying both flags is shown as a warning.
-            if ((info.State & PropertyStates.Warning) == PropertyStates.Warning)
+            if ((info.State & State.Warning) == State.Warning)
                 errorInfo.ErrorType = ErrorType.Default;
-            else if ((info.State & PropertyStates.Error) == PropertyStates.Error)
+            else if ((info.State & State.Error) == State.Error)
                 errorInfo.ErrorType = ErrorType.User1;
             else
             {

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 
 using EvvaRex.SalesGear.Presentation.Core;
 
-using Microsoft.ExceptionMessageBox;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DevExpress.XtraEditors.Controls;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

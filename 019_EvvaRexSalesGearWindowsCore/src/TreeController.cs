@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.TaskDialog;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Windows.Core
 {

@@ -16,7 +16,7 @@ namespace EvvaRex.SalesGear.Windows.Core
     using DevExpress.XtraLayout;
     using DevExpress.XtraLayout.Utils;
     using DevExpress.XtraTab;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Core.Data;
     using EvvaRex.SalesGear.Presentation.Core;

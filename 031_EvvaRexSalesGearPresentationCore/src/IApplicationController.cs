@@ -14,9 +14,10 @@ namespace EvvaRex.SalesGear.Presentation.Core
         ISideBarController SideBarController { get; }
         /// <summary>
         /// The result is passed by ref so the dialog can update it. The bool reports whether the
-        /// dialog was accepted.
+        /// dialog was accepted. asChild resolves the dialog from a child container; callers that
+        /// leave it out get the root one.
         /// </summary>
-        bool RunModal<TPresenter, TResult>(ref TResult result, bool asChild)
+        bool RunModal<TPresenter, TResult>(ref TResult result, bool asChild = false)
             where TPresenter : IModalPresenter<TResult>;
         bool RunModal<TPresenter>() where TPresenter : IModalPresenter;
         bool RunModal<TPresenter, TSubject>(TSubject subject) where TPresenter : ISubjectPresenter<TSubject>
@@ -49,11 +50,15 @@ namespace EvvaRex.SalesGear.Presentation.Core
         IPresenter Run(Type presenterType);
         TPresenter Run<TPresenter, TSubject>(TSubject subject, RibbonMode configureRibbon) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class;
         TPresenter Run<TPresenter, TSubject>(string unityName, TSubject subject, RibbonMode configureRibbon) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class;
-        ISubjectPresenter Run<TSubject>(TSubject subject, bool childContainer, RibbonMode configureRibbon) where TSubject : class;
+        /// <summary>
+        /// Without a ribbon mode the presenter never touches the ribbon (RibbonMode.None), as the
+        /// sub-pages of a screen are run.
+        /// </summary>
+        ISubjectPresenter Run<TSubject>(TSubject subject, bool childContainer, RibbonMode configureRibbon = RibbonMode.None) where TSubject : class;
         /// <summary>
         /// contractName picks a named mapping for the record's type.
         /// </summary>
-        ISubjectPresenter Run<TSubject>(TSubject subject, string contractName, bool childContainer, RibbonMode configureRibbon) where TSubject : class;
+        ISubjectPresenter Run<TSubject>(TSubject subject, string contractName, bool childContainer, RibbonMode configureRibbon = RibbonMode.None) where TSubject : class;
         bool RunModal<TSubject>(TSubject subject) where TSubject : class;
         bool RunModal<TSubject>(TSubject subject, Action<ISubjectPresenter> action) where TSubject : class;
         void ResetRibbon();

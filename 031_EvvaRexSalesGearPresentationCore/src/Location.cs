@@ -6,6 +6,9 @@ namespace EvvaRex.SalesGear.Presentation.Core
     public enum Location
     {
         Add=0,
-        Insert =1
+        Insert =1,
+        // The names the shell's tree nodes use for appending.
+        APPEND=Add,
+        Last=Add
     }
 }

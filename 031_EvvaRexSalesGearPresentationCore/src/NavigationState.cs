@@ -11,6 +11,12 @@ namespace EvvaRex.SalesGear.Presentation.Core
         None=0,
         Next=1,
         Previous=2,
-        NextOrPrevious=Next|Previous
+        NextOrPrevious=Next|Previous,
+        // Positions, as the navigators report them: at the first item only Next is possible, at
+        // the last only Previous, in between both.
+        First=Next,
+        Last=Previous,
+        Middle=NextOrPrevious,
+        All=NextOrPrevious
     }
 }

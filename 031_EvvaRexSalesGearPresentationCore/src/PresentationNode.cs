@@ -45,7 +45,7 @@ namespace EvvaRex.SalesGear.Presentation.Core
         protected PresentationNode(EvvaRex.SalesGear.Core.EntityCore entity)
         {
             _entity = entity;
-            entity.PropertyChanged += PropertyChanged;
+            ((INotifyPropertyChanged)entity).PropertyChanged += PropertyChanged;
         }
 
         protected PresentationNode(EvvaRex.SalesGear.Core.EntityCore entity, string text) : this(entity)

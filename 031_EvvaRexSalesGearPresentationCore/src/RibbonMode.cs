@@ -7,7 +7,15 @@ namespace EvvaRex.SalesGear.Presentation.Core
     {
         None,
         Full,
-        Quick
-
+        Quick,
+        // Names the shell's ApplicationController and the presenters use: Content is the full
+        // ribbon, Query the quick state; the others leave the ribbon to the screen's refreshes.
+        Content = Full,
+        Query = Quick,
+        Allow,
+        Views,
+        Disabled,
+        SelectOnly,
+        Collapsed
     }
 }
