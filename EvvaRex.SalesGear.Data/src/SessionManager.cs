@@ -22,7 +22,7 @@ namespace EvvaRex.SalesGear.Data
         /// <summary>
         /// The program's connection settings, as the main presentation's Settings class reads them.
         /// </summary>
-        private const string SettingsSection = "applicationSettings/EvvaRex.SalesGear.Presentation.Main.Properties.Settings";
+        private const string SettingsSection = "applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings";
 
         private readonly IUnityContainer _iocContainer;
         private readonly string _configFile;
