@@ -10,6 +10,20 @@ namespace EvvaRex.SalesGear.Reference.Shared
         Recurring = 1,
         Annuity = 2,
         RiskRecurring = 3,
-        Transfer = 4
+        Transfer = 4,
+        Retirement = 5,
+        TransferSec10 = 6,
+        SavingsAccount = 7,
+        LifeCover = 8,
+        InvestmentRider = 9,
+        OM_Recurring = 10,
+        OM_Single = 11,
+        OM_Transfer = 12,
+        Lumpsum = 13,
+        SinglePrescribedInvestment = 14,
+        NormalInvestment = 15,
+        RetirementAnnuity = 16,
+        Withdrawal = 17,
+        Payment = 18
     }
 }

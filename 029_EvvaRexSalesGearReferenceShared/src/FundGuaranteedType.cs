@@ -9,6 +9,18 @@ namespace EvvaRex.SalesGear.Reference.Shared
         FixedBond = 1,
         SmoothFund = 2,
         GrowthPreserver = 3,
-        OptimisedBalance = 4
+        OptimisedBalance = 4,
+        MaximisingSmooth = 5,
+        RollingGuarantee = 6,
+        BalancedGuarantee = 7,
+
+        // Other names the callers give the same kinds.
+        Any = None,
+        Bond = FixedBond,
+        Guaranteed = FixedBond,
+        Smooth = SmoothFund,
+        Smoothed = SmoothFund,
+        SmoothPreserver = GrowthPreserver,
+        SmoothBalance = OptimisedBalance
     }
 }

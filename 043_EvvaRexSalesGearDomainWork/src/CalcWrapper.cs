@@ -48,7 +48,7 @@ namespace EvvaRex.SalesGear.Domain.Work
             IList<IFund> converted = new List<IFund>();
             foreach (var fund in agreement.Funds)
             {
-                if (guaranteeType == null || fund.CoreFundInfo.GuaranteedType == guaranteeType.Value)
+                if (guaranteeType == null || ((ICoreFund)fund).CoreFundInfo.GuaranteedType == guaranteeType.Value)
                 {
                     converted.Add(fund);
                 }

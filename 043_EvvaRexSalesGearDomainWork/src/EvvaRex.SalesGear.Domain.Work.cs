@@ -72,11 +72,9 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
     using Advice;
     using Info;
     using EvvaRex.SalesGear.Core;
-    using EvvaRex.SalesGear.Domain.Intermediary;
     using EvvaRex.SalesGear.Domain.Party;
     using Contracts;
     using Contracts.Info;
-    using Contracts.Options;
     using Products;
     using Products.Info;
     using Roles;
@@ -305,13 +303,12 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
     using Info;
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Domain.Work.Contracts;
-    using EvvaRex.SalesGear.Domain.Work.Contracts.ClaimActions;
     using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
-    using EvvaRex.SalesGear.Domain.Work.Contracts.Options;
     using EvvaRex.SalesGear.Domain.Work.Products;
     using EvvaRex.SalesGear.Domain.Work.Products.Info;
     using EvvaRex.SalesGear.Domain.Work.Roles;
     using Newtonsoft.Json;
+    using Unity;
 
     [JsonObject(MemberSerialization.OptIn)]
     public class DataBlob : Entity<Guid>
@@ -700,11 +697,9 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
     using Advice;
     using Info;
     using EvvaRex.SalesGear.Core;
-    using EvvaRex.SalesGear.Domain.Intermediary;
     using EvvaRex.SalesGear.Domain.Party;
     using Contracts;
     using Contracts.Info;
-    using Contracts.Options;
     using Products;
     using Products.Info;
     using Roles;

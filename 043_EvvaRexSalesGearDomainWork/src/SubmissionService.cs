@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;

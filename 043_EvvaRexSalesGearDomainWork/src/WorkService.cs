@@ -10,7 +10,7 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Core.Utils;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.Properties;
 
 namespace EvvaRex.SalesGear.Domain.Work

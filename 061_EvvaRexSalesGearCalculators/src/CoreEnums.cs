@@ -11,7 +11,8 @@ namespace EvvaRex.SalesGear.Calculators
             AdviceCharges = 2,
             AdminCharges = 3,
             OtherCharges = 4,
-            All = 5
+            All = 5,
+            AssetManagementCharge = 6
         }
 
     public enum ExpenseTypes

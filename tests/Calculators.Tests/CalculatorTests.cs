@@ -17,6 +17,7 @@ namespace Calculators.Tests
         {
             public RemunerationCode Code { get; set; }
             public decimal? Percentage { get; set; }
+            public decimal? CalculatedPercentage { get; set; }
             public decimal MaximumPercent { get; set; }
         }
 

@@ -3,30 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Focus;
-using EvvaRex.SalesGear.Core.Reference;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Party;
-using EvvaRex.SalesGear.Calculators.Implementation;
-using EvvaRex.SalesGear.Domain.Work.AssetLiabilities;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
-using EvvaRex.SalesGear.Domain.Work.EducationPlan;
-using EvvaRex.SalesGear.Domain.Work.IncomeDisability;
-using EvvaRex.SalesGear.Domain.Work.Remuneration;
 using EvvaRex.SalesGear.Domain.Work.Roles;
-using EvvaRex.SalesGear.Domain.Work.Validations;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Work.Advice.Reset;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Reference.Work.FinancialAdvice;
 using EvvaRex.SalesGear.Domain.Work.Products;
-using EvvaRex.SalesGear.Domain.Work.Remuneration.Info;
-using EvvaRex.SalesGear.Domain.Work.Remuneration.Rules;
-using EvvaRex.SalesGear.Core.Caching;
-using EvvaRex.SalesGear.Reference.Work.AssetLiabilities;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using System.Text;
+using Unity;
 
 namespace EvvaRex.SalesGear.Domain.Work.Advice
 {

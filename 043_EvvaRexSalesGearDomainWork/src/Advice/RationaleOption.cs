@@ -2,9 +2,6 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reference.Work;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Data;
-using EvvaRex.SalesGear.Core.Common;
-using EvvaRex.SalesGear.Domain.Work.FnaResult;
-using EvvaRex.SalesGear.Domain.Common;
 using EvvaRex.SalesGear.Reference.Shared;
 
 

@@ -75,7 +75,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
 
             // Subscribing here lets an excluded product drop its rationale; each assignment of a
             // product-backed agreement adds another handler.
-            product.PropertyChanged += Product_PropertyChanged;
+            ((INotifyPropertyChanged)product).PropertyChanged += Product_PropertyChanged;
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
 
                 if (product != null)
                 {
-                    product.PropertyChanged += Product_PropertyChanged;
+                    ((INotifyPropertyChanged)product).PropertyChanged += Product_PropertyChanged;
                 }
 
                 _requireSynchronization = false;

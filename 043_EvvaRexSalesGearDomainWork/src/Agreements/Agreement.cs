@@ -6,7 +6,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using EvvaRex.SalesGear.Calculators;
     using EvvaRex.SalesGear.Calculators.Interfaces;
     using EvvaRex.SalesGear.Core;

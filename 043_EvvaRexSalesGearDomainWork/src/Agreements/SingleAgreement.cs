@@ -6,7 +6,6 @@ using EvvaRex.SalesGear.Domain.Work.Funds;
 using EvvaRex.SalesGear.Domain.Work.Properties;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Domain.Work.Policies;
 using EvvaRex.SalesGear.Calculators.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;

@@ -7,15 +7,14 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds
 	using EvvaRex.SalesGear.Core;
 	using EvvaRex.SalesGear.Core.Codes;
 	using EvvaRex.SalesGear.Core.Data;
-	using EvvaRex.SalesGear.Domain.Work.Processes;
 	using EvvaRex.SalesGear.Domain.Work.Products;
 	using EvvaRex.SalesGear.Reference.Work;
 	using EvvaRex.SalesGear.Reference.Shared;
 	using EvvaRex.SalesGear.Calculators.Interfaces;
-	using Microsoft.Practices.Unity;
+	using Unity;
 
 	[AllowParent(typeof(Agreements.Agreement))]
-	public class Fund : Entity<Guid>, IFundSplit
+	public class Fund : Entity<Guid>, IFundSplit, IFund
 	{
 		private decimal? _Split;
 		private decimal? _Amount;
@@ -140,7 +139,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds
 				if (cd == null)
 				{
 					cd = CodeHelper.FindCode(codeString);
-					cd.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(CodeChanged);
+					((System.ComponentModel.INotifyPropertyChanged)cd).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(CodeChanged);
 					_codeListeners.Add(cd);
 				}
 

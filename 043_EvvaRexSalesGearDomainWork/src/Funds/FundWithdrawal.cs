@@ -4,7 +4,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds
 	using EvvaRex.SalesGear.Calculators.Interfaces;
 
 	[AllowParent]
-	public class FundWithdrawal : EntityCore, IFundSplit
+	public class FundWithdrawal : EntityCore, IFundSplit, IFund
 	{
 		decimal? _amount;
 		Fund _fund;

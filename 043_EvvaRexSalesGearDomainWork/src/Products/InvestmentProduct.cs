@@ -17,8 +17,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
     using EvvaRex.SalesGear.Reference.Work;
     using EvvaRex.SalesGear.Reference.Shared;
     using EvvaRex.SalesGear.Calculators;
+    using Unity;
 
-    [AllowParent(typeof(Contract), typeof(Quote))]
+    [AllowParent(typeof(Contract), typeof(WorkItem))]
     public abstract class InvestmentProduct : Product
     {
         /// <summary>
@@ -115,7 +116,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
         /// <summary>
         /// Gets or sets CMATopUpMonth.
         /// </summary>
-        [CultureDisplayName(typeof(Reference.Work.Properties.Resources), "CMATopUpMonth")]
+        [CultureDisplayName("CMATopUpMonth")]
         public virtual CMATopUpMonth CMATopUpMonth
         {
             get
@@ -133,7 +134,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
         /// <summary>
         /// Gets or sets FundRedistribution.
         /// </summary>
-        [CultureDisplayName(typeof(Reference.Work.Properties.Resources), "FundRedistribution")]
+        [CultureDisplayName("FundRedistribution")]
         public virtual FundRedistribution FundRedistribution
         {
             get

@@ -13,8 +13,6 @@ using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Remunerations.Info;
 using EvvaRex.SalesGear.Reference;
 using EvvaRex.SalesGear.Domain.Intermediary;
-using EvvaRex.SalesGear.Domain.Work.Quotations;
-using EvvaRex.SalesGear.Reference.Work.Info;
 using EvvaRex.SalesGear.Domain.Work.Properties;
 
 namespace EvvaRex.SalesGear.Domain.Work.Remunerations

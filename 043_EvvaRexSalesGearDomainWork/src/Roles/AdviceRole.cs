@@ -3,9 +3,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles
     using System;
     using System.ComponentModel;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
     using EvvaRex.SalesGear.Core;
-    using EvvaRex.SalesGear.Core.Services;
     using EvvaRex.SalesGear.Domain.Party;
     using EvvaRex.SalesGear.Domain.Work.Advice;
     using EvvaRex.SalesGear.Domain.Work.Properties;
@@ -72,9 +71,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles
         {
             // Moves the subscription from the old party to the new one so only the current party
             // raises resets.
-            if (current != null) current.PropertyChanged -= Party_PropertyChanged;
+            if (current != null) ((INotifyPropertyChanged)current).PropertyChanged -= Party_PropertyChanged;
 
-            if (value != null) value.PropertyChanged += Party_PropertyChanged;
+            if (value != null) ((INotifyPropertyChanged)value).PropertyChanged += Party_PropertyChanged;
 
             // The flags are cleared only when a party is replaced, not on first assignment. They
             // are cleared while the old party is still current, so it receives the notifications.

@@ -1,8 +1,7 @@
 using System;
-using System.Data;
 using System.Linq;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
@@ -10,14 +9,10 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Funds;
-using EvvaRex.SalesGear.Domain.Work.Instructions;
-using EvvaRex.SalesGear.Domain.Work.Instructions.Info;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Domain.Work.Transactions;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Domain.Work.Lists;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Properties;
 using EvvaRex.SalesGear.Domain.Work.Agreements;

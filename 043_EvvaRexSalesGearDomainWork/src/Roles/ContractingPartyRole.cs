@@ -3,16 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
-using EvvaRex.SalesGear.Domain.Work.Instructions;
-using EvvaRex.SalesGear.Domain.Work.Transactions;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Transactions.Info;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 
 namespace EvvaRex.SalesGear.Domain.Work.Roles

@@ -1,10 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
@@ -12,13 +11,10 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Funds;
-using EvvaRex.SalesGear.Domain.Work.Instructions;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Domain.Work.Transactions;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
-using EvvaRex.SalesGear.Domain.Work.Lists;
 using EvvaRex.SalesGear.Domain.Work.Properties;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Domain.Work.Agreements;

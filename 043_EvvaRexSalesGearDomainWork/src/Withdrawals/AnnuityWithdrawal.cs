@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Newtonsoft.Json;
 
@@ -9,27 +9,11 @@ using EvvaRex.SalesGear.Domain.Work.Funds;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Domain.Work.Transactions;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Stipulations.Info;
-using EvvaRex.SalesGear.Domain.Work.Providers;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Domain.Work.Instructions.Info;
 using EvvaRex.SalesGear.Domain.Work.Properties;
-using EvvaRex.SalesGear.Reference.Interfaces.CalculatorInterfaces;
-using EvvaRex.SalesGear.Core.Types.RoundingRule;
-using EvvaRex.SalesGear.Domain.Work.Taxation.Info;
-using EvvaRex.SalesGear.Domain.Work.Transactions.Info;
-using EvvaRex.SalesGear.Domain.Work.Lists;
-using EvvaRex.SalesGear.Domain.Work.Calculators.CalculatorResults;
 using EvvaRex.SalesGear.Domain.Work.Advice;
-using EvvaRex.SalesGear.Domain.Work.Instructions;
-using EvvaRex.SalesGear.Reference.Work.Taxation;
-using EvvaRex.SalesGear.Domain.Work.Calculators.CalculatorResults.Breakdowns;
-using EvvaRex.SalesGear.Domain.Work.Calculators.CalculatorResults.LineItems;
-using EvvaRex.SalesGear.Domain.Work.Lists.Shared;
-using EvvaRex.SalesGear.Domain.Work.Providers.Extensions;
 
 namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
 {

@@ -13,6 +13,7 @@ using EvvaRex.SalesGear.Calculators;
 using EvvaRex.SalesGear.Calculators.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
 using EvvaRex.SalesGear.Reference.Shared;
+using Unity;
 
 namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
 {
@@ -370,7 +371,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
             {
                 // Funds are matched to the agreement through their core fund info, so each
                 // withdrawal fund takes the split of the same underlying fund.
-                Fund fund = agreement.Funds.FirstOrDefault(fnd => fnd.Info.ContractGroupFundInfo.CoreFund == (CoreFundInfo)withdrawalFund.CoreFundInfo);
+                Fund fund = agreement.Funds.FirstOrDefault(fnd => fnd.Info.ContractGroupFundInfo.CoreFund == (Domain.Work.Funds.Info.CoreFundInfo)withdrawalFund.CoreFundInfo);
                 if (fund != null)
                 {
                     withdrawalFund.FundSplit.Split = fund.Split;

@@ -9,6 +9,7 @@ namespace EvvaRex.SalesGear.Calculators.Interfaces
     {
         RemunerationCode Code { get; }
         decimal? Percentage { get; }
+        decimal? CalculatedPercentage { get; }
         decimal MaximumPercent { get; }
     }
 }

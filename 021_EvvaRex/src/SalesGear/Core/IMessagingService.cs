@@ -12,7 +12,7 @@ namespace EvvaRex.SalesGear.Core
 
         bool Ask(string question, bool yesNo);
 
-        bool Ask(string title, string question, string content, string extra, bool yesNo);
+        bool Ask(string title, string question, string content, string extra = null, bool yesNo = true);
 
         void Show(string description);
 

@@ -3,7 +3,6 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice.Info
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Iesi.Collections.Generic;
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Core.Utils;
     using EvvaRex.SalesGear.Domain.Work.Roles.Info;

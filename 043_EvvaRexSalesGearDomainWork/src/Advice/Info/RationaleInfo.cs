@@ -1,9 +1,7 @@
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Agreements.Info;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Info.Annuities;
-using EvvaRex.SalesGear.Domain.Work.Remuneration.Info;
 
 namespace EvvaRex.SalesGear.Domain.Work.Advice.Info
 {

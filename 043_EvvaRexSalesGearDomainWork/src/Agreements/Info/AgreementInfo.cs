@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvvaRex.SalesGear.Domain.Intermediary.Info;
-using Iesi.Collections.Generic;
 
 namespace EvvaRex.SalesGear.Domain.Work.Agreements.Info
 {
@@ -38,7 +37,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements.Info
 
         public virtual int? MaxFundsAllowed { get; protected set; }
 
-        public virtual Iesi.Collections.Generic.ISet<RemunerationAgreementInfo> AllowedRemunerations { get; protected set; }
+        public virtual ISet<RemunerationAgreementInfo> AllowedRemunerations { get; protected set; }
 
         public virtual PaymentMethodType DefaultPaymentMethod { get; protected set; }
 
@@ -46,13 +45,13 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements.Info
 
         public virtual bool ShowDebitOrderInfoTip { get; protected set; }
 
-        public virtual Iesi.Collections.Generic.ISet<PaymentMethodType> AllowedPaymentMethods { get; protected set; }
+        public virtual ISet<PaymentMethodType> AllowedPaymentMethods { get; protected set; }
 
         public virtual PhaseIn DefaultPhaseIn { get; protected set; }
 
         public virtual State StatePhaseIn { get; protected set; }
 
-        public virtual Iesi.Collections.Generic.ISet<PhaseIn> AllowedPhaseIns { get; protected set; }
+        public virtual ISet<PhaseIn> AllowedPhaseIns { get; protected set; }
 
         public virtual bool DefaultPIGS { get; protected set; }
 
@@ -66,7 +65,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements.Info
 
         public virtual bool IMLSApplicable { get; protected set; }
 
-        public virtual Iesi.Collections.Generic.ISet<FundAgreementInfo> AllowedFunds { get; protected set; }
+        public virtual ISet<FundAgreementInfo> AllowedFunds { get; protected set; }
 
         public virtual int? PaymentDecimals { get; protected set; }
 
@@ -98,7 +97,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements.Info
 
         public virtual bool ShowStandardFundsNote { get; protected set; }
 
-        public virtual Iesi.Collections.Generic.ISet<StepInfo> AllowedSteps { get; protected set; }
+        public virtual ISet<StepInfo> AllowedSteps { get; protected set; }
 
         public virtual bool DefaultConsolidation { get; protected set; }
 

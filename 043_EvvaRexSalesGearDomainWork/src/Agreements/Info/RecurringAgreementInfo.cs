@@ -1,4 +1,4 @@
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Domain.Work.Strategies;

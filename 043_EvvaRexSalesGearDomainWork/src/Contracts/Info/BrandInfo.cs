@@ -20,7 +20,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Contracts.Info
 
         public virtual string Type { get; protected set; }
         public virtual CultureString Name { get; protected set; }
-        public virtual Iesi.Collections.Generic.ISet<ContractInfo> AllowedContracts { get; protected set; }
+        public virtual ISet<ContractInfo> AllowedContracts { get; protected set; }
         public virtual string Assembly { get; protected set; }
         public virtual string WizardResource { get; protected set; }
 

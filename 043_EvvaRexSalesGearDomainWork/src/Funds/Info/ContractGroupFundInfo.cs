@@ -1,4 +1,4 @@
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 
 using EvvaRex.SalesGear.Calculators.Interfaces;
 using EvvaRex.SalesGear.Core;
@@ -44,7 +44,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
         public virtual MarketingSubCategoryInfo MarketingSubCategory { get; protected set; }
 
         /// <summary>
-        /// Iesi set, so each required code appears once.
+        /// A set, so each required code appears once.
         /// </summary>
         public virtual ISet<string> RequiredCodes { get; protected set; }
 

@@ -1,5 +1,5 @@
 using System;
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Core;
 
@@ -33,7 +33,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
         public virtual PerformanceDataInfo PerformanceData { get; protected set; }
         public virtual Territory Territory { get; protected set; }
         /// <summary>
-        /// These sets are Iesi.Collections sets, not System.Collections.Generic ones.
+        /// These sets are System.Collections.Generic sets (Iesi 4 has no ISet).
         /// </summary>
         public virtual ISet<RemunerationCode> AllowedRemunerations { get; protected set; }
         public virtual string FactSheetURL { get; protected set; }

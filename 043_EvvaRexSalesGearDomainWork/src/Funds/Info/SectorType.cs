@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;

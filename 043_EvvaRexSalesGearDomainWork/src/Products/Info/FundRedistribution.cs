@@ -2,7 +2,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products.Info
 {
     using System.Collections.Generic;
     using System.Threading;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using EvvaRex.SalesGear.Core;
 
     /// <summary>

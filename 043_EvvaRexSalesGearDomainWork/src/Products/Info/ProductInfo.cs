@@ -3,7 +3,7 @@ using System.Linq;
 using System.ComponentModel;
 using NHibernate.Cfg;
 using NHibernate.Criterion;
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using NHibernate;
 

@@ -1,5 +1,5 @@
 using System;
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;

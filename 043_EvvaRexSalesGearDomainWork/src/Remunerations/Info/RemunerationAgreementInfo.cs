@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Iesi.Collections.Generic;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Work.Agreements.Info;

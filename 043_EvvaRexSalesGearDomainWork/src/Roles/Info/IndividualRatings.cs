@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using Iesi.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Common;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Reference.Shared;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Common;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 
 namespace EvvaRex.SalesGear.Domain.Work.Withdrawals.Info

@@ -1,9 +1,7 @@
 using System;
-using Iesi.Collections.Generic;
-using Iesi.Collections;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Common;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Strategies;

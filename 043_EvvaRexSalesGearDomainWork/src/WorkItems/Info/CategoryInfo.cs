@@ -4,10 +4,8 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Reference.Work.Common;
-using EvvaRex.SalesGear.Domain.Work.Common;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Core.Interface;
 using EvvaRex.SalesGear.Domain.Intermediary;
 
 namespace EvvaRex.SalesGear.Domain.Work.WorkItems.Info

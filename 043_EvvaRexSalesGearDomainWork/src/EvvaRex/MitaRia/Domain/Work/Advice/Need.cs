@@ -1,15 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvvaRex.MitaRia.Reference.Shared;
-using EvvaRex.MitaRia.Core;
-using EvvaRex.MitaRia.Domain.Work.Advice.Info;
-using EvvaRex.MitaRia.Domain.Work.Agreements;
-using EvvaRex.MitaRia.Domain.Work.Contracts;
-using EvvaRex.MitaRia.Domain.Work.Products;
-using EvvaRex.MitaRia.Domain.Work.Roles.Info;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Domain.Work.Advice.Info;
+using EvvaRex.SalesGear.Domain.Work.Agreements;
+using EvvaRex.SalesGear.Domain.Work.Contracts;
+using EvvaRex.SalesGear.Domain.Work.Products;
+using EvvaRex.SalesGear.Domain.Work.Roles.Info;
+using Unity;
 
-namespace EvvaRex.MitaRia.Domain.Work.Advice
+namespace EvvaRex.SalesGear.Domain.Work.Advice
 {
     [AllowParent(Type = typeof (Domain.Work.WorkItems.WorkItem))]
     public class Need : Entity<Guid>
