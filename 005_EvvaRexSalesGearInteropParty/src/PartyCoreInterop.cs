@@ -138,10 +138,7 @@ namespace EvvaRex.SalesGear.Interop.Party
         {
             EmailAddressType ti = EmailAddressTypes.Items[type];
             EmailAddress emailAddress = Class.AddEmailAddress(ti, address);
-            // The wrapper built here is discarded; the caller gets the domain object cast to the
-            // interface, which is null unless EmailAddress implements IEmailAddress itself.
-            DynamicInterfaceWrapper.GetWrapper<IEmailAddress, EmailAddress>(emailAddress);
-            return emailAddress as IEmailAddress;
+            return DynamicInterfaceWrapper.GetWrapper<IEmailAddress, EmailAddress>(emailAddress);
         }
 
         bool IEmailAddresses.Delete(int index)
@@ -177,8 +174,7 @@ namespace EvvaRex.SalesGear.Interop.Party
             // str4 is the branch code and str3 the account number; swapping them would store each
             // in the other's field.
             BankingDetails bankingDetails = Class.AddBankingDetails(ti, str1, str2, str4, str3, str5);
-            DynamicInterfaceWrapper.GetWrapper<IBankingDetails, BankingDetails>(bankingDetails);
-            return bankingDetails as IBankingDetails;
+            return DynamicInterfaceWrapper.GetWrapper<IBankingDetails, BankingDetails>(bankingDetails);
         }
         bool IBankingDetailsList.Delete(int index)
         {
@@ -202,8 +198,7 @@ namespace EvvaRex.SalesGear.Interop.Party
         {
             ContactNumberType ti = ContactNumberTypes.Items[type];
             ContactNumber contactNumber = Class.AddContactNumber(ti, dialingCode, number);
-            DynamicInterfaceWrapper.GetWrapper<IContactNumber, ContactNumber>(contactNumber);
-            return contactNumber as IContactNumber;
+            return DynamicInterfaceWrapper.GetWrapper<IContactNumber, ContactNumber>(contactNumber);
         }
         bool IContactNumbers.Delete(int index)
         {

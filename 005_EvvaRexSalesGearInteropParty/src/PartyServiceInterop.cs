@@ -77,8 +77,7 @@ namespace EvvaRex.SalesGear.Interop.Party
             // The postalCode argument only guides the lookup; box and street codes both come from
             // AddressInfo.
             Address address = partyCore.AddAddress(ti, line1, line2, line3, addressInfo.Suburb, addressInfo.City, addressInfo.BoxCode, addressInfo.StreetCode);
-            DynamicInterfaceWrapper.GetWrapper<IAddress, Address>(address);
-            return address as IAddress;
+            return DynamicInterfaceWrapper.GetWrapper<IAddress, Address>(address);
         }
 
         public IPersonInterop FindPerson(string surname, string firstNames, DateTime dateOfBirth)

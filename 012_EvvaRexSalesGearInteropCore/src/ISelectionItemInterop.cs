@@ -7,7 +7,7 @@ namespace EvvaRex.SalesGear.Interop.Core
     /// <summary>
     /// An interop item for use in controllers
     /// </summary>
-    [Guid("6B51C0D1-49E2-470f-AD37-EE8E2248B45A")]
+    [ComImport, Guid("6B51C0D1-49E2-470f-AD37-EE8E2248B45A"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISelectionItemInterop : IHYCrossPlatformInterface
     {
         string Group { get; }

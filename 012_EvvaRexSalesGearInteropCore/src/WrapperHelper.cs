@@ -267,11 +267,9 @@ namespace EvvaRex.SalesGear.Interop.Core
                     {
                         generator.Emit(OpCodes.Br_S, endMethodLabel);
 
-                        // The fallback stores null into local 0. The guard in
-                        // FindImplementedMethod allows int returns, and for an int return type
-                        // this null cannot be a valid value.
+                        // The fallback stores null into local 0, or 0 for an int Id.
                         generator.MarkLabel(loadDefaultValue);
-                        generator.Emit(OpCodes.Ldnull);
+                        generator.Emit(mi.ReturnType.IsValueType ? OpCodes.Ldc_I4_0 : OpCodes.Ldnull);
                         generator.Emit(OpCodes.Stloc_0);
                         generator.Emit(OpCodes.Br_S, endMethodLabel);
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Shared
 {

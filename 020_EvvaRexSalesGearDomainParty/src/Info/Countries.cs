@@ -595,6 +595,11 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
                 return _default;
             }
         }
+
+        public static Country GetItem(string key)
+        {
+            return Items[key];
+        }
         #endregion
 
         #region Finders

@@ -10,5 +10,7 @@ namespace EvvaRex.SalesGear.Core
         string Data { get; set; }
 
         bool DataChanged { get; }
+
+        bool Html { get; }
     }
 }

@@ -1,0 +1,60 @@
+using System;
+using EvvaRex.SalesGear.Core.Types;
+using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Interop.Core;
+using EvvaRex.SalesGear.Interop.Party;
+using Xunit;
+
+namespace Interop.Tests
+{
+    public class InteropTests
+    {
+        [Fact]
+        public void PersonMadeThroughTheInteropIsSavedAndFound()
+        {
+            using (var domain = new Domain.Tests.Domain())
+            {
+                var service = new PartyServiceInterop(domain.Parties);
+                var party = service.NewParty(PartyKind.Person);
+                var person = ((IPersonInterop)party).This;
+                person.Surname = "Botha";
+                person.FirstNames = "Anna Maria";
+                person.DateOfBirth = new DateTime(1980, 5, 1);
+                person.Title = Titles.id_Mrs;
+                service.Save(party);
+                domain.Forget();
+
+                var found = service.FindPerson("Botha", "Anna Maria", new DateTime(1980, 5, 1));
+                Assert.Equal(party.Id, ((IPartyCoreInterop)found).Id);
+                Assert.Equal(Titles.id_Mrs, found.This.Title);
+                Assert.Equal(Genders.id_Female, found.This.Gender);
+                Assert.IsType<PersonInterop>(service.FindById(party.Id.ToString()));
+                Assert.Null(service.FindPerson("Botha", "Anna", new DateTime(1980, 5, 1)));
+            }
+        }
+
+        [Fact]
+        public void WrapperConvertsReferenceObjectsAndNullablesAndRefusesWhatTheClassLacks()
+        {
+            using (var domain = new Domain.Tests.Domain())
+            {
+                var person = domain.Parties.New<Person>();
+                var wrapper = DynamicInterfaceWrapper.GetWrapper<IPerson, Person>(person);
+
+                wrapper.Education = EducationStatuses.id_DiplomaOrDegree;
+                Assert.Same(EducationStatuses.Items[EducationStatuses.id_DiplomaOrDegree], person.Education);
+                Assert.Equal(EducationStatuses.id_DiplomaOrDegree, wrapper.Education);
+                Assert.Null(wrapper.Suffix);
+                Assert.Equal(default(DateTime), wrapper.DateOfIssue);
+                wrapper.DateOfIssue = new DateTime(2010, 1, 1);
+                Assert.Equal(new DateTime(2010, 1, 1), person.DateOfIssue);
+
+                var tax = DynamicInterfaceWrapper.GetWrapper<ITax, Tax>(person.Tax);
+                Assert.Equal(0, tax.TaxOffice);
+
+                Assert.ThrowsAny<Exception>(() => DynamicInterfaceWrapper.GetWrapper<IPerson, Institution>(domain.Parties.New<Institution>()));
+            }
+        }
+    }
+}
