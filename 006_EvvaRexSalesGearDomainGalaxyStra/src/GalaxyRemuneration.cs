@@ -21,11 +21,11 @@ namespace EvvaRex.SalesGear.Domain.Galaxy.Strategies
                 case "TrailRemunerationFee_STANDARD":
                     switch (remInfo.Info.Criteria)
                     {
-                        case RemunerationCriteriaType.BD: rtn = channel == Channels.BD; break;
-                        case RemunerationCriteriaType.PWM: rtn = channel == Channels.PWM; break;
-                        case RemunerationCriteriaType.MUTUAL: rtn = channel == Channels.AFD; break;
+                        case RemunerationCriteriaType.Channel_BD: rtn = channel == Channels.BD; break;
+                        case RemunerationCriteriaType.Channel_PWM: rtn = channel == Channels.PWM; break;
+                        case RemunerationCriteriaType.Channel_AFD: rtn = channel == Channels.AFD; break;
                         // Combined corporate covers every channel except BD, PWM and AFD.
-                        case RemunerationCriteriaType.CombinedCorporate: rtn = channel != Channels.BD && channel != Channels.PWM && channel != Channels.AFD; break;
+                        case RemunerationCriteriaType.Channel_OTHER: rtn = channel != Channels.BD && channel != Channels.PWM && channel != Channels.AFD; break;
                     }
                     break;
                 case "DistributionFee": rtn = channel == Channels.PFA; break;
@@ -33,8 +33,8 @@ namespace EvvaRex.SalesGear.Domain.Galaxy.Strategies
                 case "TrailRemunerationFee_ELITE_Additional":
                     switch (remInfo.Info.Criteria)
                     {
-                        case RemunerationCriteriaType.BD: rtn = channel == Channels.BD; break;
-                        case RemunerationCriteriaType.PWM: rtn = channel == Channels.PWM; break;
+                        case RemunerationCriteriaType.Channel_BD: rtn = channel == Channels.BD; break;
+                        case RemunerationCriteriaType.Channel_PWM: rtn = channel == Channels.PWM; break;
                     }
                     break;
                 case "TrailRemunerationFee_ALL_IN_Additional": rtn = prof.ExclusiveAllIn || prof.Matador; break;

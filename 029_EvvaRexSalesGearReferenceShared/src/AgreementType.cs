@@ -24,6 +24,9 @@ namespace EvvaRex.SalesGear.Reference.Shared
         NormalInvestment = 15,
         RetirementAnnuity = 16,
         Withdrawal = 17,
-        Payment = 18
+        Payment = 18,
+        Investment = 19,
+        DiscretionaryTrust = 20,
+        LimitedPayment = 21
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
@@ -369,7 +369,7 @@ namespace EvvaRex.SalesGear.Domain.FundsUtility
         /// rows once, so later edits to the repositories are not seen by this instance.
         /// </summary>
         [InjectionMethod]
-        public override void Initialise(Microsoft.Practices.Unity.IUnityContainer iocContainer)
+        public override void Initialise(IUnityContainer iocContainer)
         {
             base.Initialise(iocContainer);
 
@@ -1497,7 +1497,7 @@ namespace EvvaRex.SalesGear.Domain.FundsUtility
                     checkSharp3 = false;
                     checkSharp5 = false;
 
-                    if (display.Info.QuarterlyReturnData.IsEmpty == false)
+                    if (display.Info.QuarterlyReturnData.Count > 0)
                     {
                         //get latest quarterly returns
                         List<QuarterlyReturnDataInfo> data = new List<QuarterlyReturnDataInfo>(display.Info.QuarterlyReturnData);

@@ -1,11 +1,13 @@
 using System;
+using EvvaRex.SalesGear.Domain.FundsUtility;
+using EvvaRex.SalesGear.Presentation.Core;
 
 namespace EvvaRex.SalesGear.Presentation.FundsUtility.Interfaces
 {
     /// <summary>
     /// Interface for FundsUtilityView
     /// </summary>
-    public interface IFundsUtilityView : IDisposable
+    public interface IFundsUtilityView : ISubjectView<FundsUtilityCore>, IDisposable
     {
         /// <summary>
         /// Include within the developed Quotation Report document that meets our compliance requirements.

@@ -53,7 +53,7 @@ namespace DevExpress.Data
     }
 
     /// <summary>The properties of a data source's items (Mono has no ListBindingHelper.GetListItemProperties with accessors).</summary>
-    public static class ListProperties
+    internal static class ListProperties
     {
         public static PropertyDescriptorCollection Of(object dataSource, string dataMember = "")
         {
@@ -75,11 +75,11 @@ namespace DevExpress.Data
 
         public DataHelper Helper { get; private set; }
         public List<DataColumnInfo> Columns { get { return _columns; } }
-        public IList List { get { return _list; } }
-        public int ListSourceRowCount { get { return _list.Count; } }
+        internal IList List { get { return _list; } }
+        internal int ListSourceRowCount { get { return _list.Count; } }
 
         /// <summary>Binds the controller to a data source and the named columns of its item type.</summary>
-        public void SetDataSource(object dataSource, string dataMember, IEnumerable<string> fieldNames)
+        internal void SetDataSource(object dataSource, string dataMember, IEnumerable<string> fieldNames)
         {
             _list = dataSource == null ? new object[0] : System.Windows.Forms.ListBindingHelper.GetList(dataSource, dataMember) as IList ?? new object[0];
             var properties = ListProperties.Of(dataSource, dataMember);
@@ -88,16 +88,16 @@ namespace DevExpress.Data
                 _columns.Add(new DataColumnInfo(name, string.IsNullOrEmpty(name) ? null : properties.Find(name, false)));
         }
 
-        public object GetRow(int controllerRow) { return controllerRow >= 0 && controllerRow < _list.Count ? _list[controllerRow] : null; }
+        internal object GetRow(int controllerRow) { return controllerRow >= 0 && controllerRow < _list.Count ? _list[controllerRow] : null; }
 
-        public object GetValue(int controllerRow, string fieldName)
+        internal object GetValue(int controllerRow, string fieldName)
         {
             var row = GetRow(controllerRow);
             var column = _columns.Find(c => c.Name == fieldName);
             return row == null || column == null || column.Unbound ? null : column.PropertyDescriptor.GetValue(row);
         }
 
-        public void SetValue(int controllerRow, string fieldName, object value)
+        internal void SetValue(int controllerRow, string fieldName, object value)
         {
             var row = GetRow(controllerRow);
             var column = _columns.Find(c => c.Name == fieldName);

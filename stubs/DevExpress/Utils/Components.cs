@@ -18,7 +18,6 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) { if (container != null) container.Add(this); }
 
-        public ImageList ImageList { get { return _list; } }
         public ImageList.ImageCollection Images { get { return _list.Images; } }
         public Size ImageSize { get { return _list.ImageSize; } set { _list.ImageSize = value; } }
         public Color TransparentColor { get { return _list.TransparentColor; } set { _list.TransparentColor = value; } }
@@ -30,7 +29,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>An ImageList for controls given either an ImageList or an ImageCollection.</summary>
-        public static ImageList ToImageList(object images)
+        internal static ImageList ToImageList(object images)
         {
             var collection = images as ImageCollection;
             return collection != null ? collection._list : images as ImageList;

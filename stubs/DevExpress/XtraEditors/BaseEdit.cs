@@ -64,7 +64,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Makes the editor use shared settings, as a grid's in-place editor uses its column's.</summary>
-        public void UseProperties(RepositoryItem item)
+        internal void UseProperties(RepositoryItem item)
         {
             _properties = item;
             item.OwnerEdit = this;
@@ -175,7 +175,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Shows or clears the editor's error icon; the icon takes room beside the editor's parts.</summary>
-        public void SetError(string text, ErrorType type)
+        internal void SetError(string text, ErrorType type)
         {
             _errorText = text;
             ViewInfo.ErrorType = type;

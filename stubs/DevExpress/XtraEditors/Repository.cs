@@ -298,6 +298,12 @@ namespace DevExpress.XtraEditors.Repository
         public bool UseParentBackground { get; set; }
     }
 
+    /// <summary>Checked values, as a column's filter popup offers them.</summary>
+    public class RepositoryItemCheckedComboBoxEdit : RepositoryItem
+    {
+        public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
+    }
+
     public class RepositoryItemCollection : DXCollection<RepositoryItem>
     {
         public void AddRange(RepositoryItem[] items) { base.AddRange(items); }

@@ -48,14 +48,17 @@ namespace DevExpress.XtraEditors
             TextAlign = h == HorzAlignment.Center ? ContentAlignment.MiddleCenter : h == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
         }
 
-        private void FitHeight()
+        private void FitHeight() { if (_autoSizeMode == LabelAutoSizeMode.Vertical) Height = Height; }
+
+        /// <summary>With Vertical auto-size the height is what the wrapped text needs at the given width.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            if (_autoSizeMode != LabelAutoSizeMode.Vertical) return;
-            Height = TextRenderer.MeasureText(Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+                height = TextRenderer.MeasureText(Text, Font, new Size(width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            base.SetBoundsCore(x, y, width, height, specified);
         }
 
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
-        protected override void OnResize(EventArgs e) { base.OnResize(e); FitHeight(); }
 
         protected override void OnPaint(PaintEventArgs e)
         {

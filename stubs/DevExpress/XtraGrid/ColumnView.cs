@@ -801,7 +801,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Computes a summary over the data rows; Custom summaries ask CustomSummaryCalculate.</summary>
-        public object Summarize(GridSummaryItem item, IList<int> handles, bool isTotal)
+        internal object Summarize(GridSummaryItem item, IList<int> handles, bool isTotal)
         {
             var column = Columns[item.FieldName];
             var values = handles.Select(h => GetRowCellValue(h, column)).Where(v => v != null).ToList();

@@ -43,7 +43,7 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>The WinForms grid the main view shows its rows in.</summary>
-        public DataGridView Grid { get; private set; }
+        internal DataGridView Grid { get; private set; }
 
         public ViewCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; private set; }

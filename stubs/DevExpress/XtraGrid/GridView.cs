@@ -132,12 +132,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
 
-    /// <summary>The values offered in a column's filter popup.</summary>
-    public class RepositoryItemCheckedComboBoxEdit : RepositoryItem
-    {
-        public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
-    }
-
     public class FilterPopupCheckedListBoxEventArgs : EventArgs
     {
         public FilterPopupCheckedListBoxEventArgs(GridColumn column, RepositoryItemCheckedComboBoxEdit checkedComboBox) { Column = column; CheckedComboBox = checkedComboBox; }

@@ -305,7 +305,7 @@ namespace DevExpress.XtraLayout
 
         public LayoutControl()
         {
-            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             Root = new LayoutControlGroup(this) { Text = "Root", GroupBordersVisible = false, EnableIndentsWithoutBorders = DefaultBoolean.True };
             Appearance = new AppearanceObject();
             OptionsView = new OptionsView();
@@ -345,7 +345,10 @@ namespace DevExpress.XtraLayout
         {
             base.OnLayout(e);
             if (_updateCount == 0 && _root != null && !(e.AffectedControl != null && e.AffectedControl != this && _root.AllItems().OfType<LayoutControlItem>().Any(i => i.Control == e.AffectedControl) && e.AffectedProperty == "Bounds"))
+            {
                 _root.Arrange(ClientRectangle);
+                Invalidate();
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
