@@ -25,6 +25,41 @@ namespace EvvaRex.SalesGear.Windows.Core
 		public ObjectBindingSource(IContainer container) : base(container)
 		{
 		}
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				// The designer sets DataMember before DataSource. Mono clears DataMember on every
+				// new DataSource, where .NET keeps it; it is set again here (a Type source has no
+				// members to chain to).
+				var member = DataMember;
+				base.DataSource = value;
+				if (!string.IsNullOrEmpty(member) && DataMember != member && !(value is System.Type))
+					DataMember = member;
+			}
+		}
+
+		public new string Sort
+		{
+			get { return base.Sort; }
+			set
+			{
+				// As in .NET, a list that cannot sort is left unsorted (Mono throws).
+				if (string.IsNullOrEmpty(value) || SupportsSorting)
+					base.Sort = value;
+			}
+		}
+
+		protected override void OnListChanged(ListChangedEventArgs e)
+		{
+			// Mono tells the chained sources of a new list while the position is still -1, and
+			// they then read Current, which throws; .NET moves to the first item first.
+			if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged && Count > 0 && Position < 0)
+				CurrencyManager.Position = 0;
+			base.OnListChanged(e);
+		}
+
 		/// <summary>
 		/// Raises the <see cref="E:BindingComplete"/> event.
 		/// </summary>

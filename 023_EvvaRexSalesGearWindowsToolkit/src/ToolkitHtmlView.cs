@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Toolkit;
 using EvvaRex.SalesGear.Presentation.Toolkit;

@@ -190,12 +190,13 @@ namespace DevExpress.XtraBars
     /// <summary>A list of strings; choosing one raises ListItemClick with its index.</summary>
     public class BarListItem : BarItem
     {
-        public BarListItem() { Strings = new DXCollection<string>(); DataIndex = -1; }
+        public BarListItem() { Strings = new StringList(); DataIndex = -1; }
 
         public event ListItemClickEventHandler ListItemClick;
         public event EventHandler GetItemData;
 
-        public DXCollection<string> Strings { get; private set; }
+        public StringList Strings { get; private set; }
+        public class StringList : DXCollection<string> { public void AddRange(object[] items) { foreach (var i in items) Add(i == null ? null : i.ToString()); } }
         public int DataIndex { get; set; }
         public int ItemIndex { get { return DataIndex; } set { DataIndex = value; } }
         public bool ShowChecks { get; set; }
