@@ -10,7 +10,7 @@ using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Shared;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Process.Work
 {

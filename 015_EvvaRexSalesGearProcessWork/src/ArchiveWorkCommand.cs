@@ -5,6 +5,7 @@ using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Shared;
 using SevenZip;
+using Unity;
 using EvvaRex.SalesGear.Process.Work.Properties;
 using System.Linq;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;

@@ -7,7 +7,7 @@ using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Shared;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reporting.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Process.Work
 {
@@ -42,7 +42,7 @@ namespace EvvaRex.SalesGear.Process.Work
             _workItem = workItem;
             _contract = contract;
             // Any property change on the work item sets DataChanged until ResetData runs.
-            _workItem.PropertyChanged += PropertyChanged;
+            ((INotifyPropertyChanged)_workItem).PropertyChanged += PropertyChanged;
             Presenter = presenter;
         }
 

@@ -3,6 +3,7 @@ using System.IO;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using System.Text.RegularExpressions;
+using Unity;
 
 namespace EvvaRex.SalesGear.Process.Work
 {

@@ -9,9 +9,8 @@ namespace EvvaRex.SalesGear.Process.Work
     using EvvaRex.SalesGear.Domain.Work.Products.Info;
     using EvvaRex.SalesGear.Domain.Work.WorkItems;
     using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
-    using EvvaRex.SalesGear.Presentation.Core.Search;
     using EvvaRex.SalesGear.Presentation.Shared;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// Collects the category, the intermediary's selected products and the parties, then turns them

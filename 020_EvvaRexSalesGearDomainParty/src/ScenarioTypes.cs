@@ -8,6 +8,7 @@ namespace EvvaRex.SalesGear.Domain.Party
         None,
         Risk,
         Savings,
-        PlanningForRet
+        PlanningForRet,
+        Retirement = PlanningForRet
     }
 }

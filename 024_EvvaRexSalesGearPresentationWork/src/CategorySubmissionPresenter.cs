@@ -7,6 +7,7 @@ using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
 	/// <summary>
 	/// Lists submission categories for the current intermediary and passes the chosen category on
 	/// to the submission list.

@@ -4,9 +4,11 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Reference.Shared;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     /// <summary>
     /// Work tab: shows categories, filters the work list and starts new work for the chosen
     /// category.

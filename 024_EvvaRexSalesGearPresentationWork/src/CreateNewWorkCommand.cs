@@ -3,20 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Exceptions;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Services;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Shared;
 using EvvaRex.SalesGear.Process.Work;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     public class CreateNewWorkCommand : WorkCommand
     {
         private readonly CategoryInfo _category;
@@ -130,6 +129,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
             view.SelectedItems = SelectedItems;
             view.CanCreateWork = CanCreateWork;
             view.PricingCodesInvalid = PricingCodesInvalid;
+            view.PricingErrorMessage = PricingErrorMessage;
             view.GetSelectedScenario = GetSelectedScenario;
         }
         

@@ -253,7 +253,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
 
         public override void Activate(IEditorController subject)
         {
-            subject.WorkItem.PropertyChanged += FullNameChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject.WorkItem).PropertyChanged += FullNameChanged;
             Text = subject.WorkItem.FullName;
             base.Activate(subject);
             subject.Activate();
@@ -278,7 +278,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
         {
             var response = Save(SaveOption.Default);
             // A cancelled save also counts as accepted, so the editor is left clean and can close.
-            var success = response.State == Status.Success || response.State == Status.Canceled;
+            var success = response.State == EvvaRex.SalesGear.Core.Status.Success || response.State == EvvaRex.SalesGear.Core.Status.Canceled;
             Dirty = !success;
             return success;
         }
@@ -397,11 +397,11 @@ namespace EvvaRex.SalesGear.Presentation.Work
                 }
             }
 
-            if ((_treeController.Status & ControllerStatus.Forward) != ControllerStatus.Forward)
+            if ((_treeController.Status & NavigationState.Next) != NavigationState.Next)
                 State.Disable("Commands.Navigation.Next");
             else
                 State.Enable("Commands.Navigation.Next", NavigateNext);
-            if ((_treeController.Status & ControllerStatus.Backward) != ControllerStatus.Backward)
+            if ((_treeController.Status & NavigationState.Previous) != NavigationState.Previous)
                 State.Disable("Commands.Navigation.Previous");
             else
                 State.Enable("Commands.Navigation.Previous", NavigatePrevious);
@@ -415,7 +415,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
         {
             // Next is disabled when the move fails or the new position cannot go further forward;
             // after a successful move Previous becomes available.
-            if (!_treeController.Next() || (_treeController.Status & ControllerStatus.Forward) != ControllerStatus.Forward)
+            if (!_treeController.Next() || (_treeController.Status & NavigationState.Next) != NavigationState.Next)
                 State.Disable("Commands.Navigation.Next");
             else
                 State.Enable("Commands.Navigation.Previous", NavigatePrevious);
@@ -425,7 +425,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
         public void NavigatePrevious()
         {
             // Mirror of NavigateNext for the backward direction.
-            if (!_treeController.Previous() || (_treeController.Status & ControllerStatus.Backward) != ControllerStatus.Backward)
+            if (!_treeController.Previous() || (_treeController.Status & NavigationState.Previous) != NavigationState.Previous)
                 State.Disable("Commands.Navigation.Previous");
             else
                 State.Enable("Commands.Navigation.Next", NavigateNext);

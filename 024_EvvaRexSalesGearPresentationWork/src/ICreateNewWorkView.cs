@@ -8,6 +8,7 @@ using EvvaRex.SalesGear.Presentation.Core;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {                              
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     /// <summary>
     /// Modal wizard that builds a new quote or template; the presenter drives page flow and
     /// validation through the delegates it assigns here.

@@ -9,13 +9,12 @@ using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Intermediary;
-using EvvaRex.SalesGear.Presentation.Work.Submission;
 using EvvaRex.SalesGear.Domain.Work;
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Agreements.Info;
-using EvvaRex.SalesGear.Domain.Work.Persons;
 using EvvaRex.SalesGear.Domain.Work.Products;
+using Unity;
 
 
 namespace EvvaRex.SalesGear.Presentation.Work
@@ -80,7 +79,7 @@ namespace EvvaRex.SalesGear.Presentation.Work
                         ex.Message);
                     // A failed load is reported to the user and also returned as an exception
                     // response.
-                    return Response.Exception(ex);
+                    return Response.Exception(ex, null);
                 }
 
                 if (workItem == null)

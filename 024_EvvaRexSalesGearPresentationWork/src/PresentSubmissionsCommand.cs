@@ -1,7 +1,5 @@
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Resources;
-using EvvaRex.SalesGear.Presentation.Work.Submission;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {

@@ -2,9 +2,11 @@ namespace EvvaRex.SalesGear.Presentation.Work
 {
     using System;
     using Core;
+    using EvvaRex.SalesGear.Core;
     using Domain.Work.WorkItems;
     using Process.Work;
     using Properties;
+    using Unity;
 
     /// <summary>
     /// Saves a copy of the work item as a new item, then opens that copy in place of the original.

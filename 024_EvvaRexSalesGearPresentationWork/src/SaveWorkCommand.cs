@@ -3,12 +3,14 @@ namespace EvvaRex.SalesGear.Presentation.Work
     using System;
     using System.Linq;
     using Core;
+    using EvvaRex.SalesGear.Core;
     using Domain.Work.Roles.Info;
     using Domain.Work.WorkItems;
     using Domain.Work.WorkItems.Info;
     using Process.Work;
     using Properties;
     using Shared;
+    using Unity;
 
     public class SaveWorkCommand : WorkCommand
     {

@@ -4,10 +4,11 @@ namespace EvvaRex.SalesGear.Presentation.Work
 {
     using System;
     using Core;
+    using EvvaRex.SalesGear.Core;
     using Domain.Intermediary;
     using Domain.Work.WorkItems;
     using Process.Work;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -2,10 +2,12 @@ namespace EvvaRex.SalesGear.Presentation.Work
 {
     using System.Collections.Generic;
     using Core;
+    using EvvaRex.SalesGear.Core;
     using Domain.Party;
     using Domain.Work.WorkItems;
     using Party;
     using Process.Work;
+    using Unity;
 
     /// <summary>
     /// Opens a modal party picker pre-filled with the work item's parties, then makes the work

@@ -9,6 +9,7 @@ using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     /// <summary>
     /// Lists the submissions of the intermediary taken from the UI context, with ribbon commands
     /// for sorting and filtering.

@@ -1,5 +1,6 @@
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {

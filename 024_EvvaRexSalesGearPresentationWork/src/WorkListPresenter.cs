@@ -10,9 +10,11 @@ using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Shared;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Reference.Shared;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     /// <summary>
     /// The "My Work" list of the current intermediary's work items, with sort, filter, load, delete
     /// and report commands.

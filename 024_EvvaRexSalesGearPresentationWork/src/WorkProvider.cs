@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
@@ -9,6 +9,7 @@ using EvvaRex.SalesGear.Process.Work;
 
 namespace EvvaRex.SalesGear.Presentation.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
     /// <summary>
     /// Creates builders for new work and opens saved work in an editor tab.
     /// </summary>

@@ -27,6 +27,10 @@ namespace EvvaRex.SalesGear.Reference.Shared
         Payment = 18,
         Investment = 19,
         DiscretionaryTrust = 20,
-        LimitedPayment = 21
+        LimitedPayment = 21,
+        FeeSplitUpfront = 22,
+        FeeSplitTrail = 23,
+        Upfront = 24,
+        Revenue = 25
     }
 }

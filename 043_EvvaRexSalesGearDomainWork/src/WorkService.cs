@@ -163,8 +163,10 @@ namespace EvvaRex.SalesGear.Domain.Work
 
                 var intRepo = _iocContainer.Resolve<IRepository<Intermediary.Intermediary, Guid>>();
                 // Merge attaches the intermediary to the session, and the result must replace the
-                // reference before saving.
-                item.PrimaryIntermediary = intRepo.Merge(item.PrimaryIntermediary);
+                // reference before saving: set to null first, as the result equals it by Id.
+                var merged = intRepo.Merge(item.PrimaryIntermediary);
+                item.PrimaryIntermediary = null;
+                item.PrimaryIntermediary = merged;
                 
                 intRepo.Save(item.PrimaryIntermediary, true);
                 //NOTE:This evicts Root intermediary and causes error, action is to retrieve again
@@ -203,12 +205,10 @@ namespace EvvaRex.SalesGear.Domain.Work
                         relationship.RelatedParty.ExternalId = null;
                         relationship.RelatedParty.ExternalSystem = null;
 
-                        partyRepo.Merge(relationship.RelatedParty);
-                        partyRepo.Save(relationship.RelatedParty, true);
+                        partyRepo.Save(partyRepo.Merge(relationship.RelatedParty), true);
                     }
 
-                    partyRepo.Merge(core);
-                    partyRepo.Save(core, true);
+                    partyRepo.Save(partyRepo.Merge(core), true);
                 }
 
                 CategoryInfo catInfo = item.Category;

@@ -5,7 +5,6 @@ using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Reference.Shared.Populators;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Advice
 {

@@ -10,7 +10,6 @@ using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Reference.Shared.Populators;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Advice
 {
@@ -90,7 +89,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Advice
         private SparseList<Role, PartyCore> AdviceClients()
         {
             var workItem = Subject.GetParent<WorkItem>();
-            return new SparseList<Role, PartyCore>(Subject.Roles, workItem.Parties, "FullName", IsAdviceClient, SelectAdviceClient, UnSelectAdviceClient);
+            return new SparseList<Role, PartyCore>(Subject.Roles, workItem.Parties, "FullName", IsAdviceClient, SelectAdviceClient, UnSelectAdviceClient, null);
         }
 
         /// <summary>
@@ -98,7 +97,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Advice
         /// </summary>
         private SparseList<Need, NeedInfo> Needs()
         {
-            return new SparseList<Need, NeedInfo>(Subject.Needs, Subject.Info.AllowedNeeds, string.Empty, IsNeedSelected, SelectNeed, UnSelectNeed);
+            return new SparseList<Need, NeedInfo>(Subject.Needs, Subject.Info.AllowedNeeds, string.Empty, IsNeedSelected, SelectNeed, UnSelectNeed, null);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
-using EvvaRex.SalesGear.Core.Exceptions;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products;
@@ -14,7 +13,6 @@ using EvvaRex.SalesGear.Presentation.Work.Properties;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work;
-using EvvaRex.SalesGear.Domain.Party.Populators;
 using System.Linq;
 using EvvaRex.SalesGear.Presentation.Work.Advice;
 

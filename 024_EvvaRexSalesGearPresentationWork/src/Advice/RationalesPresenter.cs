@@ -22,7 +22,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Advice
             base.Activate(subject);
             PopulateRationales();
             subject.Rationales.CollectionChanged += Rationales_CollectionChanged;
-            subject.PropertyChanged += RationalesPresenter_PropertyChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += RationalesPresenter_PropertyChanged;
         }
 
         void RationalesPresenter_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -4,7 +4,6 @@ using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Agreements.Info;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Work.ViewInfo.Products.Agreements;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Presentation.Work.Properties;
 
@@ -85,7 +84,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Agreements
             {
                 // The DOE note is shown only for these three exact product codes; the comparison
                 // is case-sensitive.
-                View.ShowDOENote = ((string) product.Info.ProductCode).ToString() == "SA_LIFE_TELRIVIO" || ((string) product.Info.ProductCode).ToString() == "SA_LISP_TELRIVIO" || ((string)product.Info.ProductCode).ToString() == "SA_LIFE_TELRIVIO_TRF";
+                View.ShowDOENote = product.Info.ProductCode.ToString() == "SA_LIFE_TELRIVIO" || product.Info.ProductCode.ToString() == "SA_LISP_TELRIVIO" || product.Info.ProductCode.ToString() == "SA_LIFE_TELRIVIO_TRF";
             }
         }
 

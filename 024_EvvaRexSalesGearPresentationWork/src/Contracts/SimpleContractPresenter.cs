@@ -27,14 +27,14 @@ namespace EvvaRex.SalesGear.Presentation.Work.Contracts
         {
             base.Activate(subject);
             View.ExistingFundValueText = subject.Info.ExistingFundValueText;
-            View.NoExistingContractNumber = subject.Info.StateExistingContractNumber == State.Fill;
-            View.NoProposalNumber = subject.Info.StateProposalNumber == State.Fill;
+            View.NoExistingContractNumber = subject.Info.StateExistingContractNumber == EvvaRex.SalesGear.Core.State.Fill;
+            View.NoProposalNumber = subject.Info.StateProposalNumber == EvvaRex.SalesGear.Core.State.Fill;
             View.ExistingContractBrandText = subject.Info.ExistingContractBrandText;
             ContractNoteTextAndInfoButtonVisibility();
             View.ShowReg28Note = Reg28NoteVisibility();
             // The handler is added on each activation and never removed here, so reactivating with
             // the same subject subscribes it again.
-            subject.PropertyChanged += ExistingContractNumberSelectedChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += ExistingContractNumberSelectedChanged;
         }
         private void ContractNoteTextAndInfoButtonVisibility()
         {

@@ -163,7 +163,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
         public override void Activate(Agreement subject)
         {
             // Subscribed on every activation of a subject.
-            subject.PropertyChanged += PropertyChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += PropertyChanged;
             View.AssetAllocationGraphApplicable = subject.Info.StateAssetAllocationGraph == EvvaRex.SalesGear.Core.State.Active;
             View.AssetAllocationPerFundApplicable = subject.Info.StateAssetAllocationEllipse == EvvaRex.SalesGear.Core.State.Active;
             // A missing decimals setting means whole-number splits.

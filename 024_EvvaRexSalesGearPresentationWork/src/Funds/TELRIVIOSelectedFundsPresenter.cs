@@ -10,11 +10,10 @@ using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Validation;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Themes;
 using EvvaRex.SalesGear.Presentation.Shared;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Presentation.Core.Resources;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Funds
 {
@@ -114,7 +113,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
         {
             // The handler is attached before base activation, so property changes made during
             // activation already reach it.
-            subject.PropertyChanged += PropertyChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += PropertyChanged;
             View.SplitPrecision = subject.Info.FundSplitDecimals ?? 0;
             base.Activate(subject);
             this.View.InvestmentStrategies = TELRIVIOStrategies.Items;

@@ -6,7 +6,6 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Presentation.Work.Shared.Contracts;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Products
 {
@@ -71,7 +70,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Products
 
             // The handler is added on every activation and never removed here, so activating the
             // same product twice gives two subscriptions.
-            subject.PropertyChanged += PropertyChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += PropertyChanged;
         }
 
         void PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)

@@ -5,7 +5,6 @@ namespace EvvaRex.SalesGear.Presentation.Work.Products
     using Core;
     using Domain.Work.Agreements;
     using Domain.Work.Products;
-    using Domain.Work.StepActions;
 
     /// <summary>
     /// Presenter for one product page. Its child presenters become the product's sub-pages.

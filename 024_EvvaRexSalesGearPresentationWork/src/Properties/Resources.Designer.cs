@@ -35,6 +35,18 @@ namespace EvvaRex.SalesGear.Presentation.Work.Properties {
             }
         }
         
+        internal static string AdviceErrorMessage_Reset1 {
+            get {
+                return ResourceManager.GetString("AdviceErrorMessage_Reset1", resourceCulture);
+            }
+        }
+        
+        internal static string AdviceErrorMessage_Reset2 {
+            get {
+                return ResourceManager.GetString("AdviceErrorMessage_Reset2", resourceCulture);
+            }
+        }
+        
         internal static string Advice_NotValid {
             get {
                 return ResourceManager.GetString("Advice_NotValid", resourceCulture);

@@ -6,7 +6,6 @@ using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Work.ViewInfo.Products.Agreements;
 using EvvaRex.SalesGear.Presentation.Work.Properties;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
@@ -35,7 +34,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Withdrawals
 
             // Catches AllocationType changes made on the domain object, not only those made
             // through the view.
-            subject.PropertyChanged += WithdrawalChanged;
+            ((System.ComponentModel.INotifyPropertyChanged)subject).PropertyChanged += WithdrawalChanged;
 
             var product = subject.GetParent<InvestmentProduct>();
 

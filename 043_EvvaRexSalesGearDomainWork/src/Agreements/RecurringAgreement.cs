@@ -1000,6 +1000,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Agreements
             }
         } 
 
+        [JsonIgnore]
         public virtual int PremiumIncreaseMonth 
         {
             get

@@ -6,6 +6,7 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
 	public enum ReportType
 	{
 		Html = 0,
-		Rtf = 1
+		Rtf = 1,
+		Pdf = Rtf
 	}
 }

@@ -110,18 +110,24 @@ namespace ActiveSharp.PropertyMapping
 
         private static PropertyInfo FindProperty(Type type, FieldInfo field)
         {
-            PropertyInfo bySetter = null;
+            // A getter of the field's own type wins over one that converts it (e.g. a typed view of a list).
+            PropertyInfo byGetter = null, bySetter = null;
             for (var t = type; t != null; t = t.BaseType)
             {
                 foreach (var property in t.GetProperties(Members))
                 {
                     if (Loads(property.GetGetMethod(true), field))
-                        return property;
+                    {
+                        if (property.PropertyType == field.FieldType)
+                            return property;
+                        if (byGetter == null)
+                            byGetter = property;
+                    }
                     if (bySetter == null && Loads(property.GetSetMethod(true), field))
                         bySetter = property;
                 }
             }
-            return bySetter;
+            return byGetter ?? bySetter;
         }
 
         /// <summary>

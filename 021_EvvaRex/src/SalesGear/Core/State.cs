@@ -32,6 +32,7 @@ namespace EvvaRex.SalesGear.Core
         Hidden = Invisible,
         NotRelevant = Invisible,
         NotApplicable = Invisible,
+        Deactivated = Invisible,
         Error = 8,
         Warning = 16,
         Info = 32,

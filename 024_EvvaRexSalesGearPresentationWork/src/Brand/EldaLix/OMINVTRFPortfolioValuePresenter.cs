@@ -5,17 +5,9 @@ using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Remunerations;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Extensions;
 using EvvaRex.SalesGear.Presentation.Work.Contracts;
-using EvvaRex.SalesGear.Presentation.Work.Contracts.Enums;
-using EvvaRex.SalesGear.Presentation.Work.Products.Enums;
-using EvvaRex.SalesGear.Reference.Intermediary.Credit;
-using EvvaRex.SalesGear.Reference.Party.Interfaces.Services;
-using EvvaRex.SalesGear.Reference.Shared.Credit;
 using EvvaRex.SalesGear.Domain.Work.Remunerations.Info;
-using EvvaRex.SalesGear.Domain.Work.Features.Info;
 using EvvaRex.SalesGear.Domain.Work;
-using EvvaRex.SalesGear.Domain.Work.Features;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 

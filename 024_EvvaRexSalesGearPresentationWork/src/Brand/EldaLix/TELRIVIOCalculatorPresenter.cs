@@ -5,13 +5,7 @@ using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Remunerations;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Extensions;
 using EvvaRex.SalesGear.Presentation.Work.Products;
-using EvvaRex.SalesGear.Presentation.Work.Contracts.Enums;
-using EvvaRex.SalesGear.Presentation.Work.ContractTemplates.Calculations;
-using EvvaRex.SalesGear.Domain.Work.Features;
-using EvvaRex.SalesGear.Domain.Work.Features.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Feature;
 using EvvaRex.SalesGear.Domain.Work.Products;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Brand.EldaLix

@@ -73,7 +73,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Brand.Galaxy
                         // The total is recomputed for each trail or distribution item because
                         // either one may come first, and it only appears once both are set.
                         SetTrailTotal();
-                        item.PropertyChanged += TrailTotalChanged;
+                        ((System.ComponentModel.INotifyPropertyChanged)item).PropertyChanged += TrailTotalChanged;
                         break;
                     case "TrailRemunerationFee_STANDARD":
                         View.Trail = item;
@@ -82,7 +82,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Brand.Galaxy
                         else
                             View.TrailName = item.RemunerationAgreementInfo.Info.Code.Name;
                         SetTrailTotal();
-                        item.PropertyChanged += TrailTotalChanged;
+                        ((System.ComponentModel.INotifyPropertyChanged)item).PropertyChanged += TrailTotalChanged;
                         break;
                     case "TrailRemunerationFee_ELITE_Additional":
                         View.EliteAdditional = item;

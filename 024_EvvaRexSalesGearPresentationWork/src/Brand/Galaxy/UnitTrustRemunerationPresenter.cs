@@ -8,17 +8,12 @@ using EvvaRex.SalesGear.Domain.Work.Remunerations.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work.Remunerations;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
-using EvvaRex.SalesGear.Domain.Intermediary.Remuneration;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Reference.Work.Interfaces.Services;
-using EvvaRex.SalesGear.Presentation.Work.Fees;
-using EvvaRex.SalesGear.Presentation.Work.Premiums;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using System.Linq;
 using EvvaRex.SalesGear.Presentation.Work.Properties;
-using EvvaRex.SalesGear.Reference.Work.Brand.Galaxy;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Brand.Galaxy
 {
@@ -36,7 +31,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Brand.Galaxy
         {
 		  	// This throws if the agreement has no parent work item, or that item has no primary
 		  	// intermediary or sales office.
-		  	Reference.Party.PartyTerritory territory = subject.GetParent<WorkItem>().PrimaryIntermediary.SalesOffice.Territory;
+		  	Reference.Shared.Territory territory = subject.GetParent<WorkItem>().PrimaryIntermediary.SalesOffice.Territory;
 		    if (subject.Info.ShowAdviserFeeNote)
             {
 				var parentProduct = subject.GetParent<Product>();
@@ -77,7 +72,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Brand.Galaxy
 						SetTrailTotal();
 						// A handler is added on every activation and never removed here, so
 						// activating again with the same remuneration subscribes it twice.
-						remuneration.PropertyChanged += TrailTotalChanged;
+						((System.ComponentModel.INotifyPropertyChanged)remuneration).PropertyChanged += TrailTotalChanged;
 						break;
 				}
 			}

@@ -7,11 +7,9 @@ using EvvaRex.SalesGear.Domain.Work.Remunerations.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work.Remunerations;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
-using EvvaRex.SalesGear.Domain.Intermediary.Remuneration;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Reference.Work.Interfaces.Services;
 
 namespace EvvaRex.SalesGear.Presentation.Work.Brand.TorlaTix
 {

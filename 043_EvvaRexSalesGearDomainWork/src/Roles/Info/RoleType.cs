@@ -9,6 +9,13 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles.Info
 		CP = 1,
 		LC = 2,
 		BE = 3,
-		AC = 4
+		AC = 4,
+
+		// Other names the callers give the same roles.
+		AdviceClient = AC,
+		ContractingParty = CP,
+		LifeCovered = LC,
+		MainLife = LC,
+		Life = LC
 	}
 }

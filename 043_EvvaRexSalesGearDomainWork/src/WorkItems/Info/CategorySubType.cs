@@ -7,6 +7,7 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems.Info
 	{
 		Normal = 0,
 		WithAdvice = 1,
-		SubmissionOnly = 2
+		SubmissionOnly = 2,
+		Advice = WithAdvice
 	}
 }
