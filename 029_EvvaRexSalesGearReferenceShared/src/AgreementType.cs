@@ -31,6 +31,10 @@ namespace EvvaRex.SalesGear.Reference.Shared
         FeeSplitUpfront = 22,
         FeeSplitTrail = 23,
         Upfront = 24,
-        Revenue = 25
+        Revenue = 25,
+        Consolidation = 26,
+
+        // Other names the callers give the same kinds.
+        RecurringPremiumAgreement = Recurring
     }
 }

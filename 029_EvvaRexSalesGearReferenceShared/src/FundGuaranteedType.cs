@@ -21,6 +21,14 @@ namespace EvvaRex.SalesGear.Reference.Shared
         Smooth = SmoothFund,
         Smoothed = SmoothFund,
         SmoothPreserver = GrowthPreserver,
-        SmoothBalance = OptimisedBalance
+        SmoothBalance = OptimisedBalance,
+
+        // Other names the callers give the same kinds.
+        Fixed = FixedBond,
+        FixedGuaranteed = FixedBond,
+        StandardFixedBond = FixedBond,
+
+        // A kind of its own: a fixed bond starting later (GalaxyCommonReport.GetAgreementByFundType).
+        FutureFixedBond = 8
     }
 }

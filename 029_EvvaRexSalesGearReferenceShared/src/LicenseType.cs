@@ -6,6 +6,9 @@ namespace EvvaRex.SalesGear.Reference.Shared
     public enum LicenseType
     {
         LIFE = 0,
-        LISP = 1
+        LISP = 1,
+
+        // Other names the callers give the same kinds.
+        Lisp = LISP
     }
 }

@@ -16,5 +16,9 @@ namespace EvvaRex.SalesGear.Reference.Shared
         SafeIncomePlus = 8,
         SaverRetirement = 9,
         RegularContributions = 10,
+        StopExisting = 11,
+
+        // Other names the callers give the same kinds.
+        Investment = STANDALONE
     }
 }

@@ -597,7 +597,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
             {
                 if (agreement.Included)
                 {
-                    if (agreement.Info.Type == AgreementType.RecurringPremiumAgreement)
+                    if (agreement.Info.Type == Reference.Shared.AgreementType.RecurringPremiumAgreement)
                     {
                         hasAgreement = true;
                         break;

@@ -3,15 +3,12 @@ using System.Linq;
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Reporting.Core;
-using EvvaRex.SalesGear.Core.Extensions;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Work.Productions;
-using EvvaRex.SalesGear.Reporting.Core.Extensions;
 
 namespace EvvaRex.SalesGear.Reporting.EldaLix
 {
@@ -108,9 +105,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             // Each lookup keeps only the first included agreement of its type, so extra included
             // agreements of the same type are ignored and cannot change which section is chosen.
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
 
@@ -127,9 +124,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasSingleOnly(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single != null && recurring == null && transfer == null)
@@ -145,9 +142,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasRecurringOnly(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single == null && recurring != null && transfer == null)
@@ -163,9 +160,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasTransferAndSingle(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single != null && transfer != null && recurring == null )
@@ -181,9 +178,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasTransferAndRecurring(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single == null && recurring != null && transfer != null)
@@ -199,9 +196,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasBothSingleAndRecurring(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single != null && recurring != null && transfer == null)
@@ -217,9 +214,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         /// </summary>
         public IList<ReportingContext> WhenHasTransferAndSingleAndRecurring(TypedReportingContext<InvestmentProduct> context)
         {
-            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Transfer && n.Included) as TransferAgreement;
-            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Single && n.Included) as SingleAgreement;
-            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == AgreementType.Recurring && n.Included) as RecurringAgreement;
+            var transfer = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Transfer && n.Included) as TransferAgreement;
+            var single = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Single && n.Included) as SingleAgreement;
+            var recurring = context.Entity.Agreements.FirstOrDefault(n => n.Info.Type == Reference.Shared.AgreementType.Recurring && n.Included) as RecurringAgreement;
             var contextList = new List<ReportingContext>();
 
             if (single != null && recurring != null && transfer != null )

@@ -5,35 +5,26 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
-using EvvaRex.SalesGear.Domain.Work.Fees;
 using EvvaRex.SalesGear.Domain.Work.Funds;
-using EvvaRex.SalesGear.Domain.Work.Insureds;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Remunerations;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Domain.Work.ValueObjects;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
 using EvvaRex.SalesGear.Reporting.Common;
-using EvvaRex.SalesGear.Reporting.Common.ResourceMethods;
 using EvvaRex.SalesGear.Reporting.Core;
-using EvvaRex.SalesGear.Reporting.Extensions;
 using System.Resources;
 using EvvaRex.SalesGear.Domain.Intermediary.Info;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using System.Threading;
-using EvvaRex.SalesGear.Domain.Work.PolicyService.Proxies;
-using EvvaRex.SalesGear.Reporting.Extensions.SectionRenderer.CustomSection;
-using EvvaRex.SalesGear.Domain.Work.Policies;
-using EvvaRex.SalesGear.Domain.Work.PolicyService.Implementations;
-using EvvaRex.SalesGear.Domain.Work.Templates.Info;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.EldaLix
 {
-    public class EldaLixCommonReport : FrontOfficeReport<WorkItem>
+    public partial class EldaLixCommonReport : FrontOfficeReport<WorkItem>
     {
         private ResourceManager resMgr;
         public Decimal inputFlexibleAUM = 0;
@@ -94,7 +85,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
 
             // When a contract was passed to the constructor only that contract is used; otherwise
             // the work item's contracts are used, though the loop below reads only the first.
-            IList<Contract> contracts = (_contract == null) ? base.EntityRootContext.Entity.Contracts : new List<Contract> { _contract };
+            IList<Contract> contracts = (_contract == null) ? (IList<Contract>)base.EntityRootContext.Entity.Contracts : new List<Contract> { _contract };
             
             foreach (Contract contract in contracts)
 	        {

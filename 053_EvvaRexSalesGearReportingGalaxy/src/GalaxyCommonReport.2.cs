@@ -8,24 +8,13 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Domain.Work.Parties;
-using EvvaRex.SalesGear.Domain.Work.Messages;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Products;
-using EvvaRex.SalesGear.Domain.Work.Forms;
-using EvvaRex.SalesGear.Domain.Work.Indexes;
 using EvvaRex.SalesGear.Domain.Work;
-using EvvaRex.SalesGear.Domain.Work.Exceptions;
-using EvvaRex.SalesGear.Reporting.Core.Exceptions;
-using EvvaRex.SalesGear.Reporting.Core.Validation;
 using EvvaRex.SalesGear.Reporting.Common;
-using EvvaRex.SalesGear.Reference.Work.Codes;
 using EvvaRex.SalesGear.Calculators;
-using EvvaRex.SalesGear.Common;
 using EvvaRex.SalesGear.Core.Codes;
 using EvvaRex.SalesGear.Domain.Intermediary;
-using EvvaRex.SalesGear.Common.Messages.MessageParts;
-using EvvaRex.SalesGear.CalculatorsInterfaces;
 
 namespace EvvaRex.SalesGear.Reporting.Galaxy
 {
@@ -40,7 +29,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         {
             List<ReportingContext> environment = new List<ReportingContext>();
 
-            if ((GalaxySinglePaymentAgreement != null) && (GalaxySinglePaymentAgreement.PhaseIn != Info.PhaseIns.Direct))
+            if ((GalaxySinglePaymentAgreement != null) && (GalaxySinglePaymentAgreement.PhaseIn != Domain.Work.Agreements.Info.PhaseIns.Direct))
             {
                 environment.Add(new TypedReportingContext<Agreement>(GalaxySinglePaymentAgreement, context));
             }

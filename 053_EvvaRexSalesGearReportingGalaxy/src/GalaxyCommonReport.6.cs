@@ -54,16 +54,16 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
 
                     switch (investmentWithdrawal.WithdrawalFrequency.Id)
                     {
-                        case (int)Frequency.Monthly:
+                        case Frequencies.id_Monthly:
                             return ReportingResources.Month;
 
-                        case (int)Frequency.Quarterly:
+                        case Frequencies.id_Quarterly:
                             return ReportingResources.Quarter;
 
-                        case (int)Frequency.HalfYearly:
+                        case Frequencies.id_HalfYearly:
                             return ReportingResources.HalfYearly;
 
-                        case (int)Frequency.Anniversary:
+                        case Frequencies.id_Yearly:
                             return ReportingResources.Yearly;
 
                     }
@@ -86,16 +86,16 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                 {
                     switch (InvestmentWithdrawalFrequency.Id)
                     {
-                        case (int)Frequency.Monthly:
+                        case Frequencies.id_Monthly:
                             return ReportingResources.perMonth;
 
-                        case (int)Frequency.Quarterly:
+                        case Frequencies.id_Quarterly:
                             return ReportingResources.perQuarter;
 
-                        case (int)Frequency.HalfYearly:
+                        case Frequencies.id_HalfYearly:
                             return ReportingResources.perHalfYear;
 
-                        case (int)Frequency.Anniversary:
+                        case Frequencies.id_Yearly:
                             return ReportingResources.perYear;
 
                         // Any frequency not listed falls back to the per-year wording.

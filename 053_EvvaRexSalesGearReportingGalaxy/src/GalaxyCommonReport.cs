@@ -6,13 +6,12 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
     using System.Resources;
     using System.Threading;
     using System.Xml.Xsl;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Calculators;
     using Common;
-    using Common.Reference;
-    using Common.Work;
+    using Domain.Work.Roles.Info;
     using Core;
-    using Core.Types;
+    using SalesGear.Core.Types;
     using Domain.Intermediary.Info;
     using Reporting.Core;
     using SalesGear.Domain.Party;
@@ -212,7 +211,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
             CommonFunctions = new ReportFunctions();
             // When a contract is passed to the constructor only that one is used; otherwise the
             // work item's contracts are walked, though the loop stops after the first.
-            IList<Contract> contracts = _contract != null ? new List<Contract> { _contract } : this.EntityRootContext.Entity.Contracts;
+            IList<Contract> contracts = _contract != null ? new List<Contract> { _contract } : (IList<Contract>)this.EntityRootContext.Entity.Contracts;
 
             foreach (Contract contract in contracts)
             {
@@ -445,7 +444,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
 
             // Needs the existing-contract flag set to true, a non-empty existing contract number
             // and an existing fund value above zero.
-            if (GalaxyContract.ExistingContractNumberSelected != null && GalaxyContract.ExistingContractNumberSelected == true && !GalaxyContract.ExistingContractNumber.IsNullOrEmpty() && GalaxyContract.ExistingFundValue > 0 && GalaxyContract.ExistingFundValue != null)
+            if (GalaxyContract.ExistingContractNumberSelected != null && GalaxyContract.ExistingContractNumberSelected == true && !string.IsNullOrEmpty(GalaxyContract.ExistingContractNumber) && GalaxyContract.ExistingFundValue > 0 && GalaxyContract.ExistingFundValue != null)
             {
                 contexts.Add(context);
             }
@@ -457,7 +456,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         {
             List<ReportingContext> contexts = new List<ReportingContext>();
 
-            if (GalaxyContract.ExistingContractNumberSelected != null && GalaxyContract.ExistingContractNumberSelected == true && !GalaxyContract.ExistingContractNumber.IsNullOrEmpty())
+            if (GalaxyContract.ExistingContractNumberSelected != null && GalaxyContract.ExistingContractNumberSelected == true && !string.IsNullOrEmpty(GalaxyContract.ExistingContractNumber))
             {
                 contexts.Add(context);
             }
@@ -469,7 +468,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         {
             List<ReportingContext> contexts = new List<ReportingContext>();
 
-            if (GalaxyContract.ProposalNumberSelected != null && GalaxyContract.ProposalNumberSelected == true && !GalaxyContract.ProposalNumber.IsNullOrEmpty())
+            if (GalaxyContract.ProposalNumberSelected != null && GalaxyContract.ProposalNumberSelected == true && !string.IsNullOrEmpty(GalaxyContract.ProposalNumber))
             {
                 contexts.Add(context);
             }

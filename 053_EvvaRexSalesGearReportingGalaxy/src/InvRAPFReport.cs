@@ -4,23 +4,14 @@ using System.Resources;
 using System.Threading;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Calculators;
-using EvvaRex.SalesGear.Domain.Party.Clients;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
-using EvvaRex.SalesGear.Domain.Work.AnnualIncomeRequirements;
-using EvvaRex.SalesGear.Domain.Work.Charges;
-using EvvaRex.SalesGear.Domain.Work.Comparison;
 using EvvaRex.SalesGear.Domain.Work.Funds;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
-using EvvaRex.SalesGear.Domain.Work.Funds.Info.Galaxy;
-using EvvaRex.SalesGear.Domain.Work.InitialAmounts;
 using EvvaRex.SalesGear.Domain.Work.Products;
-using EvvaRex.SalesGear.Domain.Work.Products.Galaxy;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Info.Galaxy;
 using EvvaRex.SalesGear.Domain.Work.Remunerations;
 using EvvaRex.SalesGear.Domain.Work.Remunerations.Info;
-using EvvaRex.SalesGear.Domain.Work.Transfers;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
 using EvvaRex.SalesGear.Reference.Shared;
@@ -29,7 +20,6 @@ using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
 using CalcWrapper = EvvaRex.SalesGear.Domain.Work.CalcWrapper;
 using FundWithdrawal = EvvaRex.SalesGear.Domain.Work.Funds.FundWithdrawal;
-using EvvaRex.SalesGear.Domain.Work.Reconciliation;
 
 namespace EvvaRex.SalesGear.Reporting.Galaxy
 {

@@ -4,7 +4,6 @@ using System.Resources;
 
 using EvvaRex.SalesGear.Calculators;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Collections;
 
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Party;
@@ -14,13 +13,11 @@ using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Funds;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Proposals;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Reference.Work.Definitions;
 using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
 
@@ -546,7 +543,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         /// </summary>
         public string AverageAMFPerc(ReportingContext context, string formatStr)
         {
-            Agreement agreement = GalaxySinglePaymentAgreement != null ? GalaxySinglePaymentAgreement : GalaxyRecurringPaymentAgreement;
+            Agreement agreement = GalaxySinglePaymentAgreement != null ? (Agreement)GalaxySinglePaymentAgreement : GalaxyRecurringPaymentAgreement;
             decimal _split = 0;
             decimal _amf = 0;
             decimal _averageAMFPercentage = 0;

@@ -96,7 +96,28 @@ namespace EvvaRex.SalesGear.Reporting.Common
             StabilisedInvestmentFund,
 
             // Wealth Defender Fund
-            WealthDefenderFund
+            WealthDefenderFund,
+
+            // The EldaLix report's filters (EldaLixCommonReport.CheckOnFundType and GetFundsByType).
+            All,
+            IsGuarantee,
+            GuaranteeRate,
+            PerformanceData,
+            UnderlyingFOFFee,
+            MarketingCategory_6,
+            MarketingCategory_15,
+            MarketingCategory_10and15,
+            MarketingCategory_21_30,
+            MarketingSubCategory_20_21_30_WDS_WDL,
+            ILBDCode_OMC03401,
+            ILBDCode_OMC09401,
+            ILBDCode_OMC10401,
+            ILBDCode_OMC12401,
+            ILBDCode_OMF09401,
+            ILBDCode_OMP01401,
+            ILBDCode_OMP03401,
+            ILBDCode_OMP04401,
+            ILBDCode_OMP05401
         };
 
         #endregion

@@ -119,7 +119,10 @@ namespace EvvaRex.SalesGear.Reporting.Core
         NoLabel = (int)0,
         OnElement = (int)1,
         OnAxis = (int)2,
-        Both = (int)3
+        Both = (int)3,
+
+        // Pie slices labelled with their share (GalaxyCommonReport.PopulatePieChartWithData).
+        Percentage = (int)4
     }
 
     /// <summary>
@@ -413,7 +416,11 @@ namespace EvvaRex.SalesGear.Reporting.Core
     {
         Numeric = (int)0,
         Text = (int)1,
-        DateTime = (int)2
+        DateTime = (int)2,
+
+        // The pie chart's axes (GalaxyCommonReport.ActualAssetAllocationPieChart).
+        FieldValue = (int)3,
+        Blank = (int)4
     }
 
     /// <summary>

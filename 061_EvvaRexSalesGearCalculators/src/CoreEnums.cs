@@ -12,7 +12,12 @@ namespace EvvaRex.SalesGear.Calculators
             AdminCharges = 3,
             OtherCharges = 4,
             All = 5,
-            AssetManagementCharge = 6
+            AssetManagementCharge = 6,
+
+            // Other names the callers give the same kinds.
+            Advice = AdviceCharges,
+            Administration = AdminCharges,
+            OtherExpenses = OtherCharges
         }
 
     public enum ExpenseTypes
@@ -37,7 +42,10 @@ namespace EvvaRex.SalesGear.Calculators
         /// </summary>
         All = 7
         ,
-        SafetyFee = 8
+        SafetyFee = 8,
+
+        // Other names the callers give the same kinds.
+        AdviserFee = RemunerationFee
     }
 
     // This enumeration is used to decide which funds on which to calculate.
