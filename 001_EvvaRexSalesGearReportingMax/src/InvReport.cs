@@ -1,10 +1,8 @@
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
-using EvvaRex.SalesGear.Domain.Work.Parties.Members;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Reporting.Core.Types;
 
 namespace EvvaRex.SalesGear.Reporting.Max
 {

@@ -7,15 +7,10 @@ using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Funds;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Scripting.Intervention;
-using EvvaRex.SalesGear.Domain.Work.QuestionSets;
-using EvvaRex.SalesGear.Domain.Work.Resolution;
-using EvvaRex.SalesGear.Domain.Work.WorkProcessing;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Reporting.Common;
-using EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
+using static EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Reference.Shared.ProductShared;
 using EvvaRex.SalesGear.Domain.Work;
 
 namespace EvvaRex.SalesGear.Reporting.Max
@@ -32,7 +27,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenLISPPureLicense(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            if (MaxProduct.Info.ProductCode.License == LicenseType.LISP_Pure)
+            if (MaxProduct.Info.ProductCode.License == LicenseType.LISP)
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -61,7 +56,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         {
             var filteredContextList = new List<ReportingContext>();
             
-            if ((MaxProduct.Info.ProductCode.License == LicenseType.LIFE) && (MaxTransferAgreement == null ) && (MaxProduct.Info.ProductCode.SellType != SellType.RetirementAnnuity))
+            if ((MaxProduct.Info.ProductCode.License == LicenseType.LIFE) && (MaxTransferAgreement == null ) && (MaxProduct.Info.ProductCode.SellType != SellType.RA))
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -78,7 +73,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         {
             var filteredContextList = new List<ReportingContext>();
 
-            if (MaxProduct.Info.ProductCode.License == LicenseType.LIFE && MaxTransferAgreement == null && (MaxProduct.Info.ProductCode.SellType == SellType.RetirementAnnuity))
+            if (MaxProduct.Info.ProductCode.License == LicenseType.LIFE && MaxTransferAgreement == null && (MaxProduct.Info.ProductCode.SellType == SellType.RA))
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -93,7 +88,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         {
             var filteredContextList = new List<ReportingContext>();
 
-            if (MaxTransferAgreement == null && (MaxProduct.Info.ProductCode.SellType != SellType.RetirementAnnuity))
+            if (MaxTransferAgreement == null && (MaxProduct.Info.ProductCode.SellType != SellType.RA))
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -104,7 +99,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenRetirementAnnuity(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            if (MaxProduct.Info.ProductCode.SellType == SellType.RetirementAnnuity)
+            if (MaxProduct.Info.ProductCode.SellType == SellType.RA)
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -112,7 +107,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenNotRetirementAnnuity(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            if (MaxProduct.Info.ProductCode.SellType != SellType.RetirementAnnuity)
+            if (MaxProduct.Info.ProductCode.SellType != SellType.RA)
                 filteredContextList.Add(context);
 
             return filteredContextList;
@@ -545,7 +540,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenFeederOrFundOfFunds(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            bool isFunds = CheckOnFundType(FundTypeCheck.FundsFunds);
+            bool isFunds = CheckOnFundType(FundTypeCheck.FeederOrFundOfFunds);
             if (isFunds)
                 filteredContextList.Add(context);
             return filteredContextList;
@@ -557,7 +552,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenNoFeederOrFundOfFunds(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            bool isFunds = CheckOnFundType(FundTypeCheck.FundsFunds);
+            bool isFunds = CheckOnFundType(FundTypeCheck.FeederOrFundOfFunds);
             if (!isFunds)
                 filteredContextList.Add(context);
             return filteredContextList;
@@ -568,7 +563,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenAnyUnitTrustFund(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            bool isUnitTrust = CheckOnFundType(FundTypeCheck.UnitTrustFund);
+            bool isUnitTrust = CheckOnFundType(FundTypeCheck.AnyUnitTrustFund);
             if (isUnitTrust)
                 filteredContextList.Add(context);
             return filteredContextList;
@@ -607,7 +602,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WithFunds_PerformanceFees(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            var Funds = GetFundsByType_PerformanceFees(FundTypeCheck.PerformanceFundsOnly);
+            var Funds = GetFundsByType_PerformanceFees(FundTypeCheck.PerformanceFees);
             if(Funds.Entity.Count >0)
                 filteredContextList.Add(Funds);
             return filteredContextList;
@@ -616,7 +611,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> WhenPerformanceFees(ReportingContext context)
         {
             var filteredContextList = new List<ReportingContext>();
-            bool isPerformanceFees = CheckOnFundType(FundTypeCheck.PerformanceFundsOnly);
+            bool isPerformanceFees = CheckOnFundType(FundTypeCheck.PerformanceFees);
             if (isPerformanceFees)
                 filteredContextList.Add(context);
             return filteredContextList;

@@ -5,7 +5,6 @@ using EvvaRex.SalesGear.Calculators.RIY;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
-using EvvaRex.SalesGear.Domain.Work.Bindings;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Reference.Shared;
@@ -14,7 +13,6 @@ using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Party.Bindings.Injections;
 
 namespace EvvaRex.SalesGear.Reporting.Max {
     public partial class MaxCommonReport : FrontOfficeReport<WorkItem> {
@@ -25,7 +23,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenGuaranteeRateGreaterThanZero(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool onFundType = CheckOnFundType(ReportFunctions.FundTypeCheck.RollingGuaranteeFund);
+            bool onFundType = CheckOnFundType(ReportFunctions.FundTypeCheck.GrowthPreserverFund);
             if (onFundType) {
                 contexts.Add(context);
             }
@@ -37,8 +35,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
             var contexts = new List<ReportingContext>();
 
             //CalcReductionInYield
-            ReductionInYieldResult calcHighRateResult = CalcWrapper.CalcReductionInYield(EntityRootContext.Entity.PrimaryIntermediary, MaxContract, MaxProduct, 10);
-            ReductionInYieldResult calcLowRateResult = CalcWrapper.CalcReductionInYield(EntityRootContext.Entity.PrimaryIntermediary, MaxContract, MaxProduct, 4);
+            ReductionInYieldResult calcHighRateResult = CalcWrapper.CalcReductionInYield(EntityRootContext.Entity.PrimaryIntermediary, MaxContract, MaxProduct, 10, false, false);
+            ReductionInYieldResult calcLowRateResult = CalcWrapper.CalcReductionInYield(EntityRootContext.Entity.PrimaryIntermediary, MaxContract, MaxProduct, 4, false, false);
 
             // A copy of the incoming context is made so the HighRIY and LowRIY parameters stay
             // with this section only. Parameters.Add would fail if either key were already present
@@ -143,17 +141,17 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAnyFundWithGuarantee(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool absoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothedGrowthFund);
-            bool absoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthFund);
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteStableGrowthFund);
-            bool securedMonetaryFund = CheckOnFundType(ReportFunctions.FundTypeCheck.SecuredMonetaryFund);
+            bool absoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund);
+            bool absoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund_IPF);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund_IPF);
+            bool securedMonetaryFund = CheckOnFundType(ReportFunctions.FundTypeCheck.SecuredMoneyMarketFund);
             bool smoothedPerformanceFund = CheckOnFundType(ReportFunctions.FundTypeCheck.SmoothedPerformanceFund);
-            bool optimisedBalancedFund = CheckOnFundType(ReportFunctions.FundTypeCheck.OptimisedBalancedGuaranteeFund);
+            bool optimisedBalancedFund = CheckOnFundType(ReportFunctions.FundTypeCheck.OptimisedBalancedFundWithGuarantee);
             // The variable is named rollingGuaranteeFund but it tests
             // GrowthPreserverOptimiserFund. WhenGuaranteeRateGreaterThanZero tests
             // RollingGuaranteeFund instead.
-            bool rollingGuaranteeFund = CheckOnFundType(ReportFunctions.FundTypeCheck.GrowthPreserverOptimiserFund);
+            bool rollingGuaranteeFund = CheckOnFundType(ReportFunctions.FundTypeCheck.GrowthPreserverFund);
 
 
             // One match among the listed guaranteed fund types is enough to include the section
@@ -172,8 +170,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAbsoluteSmoothedGrowthFund(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund);
 
             // The smoothed-fund text appears only when the stable fund is absent. When both are
             // present, WhenAbsoluteStableGrowthAndAbsoluteSmoothGrowthFund covers the pair
@@ -190,8 +188,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAbsoluteSmoothedGrowthFund_IPF(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund_IPF);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund_IPF);
 
 
             // This is the IPF version of the smoothed-only check. It tests the IPF fund types
@@ -209,8 +207,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
 
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund);
 
             // This mirrors WhenAbsoluteSmoothedGrowthFund. The stable-fund text is used only when
             // the smoothed fund is absent, so at most one of the single-fund sections and the
@@ -226,8 +224,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAbsoluteStableGrowthFund_IPF(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund_IPF);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund_IPF);
 
             // This is the IPF version of the stable-only check. It is included only when the IPF
             // smoothed fund is absent.
@@ -243,8 +241,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAbsoluteStableGrowthAndAbsoluteSmoothGrowthFund(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund);
 
             // Both plain fund types must be present. This is the complement of the two single-fund
             // checks above.
@@ -261,8 +259,8 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenAbsoluteStableGrowthAndAbsoluteSmoothGrowthFund_IPF(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteSmoothedGrowthFund);
-            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.IPFAbsoluteStableGrowthFund);
+            bool iPFAbsoluteSmoothedGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund_IPF);
+            bool iPFAbsoluteStableGrowthFund = CheckOnFundType(ReportFunctions.FundTypeCheck.AbsoluteStableGrowthPortfolioFund_IPF);
 
             // Both IPF fund types must be present before the combined IPF section appears.
             if (iPFAbsoluteStableGrowthFund) {
@@ -281,7 +279,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenSecuredMoneyMarketFund(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool securedMonetaryFund = CheckOnFundType(ReportFunctions.FundTypeCheck.SecuredMonetaryFund);
+            bool securedMonetaryFund = CheckOnFundType(ReportFunctions.FundTypeCheck.SecuredMoneyMarketFund);
 
             if (securedMonetaryFund) {
                 contexts.Add(context);
@@ -314,7 +312,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenStabilisedInvestmentFund(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool stablisedInvestmentFund = CheckOnFundType(ReportFunctions.FundTypeCheck.StablisedInvestmentFund);
+            bool stablisedInvestmentFund = CheckOnFundType(ReportFunctions.FundTypeCheck.StabilisedInvestmentFund);
 
             if (stablisedInvestmentFund) {
                 contexts.Add(context);
@@ -329,7 +327,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
 
             var contexts = new List<ReportingContext>();
 
-            bool optimisedBalancedFund = CheckOnFundType(ReportFunctions.FundTypeCheck.OptimisedBalancedGuaranteeFund);
+            bool optimisedBalancedFund = CheckOnFundType(ReportFunctions.FundTypeCheck.OptimisedBalancedFundWithGuarantee);
 
             if (optimisedBalancedFund) {
                 var contextWithFund = new ReportingContext(context);
@@ -346,7 +344,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
         public IList<ReportingContext> WhenGrowthPreserverFund(ReportingContext context) {
             var contexts = new List<ReportingContext>();
 
-            bool rollingGuaranteeFund = CheckOnFundType(ReportFunctions.FundTypeCheck.GrowthPreserverOptimiserFund);
+            bool rollingGuaranteeFund = CheckOnFundType(ReportFunctions.FundTypeCheck.GrowthPreserverFund);
 
             if (rollingGuaranteeFund) {
                 var contextWithFund = new ReportingContext(context);
@@ -543,9 +541,9 @@ namespace EvvaRex.SalesGear.Reporting.Max {
             // When isRATransfer is true, the party is labelled with the Member resource. In every
             // other case the ContractingParty resource is used.
             if (isRATransfer == false)
-                return CommonFunctions.ApplySpecialFormatting(formatStr, ReportingResources.ContractingParty);
+                return CommonFunctions.ApplySpecialFormatting(formatStr, Common.ReportingResources.ContractingParty);
             else
-                return CommonFunctions.ApplySpecialFormatting(formatStr, ReportingResources.Member);
+                return CommonFunctions.ApplySpecialFormatting(formatStr, Common.ReportingResources.Member);
         }
 
         public string MemberName(ReportingContext context, string formatStr) {

@@ -10,11 +10,7 @@ using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Party;
 using System;
 using System.Linq;
-using EvvaRex.SalesGear.Domain.Intermediary.MaintenanceFees;
 using EvvaRex.SalesGear.Domain.Intermediary;
-using EvvaRex.SalesGear.Domain.Work.DisclosureItems;
-using EvvaRex.SalesGear.Domain.Approvals;
-using EvvaRex.SalesGear.Domain.Integration.Transfer;
 using EvvaRex.SalesGear.Calculators.RIY;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
@@ -24,7 +20,6 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Core;
 using System.Threading;
 using EvvaRex.SalesGear.Domain.Work.Funds;
-using EvvaRex.SalesGear.Reporting.Functions;
 
 namespace EvvaRex.SalesGear.Reporting.Max
 {
@@ -127,7 +122,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 				return EntityRootContext.Entity.WorkNumber.ToString();
 			}
 
-			return ReportingResources.UnsavedQuote;
+			return Common.ReportingResources.UnsavedQuote;
     }
 
     /// <summary>
@@ -250,7 +245,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
     {
       // Any licence type other than Life is labelled LISP. LISPIndicator below instead checks for
       // Lisp exactly.
-      if (MaxProduct.Info.ProductCode.License != LicenseType.Life)
+      if (MaxProduct.Info.ProductCode.License != LicenseType.LIFE)
       {
         return ReportingResources.LicenseIsLISP;
       }
@@ -283,7 +278,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
     /// <returns>An asterisk for a LISP product, otherwise an empty string</returns>
     public string LISPIndicator(ReportingContext context, string formatStr)
     {
-      if (MaxProduct.Info.ProductCode.License == LicenseType.Lisp)
+      if (MaxProduct.Info.ProductCode.License == LicenseType.LISP)
       {
         return " *";
       }
@@ -537,7 +532,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         return ((decimal)AgreementInvestmentInfo[context.Entity].StopOrderFee).ToString(formatStr);
       }
 
-      return ReportingResources.NotApplicable;
+      return Common.ReportingResources.NotApplicable;
     }
 
     public string NettInvestmentAmt(TypedReportingContext<Agreement> context, string formatStr)
@@ -693,13 +688,13 @@ namespace EvvaRex.SalesGear.Reporting.Max
       switch ((context.Entity as RecurringAgreement).Frequency.Id)
       {
         case 1:
-          return ReportingResources.abrMonthly;
+          return Common.ReportingResources.abrMonthly;
         case 2:
-          return ReportingResources.abrQuaterly;
+          return Common.ReportingResources.abrQuaterly;
         case 3:
-          return ReportingResources.abrHalfYearly;
+          return Common.ReportingResources.abrHalfYearly;
         case 4:
-          return ReportingResources.abrYearly;
+          return Common.ReportingResources.abrYearly;
         default:
           return string.Empty;
       }
@@ -810,7 +805,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         return percentage.ToString(formatStr);
       }
 
-      return ReportingResources.Zero;
+      return Common.ReportingResources.Zero;
     }
 
     /// <summary>
@@ -841,7 +836,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
       {
         return CommonFunctions.ConvertToCorrectPercentageFormat(percentage).ToString(formatStr);
       }
-      return ReportingResources.NotApplicable;
+      return Common.ReportingResources.NotApplicable;
     }
 
     /// <summary>
@@ -955,7 +950,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
     public string EACAdvicePerc1Yr(TypedReportingContext<ReductionInYieldResult> context, string formatStr)
     {
       // Index 0 selects the first EACResults row, which this field treats as the first year.
-      return EACPerc(context, formatStr, EACExpenseTypes.AdviceCommissionRate, 0);
+      return EACPerc(context, formatStr, EACExpenseTypes.AdviceCharges, 0);
     }     
     #endregion
   }

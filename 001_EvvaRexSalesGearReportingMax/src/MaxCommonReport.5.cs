@@ -8,7 +8,6 @@ namespace EvvaRex.SalesGear.Reporting.Max
 	using EvvaRex.SalesGear.Core;
 	using EvvaRex.SalesGear.Domain.Work.Agreements;
 	using EvvaRex.SalesGear.Domain.Work.Funds.Info;
-	using EvvaRex.SalesGear.Domain.Work.Intermediaries;
 	using EvvaRex.SalesGear.Domain.Work.Products;
 	using EvvaRex.SalesGear.Domain.Work.Products.Info;
 	using EvvaRex.SalesGear.Domain.Work.WorkItems;
@@ -22,37 +21,37 @@ namespace EvvaRex.SalesGear.Reporting.Max
 	{
 		public string EACAdvicePerc3Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdviceFee, 1);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdviceCharges, 1);
 		}
 
 		public string EACAdvicePerc5Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdviceFee, 2);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdviceCharges, 2);
 		}
 
 		public string EACAdvicePerc10Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdviceFee, 3);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdviceCharges, 3);
 		}
 
 		public string EACAdminPerc1Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdminFee, 0);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdminCharges, 0);
 		}
 
 		public string EACAdminPerc3Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdminFee, 1);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdminCharges, 1);
 		}
 
 		public string EACAdminPerc5Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdminFee, 2);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdminCharges, 2);
 		}
 
 		public string EACAdminPerc10Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			return EACPerc(context, formatStr, EACExpenseTypes.AdminFee, 3);
+			return EACPerc(context, formatStr, EACExpenseTypes.AdminCharges, 3);
 		}
 
 		public string IMCPerc(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
@@ -62,7 +61,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string EACOtherPerc1Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherFee, 0);
+			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherCharges, 0);
 			// The last character of EACPerc's output is dropped before parsing and put back as
 			// "%". This assumes the format string always ends in one symbol, such as "%". With
 			// another format the last digit is cut off, and decimal.Parse throws when the rest is
@@ -79,7 +78,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string EACOtherPerc3Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherFee, 1);
+			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherCharges, 1);
 			perc = perc.Remove(perc.Length - 1);
 
 			EacPerc1[1] = decimal.Parse(perc);
@@ -89,7 +88,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string EACOtherPerc5Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherFee, 2);
+			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherCharges, 2);
 			perc = perc.Remove(perc.Length - 1);
 
 			EacPerc1[2] = decimal.Parse(perc);
@@ -99,7 +98,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string EACOtherPerc10Yr(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherFee, 3);
+			string perc = EACPerc(context, formatStr, EACExpenseTypes.OtherCharges, 3);
 			perc = perc.Remove(perc.Length - 1);
 
 			EacPerc1[3] = decimal.Parse(perc);
@@ -152,7 +151,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string EACFootNote(TypedReportingContext<Calculators.RIY.ReductionInYieldResult> context, string formatStr)
 		{
-			if (MaxProduct.Info.ProductCode.SellType == SellType.InEe)
+			if (MaxProduct.Info.ProductCode.SellType == SellType.RA)
 			{
 				return " *";
 			}
@@ -164,7 +163,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 		{
 			var list = new List<ReportingContext>();
 
-			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GnntdBonus);
+			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GuaranteeFund);
 
 			// All four "other" percentages must be exactly zero after display rounding, so a value
 			// that rounds to 0.00 still counts as no charge. The guaranteed bonus fund check also
@@ -187,7 +186,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 		{
 			var list = new List<ReportingContext>();
 
-			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GnntdBonus);
+			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GuaranteeFund);
 
 			if (fundType8Found)
 			{
@@ -199,7 +198,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string GuaranteeAsterisk(ReportingContext context, string formatStr)
 		{
-			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GnntdBonus);
+			var fundType8Found = CheckOnFundType(ReportFunctions.FundTypeCheck.GuaranteeFund);
 
 			if (!fundType8Found)
 			{
@@ -398,8 +397,8 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string Signatory(ReportingContext context, string formatStr)
 		{
-			// The InEe sale type is checked before country, so it overrides both country wordings.
-			if (MaxProduct.Info.ProductCode.SellType == SellType.InEe)
+			// The retirement annuity sale type is checked before country, so it overrides both country wordings.
+			if (MaxProduct.Info.ProductCode.SellType == SellType.RA)
 			{
 				return ReportingResources.SignatoryIsMemberOfRetirementAnnuityFund;
 			}
@@ -426,7 +425,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string AdviceFeeVSPremComm(ReportingContext context, string formatStr)
 		{
-			if (MaxProduct.Info.ProductCode.SellType == SellType.InEe)
+			if (MaxProduct.Info.ProductCode.SellType == SellType.RA)
 			{
 				return CommonResources.PremiumCommission;
 			}
@@ -436,7 +435,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string IndefinateArticlePrefix(ReportingContext context, string formatStr)
 		{
-			if (MaxProduct.Info.ProductCode.SellType == SellType.InEe)
+			if (MaxProduct.Info.ProductCode.SellType == SellType.RA)
 			{
 				return CommonResources.IndefinateArticle_a;
 			}
@@ -596,9 +595,9 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string AfterTax(ReportingContext context, string formatStr)
 		{
-			// Tax wording is left out for the InEe sale type, where the footnote and signatory
+			// Tax wording is left out for the retirement annuity sale type, where the footnote and signatory
 			// texts differ as well.
-			if (MaxProduct.Info.ProductCode.SellType != SellType.InEe)
+			if (MaxProduct.Info.ProductCode.SellType != SellType.RA)
 			{
 				return CommonResources.AfterTax;
 			}
@@ -607,7 +606,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
 		public string ButAfterTaxation(ReportingContext context, string formatStr)
 		{
-			if (MaxProduct.Info.ProductCode.SellType != SellType.InEe)
+			if (MaxProduct.Info.ProductCode.SellType != SellType.RA)
 			{
 				return CommonResources.ButAfterTax;
 			}

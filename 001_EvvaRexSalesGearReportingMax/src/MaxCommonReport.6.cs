@@ -13,11 +13,10 @@ using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
-using EvvaRex.SalesGear.Domain.Work.Terms;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
+using static EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
 using EvvaRex.SalesGear.Reporting.Core;
 using Fund = EvvaRex.SalesGear.Domain.Work.Funds.Fund;
 using Product = EvvaRex.SalesGear.Domain.Work.Products.Product;
@@ -150,7 +149,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
         public IList<TypedReportingContext<Fund>> FundList_All(TypedReportingContext<Agreement> context)
         {
-            return GetFundsByType(context);
+            return GetFundsByType(context, FundTypeCheck.AllFunds);
         }
 
         public IList<ReportingContext> FundList_PerformanceFees(TypedReportingContext<IList<Fund>> context)
@@ -174,7 +173,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public IList<ReportingContext> Illustration(ReportingContext context)
         {
             var list = new List<ReportingContext>();
-            var primaryRole = MaxProduct.Roles.Where(role => role.Info.Type == RoleType.AssuredLife).FirstOrDefault();
+            var primaryRole = MaxProduct.Roles.Where(role => role.Info.Type == RoleType.LC).FirstOrDefault();
             // The start date is the earliest DateOfEntry among the included agreements. An
             // agreement with no date counts as DateTime.MaxValue, so it never wins while any dated
             // agreement exists. If there are no included agreements, or none have a date,
@@ -367,7 +366,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
                 {
                     switch (check)
                     {
-                        case FundTypeCheck.AbsoluteSmoothGrowthPortfolio:
+                        case FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund:
                             // Each case matches its own codes. When a fund matches, goto leaves
                             // both foreach loops at once, while break only leaves the switch, so
                             // the search goes on to the next fund. An empty agreement list, no
@@ -378,28 +377,28 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.AbsoluteStableGrowthPortfolio:
+                        case FundTypeCheck.AbsoluteStableGrowthPortfolioFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_AbsoluteStableGrowthPortfolio || fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_AbsoluteStableGrowthPortfolio_NAM)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.AbsoluteSmoothGrowthPortfolio_IPF:
+                        case FundTypeCheck.AbsoluteSmoothGrowthPortfolioFund_IPF:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_AbsoluteSmoothGrowthPortfolio_IPF)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.AbsoluteStableGrowthPortfolio_IPF:
+                        case FundTypeCheck.AbsoluteStableGrowthPortfolioFund_IPF:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_AbsoluteStableGrowthPortfolio_IPF)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.InternalUnitTrusts:
+                        case FundTypeCheck.AnyUnitTrustFund:
                             // InternalUnitTrusts also matches the external unit trust category, so
                             // it covers both categories. ExternalUnitTrusts matches only the
                             // external one.
@@ -409,21 +408,21 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.CapitalDefender:
+                        case FundTypeCheck.CapitalDefenderIncomeFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_CapitalDefender)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.ExternalUnitTrusts:
+                        case FundTypeCheck.ExternalUnitTrustFund:
                             if (fund.Info.ContractGroupFundInfo.MarketingSubCategory.MarketingCategory.Id == c_ExternalUnitTrusts)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.FundOfHedgeFunds:
+                        case FundTypeCheck.FeederOrFundOfFunds:
                             // Any fund with a positive underlying FOF fee counts, whatever its
                             // code.
                             if (fund.Info.ContractGroupFundInfo.CoreFund.UnderlyingFOFFee > 0.0m)
@@ -432,14 +431,14 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.GrowthPreserver:
+                        case FundTypeCheck.GrowthPreserverFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_GrowthPreserver || fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_GrowthPreserver_NAM)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.GuaranteedFund:
+                        case FundTypeCheck.GuaranteeFund:
                             // Any fund with a positive guarantee rate counts as guaranteed.
                             if (fund.Info.ContractGroupFundInfo.GuaranteeRate > 0.0m)
                             {
@@ -447,7 +446,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.InternalLifeFunds:
+                        case FundTypeCheck.LifeFund:
                             if (fund.Info.ContractGroupFundInfo.MarketingSubCategory.MarketingCategory.Id == c_LifeFunds)
                             {
                                 checkStatus = true;
@@ -461,7 +460,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.MultiManagerFunds:
+                        case FundTypeCheck.OptiMultiWealthDefenderFunds:
                             // Besides the three sub-categories, this also matches the two wealth
                             // defender codes. That means a fund counted here can also match
                             // WealthManagementShort.
@@ -475,7 +474,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.PerformanceFee:
+                        case FundTypeCheck.PerformanceFees:
                             // A fund counts as having a performance fee when its performance data
                             // is present, whatever that data holds.
                             if (fund.Info.ContractGroupFundInfo.CoreFund.PerformanceData != null)
@@ -484,21 +483,21 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.SecuredMoneyMarket:
+                        case FundTypeCheck.SecuredMoneyMarketFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_SecuredMoneyMarket || fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_SecuredMoneyMarket_NAM)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.SmoothedPerformance:
+                        case FundTypeCheck.SmoothedPerformanceFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_SmoothedPerformance || fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_SmoothedPerformance_NAM)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.InternalSpecialistAssetManager:
+                        case FundTypeCheck.SpecialisedFunds:
                             if (fund.Info.ContractGroupFundInfo.MarketingSubCategory.Id == c_OptimisedWorldFunds
                                 || fund.Info.ContractGroupFundInfo.MarketingSubCategory.Id == c_MultiManagerWorld
                                 || fund.Info.ContractGroupFundInfo.MarketingSubCategory.Id == c_SpecialistFunds
@@ -508,14 +507,14 @@ namespace EvvaRex.SalesGear.Reporting.Max
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.StabilisedInvestment:
+                        case FundTypeCheck.StabilisedInvestmentFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_StabilisedInvestment)
                             {
                                 checkStatus = true;
                                 goto ExitLoop;
                             }
                             break;
-                        case FundTypeCheck.WealthManagementShort:
+                        case FundTypeCheck.WealthDefenderFund:
                             if (fund.Info.ContractGroupFundInfo.CoreFund.ILBDCode == c_WealthDefenderShort)
                             {
                                 checkStatus = true;

@@ -5,13 +5,10 @@ using System.Linq;
 using System.Resources;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Funds;
-using EvvaRex.SalesGear.Domain.Work.Parties.Members;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
+using static EvvaRex.SalesGear.Reporting.Common.ReportFunctions;
 using EvvaRex.SalesGear.Reporting.Core;
-using EvvaRex.SalesGear.Reporting.Core.Extensions;
-using EvvaRex.SalesGear.Reporting.Core.Types;
 
 namespace EvvaRex.SalesGear.Reporting.Max
 {
@@ -24,7 +21,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
         /// <summary>
         /// Wraps each fund of the agreement in a context whose parent is the agreement context.
-        /// Only FundTypeCheck.None adds funds; any other value returns an empty list.
+        /// Only FundTypeCheck.AllFunds adds funds; any other value returns an empty list.
         /// </summary>
         public IList<TypedReportingContext<Fund>> GetFundsByType(TypedReportingContext<Agreement> context, FundTypeCheck check)
         {
@@ -36,7 +33,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
                 switch (funcCheck)
                 {
-                    case FundTypeCheck.None:
+                    case FundTypeCheck.AllFunds:
                         var fundContext = new TypedReportingContext<Fund>(maxFund, context);
                         fundList.Add(fundContext);
                         break;
@@ -50,7 +47,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
         public TypedReportingContext<IList<Fund>> GetFundsByType_PerformanceFees(FundTypeCheck check)
         {
             var fundList = new List<Fund>();
-            var fundListContext = new TypedReportingContext<IList<Fund>>(fundList);
+            var fundListContext = new TypedReportingContext<IList<Fund>>(fundList, null);
             // Holds the core fund ids already listed, so a fund held by several included
             // agreements appears once, taken from the first such agreement in order.
             var allSingleInstanceOfFunds = new List<int>();
@@ -87,7 +84,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
 
             switch (funcCheck)
             {
-                case FundTypeCheck.IsPerformanceFeeFund:
+                case FundTypeCheck.PerformanceFees:
                 {
                     if (!singleInstanceList.Contains(id))
                     {

@@ -18,6 +18,7 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Reference.Work;
 using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.Max {
     public partial class MaxCommonReport : FrontOfficeReport<WorkItem> {
@@ -149,7 +150,7 @@ namespace EvvaRex.SalesGear.Reporting.Max {
                         FirstOrDefault(n => n is RecurringAgreement && n.Included == true) as RecurringAgreement;
                 }
 
-                ContractingPartyRole = contract.Roles.FirstOrDefault(rt => rt.Info.Type == RoleType.ContractingParty);
+                ContractingPartyRole = contract.Roles.FirstOrDefault(rt => rt.Info.Type == RoleType.CP);
 				
                 repoRateSA = IocContainer.Resolve<RepoRateSA>();
 				
@@ -171,13 +172,13 @@ namespace EvvaRex.SalesGear.Reporting.Max {
                 // Two calculations are kept: InvestmentInfo always uses an AUM of 0, while
                 // InvestmentInfoWithAUM and the per-agreement figures use the flexible AUM picked
                 // up above. If no flexible AUM applies both totals are computed with 0.
-                InvestmentInfo = MaxProduct.CalcProductChargesAndNettInvestment(null, 0);
-                InvestmentInfoWithAUM = MaxProduct.CalcProductChargesAndNettInvestment(null, inputFlexibleAUM);
+                InvestmentInfo = CalcWrapper.CalcProductChargesAndNettInvestment(MaxProduct, null, 0);
+                InvestmentInfoWithAUM = CalcWrapper.CalcProductChargesAndNettInvestment(MaxProduct, null, inputFlexibleAUM);
                 foreach (Agreement agreement in MaxProduct.Agreements) {
                     if (agreement.Included == true) {
                         // Add throws on a duplicate key, so calling InitializeReport a second time
                         // on the same instance would fail because the dictionary is never cleared.
-                        AgreementInvestmentInfo.Add(new KeyValuePair<Agreement, InvestmentAndFees>(agreement, agreement.CalcAgreementChargesAndNettInvestment(null, inputFlexibleAUM)));
+                        AgreementInvestmentInfo.Add(new KeyValuePair<Agreement, InvestmentAndFees>(agreement, CalcWrapper.CalcAgreementChargesAndNettInvestment(agreement, null, inputFlexibleAUM)));
                     }
                 }
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Calculators.Interfaces;
 using EvvaRex.SalesGear.Calculators;
 using EvvaRex.SalesGear.Core;
@@ -171,7 +171,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
                     AllaNorSinglePaymentAgreement = AllaNorProduct.Agreements.FirstOrDefault(n=>n is SingleAgreement &&  n.Included) as SingleAgreement;
                 }
 
-                ContractingPartyRole = comp.Roles.FirstOrDefault(rt => rt.Info.Type == RoleType.ContractingParty);
+                ContractingPartyRole = comp.Roles.FirstOrDefault(rt => rt.Info.Type == RoleType.CP);
 
                 // The contracting party role is assumed to exist. A missing role fails on this
                 // line.
@@ -215,7 +215,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
         protected IList<FixedBondProjectionItemForWeek> GetBondRIYWeekly(Fund bondFund)
         {
             var contractingParty = EntityRootContext.Entity.PrimaryIntermediary;
-            var roleToUse = AllaNorContract.Roles.Where(r => r.Info.Type == RoleType.ContractingParty).FirstOrDefault();
+            var roleToUse = AllaNorContract.Roles.Where(r => r.Info.Type == RoleType.CP).FirstOrDefault();
             return CalcWrapper.ProjectFixedBondForWeek(bondCode,
                                                        bondCodeExtraRate,
                                                        contractingParty,
@@ -1409,7 +1409,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
             decimal value = 0;
             // If the expense type is missing from the list, TryGetValue leaves 0 and the field
             // shows 0.
-            HighRIYResult.ReturnInYieldList.TryGetValue(ExpenseTypes.AdviserFee_Trail, out value);
+            HighRIYResult.ReturnInYieldList.TryGetValue(ExpenseTypes.RemunerationFee, out value);
             if (value > 0)
             {
                 value /= 100;
@@ -1420,7 +1420,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
         public string HighRIRAssetManFee(ReportingContext context, string formatStr)
         {
             decimal value = 0;
-            HighRIYResult.ReturnInYieldList.TryGetValue(ExpenseTypes.AssetManagerFee, out value);
+            HighRIYResult.ReturnInYieldList.TryGetValue(ExpenseTypes.AssetManagementFee, out value);
             if (value > 0)
             {
                 value /= 100;

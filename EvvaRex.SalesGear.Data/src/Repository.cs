@@ -181,7 +181,7 @@ namespace EvvaRex.SalesGear.Data
 
             for (int i = 0; i < persister.PropertyNames.Length; i++)
             {
-                var property = entity.GetType().GetProperty(persister.PropertyNames[i]);
+                var property = entity.GetType().GetProperties().FirstOrDefault(p => p.Name == persister.PropertyNames[i]);
                 bool resetId = property != null && property.IsDefined(typeof(ResetIdAttribute), true);
                 if (!persister.PropertyTypes[i].IsAssociationType || (persister.PropertyCascadeStyles[i] == CascadeStyle.None && !resetId))
                     continue;

@@ -4,9 +4,12 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using NHibernate;
 using NHibernate.Dialect;
 using NHibernate.Driver;
+using NHibernate.Event;
+using EvvaRex.SalesGear.Core;
 using Unity;
 using Environment = NHibernate.Cfg.Environment;
 
@@ -124,6 +127,7 @@ namespace EvvaRex.SalesGear.Data
 
             foreach (var assembly in _assemblies ?? MappedAssemblies(baseDirectory))
                 configuration.AddAssembly(assembly);
+            configuration.AppendListeners(ListenerType.PostLoad, new IPostLoadEventListener[] { new RulesAfterLoad() });
 
             return configuration.BuildSessionFactory();
         }
@@ -145,7 +149,8 @@ namespace EvvaRex.SalesGear.Data
 
         /// <summary>
         /// Runs the container's injection (InjectionMethod Initialise) on each entity the session
-        /// loads, before its properties are filled.
+        /// loads, before its properties are filled; its rules wait, as while it is read from Json
+        /// (Loading), until it is loaded (RulesAfterLoad), for its children get their parent last.
         /// </summary>
         private class UnityInterceptor : EmptyInterceptor
         {
@@ -159,7 +164,20 @@ namespace EvvaRex.SalesGear.Data
             public override bool OnLoad(object entity, object id, object[] state, string[] propertyNames, NHibernate.Type.IType[] types)
             {
                 _iocContainer.BuildUp(entity.GetType(), entity);
+                var core = entity as EntityCore;
+                if (core != null)
+                    core.Loading(new StreamingContext());
                 return false;
+            }
+        }
+
+        private class RulesAfterLoad : IPostLoadEventListener
+        {
+            public void OnPostLoad(PostLoadEvent @event)
+            {
+                var core = @event.Entity as EntityCore;
+                if (core != null)
+                    core.Loaded(new StreamingContext());
             }
         }
     }

@@ -1,6 +1,7 @@
 -- Tables of the work items (043 Domain.Work), as its NHibernate mappings (src/**/*.hbm.xml) use them.
 -- The *Info tables hold reference data (read only); reference objects of the XML lists are stored by their code
 -- (nvarchar, or int where the code is an int), enums as int. Needs Party (020) and Intermediary (058).
+-- The *Strategy columns name the business rule delegates as 026 StrategyConfiguration registers them ("Default", ...).
 -- AgreementInfo.DefaultFundId names a FundAgreementInfo row, a table made after it, so it carries no REFERENCES.
 
 CREATE TABLE StepInfo (
@@ -187,6 +188,12 @@ CREATE TABLE AgreementInfo (
     Active bit NULL,
     EducationInflationApplicable bit NULL,
     StateCPI int NULL,
+    MinStartDateStrategy nvarchar(255) NULL,
+    MaxStartDateStrategy nvarchar(255) NULL,
+    DefaultStartDateStrategy nvarchar(255) NULL,
+    RemunerationStrategy nvarchar(255) NULL,
+    MinPaymentStrategy nvarchar(255) NULL,
+    MaxPaymentStrategy nvarchar(255) NULL,
     DefaultFrequency int NULL,
     PremiumIncreaseRateTextEnglish nvarchar(255) NULL,
     PremiumIncreaseRateTextAfrikaans nvarchar(255) NULL,
@@ -209,6 +216,7 @@ CREATE TABLE AgreementInfo (
     MaxIllustrativeTerm int NULL,
     StateIllustrativeTerm int NULL,
     PremiumIncreaseWithEduInflation bit NULL,
+    AllowedPremiumIncreaseStrategy nvarchar(255) NULL,
     DefaultTransferType nvarchar(255) NULL,
     StateTransferType int NULL,
     StateFlexiPolicyNumber int NULL,
@@ -245,6 +253,7 @@ CREATE TABLE ProductInfo (
     ProductGroup int NULL,
     CMADetailsApplicable bit NULL,
     Active bit NULL,
+    AdminFeeDiscountsStrategy nvarchar(255) NULL,
     Description nvarchar(255) NULL,
     DefaultSourceOfMoney nvarchar(255) NULL,
     StateSourceOfMoney int NULL,
@@ -639,4 +648,72 @@ CREATE TABLE WorkItemIntermediary (
     WorkItemId uniqueidentifier NOT NULL REFERENCES WorkItem (Id),
     IntermediaryId uniqueidentifier NOT NULL REFERENCES Intermediary (Id),
     PRIMARY KEY (WorkItemId, IntermediaryId)
+);
+
+CREATE TABLE IndexBenchmarkHistory (
+    Id datetime NOT NULL PRIMARY KEY,
+    Date datetime NULL,
+    SAMoneyMarketPerc decimal(19,5) NULL,
+    SAFixedInterestPerc decimal(19,5) NULL,
+    SAEquityPerc decimal(19,5) NULL,
+    SAPropPerc decimal(19,5) NULL,
+    ForeignEquityPerc decimal(19,5) NULL,
+    ForeignAAFIPerc decimal(19,5) NULL,
+    CPI decimal(19,5) NULL
+);
+
+CREATE TABLE JSETotalReturn (
+    Id int NOT NULL PRIMARY KEY,
+    High decimal(19,5) NULL,
+    Average decimal(19,5) NULL,
+    Low decimal(19,5) NULL
+);
+
+CREATE TABLE WithdrawalInfo (
+    Id int NOT NULL PRIMARY KEY,
+    ClassType nvarchar(255) NULL,
+    Type int NULL,
+    Description nvarchar(255) NULL,
+    DomainNameEnglish nvarchar(255) NULL,
+    DomainNameAfrikaans nvarchar(255) NULL,
+    ErrMsgTxtEnglish nvarchar(255) NULL,
+    ErrMsgTxtAfrikaans nvarchar(255) NULL,
+    DefaultIncluded bit NULL,
+    DefaultFrequency int NULL,
+    DefaultCMA bit NULL,
+    MinPerc decimal(19,5) NULL,
+    MaxPerc decimal(19,5) NULL,
+    MinMonthlyAmount decimal(19,5) NULL,
+    PercentageDecimals int NULL,
+    AmountDecimals int NULL,
+    FundSplitDecimals int NULL,
+    FundAmountDecimals int NULL,
+    AllowFundAmountAllocation bit NULL,
+    FundDefaultIncluded bit NULL,
+    DefaultWithdrawalDateStrategy nvarchar(255) NULL,
+    MinWithdrawalDateStrategy nvarchar(255) NULL,
+    MaxWithdrawalDateStrategy nvarchar(255) NULL,
+    StateJointLife int NULL,
+    StateSafeIncome int NULL,
+    StateFundAllocationType int NULL,
+    InfoTipFileName nvarchar(255) NULL,
+    ShowInfoTips bit NULL
+);
+
+CREATE TABLE WithdrawalInfoFrequency (
+    WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
+    Frequency int NOT NULL,
+    PRIMARY KEY (WithdrawalInfoId, Frequency)
+);
+
+CREATE TABLE WithdrawalInfoStep (
+    WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
+    StepInfoId int NOT NULL REFERENCES StepInfo (Id),
+    PRIMARY KEY (WithdrawalInfoId, StepInfoId)
+);
+
+CREATE TABLE ProductInfoWithdrawal (
+    ProductInfoId int NOT NULL REFERENCES ProductInfo (Id),
+    WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
+    PRIMARY KEY (ProductInfoId, WithdrawalInfoId)
 );

@@ -10,6 +10,28 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice.Info
 		DisabilityAccelerator = 2,
 		FutureCover = 4,
 		Income = 8,
-		TraumaAccelerator = 5
+		TraumaAccelerator = 5,
+		Accelerator = 9,
+		Waiver = 10,
+		WaiverAccelerator = 11,
+		DeathAccelerator = 12,
+		Joint = 13,
+		Solution = 14,
+		Lumpsum = 15,
+		BuySell = 16,
+
+		// Other names the callers give the same kinds: the base (standard) recommendation is the
+		// death cover, its alternative the income cover.
+		DeathRecommendation = Death,
+		DeathPrimary = Death,
+		DeathCover = Death,
+		Standard = Death,
+		DisabilityAccRecommendation = DisabilityAccelerator,
+		FutureRecommendation = FutureCover,
+		FutureIncome = FutureCover,
+		DreadDiseaseCover = FutureCover,
+		IncomeRecommendation = Income,
+		Alternative = Income,
+		TraumaAccRecommendation = TraumaAccelerator
 	}
 }

@@ -16,6 +16,10 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles.Info
 		ContractingParty = CP,
 		LifeCovered = LC,
 		MainLife = LC,
-		Life = LC
+		Life = LC,
+		MainMember = LC,
+		PolicyOwner = CP,
+		ClientRepresentative = CP,
+		Client = AC
 	}
 }

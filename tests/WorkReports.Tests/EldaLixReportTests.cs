@@ -1,0 +1,45 @@
+using System;
+using EvvaRex.SalesGear.Core.Types;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Reporting.Core;
+using Unity;
+using Xunit;
+
+namespace WorkReports.Tests
+{
+    // 045: the EldaLix (TELRIVIO) tax-free investment quote, run as the report list runs it.
+    public class EldaLixReportTests
+    {
+        [Fact]
+        public void TaxFreeQuoteShowsTheClientTheInvestmentAndItsFundCharges()
+        {
+            using (var fixture = new WorkItemFixture())
+            {
+                fixture.AddBrand("TELRIVIO", "InvestmentProductInfo", "InvestmentProduct", ProductCodes.id_SA_LIFE_TELRIVIO, 36000m, 2m, 1.5m);
+                var workItem = fixture.NewWorkItem(Titles.Ms, "Lerato", "Dube", Genders.Female);
+                workItem.PrimaryIntermediary.SalesOffice.Channel = Channels.GetItem(Channels.id_PFA);
+                var contract = workItem.Contracts[0];
+
+                var report = (FrontOfficeReport)Activator.CreateInstance(Type.GetType("EvvaRex.SalesGear.Reporting.EldaLix.EldaLixCommonReport, EvvaRex.SalesGear.Reporting.EldaLix", true),
+                    workItem, contract, "en-ZA", workItem.PrimaryIntermediary.SalesOffice.Territory);
+                fixture.Container.BuildUp(report.GetType(), report);
+                string rtf = report.RunReport();
+
+                Assert.StartsWith(@"{\rtf1", rtf);
+                Assert.Contains("Tax-Free Investment Plan", rtf);
+                Assert.Contains("Member name: Ms L Dube", rtf);
+                Assert.Contains("Member gender: Female", rtf);
+                Assert.Contains("Agreement type: Once-off", rtf);
+                Assert.Contains("Investment amt: 36 000.00", rtf);
+                // No as-and-when remuneration: nothing comes off the payment.
+                Assert.Contains("Nett investment amt: 36 000.00", rtf);
+                Assert.Contains("Fund name: Balanced Fund", rtf);
+                // The asset management fee of 1.5% and the life admin charge of 0.800% as fractions.
+                Assert.Contains("Amf perc: 0.015", rtf);
+                Assert.Contains("Net admin charge perc life: 0.008", rtf);
+                Assert.DoesNotContain("With contract no", rtf);
+            }
+        }
+    }
+}
