@@ -7,13 +7,12 @@ using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
-using EvvaRex.SalesGear.Domain.Work.Currencies;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice
 {

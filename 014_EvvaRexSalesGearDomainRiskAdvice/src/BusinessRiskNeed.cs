@@ -15,10 +15,9 @@ using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Work.Currencies;
 using EvvaRex.SalesGear.Core;
 using RiskInterop = EvvaRex.SalesGear.Interop.Risk;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice
 {
@@ -171,13 +170,13 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             // products is disposed too.
             var ctFrom = product.GetParent<RiskInterop.GreenlightContract>();
             if (ctFrom != null && ctFrom.Products.Count == 0)
-                ctFrom.Dispose();
+                ((IDisposable)ctFrom).Dispose();
 
             RiskInterop.RiskProduct riskProduct = product as RiskInterop.RiskProduct;
             if (riskProduct != null)
             {
                 riskProduct.Deselect();
-                riskProduct.Dispose();
+                ((IDisposable)riskProduct).Dispose();
             }
 
         }
@@ -391,7 +390,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
         public virtual void RuleConformingTerm(BusinessRiskNeed sender, Rule e)
         {
             e.Status = Status.Success;
-            if (this.CoverStyle == Info.CoverStylePreferences.Term)
+            if (this.CoverStyle == RiskAdvice.Info.CoverStylePreferences.Term)
             {
                 if (this.Conforming.GetValueOrDefault())
                 {
@@ -409,11 +408,11 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             e.Status = Status.Success;
 
             //Cover Increase options as per the preferences
-            var coverIncreaseOpts = new List<Info.CoverIncreasePreference>(new Info.CoverIncreasePreference[] { Info.CoverIncreasePreferences.Level, Info.CoverIncreasePreferences.Percent5, Info.CoverIncreasePreferences.CPI });
+            var coverIncreaseOpts = new List<Info.CoverIncreasePreference>(new Info.CoverIncreasePreference[] { RiskAdvice.Info.CoverIncreasePreferences.Level, RiskAdvice.Info.CoverIncreasePreferences.Percent5, RiskAdvice.Info.CoverIncreasePreferences.CPI });
 
             // Only Level, 5% or CPI cover increase may be combined with a premium increase other
             // than Level. Any other cover increase requires a Level premium increase.
-            if (!coverIncreaseOpts.Contains(this.CoverIncrease) && this.PremiumIncrease != Info.PremiumIncreasePreferences.Level)
+            if (!coverIncreaseOpts.Contains(this.CoverIncrease) && this.PremiumIncrease != RiskAdvice.Info.PremiumIncreasePreferences.Level)
             {
                 e.Message = Properties.Resources.advice_SACICAPICombination;
                 e.Status = Status.Failure;

@@ -7,7 +7,6 @@ using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Interop.Model.Prequalification;
 using EvvaRex.SalesGear.Interop.Party;
 using EvvaRex.SalesGear.Interop.Risk;
 

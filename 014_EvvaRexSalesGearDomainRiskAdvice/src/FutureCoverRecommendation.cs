@@ -8,9 +8,7 @@ using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Options.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Interop.Model.Prequalification;
 using EvvaRex.SalesGear.Interop.Risk;
 using EvvaRex.SalesGear.Reference.Shared;
 

@@ -6,6 +6,7 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Properties;
+using Unity;
 #endregion Using Directives
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;

@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Reference.Advice;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Info;
-using EvvaRex.SalesGear.Events.RiskAdvice;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Strategies;
-using EvvaRex.SalesGear.Domain.Work.Info;
 using EvvaRex.SalesGear.Process.Work;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice

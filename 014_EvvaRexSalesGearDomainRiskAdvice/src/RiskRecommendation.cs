@@ -55,8 +55,8 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice {
             // Listens on both the agreement and its parent product, because the rationale inputs
             // are split: PremiumIncrease lives on the agreement, while cover style and cover
             // increase live on the product.
-            Agreement.PropertyChanged += ProductChanged;
-            Agreement.GetParent<Product>().PropertyChanged += ProductChanged;
+            ((INotifyPropertyChanged)Agreement).PropertyChanged += ProductChanged;
+            ((INotifyPropertyChanged)Agreement.GetParent<Product>()).PropertyChanged += ProductChanged;
 
             // Replays every rationale property once so the need's rationale reflects the newly
             // assigned agreement without waiting for a change event.
@@ -184,10 +184,10 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice {
                 // Unsubscribes from the old person before switching, so a replaced person no
                 // longer triggers resets on this recommendation.
                 if (_LifeCovered != null)
-                    _LifeCovered.PropertyChanged -= LifeCovered_Changed;
+                    ((INotifyPropertyChanged)_LifeCovered).PropertyChanged -= LifeCovered_Changed;
                 SetValue(ref _LifeCovered, value);
                 if (_LifeCovered != null)
-                    _LifeCovered.PropertyChanged += LifeCovered_Changed;
+                    ((INotifyPropertyChanged)_LifeCovered).PropertyChanged += LifeCovered_Changed;
             }
         }
 

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Interop.Risk;
-using Microsoft.Practices.Unity;
-using EvvaRex.SalesGear.Process.Work.Advice;
-using EvvaRex.SalesGear.Process.Work.Advice.Requests;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 

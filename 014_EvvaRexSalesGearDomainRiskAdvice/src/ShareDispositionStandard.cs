@@ -8,15 +8,11 @@ using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Options.Info;
-using EvvaRex.SalesGear.Domain.Work.Products.Options.Rules;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Interop.Model;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Core.Data;
 using System;
-using EvvaRex.SalesGear.Process.Work.Products.Rules;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Interop.Risk;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice

@@ -9,5 +9,10 @@ namespace EvvaRex.SalesGear.Reference.Shared
         LessThan = 1,
         Equal = 2,
         GreaterThan = 3,
+
+        // Other names the callers give the same cases: cover above, below or at the need.
+        FundingGap = GreaterThan,
+        Shortfall = LessThan,
+        Full = Equal
     }
 }

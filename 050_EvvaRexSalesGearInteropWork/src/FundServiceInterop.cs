@@ -42,7 +42,7 @@ namespace EvvaRex.SalesGear.Interop.Work
             var product = _repository.GetById(productId);
             var profile = _intermediaryService.GetByCode(intermediaryCode);
             var funds = new List<IFundInfoInterop>();
-            foreach (var item in product.GetNormalFunds(profile.Profile))
+            foreach (var item in product.GetNormalFunds(profile.Profile, false))
                 funds.Add(new FundInfoInterop(item.InnerFund));
 
             return funds.ToArray();
@@ -67,7 +67,7 @@ namespace EvvaRex.SalesGear.Interop.Work
             var product = _repository.GetById(productId);
             var profile = _intermediaryService.GetByCode(intermediaryCode);
             var funds = new List<IFundInfoInterop>();
-            foreach (var item in product.GetIATFunds(profile.Profile))
+            foreach (var item in product.GetIATFunds(profile.Profile, false))
                 funds.Add(new FundInfoInterop(item.InnerFund));
 
             return funds.ToArray();

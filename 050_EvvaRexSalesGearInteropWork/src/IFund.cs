@@ -1,13 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Domain.Work.Fund;
-using EvvaRex.SalesGear.Domain.Work.Fund.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Interop.Core;
 using EvvaRex.SalesGear.Domain.Work.Advice;
-using Microsoft.Practices.Unity;
 using BranoMex.Hydra.CrossPlatform;
 
 namespace EvvaRex.SalesGear.Interop.Work
@@ -15,7 +12,7 @@ namespace EvvaRex.SalesGear.Interop.Work
     /// <summary>
     /// A fund chosen in a quote with its share of the investment.
     /// </summary>
-    [Guid("b6f8dd71-aa9d-4c0f-847c-c09fc43e4925")]
+    [ComImport, Guid("b6f8dd71-aa9d-4c0f-847c-c09fc43e4925"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IFund : IHYCrossPlatformInterface
     {
         int FundId { get; }

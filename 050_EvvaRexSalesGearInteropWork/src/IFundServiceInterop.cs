@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Domain.Work.Fund.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Interop.Core;
 using BranoMex.Hydra.CrossPlatform;

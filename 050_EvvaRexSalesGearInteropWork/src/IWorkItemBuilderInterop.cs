@@ -10,7 +10,7 @@ using EvvaRex.SalesGear.Domain.Party;
 
 namespace EvvaRex.SalesGear.Interop.Work
 {
-    [Guid("0E88C9BA-0A15-4dd9-99C5-C8A447B027E7")]
+    [ComImport, Guid("0E88C9BA-0A15-4dd9-99C5-C8A447B027E7"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWorkItemBuilderInterop : IHYCrossPlatformInterface
     {
         /// <summary>

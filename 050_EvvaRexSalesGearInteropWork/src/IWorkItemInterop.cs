@@ -2,13 +2,14 @@ using System;
 using BranoMex.Hydra.CrossPlatform;
 using EvvaRex.SalesGear.Interop.Party;
 using EvvaRex.SalesGear.Interop.Intermediary;
+using EvvaRex.SalesGear.Interop.Core;
 using System.Runtime.InteropServices;
 
 namespace EvvaRex.SalesGear.Interop.Work
 {
     [ComVisible(true)]
     [Guid("AAD79F21-F243-4c9f-80AF-FE9880810243")]
-    public interface IWorkItemInterop : IHYCrossPlatformInterface
+    public interface IWorkItemInterop : IInterop
     {
         /// <summary>
         /// Id is read-only, while WorkNumber can be set, for example from

@@ -18,7 +18,7 @@ using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Core.Validation;
 using EvvaRex.SalesGear.Reference.Shared;
-using Microsoft.Practices.Unity;
+using Unity;
 using BranoMex.Hydra.CrossPlatform;
 
 namespace EvvaRex.SalesGear.Interop.Work
@@ -286,13 +286,13 @@ namespace EvvaRex.SalesGear.Interop.Work
             foreach (String selectedParty in SelectedParties)
             {
                 PartyCore party = partyService.GetById(new Guid(selectedParty));
-                _contract.AddRole(RoleType.LIFEFunding, party);
+                _contract.AddRole(RoleType.ContractingParty, party);
             }
 
             // we need a unique reference for Agreements. Take the first one found,
             // for both the Single and Recurring Agreements, to avoid the new ones being added repeatedly
             var recurringAgreement =
-               product.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.RecurringPremium) as RecurringAgreement;
+               product.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.Recurring) as RecurringAgreement;
             if (recurringAgreement != null)
             {
                 //This is a recurring agreement.
@@ -300,7 +300,7 @@ namespace EvvaRex.SalesGear.Interop.Work
             }
 
             var singleAgreement =
-                product.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.SinglePremium) as
+                product.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.Single) as
                 SingleAgreement;
 
             if (IsTransfer)
@@ -339,7 +339,7 @@ namespace EvvaRex.SalesGear.Interop.Work
 
                 SetProductDetails(product2, productCodeInfo2);
 
-                var recurringAgreement2 = product2.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.RecurringPremium);
+                var recurringAgreement2 = product2.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.Recurring);
                 var recurringAgreement2Check = recurringAgreement2 as RecurringAgreement;
                 if (recurringAgreement2Check != null)
                 {
@@ -348,7 +348,7 @@ namespace EvvaRex.SalesGear.Interop.Work
 
                 // For the second product, a consolidation agreement also counts as the single
                 // agreement. For the first product, only a single premium agreement counts.
-                var singleAgreement2 = product2.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.SinglePremium || agr.Info.Type == AgreementType.Consolidation);
+                var singleAgreement2 = product2.Agreements.FirstOrDefault(agr => agr.Info.Type == AgreementType.Single || agr.Info.Type == AgreementType.Consolidation);
                 var singleAgreement2Check = singleAgreement2 as SingleAgreement;
                 if (singleAgreement2Check != null)
                 {

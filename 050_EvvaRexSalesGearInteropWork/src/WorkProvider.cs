@@ -11,6 +11,8 @@ using System;
 
 namespace EvvaRex.SalesGear.Interop.Work
 {
+    using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
+
     /// <summary>
     /// Gives the host a way to start or open a work item, logging in first so the transaction
     /// connection is populated before any work is built or loaded.

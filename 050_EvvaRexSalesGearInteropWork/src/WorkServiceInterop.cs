@@ -11,7 +11,7 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Interop.Core;
 using EvvaRex.SalesGear.Interop.Work.Properties;
 using EvvaRex.SalesGear.Process.Work;
-using Microsoft.Practices.Unity;
+using Unity;
 using BranoMex.Hydra.CrossPlatform;
 using PresentationWork = EvvaRex.SalesGear.Presentation.Work;
 
@@ -261,9 +261,9 @@ namespace EvvaRex.SalesGear.Interop.Work
         /// </summary>
         public ICategory FindCategory(int quoteType, int parameter, string territory)
         {
-            return CategoryInfos.Items.Where(cat => cat.QuoteType == quoteType &&
+            return DynamicInterfaceWrapper.GetWrapper<ICategory, CategoryInfo>(CategoryInfos.Items.Where(cat => cat.QuoteType == quoteType &&
                 cat.Parameter == parameter &&
-                cat.Territory.Id == territory).FirstOrDefault().GetWrapper<ICategory, CategoryInfo>();
+                cat.Territory.Id == territory).FirstOrDefault());
         }
         #endregion
 
@@ -271,20 +271,20 @@ namespace EvvaRex.SalesGear.Interop.Work
         {
             // The territory comes from the intermediary held in the UI context, so one must be set
             // there.
-            var intermediary = _iocContainer.Resolve<IUIContext>().GetContext<Intermediary>();
+            var intermediary = _iocContainer.Resolve<IUIContext>().GetContext<Domain.Intermediary.Intermediary>();
             var territory = intermediary.SalesOffice.Territory;
-            return CategoryInfos.Items.Where(
+            return DynamicInterfaceWrapper.GetWrapper<ICategory, CategoryInfo>(CategoryInfos.Items.Where(
                 cat =>
                 cat.Provider == provider &&
                 cat.BusinessCode == businessCode &&
                 cat.ProductCode == productCode &&
-                cat.Territory == territory).FirstOrDefault().GetWrapper<ICategory, CategoryInfo>();
+                cat.Territory == territory).FirstOrDefault());
         }
 
         public ICategory FindCategory(string categoryInfo)
         {
-            return CategoryInfos.Items.Where(
-                cat => cat.Id == categoryInfo).FirstOrDefault().GetWrapper<ICategory, CategoryInfo>();
+            return DynamicInterfaceWrapper.GetWrapper<ICategory, CategoryInfo>(CategoryInfos.Items.Where(
+                cat => cat.Id == categoryInfo).FirstOrDefault());
         }
 
         /// <summary>

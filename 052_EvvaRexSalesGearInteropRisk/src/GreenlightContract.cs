@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
@@ -117,7 +117,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         [State("AsAndWhenCommissionPaidOver")]
         public virtual void AsAndWhenCommissionPaidOverState(object sender, PropertyState e)
         {
-            if (this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.AsAndWhen)
+            if (this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.asAndWhenCommission)
             {
                 e.Title = Properties.Resources.RiskRemunerationPaymentOptions;
                 e.DisplayName = Properties.Resources.PaidOver;
@@ -137,7 +137,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         [State("AsAndWhenPercentage")]
         public virtual void CombinationAsAndWhenState(object sender, PropertyState e)
         {
-            e.State = this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.Combination
+            e.State = this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.combination
                 ? State.Required
                 : State.Hidden;
         }
@@ -145,7 +145,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         [State("UpfrontPercentage")]
         public virtual void CombinationAsAndWhenUpfrontState(object sender, PropertyState e)
         {
-            e.State = this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.Combination
+            e.State = this.ChosenCommissionPaymentOption == CommissionPaymentOptionType.combination
                 ? State.ReadOnly
                 : State.Hidden;
         }
@@ -162,7 +162,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                     Wrapper.TrySetContractingParty(((Role)role).Party.Id.ToString("B"));
             }
 
-            Role businessRole = Roles.FirstOrDefault(role => role.Info.Type == RoleType.BusinessManager);
+            Role businessRole = Roles.FirstOrDefault(role => role.Info.Type == RoleType.BE);
             if (businessRole != null)
             {
                 Wrapper.TrySetBusinessEntity(businessRole.Party.Id.ToString("B"));
@@ -219,11 +219,10 @@ namespace EvvaRex.SalesGear.Interop.Risk
             return Wrapper.TrySetContractingParty(party.Id.ToString("B"));
         }
 
-        [InjectionMethod]
         public override void Initialise(IUnityContainer iocContainer)
         {
             base.Initialise(iocContainer);
-            this.PropertyChanged += new PropertyChangedEventHandler(GreenlightContract_PropertyChanged);
+            ((INotifyPropertyChanged)this).PropertyChanged += new PropertyChangedEventHandler(GreenlightContract_PropertyChanged);
         }
 
         /// <summary>
@@ -241,7 +240,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                     if (role.Party != null)
                         OnPartyAssigned(role);
 
-                    role.PropertyChanged += RolePartyAssigned;
+                    ((INotifyPropertyChanged)role).PropertyChanged += RolePartyAssigned;
                 }
 
                 this.Roles.CollectionChanged += this.Roles_CollectionChanged;
@@ -277,7 +276,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                     if (role.Party != null)
                         OnPartyAssigned(role);
 
-                    role.PropertyChanged += RolePartyAssigned;
+                    ((INotifyPropertyChanged)role).PropertyChanged += RolePartyAssigned;
                 }
             }
             else if (e.ChangeType == EntityCollectionChangeType.Remove)
@@ -286,7 +285,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                 { return; }
 
                 Role role = e.ChangedItem as Role;
-                if (role != null && role.Info.Type == RoleType.FinalCedent)
+                if (role != null && role.Info.Type == RoleType.CP)
                 {
                     Wrapper.DeselectContractingParty(role.Party.Id.ToString("B"));
                 }
@@ -305,12 +304,12 @@ namespace EvvaRex.SalesGear.Interop.Risk
 
             // Only final-cedent contracting parties that are not original are set as contracting
             // party. Business managers become the business entity.
-            if (contractingPartyRole != null && contractingPartyRole.OriginalCP == false && contractingPartyRole.Info.Type == RoleType.FinalCedent)
+            if (contractingPartyRole != null && contractingPartyRole.OriginalCP == false && contractingPartyRole.Info.Type == RoleType.CP)
             {
                 Wrapper.TrySetContractingParty(contractingPartyRole.Party.Id.ToString("B"));
             }
 
-            if (role.Info.Type == RoleType.BusinessManager)
+            if (role.Info.Type == RoleType.BE)
             {
                 Wrapper.TrySetBusinessEntity(role.Party.Id.ToString("B"));
             }
@@ -390,9 +389,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
                 // value to copy. Only the value belonging to that option is pushed to the wrapper.
                 ChosenCommissionPaymentOption = _commissionPaymentOption.ChosenCommissionPaymentOption;
 
-                if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.AsAndWhen)
+                if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.asAndWhenCommission)
                     AsAndWhenCommissionPaidOver = _commissionPaymentOption.AsAndWhenCommissionPaidOver;
-                else if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.Combination)
+                else if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.combination)
                     AsAndWhenPercentage = Convert.ToSingle(_commissionPaymentOption.AsAndWhenPercentage);
             }
         }

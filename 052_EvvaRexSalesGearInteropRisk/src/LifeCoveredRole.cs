@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Party;

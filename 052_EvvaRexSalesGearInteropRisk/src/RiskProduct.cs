@@ -1,11 +1,9 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Newtonsoft.Json;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Domain.Intermediary.Intermediaries;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
-using EvvaRex.SalesGear.Domain.Work.Channel;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
@@ -59,7 +57,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             e.Status = EvvaRex.SalesGear.Core.Status.Pass;
 
-            if (this.Info.ProductCode.SellType == SellType.Accelerator) { return; }
+            if (this.Info.ProductCode.SellType == SellType.ACCELERATOR) { return; }
 
             var coverlist = new List<CoverIncrease>(new CoverIncrease[] { CoverIncreases.Level, CoverIncreases.Perc5, CoverIncreases.CPI });
 
@@ -95,7 +93,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
 
             // This applies only to the standalone product with that id. The life covered party
             // must have rating 3 or 4.
-            if (this.Info.ProductCode.SellType == SellType.Accelerator || this.Info.ProductCode.Id != "SA_LIFE_BIODB_STANDALONE") { return; }
+            if (this.Info.ProductCode.SellType == SellType.ACCELERATOR || this.Info.ProductCode.Id != "SA_LIFE_BIODB_STANDALONE") { return; }
 
             var ratings = new List<IndividualRating>(new IndividualRating[] {
                 IndividualRatings.Rating3,
@@ -393,7 +391,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
 
                     if (_parentContract != null)
                     {
-                        if (Info.ProductCode.SellType == SellType.Accelerator)
+                        if (Info.ProductCode.SellType == SellType.ACCELERATOR)
                         {
                             var parent = this.GetParent<RiskProduct>();
                             // An accelerator is attached to its parent product's engine wrapper.

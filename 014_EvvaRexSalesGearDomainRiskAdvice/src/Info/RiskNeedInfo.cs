@@ -1,6 +1,6 @@
 namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
 {
-	using IesiCollections = global::Iesi.Collections.Generic;
+	using IesiCollections = global::System.Collections.Generic;
 	using Info = EvvaRex.SalesGear.Domain.Work.Products.Info;
     using Core = EvvaRex.SalesGear.Core;
 	using System;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EvvaRex.SalesGear.Core;
 using System.CodeDom.Compiler;
 using EvvaRex.SalesGear.Core.Globalization;
-using EvvaRex.SalesGear.Core.Globalization.Serialization;
 using EvvaRex.SalesGear.Core.Globalization.Wrappers;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info 

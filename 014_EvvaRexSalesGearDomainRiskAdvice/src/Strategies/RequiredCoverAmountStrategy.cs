@@ -1,6 +1,5 @@
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work.Advice;
-using EvvaRex.SalesGear.Interop.Model;
 
 namespace EvvaRex.SalesGear.Domain.RiskAdvice.Strategies
 {
