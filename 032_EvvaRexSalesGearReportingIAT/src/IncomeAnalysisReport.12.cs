@@ -3,7 +3,6 @@ using System.Collections;
 using System.Xml.XPath;
 using System.Collections.Generic;
 
-using EvvaRex.SalesGear.Reporting;
 using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Reference.Shared;
@@ -14,7 +13,7 @@ using EvvaRex.SalesGear.Core;
 using System.Windows.Forms;
 using EvvaRex.SalesGear.Domain.Work;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.IAT
 {

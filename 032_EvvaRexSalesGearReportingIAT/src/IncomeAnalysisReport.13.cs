@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reporting.Common;

@@ -1,12 +1,11 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
-using EvvaRex.SalesGear.Domain.Work.QuoteProcess;
 using EvvaRex.SalesGear.Reporting.Core;
 
 #endregion

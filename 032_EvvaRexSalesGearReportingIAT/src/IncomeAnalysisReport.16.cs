@@ -9,7 +9,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
   /// <summary>
   /// This report is used to create the "Income Analysis" report. 
   /// </summary>
-  public class IncomeAnalysisReport : IATBase
+  public partial class IncomeAnalysisReport : IATBase
   {
     /// <summary>
     /// Returns a one-item list to show the top twenty grid, or an empty list to hide it; the grid

@@ -1,4 +1,3 @@
-using Microsoft.Practices.Unity.Utility;
 using EvvaRex.SalesGear.Reporting.Core;
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Domain.FundsUtility;
@@ -10,7 +9,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
     /// Section methods return a list holding the context once to show the section and an empty list
     /// to hide it; text methods return null when the parameter is absent.
     /// </summary>
-    public class IncomeAnalysisReport : IATBase
+    public partial class IncomeAnalysisReport : IATBase
     {
         public enum GraphType
         {

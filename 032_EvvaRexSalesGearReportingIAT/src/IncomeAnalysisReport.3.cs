@@ -11,10 +11,7 @@ using EvvaRex.SalesGear.Reporting.IAT;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Core.Repository;
-using EvvaRex.SalesGear.Core.Repository.SalesTool;
-using Microsoft.Practices.Unity;
-using EvvaRex.SalesGear.Core.Service.FundsUtility;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.IAT
 {

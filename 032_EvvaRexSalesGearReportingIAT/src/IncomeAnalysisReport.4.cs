@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvvaRex.SalesGear.Reporting.Core;
-using Reporting.Common;
+using EvvaRex.SalesGear.Reporting.Common;
 using System.Data.SqlClient;
 
 

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using EvvaRex.SalesGear.Core.Helpers;
-using EvvaRex.SalesGear.Reference.Shared.Entities.Enums;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Domain.Work;
-using EvvaRex.SalesGear.Domain.Work.Quotes;
 using EvvaRex.SalesGear.Reporting.Common;
 using EvvaRex.SalesGear.Reporting.Core;
 using System.Xml.XPath;
@@ -400,7 +397,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             series.XLabelType = SeriesLabelType.None;
             series.YLabelType = SeriesLabelType.None;
 
-            var requestedPolicyMustGroup = ReportUtils.GetXMLBoolValue(context.ParentContext.XPath,
+            var requestedPolicyMustGroup = ReportUtils.GetXMLBoolValue(((XmlReportingContext)context.ParentContext).XPath,
                 "ProductOptions/ProductOption/NewFundSelector");
 
             var moneyMarketFund = new[] { "MoneyMkt" };

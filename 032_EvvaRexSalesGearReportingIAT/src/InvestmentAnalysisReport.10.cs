@@ -5,12 +5,10 @@ using System.Linq;
 using System.Xml.XPath;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Reporting.Common;
-using EvvaRex.SalesGear.Reporting.Common.Charting;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
-using EvvaRex.SalesGear.Reference.Shared.Utility;
 using EvvaRex.SalesGear.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Threading;
 using System.Windows.Forms;
 

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
-using EvvaRex.SalesGear.Core.Exceptions;
 using EvvaRex.SalesGear.Core.Misc;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Domain.Work;

@@ -6,10 +6,7 @@ using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
-using UnityResources = EvvaRex.SalesGear.Core.Application.Unity.Resources;
 
-using EvvaRex.SalesGear.Reporting.IAT.App;
-using EvvaRex.SalesGear.Domain.UI;
 namespace EvvaRex.SalesGear.Reporting.IAT
 {
     public partial class InvestmentAnalysisReport : IATBase

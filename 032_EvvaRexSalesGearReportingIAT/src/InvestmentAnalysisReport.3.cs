@@ -7,14 +7,9 @@ using FundsUtilityDomain = EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.FrontOffice.Reporting.IAT;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Reporting.Common;
-using EvvaRex.SalesGear.Reporting.Core.Transforms;
 using System.Collections;
-using EvvaRex.SalesGear.Reporting.Common.Transforms;
-using EvvaRex.SalesGear.Reporting.Common.Delegates;
 using System.Data;
 using EvvaRex.SalesGear.Domain.Work;
-using EvvaRex.SalesGear.Reporting.Core.DataLoader;
-using EvvaRex.SalesGear.Reporting.Common.Predicates;
 
 namespace EvvaRex.SalesGear.Reporting.IAT
 {

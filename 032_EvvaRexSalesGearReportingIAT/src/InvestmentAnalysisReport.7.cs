@@ -5,7 +5,6 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Reporting.Core;
 
 using System.Drawing;
-using EvvaRex.SalesGear.Reporting.Common.lib;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 
 namespace EvvaRex.SalesGear.Reporting.IAT

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using EvvaRex.SalesGear.Reporting.Core;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Core.Entity;
 
 
 

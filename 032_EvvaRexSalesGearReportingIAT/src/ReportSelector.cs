@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Xml.Xsl;
 using System.Xml.XPath;
+using Unity;
 
 namespace EvvaRex.SalesGear.Reporting.IAT
 {

@@ -580,6 +580,19 @@ namespace EvvaRex.SalesGear.Reporting.Core
                                         element.YDateTimeStart = (DateTime)(ci.YValueFrom ?? DateTime.MinValue);
                                         element.YDateTime = (DateTime)(ci.YValue ?? DateTime.MinValue);
                                         break;
+                                    default:
+                                        // The other kinds are read by the value's own type.
+                                        if (ci.YValue is DateTime)
+                                        {
+                                            element.YDateTimeStart = (DateTime)(ci.YValueFrom ?? DateTime.MinValue);
+                                            element.YDateTime = (DateTime)ci.YValue;
+                                        }
+                                        else if (!(ci.YValue is string))
+                                        {
+                                            element.YValueStart = Convert.ToDouble(ci.YValueFrom ?? 0d);
+                                            element.YValue = Convert.ToDouble(ci.YValue ?? 0d);
+                                        }
+                                        break;
                                 }
 
                                 switch (cs.ValueTypeX)
@@ -600,6 +613,24 @@ namespace EvvaRex.SalesGear.Reporting.Core
                                     case ChartValueType.DateTime:
                                         element.XDateTimeStart = (DateTime)(ci.XValueFrom ?? DateTime.MinValue);
                                         element.XDateTime = (DateTime)(ci.XValue ?? DateTime.MinValue);
+                                        break;
+                                    default:
+                                        if (ci.XValue is DateTime)
+                                        {
+                                            element.XDateTimeStart = (DateTime)(ci.XValueFrom ?? DateTime.MinValue);
+                                            element.XDateTime = (DateTime)ci.XValue;
+                                        }
+                                        else if (ci.XValue == null || ci.XValue is string)
+                                        {
+                                            element.Name = (string)ci.XValue ?? string.Empty;
+                                        }
+                                        else
+                                        {
+                                            element.XValueStart = Convert.ToDouble(ci.XValueFrom ?? 0d);
+                                            element.XValue = Convert.ToDouble(ci.XValue);
+                                            minX = Math.Min(element.XValue, minX);
+                                            maxX = Math.Max(element.XValue, maxX);
+                                        }
                                         break;
                                 }
 

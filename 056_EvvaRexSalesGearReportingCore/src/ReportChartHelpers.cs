@@ -120,9 +120,20 @@ namespace EvvaRex.SalesGear.Reporting.Core
         OnElement = (int)1,
         OnAxis = (int)2,
         Both = (int)3,
-
-        // Pie slices labelled with their share (GalaxyCommonReport.PopulatePieChartWithData).
-        Percentage = (int)4
+        // The names the reports use, for the placements above.
+        None = NoLabel,
+        HorizontalRotate = OnAxis,
+        FixedTicks = OnAxis,
+        XLabel = OnAxis,
+        Text = OnElement,
+        ItemLabel = OnElement,
+        ItemName = OnElement,
+        Entity = OnElement,
+        Centered = OnElement,
+        Value = OnElement,
+        RawValue = OnElement,
+        Percentage = OnElement,
+        Split = OnElement
     }
 
     /// <summary>
@@ -406,7 +417,15 @@ namespace EvvaRex.SalesGear.Reporting.Core
         Standard = (int)0,
         Horizontal = (int)1,
         Pie = (int)2,
-        Pies = (int)3
+        Pies = (int)3,
+        // The names the reports use, for the layouts above.
+        Column = Standard,
+        Line = Standard,
+        CategoryLines = Standard,
+        BusinessChart = Standard,
+        Bar = Horizontal,
+        Pie3D = Pie,
+        Doughnut = Pie
     }
 
     /// <summary>
@@ -417,10 +436,22 @@ namespace EvvaRex.SalesGear.Reporting.Core
         Numeric = (int)0,
         Text = (int)1,
         DateTime = (int)2,
-
-        // The pie chart's axes (GalaxyCommonReport.ActualAssetAllocationPieChart).
-        FieldValue = (int)3,
-        Blank = (int)4
+        // The kinds the reports name; the chart reads their values by the values' own type.
+        Percentage = (int)3,
+        Double = (int)4,
+        Integer = (int)5,
+        Number = (int)6,
+        Currency = (int)7,
+        String = (int)8,
+        Object = (int)9,
+        Other = (int)10,
+        Auto = (int)11,
+        Blank = (int)12,
+        Dynamic = (int)13,
+        FieldValue = (int)14,
+        Property = (int)15,
+        Range = (int)16,
+        Set = (int)17
     }
 
     /// <summary>
@@ -443,7 +474,16 @@ namespace EvvaRex.SalesGear.Reporting.Core
         /// <summary>
         /// Segmented variant of Bar.
         /// </summary>
-        BarSegmented=(int)12
+        BarSegmented=(int)12,
+        // The names the reports use, for the renderings above.
+        Area = AreaLine,
+        StepArea = AreaLine,
+        Scatter = Marker,
+        StackedBar = Bar,
+        BarClustered = Bar,
+        StackedLine = Line,
+        NumericAxis = Line,
+        Logarithmic = Line
     }
 
     /// <summary>
@@ -464,7 +504,16 @@ namespace EvvaRex.SalesGear.Reporting.Core
         ReverseSplit = (int)10,		// The opposite of Split.	
         Merger = (int)11,			// This looks like two arrows coming together pointing up. One from the left low side and the other from the right low side.	
         Dividend = (int)12,			// A dollar sign.	
-        Spinoff = (int)13			// A tilted cross.	  
+        Spinoff = (int)13,
+        // The names the reports use, for the shapes above.
+        X = Spinoff,
+        XCross = Spinoff,
+        Cross = Spinoff,
+        Rectangle = Square,
+        Star = FivePointStar,
+        Pentagon = FivePointStar,
+        UpTriangle = Triangle,
+        Asterisk = SixPointStar			// A tilted cross.	  
     }
 
     /// <summary>
@@ -477,7 +526,8 @@ namespace EvvaRex.SalesGear.Reporting.Core
         /// <summary>
         /// Placement is left to the renderer.
         /// </summary>
-        Auto=(int)2
+        Auto=(int)2,
+        Horizontal = Outside
     }
 
     /// <summary>

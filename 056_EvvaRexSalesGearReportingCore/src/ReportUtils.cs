@@ -9,7 +9,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// <summary>
     /// Static helpers that read typed values from XML report data and escape text for RTF output.
     /// </summary>
-    public class ReportUtils
+    public static class ReportUtils
     {
         public static bool IsNumber(string value)
         {
@@ -42,7 +42,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
             return sc;
         }
 
-        public static string GetXMLStringValue(XPathNavigator nav, string XPath, string Format)
+        public static string GetXMLStringValue(this XPathNavigator nav, string XPath, string Format = "")
         {
             if (nav == null)
                 return string.Empty;
@@ -144,7 +144,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
             return dt;
         }
 
-        public static int? GetXMLIntValue(XPathNavigator nav, string xpath)
+        public static int? GetXMLIntValue(this XPathNavigator nav, string xpath)
         {
             string strVal = GetXMLStringValue(nav, xpath, "");
             if (IsNumber(strVal))
@@ -157,7 +157,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
             return null;
         }
 
-        public static bool? GetXMLBoolValue(XPathNavigator nav, string xpath)
+        public static bool? GetXMLBoolValue(this XPathNavigator nav, string xpath)
         {
             string strVal = GetXMLStringValue(nav, xpath, "");
             // Empty or whitespace text means no value.
@@ -177,7 +177,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
             return null;
         }
 
-        public static bool NodeExist(XPathNavigator context, string xpath)
+        public static bool NodeExist(this XPathNavigator context, string xpath)
         {
             // True if the expression selects at least one node; context must not be null.
             XPathNodeIterator it = context.Select(xpath);
