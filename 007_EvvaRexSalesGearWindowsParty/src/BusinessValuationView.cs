@@ -141,13 +141,13 @@ namespace EvvaRex.SalesGear.Windows.Party
                 // others; a value outside these four cases leaves the current selection untouched.
                 switch (value)
                 {
-                    case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.NetAssetValue: chkNetAssetValuation.Checked = true; break;
+                    case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.NetAssetValuation: chkNetAssetValuation.Checked = true; break;
                     case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.EarningsYield: chkEarningsYield.Checked = true; break;
                     // chkSuperProfits has its ValueChecked set to a string rather than the enum
                     // and has no binding to ChosenValuation, so this case changes only the
                     // on-screen check box, not the bound data.
                     case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.SuperProfits: chkSuperProfits.Checked = true; break;
-                    case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.Own: chkOwnValuation.Checked = true; break;
+                    case EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.OwnValuation: chkOwnValuation.Checked = true; break;
                 }
             }
         }
@@ -572,7 +572,7 @@ namespace EvvaRex.SalesGear.Windows.Party
             this.chkNetAssetValuation.Name = "chkNetAssetValuation";
             this.chkNetAssetValuation.Properties.Caption = "";
             this.chkNetAssetValuation.Properties.RadioGroupIndex = 1;
-            this.chkNetAssetValuation.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.NetAssetValue;
+            this.chkNetAssetValuation.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.NetAssetValuation;
             this.chkNetAssetValuation.Size = new System.Drawing.Size(35, 19);
             this.chkNetAssetValuation.StyleController = this.lciBuySell;
             this.chkNetAssetValuation.TabIndex = 14;
@@ -598,7 +598,7 @@ namespace EvvaRex.SalesGear.Windows.Party
             this.chkOwnValuation.Name = "chkOwnValuation";
             this.chkOwnValuation.Properties.Caption = "";
             this.chkOwnValuation.Properties.RadioGroupIndex = 1;
-            this.chkOwnValuation.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.Own;
+            this.chkOwnValuation.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Party.Info.ValuationMethod.OwnValuation;
             this.chkOwnValuation.Size = new System.Drawing.Size(35, 19);
             this.chkOwnValuation.StyleController = this.lciBuySell;
             this.chkOwnValuation.TabIndex = 13;

@@ -11,6 +11,7 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Windows.Core;
+using Unity;
 // ReSharper disable PossibleMistakenCallToGetType.2
 namespace EvvaRex.SalesGear.Windows.Party
 {
@@ -75,7 +76,7 @@ namespace EvvaRex.SalesGear.Windows.Party
     {
       // SelectionChanged is called without a null check, so it must be set before any grid can
       // receive focus.
-      SelectionChanged(PartySelection.Contact);
+      SelectionChanged(PartySelection.ContactNumbers);
     }
 
     private void Selection_Leave(object sender, EventArgs e)
@@ -85,12 +86,12 @@ namespace EvvaRex.SalesGear.Windows.Party
 
     private void gcAddresses_Enter(object sender, EventArgs e)
     {
-      SelectionChanged(PartySelection.Address);
+      SelectionChanged(PartySelection.Addresses);
     }
 
     private void gcEmailAddresses_Enter(object sender, EventArgs e)
     {
-      SelectionChanged(PartySelection.Email);
+      SelectionChanged(PartySelection.EMailAddresses);
     }
 
     private void gvAddresses_DoubleClick(object sender, EventArgs e)

@@ -1,7 +1,7 @@
 using System.Linq.Expressions;
 using EvvaRex.SalesGear.Presentation.Core;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Windows.Core;

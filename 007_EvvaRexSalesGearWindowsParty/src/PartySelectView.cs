@@ -14,7 +14,7 @@ using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Windows.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.XtraGrid.Views.Grid;
 using EvvaRex.SalesGear.Presentation.Core;
 
@@ -116,6 +116,21 @@ namespace EvvaRex.SalesGear.Windows.Party
                 else
                     _view.SelectParty(focusedRow);
 			    gridView.RefreshData();
+			}
+
+			/// <summary>
+			/// In single-selection mode the party the user focuses is selected in place of the one
+			/// selected before; focus moved by loading the list selects nothing.
+			/// </summary>
+			private void FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
+			{
+				var party = _gridView.GetRow(e.FocusedRowHandle) as T;
+				if (AllowMultiple || !_gridView.GridControl.ContainsFocus || party == null || _view.IsPartySelected(party))
+					return;
+
+				if (Selected != null)
+					_view.UnselectParty(Selected);
+				Selected = _view.SelectParty(party) ? party : null;
 			}
 
 			private void ItemClick(object sender, ItemClickEventArgs e)
@@ -355,6 +370,14 @@ namespace EvvaRex.SalesGear.Windows.Party
 				_institutions.Add(parties.Cast<Institution>());
 			else
 				_persons.Add(parties.Cast<Person>());
+		}
+
+		public void Add(PartyCore party)
+		{
+			if (party is Institution)
+				_institutions.Add(new[] { (Institution)party });
+			else
+				_persons.Add(new[] { (Person)party });
 		}
 
 		public bool Contains<T>(T party) where T : PartyCore

@@ -9,8 +9,6 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Windows.Core.Shell.Navigation;
-using EvvaRex.SalesGear.Reference.Shared.Interfaces;
 
 namespace EvvaRex.SalesGear.Windows.Party
 {

@@ -95,12 +95,12 @@ namespace EvvaRex.SalesGear.Windows.Party
         {
             // There is no null check here, so SelectionChanged must be set before the grid can
             // gain or lose focus.
-            SelectionChanged(PartySelection.Details);
+            SelectionChanged(PartySelection.None);
         }
 
         void gcAddresses_Enter(object sender, System.EventArgs e)
         {
-            SelectionChanged(PartySelection.Addresses);
+            SelectionChanged(PartySelection.Relationships);
         }
 
         void obsAddresses_PositionChanged(object sender, System.EventArgs e)

@@ -708,7 +708,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             chkFiveYears.Name = "chkFiveYears";
             chkFiveYears.Properties.Caption = "5 Years";
             chkFiveYears.Properties.RadioGroupIndex = 2;
-            chkFiveYears.Properties.ValueChecked = AsAndWhenCommissionPaidOverType.FiveYears;
+            chkFiveYears.Properties.ValueChecked = AsAndWhenCommissionPaidOverType.fiveYears;
             chkFiveYears.Size = new System.Drawing.Size(265, 19);
             chkFiveYears.StyleController = lcIntermediary;
             chkFiveYears.TabIndex = 36;
@@ -721,7 +721,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             chkFullCommissionTerm.Name = "chkFullCommissionTerm";
             chkFullCommissionTerm.Properties.Caption = "Full Commission Term";
             chkFullCommissionTerm.Properties.RadioGroupIndex = 2;
-            chkFullCommissionTerm.Properties.ValueChecked = AsAndWhenCommissionPaidOverType.FullCommissionTerm;
+            chkFullCommissionTerm.Properties.ValueChecked = AsAndWhenCommissionPaidOverType.fullCommissionTerm;
             chkFullCommissionTerm.Size = new System.Drawing.Size(265, 19);
             chkFullCommissionTerm.StyleController = lcIntermediary;
             chkFullCommissionTerm.TabIndex = 35;
@@ -734,7 +734,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             chkCombination.Name = "chkCombination";
             chkCombination.Properties.Caption = "Combination (Full Commission Term)";
             chkCombination.Properties.RadioGroupIndex = 1;
-            chkCombination.Properties.ValueChecked = CommissionPaymentOptionType.Combination;
+            chkCombination.Properties.ValueChecked = CommissionPaymentOptionType.combination;
             chkCombination.Size = new System.Drawing.Size(290, 19);
             chkCombination.StyleController = lcIntermediary;
             chkCombination.TabIndex = 34;
@@ -748,7 +748,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             chkAsAndWhen.Name = "chkAsAndWhen";
             chkAsAndWhen.Properties.Caption = "As and When Commission";
             chkAsAndWhen.Properties.RadioGroupIndex = 1;
-            chkAsAndWhen.Properties.ValueChecked = CommissionPaymentOptionType.AsAndWhen;
+            chkAsAndWhen.Properties.ValueChecked = CommissionPaymentOptionType.asAndWhenCommission;
             chkAsAndWhen.Size = new System.Drawing.Size(290, 19);
             chkAsAndWhen.StyleController = lcIntermediary;
             chkAsAndWhen.TabIndex = 33;
@@ -761,7 +761,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             chkUpfrontCommission.Name = "chkUpfrontCommission";
             chkUpfrontCommission.Properties.Caption = "Upfront Commission (Primary && Secondary)";
             chkUpfrontCommission.Properties.RadioGroupIndex = 1;
-            chkUpfrontCommission.Properties.ValueChecked = CommissionPaymentOptionType.Upfront;
+            chkUpfrontCommission.Properties.ValueChecked = CommissionPaymentOptionType.upfrontCommission;
             chkUpfrontCommission.Size = new System.Drawing.Size(290, 19);
             chkUpfrontCommission.StyleController = lcIntermediary;
             chkUpfrontCommission.TabIndex = 32;
@@ -953,7 +953,7 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             beSalesManager.Size = new System.Drawing.Size(441, 20);
             beSalesManager.StyleController = lcIntermediary;
             beSalesManager.TabIndex = 24;
-            beSalesManager.Tag = PersonRole.SalesMan;
+            beSalesManager.Tag = PersonRole.SalesManager;
             beSalesManager.ButtonClick += PersonRole_ButtonClick;
             // 
             // teSalesCentreCode

@@ -5,6 +5,7 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Presentation.Core;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Party
 {

@@ -15,6 +15,11 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 	public interface IPartySelectView : IView {
 		void Add<T>(IEnumerable<T> parties) where T : PartyCore;
 
+		/// <summary>
+		/// Adds one party to the list of its kind (a person or an institution).
+		/// </summary>
+		void Add(PartyCore party);
+
 		bool Contains<T>(T party) where T : PartyCore;
 
 		IList<IProxyObject<IPluginService>> AvailableProxies { set; }

@@ -13,7 +13,7 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 	using EvvaRex.SalesGear.Presentation.Core;
 	using EvvaRex.SalesGear.Reference.Shared;
 
-	using Microsoft.Practices.Unity;
+	using Unity;
 
 	/// <summary>
 	/// Global switch read only when a subject is activated; turning it off makes presenters edit
@@ -209,7 +209,7 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 			// Building the child screens may raise change notifications; the freshly loaded state
 			// counts as clean.
 			Dirty = false;
-			Subject.PropertyChanged += FullNameChanged;
+			((System.ComponentModel.INotifyPropertyChanged)Subject).PropertyChanged += FullNameChanged;
 			Text = Subject.FullName;
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Plugin.XPlanAPI;
@@ -229,7 +229,7 @@ namespace EvvaRex.SalesGear.Presentation.Party
         {
             var deletePartyCommand = _iocContainer.Resolve<DeletePartyCommand>();
             deletePartyCommand.Party = party;
-            return deletePartyCommand.Execute().State == Status.Success;
+            return deletePartyCommand.Execute().State == EvvaRex.SalesGear.Core.Status.Success;
         }
 
         bool ExecutePartyPresenter(PartyCore party)

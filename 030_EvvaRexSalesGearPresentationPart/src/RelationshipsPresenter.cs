@@ -6,6 +6,7 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Party.Properties;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Party
 {

@@ -10,6 +10,7 @@ using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary.Properties;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Reference.Shared;
+using Unity;
 
 namespace EvvaRex.SalesGear.Presentation.Intermediary
 {
@@ -185,11 +186,11 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
 
 		    // The subscription has to come before the simulated Territory change so that channels
 		    // and regions get filled for the current territory.
-		    subject.SalesOffice.PropertyChanged += SalesCenterChanged;
+		    ((INotifyPropertyChanged)subject.SalesOffice).PropertyChanged += SalesCenterChanged;
             SalesCenterChanged(subject.SalesOffice, new PropertyChangedEventArgs("Territory"));
             View.Regions = GetRegions();
 
-            subject.PropertyChanged += IntermediaryChanged;
+            ((INotifyPropertyChanged)subject).PropertyChanged += IntermediaryChanged;
 
             // Raised so the intermediary's handlers see the channel change and set the
             // risk-commission visibility and the commission text.
@@ -209,7 +210,7 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
             {
                 // Handlers on the previous office are never removed, so that office can still
                 // refresh this view.
-                Subject.SalesOffice.PropertyChanged += SalesCenterChanged;
+                ((INotifyPropertyChanged)Subject.SalesOffice).PropertyChanged += SalesCenterChanged;
 
                 View.Channels = GetChannels();
                 View.Regions = GetRegions();

@@ -7,7 +7,7 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
 	using System;
 	using System.Linq;
 
-	public class LogonPresenter : BaseSubjectPresenter<ILogonView, LogonParameters>
+	public class LogonPresenter : BaseSubjectPresenter<ILogonView, LogonParameters>, IModalPresenter<LogonParameters>
 	{
 		private readonly IMessagingService _messaging;
 

@@ -502,11 +502,11 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                 // ranges and spacing.
                 IDictionary<string, ScenarioInvestmentStrategy> mappings = new Dictionary<string, ScenarioInvestmentStrategy>()
                 {
-                    { "High Interest / Enhanced Income", ScenarioInvestmentStrategy.HighInterest },
-                    { "Real Preservation / Inflation plus 2%-3%", ScenarioInvestmentStrategy.RealPreservation },
-                    { "Stable Growth / Inflation plus 3%-4%", ScenarioInvestmentStrategy.StableGrowth },
-                    { "Balanced Growth / Inflation plus 4%-5%", ScenarioInvestmentStrategy.BalancedGrowth },
-                    { "High Growth / Inflation plus 5%-7", ScenarioInvestmentStrategy.HighGrowth }
+                    { "High Interest / Enhanced Income", ScenarioInvestmentStrategy.EhancedIncome },
+                    { "Real Preservation / Inflation plus 2%-3%", ScenarioInvestmentStrategy.InflationPlusTwoToThree },
+                    { "Stable Growth / Inflation plus 3%-4%", ScenarioInvestmentStrategy.InflationPlusThreeToFour },
+                    { "Balanced Growth / Inflation plus 4%-5%", ScenarioInvestmentStrategy.InflationPlusFourToFive },
+                    { "High Growth / Inflation plus 5%-7", ScenarioInvestmentStrategy.InflationPlusFiveToSeven }
                 };
                 mappings.TryGetValue(InvestStrategy, out result);
             }

@@ -9,7 +9,6 @@ using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Domain.Party.VSA;
 using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Plugin.XPlanAPI
@@ -436,7 +435,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                                     // Other entries are still added, with their default type.
                                     if (scenarioSummary.Xtool_Name == "Retirement Planning")
                                     {
-                                        s.ScenarioType = ScenarioTypes.Retirement;
+                                        s.ScenarioType = ScenarioTypes.PlanningForRet;
                                     }
                                     scenarios.Add(s);
                             
@@ -898,7 +897,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                             // A PV or FV value of 1 means an amount in today's money. Any other
                             // value means a future amount. A missing value converts to 0 and
                             // therefore also counts as future.
-                            scenario.SavingsGoalAmountType = Convert.ToDecimal(strPVorFV) == 1 ? SavingsGoalAmountType.Today : SavingsGoalAmountType.Future;
+                            scenario.SavingsGoalAmountType = Convert.ToDecimal(strPVorFV) == 1 ? SavingsGoalAmountType.PresentValue : SavingsGoalAmountType.FutureValue;
                             scenario.ReasonForProfileChange = strReasonForProfileChange ?? "Enter Description ...";
                             scenario.SavingsCPIIndex = Convert.ToInt32(strCPIIndex ?? "0");
                             // A missing escalation converts to 0.
