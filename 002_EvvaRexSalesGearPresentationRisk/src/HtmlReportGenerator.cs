@@ -39,7 +39,7 @@ namespace EvvaRex.SalesGear.Presentation.Risk
             _contract.Wrapper.IncludeAllCAPI = workItem.Advice.IncludeAllCAPI;
             // The handler stays attached for the life of the work item, so later edits set
             // DataChanged.
-            workItem.PropertyChanged += PropertyChanged;
+            ((INotifyPropertyChanged)workItem).PropertyChanged += PropertyChanged;
             Presenter = presenter;
         }
 

@@ -87,12 +87,12 @@ namespace EvvaRex.SalesGear.Presentation.Risk
         {
             // Requires an earlier Activate(RiskProduct) to set _CurrentProduct; otherwise this
             // throws.
-            _CurrentProduct.PropertyChanged -= new PropertyChangedEventHandler(RiskProduct_PropertyChanged);
+            ((INotifyPropertyChanged)_CurrentProduct).PropertyChanged -= new PropertyChangedEventHandler(RiskProduct_PropertyChanged);
             base.Deactivate();
         }
         public override void Activate()
         {
-            _CurrentProduct.PropertyChanged += new PropertyChangedEventHandler(RiskProduct_PropertyChanged);
+            ((INotifyPropertyChanged)_CurrentProduct).PropertyChanged += new PropertyChangedEventHandler(RiskProduct_PropertyChanged);
             base.Activate();
             UpdateIndividualRatingLabel();
         }
@@ -102,7 +102,7 @@ namespace EvvaRex.SalesGear.Presentation.Risk
             View.ShowAccelerators = false;
             // An accelerator is shown through its parent product, with the accelerator section
             // visible.
-            if (subject.Info.ProductCode.SellType == SellType.Accelerator)
+            if (subject.Info.ProductCode.SellType == SellType.ACCELERATOR)
             {
                 subject = subject.GetParent<RiskProduct>();
                 View.ShowAccelerators = true;

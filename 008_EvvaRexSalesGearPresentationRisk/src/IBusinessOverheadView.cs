@@ -2,7 +2,6 @@ using System;
 
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Domain.Party.Roles;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Presentation.Core;

@@ -2,7 +2,6 @@ using System;
 
 using EvvaRex.SalesGear.Core.Sparse;
 using EvvaRex.SalesGear.Domain.Party;
-using EvvaRex.SalesGear.Domain.Party.Roles;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Presentation.Core;
 

@@ -1,7 +1,6 @@
 using System;
 
 using EvvaRex.SalesGear.Domain.Party;
-using EvvaRex.SalesGear.Domain.Party.Roles;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Presentation.Core;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Data.LinqExtensions;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Info;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;

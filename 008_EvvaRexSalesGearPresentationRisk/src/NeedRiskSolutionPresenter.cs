@@ -46,7 +46,7 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
                 var subject = Subject;
                 foreach (var rec in subject.Recommendations)
                 {
-                    if (((RiskRecommendation)rec).CoverComparedToNeed != Comparison.More)
+                    if (((RiskRecommendation)rec).CoverComparedToNeed != Comparison.GreaterThan)
                     {
                         value = true;
                         break;
@@ -134,7 +134,7 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
                 CreateProductItems(contract, agreement, product, recommendation, count ++);
                 // Only agreement-sold products feed the totals and are watched for premium
                 // changes.
-                if(product.Info.ProductCode.SellType == SellType.Agreement)
+                if(product.Info.ProductCode.SellType == SellType.STANDALONE)
                 {
                     AccumulateTotal(product);
                     // Handlers are attached each time this runs and never removed here, so
@@ -164,7 +164,7 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
                 foreach(var item in contractData.ContractItems)
                 {
                     var product = item.Product;
-                    if (product.Included && product.Info.ProductCode.SellType == SellType.Agreement)
+                    if (product.Included && product.Info.ProductCode.SellType == SellType.STANDALONE)
                     {
                         AccumulateTotal(product);
                     }

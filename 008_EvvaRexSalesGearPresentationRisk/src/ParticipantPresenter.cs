@@ -2,19 +2,17 @@ using System.Linq;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
-using EvvaRex.SalesGear.Core.Data.LinqExtensions;
+using EvvaRex.SalesGear.Core.Sparse;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Domain.Party.Roles;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Work.Advice;
-using EvvaRex.SalesGear.Presentation.Work.Roles;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
-using EvvaRex.SalesGear.Presentation.Core.Data;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
 
 namespace EvvaRex.SalesGear.Presentation.RiskAdvice
 {
@@ -36,6 +34,52 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
 		public void EditParticipant(PartyCore participant)
 		{
 			ApplicationController.RunModal(participant);
+		}
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Sets up the grid from the need's info, offers the allowed parties of the work item and
+		/// follows the changes that alter the replacement columns and the existing cover.
+		/// </summary>
+		public override void Activate(TModel subject)
+		{
+			base.Activate(subject);
+
+			var view = View;
+			var info = Subject.Info;
+			view.ParticipantGridName = info.ParticipantGridName;
+			view.ParticipantPercentageDescription = info.ParticipantPercentageDescription;
+			view.PercentageShareDecimals = info.ParticipantPercentageShareDecimals;
+			// A column or item shows unless its info state makes it not applicable.
+			view.ShowPercentageShareColumn = info.StateParticipantPercentageShare != EvvaRex.SalesGear.Core.State.NotApplicable;
+			view.ShowEstateDutyColumn = info.StateParticipantEstateDuty != EvvaRex.SalesGear.Core.State.NotApplicable;
+			view.ShowLoanAmountColumn = info.StateParticipantLoanAmount != EvvaRex.SalesGear.Core.State.NotApplicable;
+			view.ShowSummaryItem = info.StateParticipantSummaryItem != EvvaRex.SalesGear.Core.State.NotApplicable;
+			view.ShowExistingCoverGrid = info.StateParticipantExistingCoverGrid != EvvaRex.SalesGear.Core.State.NotApplicable;
+			view.ExistingCoverHeading = info.ParticipantDescription;
+			view.ShowReplacementCPColumns = ShowParticpantReplacementCPColumns();
+
+			var workItem = Subject.GetParent<WorkItem>();
+			view.AllowedParticipants = new SparseList<Participant, PartyCore>(Subject.Participants, workItem.Parties, "FullName",
+				IsParticipantSelected, SelectParticipant, UnselectParticipant, GetAllowedSourceBusesses);
+			view.CoverMatrix = Subject.ExistingCoverMatrix;
+
+			Subject.Participants.CollectionChanged += ParticipantsCollectionChanged;
+			((System.ComponentModel.INotifyPropertyChanged)Subject).PropertyChanged += NeedPropertyChanged;
+			((System.ComponentModel.INotifyPropertyChanged)workItem).PropertyChanged += WorkItemPropertyChanged;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && Subject != null)
+			{
+				Subject.Participants.CollectionChanged -= ParticipantsCollectionChanged;
+				((System.ComponentModel.INotifyPropertyChanged)Subject).PropertyChanged -= NeedPropertyChanged;
+				((System.ComponentModel.INotifyPropertyChanged)Subject.GetParent<WorkItem>()).PropertyChanged -= WorkItemPropertyChanged;
+			}
+			base.Dispose(disposing);
 		}
 		#endregion
 
@@ -68,7 +112,7 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
 		bool ShowParticpantReplacementCPColumns()
 		{
 			var subject = Subject;
-			if (subject.Info.StateReplaceCP == EvvaRex.SalesGear.Core.State.On)
+			if (subject.Info.StateReplaceCP == EvvaRex.SalesGear.Core.State.Success)
 			{
 				return subject.SolutionStructure != SolutionStructurePreferences.CompanyOwned;
 			}

@@ -6,7 +6,6 @@ using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Core.Data;
 using EvvaRex.SalesGear.Presentation.Work.Advice;
 
 namespace EvvaRex.SalesGear.Presentation.RiskAdvice
@@ -40,8 +39,8 @@ namespace EvvaRex.SalesGear.Presentation.RiskAdvice
 			view.GuaranteedTermPreferences = Subject.Info.AllowedGuaranteedTerms;
 			// Labels and questions show only when their info state is On; any other state hides
 			// them.
-			view.ShowConformingLabel = Subject.Info.StateConforming == EvvaRex.SalesGear.Core.State.On;
-			view.ShowOwnershipQuestion = Subject.Info.StateOwnershipQuestion == EvvaRex.SalesGear.Core.State.On;
+			view.ShowConformingLabel = Subject.Info.StateConforming == EvvaRex.SalesGear.Core.State.Success;
+			view.ShowOwnershipQuestion = Subject.Info.StateOwnershipQuestion == EvvaRex.SalesGear.Core.State.Success;
 		}
 		#endregion
 	}

@@ -114,7 +114,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                                 businessContingencyFutureCover = true;
                             }
 
-                            if (recommendation.Info.RecommendationType == RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType == RecommendationType.TraumaAccelerator)
                             {
                                 hasBusinessContingencyTraumaAccelerator = true;
                             }
@@ -186,7 +186,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                                 keyPersonFutureCover = true;
                             }
 
-                            if (recommendation.Info.RecommendationType == RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType == RecommendationType.TraumaAccelerator)
                             {
                                 hasKeyPersonTraumaAccelerator = true;
                             }
@@ -1666,7 +1666,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in bcNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma && product.Included))
+                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator && product.Included))
                             {
                                 totalAmount = totalAmount + product.CoverAmount;
                             }
@@ -1692,7 +1692,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in bsNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma && product.Included))
+                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator && product.Included))
                             {
                                 totalAmount = totalAmount + product.CoverAmount;
                             }
@@ -1718,7 +1718,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in kpNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma && product.Included))
+                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator && product.Included))
                             {
                                 totalAmount = totalAmount + product.CoverAmount;
                             }
@@ -1745,7 +1745,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in borNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma && product.Included))
+                            if ((recommendation.Info.RecommendationType != RecommendationType.Accelerator && product.Included) || (recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator && product.Included))
                             {
                                 totalAmount = totalAmount + product.CoverAmount;
                             }
@@ -1781,7 +1781,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                             // Only the first agreement's frequency decides whether a product's
                             // premium counts as monthly. The product must have at least one
                             // agreement, and it must be a RiskRecurringAgreement.
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Monthly)
@@ -1820,7 +1820,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in bsNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Monthly)
@@ -1857,7 +1857,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in kpNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Monthly)
@@ -1895,7 +1895,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in borNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Monthly)
@@ -1935,7 +1935,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in bcNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Yearly)
@@ -1973,7 +1973,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in bsNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Yearly)
@@ -2009,7 +2009,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in kpNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Yearly)
@@ -2048,7 +2048,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                         foreach (Recommendation recommendation in borNeed.Recommendations)
                         {
                             RiskProduct product = recommendation.Agreement.GetParent<RiskProduct>();
-                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.CriticalIllnessTrauma)
+                            if (recommendation.Info.RecommendationType != RecommendationType.Accelerator || recommendation.Info.RecommendationType != RecommendationType.TraumaAccelerator)
                             {
                                 var riskRecurringAgreement = product.Agreements[0] as RiskRecurringAgreement;
                                 if (riskRecurringAgreement.Frequency == Frequencies.Yearly)
@@ -2319,11 +2319,11 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
                     {
                         switch (party.Valuation.ChosenValuation)
                         {
-                            case ValuationMethod.NetAsset: return ReportingResources.NetAssetValuation;
+                            case ValuationMethod.NetAssetValuation: return ReportingResources.NetAssetValuation;
 
-                            case ValuationMethod.EarningsYeild: return ReportingResources.EarningsYield;
+                            case ValuationMethod.EarningsYield: return ReportingResources.EarningsYield;
 
-                            case ValuationMethod.Own: return ReportingResources.OwnValuation;
+                            case ValuationMethod.OwnValuation: return ReportingResources.OwnValuation;
 
                             default: return ReportingResources.NA;
                         }
@@ -2623,7 +2623,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
         public IList<BaseReportingContext> NetAssetValuationMethod(TypedReportingContext<WorkItem> context)
         {
             List<BaseReportingContext> contracts = new List<BaseReportingContext>();
-            if (GetValuationMethod(context, ValuationMethod.NetAsset))
+            if (GetValuationMethod(context, ValuationMethod.NetAssetValuation))
             {
                 contracts.Add(context);
             }
@@ -2743,7 +2743,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
         public IList<BaseReportingContext> EarningsYieldValuationMethod(TypedReportingContext<WorkItem> context)
         {
             List<BaseReportingContext> contracts = new List<BaseReportingContext>();
-            if (GetValuationMethod(context, ValuationMethod.EarningsYeild))
+            if (GetValuationMethod(context, ValuationMethod.EarningsYield))
             {
                 contracts.Add(context);
             }
@@ -2797,7 +2797,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
         public IList<BaseReportingContext> OtherValuationMethod(TypedReportingContext<WorkItem> context)
         {
             List<BaseReportingContext> contracts = new List<BaseReportingContext>();
-            if (GetValuationMethod(context, ValuationMethod.Own))
+            if (GetValuationMethod(context, ValuationMethod.OwnValuation))
             {
                 contracts.Add(context);
             }

@@ -19,6 +19,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice.Info
 		Solution = 14,
 		Lumpsum = 15,
 		BuySell = 16,
+		// The client's existing products and their riders, which a solution cannot exclude.
+		OriginalProduct = 6,
+		OriginalProductRider = 7,
 
 		// Other names the callers give the same kinds: the base (standard) recommendation is the
 		// death cover, its alternative the income cover.
