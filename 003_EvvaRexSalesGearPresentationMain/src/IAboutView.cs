@@ -5,18 +5,6 @@ using EvvaRex.SalesGear.Core;
 
 namespace EvvaRex.SalesGear.Presentation.Main
 {
-    public enum ExecutableType
-    {
-        /// <summary>
-        /// Error is value zero, so an unassigned ExecutableType reads as Error.
-        /// </summary>
-        Error,
-        DBFile,
-        Win32,
-        Win64,
-        Clr32,
-        Clr64
-    }
     public interface IAboutView
     {
         Func<ExecutableType, string> CategoriseExecutableType { get; set; }

@@ -34,7 +34,7 @@ namespace EvvaRex.SalesGear.Presentation.Main
                 }
                 catch (Exception ex)
                 {
-                    return Response.Exception(ex);
+                    return Response.Exception(ex, null);
                 }
             }
         }

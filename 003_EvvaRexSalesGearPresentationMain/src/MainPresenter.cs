@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Intermediary;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
@@ -71,7 +72,7 @@ namespace EvvaRex.SalesGear.Presentation.Main
         {
             var command = new LaunchAutoUpdateCommand();
             Response response = command.Execute();
-            return response.State == Status.Success;
+            return response.State == EvvaRex.SalesGear.Core.Status.Success;
         }
 
         public void DownloadCodesFromInternet()

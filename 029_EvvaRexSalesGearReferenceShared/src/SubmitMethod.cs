@@ -6,6 +6,7 @@ namespace EvvaRex.SalesGear.Reference.Shared
     public enum SubmitMethod : short
     {
         Email = 0,
-        Web = 1
+        Web = 1,
+        Audit = 2
     }
 }

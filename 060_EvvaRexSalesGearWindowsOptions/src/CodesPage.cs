@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using EvvaRex.SalesGear.Presentation.Main;
 using EvvaRex.SalesGear.Core.Codes;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Windows.Options
 {

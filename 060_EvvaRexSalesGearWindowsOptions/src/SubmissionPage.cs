@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using EvvaRex.SalesGear.Presentation.Core.Application;
 using EvvaRex.SalesGear.Presentation.Main;
 using EvvaRex.SalesGear.Windows.Core;
 
