@@ -8,7 +8,7 @@ using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Intermediary.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Work;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Interop.Main;
 
 namespace EvvaRex.SalesGear.Plugin.Activate

@@ -1,7 +1,7 @@
 using System;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Party;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Plugin.Activate
 {

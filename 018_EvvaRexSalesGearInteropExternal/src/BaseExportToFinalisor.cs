@@ -20,13 +20,17 @@ using EvvaRex.SalesGear.Interop.External.Properties;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
+using EvvaRex.SalesGear.Domain.Work;
+using EvvaRex.SalesGear.Domain.Work.Remunerations;
 
 namespace EvvaRex.SalesGear.Interop.External
 {
+	using CoreFundInfo = EvvaRex.SalesGear.Domain.Work.Funds.Info.CoreFundInfo;
+
 	public partial class BaseExportToFinalisor
 	{
 		private readonly IMessagingService _messagingService;
@@ -408,6 +412,17 @@ namespace EvvaRex.SalesGear.Interop.External
             }
 		}
 
+		/// <summary>
+		/// The benefit that holds a product's agreements as sub-benefits when it has more than one,
+		/// identified by the product's back-end code.
+		/// </summary>
+		protected virtual IQuoteBaseFinBenefitWithSubBenefits CreateNewParentBenefit(Product product)
+		{
+			var parentBenefit = new QuoteSavingsBenefitWithSubBenefitsClass();
+			parentBenefit.BenefitCode = product.Info.ProductCode.BackEndCode;
+			return parentBenefit;
+		}
+
 		public virtual IBaseBenefit CreateBenefit(Agreement agreement)
 		{
 			return null;
@@ -467,7 +482,7 @@ namespace EvvaRex.SalesGear.Interop.External
 		    // An existing category on the quote is kept; it is only set when empty and the
 		    // category subtype is WorkItem.
 		    if (string.IsNullOrEmpty(QuoteServer.QuoteData.WorkItemCategory)
-                && WorkItem.Category.SubType == CategorySubType.WorkItem)
+                && WorkItem.Category.SubType == CategorySubType.Normal)
 		    {
 		        QuoteServer.QuoteData.WorkItemCategory = WorkItem.Category.Id;
 		    }
@@ -561,6 +576,52 @@ namespace EvvaRex.SalesGear.Interop.External
                 // not IQuoteBaseFin4Benefit ignore the commission.
                 IntPtr dispatchIUnknown = Marshal.GetIDispatchForObject(commissionItem);
 				baseFinBenefit4.CommissionLst.Add(dispatchIUnknown);
+			}
+		}
+
+		protected void PopulateCommission(IBaseBenefit benefit, Agreement agreement, Contract contract)
+		{
+			foreach (Remuneration remuneration in agreement.Remunerations)
+			{
+				// Only included remunerations are exported; codes other than the upfront and
+				// standard trail fees are ignored.
+				if (remuneration.Included)
+				{
+					switch (remuneration.RemunerationAgreementInfo.Info.Code.Id)
+					{
+						case "UpfrontRemunerationFee":
+
+							AddCommission("INIT_ADV_FEE",
+											FinalisorTranslations.UpfrontRemuneration.Name,
+											FinalisorTranslations.UpfrontRemuneration.Name,
+											remuneration.Percentage ?? 0,
+											0,
+											false,
+											benefit);
+
+							break;
+						case "TrailRemunerationFee_STANDARD":
+
+							var product = agreement.GetParent<Product>();
+
+							// The trail fee sent is the total worked out from the work item's
+							// primary intermediary and the agreement's percentage and maximum, not
+							// the raw percentage on the remuneration.
+							var intermediary = ((BaseWorkItem)contract.GetParent<WorkItem>()).PrimaryIntermediary;
+							decimal? totalTrailRemunerationFee = CalcWrapper.CalcTotalTrailRemunerationFeePerc(intermediary,
+																			contract, product, agreement, remuneration.Percentage ?? 0, remuneration.MaximumPercent);
+
+							AddCommission("ANN_ADV_FEE",
+												FinalisorTranslations.TrailRemuneration.Name,
+												FinalisorTranslations.TrailRemuneration.Name,
+												totalTrailRemunerationFee ?? 0,
+												0,
+												false,
+												benefit);
+
+							break;
+					}
+				}
 			}
 		}
 

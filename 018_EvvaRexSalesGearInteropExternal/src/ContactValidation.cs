@@ -9,7 +9,7 @@ namespace EvvaRex.SalesGear.Interop.External
     using System.Xml;
     using Domain.Party;
     using Domain.Party.Info;
-    using Core;
+    using EvvaRex.SalesGear.Core;
 
     [SuppressMessage("Microsoft.StyleCop.CSharp.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "Reviewed. Suppression is OK here.")]
     public class ContactValidation : IContactValidation

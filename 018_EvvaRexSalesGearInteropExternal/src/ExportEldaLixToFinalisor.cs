@@ -22,7 +22,7 @@ using EvvaRex.SalesGear.Interop.External.Properties;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Reference.Shared;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace EvvaRex.SalesGear.Interop.External
 {
@@ -39,7 +39,7 @@ namespace EvvaRex.SalesGear.Interop.External
       /// </summary>
       public override CultureInfo ApplicationCulture()
       {
-         var policyHolder = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.PolicyHolder);
+         var policyHolder = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.PolicyOwner);
 
          if (policyHolder == null)
          {
@@ -62,7 +62,7 @@ namespace EvvaRex.SalesGear.Interop.External
       {
          base.AddContractParties();
 
-         var policyHolder = Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.PolicyHolder);
+         var policyHolder = Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.PolicyOwner);
 
          if (policyHolder != null)
          {
@@ -360,7 +360,7 @@ namespace EvvaRex.SalesGear.Interop.External
          {
             var contract = product.GetParent<Contract>();
 
-            var lifeCoveredRoles = contract.Roles.Where(r => r.Info.Type == RoleType.PolicyHolder);
+            var lifeCoveredRoles = contract.Roles.Where(r => r.Info.Type == RoleType.PolicyOwner);
 
             foreach (var role in lifeCoveredRoles)
             {

@@ -7,7 +7,7 @@ namespace EvvaRex.SalesGear.Interop.External
 
     using F4QuoteServer;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Core.Types;
@@ -26,8 +26,6 @@ namespace EvvaRex.SalesGear.Interop.External
     using EvvaRex.SalesGear.Domain.Work.Withdrawals.Info;
     using EvvaRex.SalesGear.Domain.Work.WorkItems;
     using EvvaRex.SalesGear.Reference.Shared;
-    using EvvaRex.SalesGear.Reference.Shared.Contacts;
-    using EvvaRex.SalesGear.Reference.Work.Languages;
 
     /// <summary>
     /// Encapsulates all the functionality required to export the Galaxy object to the Finalisor
@@ -47,7 +45,7 @@ namespace EvvaRex.SalesGear.Interop.External
         {
             // The language comes from the primary party only; with no primary party, or any
             // language other than Afrikaans, the base culture is kept.
-            var role = this.Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.ContractPrimaryParty);
+            var role = this.Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.ContractingParty);
 
             if (role == null)
             {
@@ -66,7 +64,7 @@ namespace EvvaRex.SalesGear.Interop.External
         protected override void AddContractParties()
         {
             base.AddContractParties();
-            var quotingRole = this.Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.ContractPrimaryParty);
+            var quotingRole = this.Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.ContractingParty);
 
             if (quotingRole != null)
             {

@@ -4,20 +4,21 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using F4QuoteServer;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 
 using EvvaRex.SalesGear.Domain.Work.Advice;
 using System.Linq;
 using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
-using EvvaRex.SalesGear.Domain.Work.Clients;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Roles;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 
 namespace EvvaRex.SalesGear.Interop.External
 {
+    using Need = EvvaRex.SalesGear.Domain.Work.Advice.Need;
+
     /// <summary>
     /// Extend the BaseExportTofinalisor in order to allow Greenlight specific porperties to be exported.This
     /// includes the mapping of needs, recommendations and beneficiaries. 
@@ -94,16 +95,16 @@ namespace EvvaRex.SalesGear.Interop.External
 
                     AllocateBenefitRecipients(need, needsRecommendationsDeath);
 
-                    var needsRecommendationsDisability = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.Disability);
+                    var needsRecommendationsDisability = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.DisabilityAccelerator);
                     AllocateBenefitRecipients(need, needsRecommendationsDisability);
 
                     var needsRecommendationsFutureCover = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.FutureCover);
                     AllocateBenefitRecipients(need, needsRecommendationsFutureCover);
 
-                    var needRecommendationsCriticalIllness = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.CriticalIllness);
+                    var needRecommendationsCriticalIllness = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.DreadDiseaseCover);
                     AllocateBenefitRecipients(need, needRecommendationsCriticalIllness);
 
-                    var needsRecommendationsTrauma = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.Trauma);
+                    var needsRecommendationsTrauma = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.TraumaAccelerator);
                     AllocateBenefitRecipients(need, needsRecommendationsTrauma);
                 }
             }
@@ -174,17 +175,17 @@ namespace EvvaRex.SalesGear.Interop.External
                 var needsRecommendationsDeath = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.Death);
                 SaveNeed(need, RecommendationType.Death, needsRecommendationsDeath, CARData);
 
-                var needsRecommendationsDisability = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.Disability);
-                SaveNeed(need, RecommendationType.Disability, needsRecommendationsDisability, CARData);
+                var needsRecommendationsDisability = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.DisabilityAccelerator);
+                SaveNeed(need, RecommendationType.DisabilityAccelerator, needsRecommendationsDisability, CARData);
 
                 var needsRecommendationsFutureCover = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.FutureCover);
                 SaveNeed(need, RecommendationType.FutureCover, needsRecommendationsFutureCover, CARData);
 
-                var needRecommendationsCriticalIllness = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.CriticalIllness);
-                SaveNeed(need, RecommendationType.CriticalIllness, needRecommendationsCriticalIllness, CARData);
+                var needRecommendationsCriticalIllness = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.DreadDiseaseCover);
+                SaveNeed(need, RecommendationType.DreadDiseaseCover, needRecommendationsCriticalIllness, CARData);
 
-                var needsRecommendationsTrauma = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.Trauma);
-                SaveNeed(need, RecommendationType.Trauma, needsRecommendationsTrauma, CARData);
+                var needsRecommendationsTrauma = GetApplicableNeedRecommendationsBasedOnType(applicableRecommendationsOnNeed, RecommendationType.TraumaAccelerator);
+                SaveNeed(need, RecommendationType.TraumaAccelerator, needsRecommendationsTrauma, CARData);
             }
 
             return true;
@@ -213,7 +214,7 @@ namespace EvvaRex.SalesGear.Interop.External
                         needRecommendationText = recommendationType.ToString();
                         needRecommendationTextOtherLang = "Dood";
                         break;
-                    case RecommendationType.Disability:
+                    case RecommendationType.DisabilityAccelerator:
                         needRecommendationText = "Disability";
                         needRecommendationTextOtherLang = "Ongeskiktheid";
                         break;
@@ -221,7 +222,7 @@ namespace EvvaRex.SalesGear.Interop.External
                         needRecommendationText = "Future Cover";
                         needRecommendationTextOtherLang = "Toekomstige Dekking";
                         break;
-                    case RecommendationType.Trauma:
+                    case RecommendationType.TraumaAccelerator:
                         needRecommendationText = "Trauma";
                         needRecommendationTextOtherLang = "Trauma";
                         break;

@@ -1,13 +1,14 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Calculators.Exposed_Classes;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Domain.Work.Products;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Interop.External
@@ -32,7 +33,7 @@ namespace EvvaRex.SalesGear.Interop.External
         {
             // Only a policy holder whose language is Afrikaans switches the culture to af-ZA. No
             // policy holder, or any other language, falls back to the base culture.
-            Domain.Work.Roles.Role policyHolder = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyHolder);
+            Domain.Work.Roles.Role policyHolder = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyOwner);
 
             if (policyHolder == null)
             {
@@ -56,7 +57,7 @@ namespace EvvaRex.SalesGear.Interop.External
             // together with the client-advice role.
             base.AddContractParties();
 
-            var policyHolderRole = Contract.Roles.FirstOrDefault(r => r.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyHolder);
+            var policyHolderRole = Contract.Roles.FirstOrDefault(r => r.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyOwner);
 
             if (policyHolderRole != null)
             {
@@ -336,7 +337,7 @@ namespace EvvaRex.SalesGear.Interop.External
                 if (contract.Info.ProductRoleEqualsContractRole)
                 {
                     //Add life cover
-                    foreach (var role in contract.Roles.Where(r => r.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyHolder))
+                    foreach (var role in contract.Roles.Where(r => r.Info.Type == Domain.Work.Roles.Info.RoleType.PolicyOwner))
                     {
                         //If this is NOT an institution
                         if (!(role.Party is Domain.Party.Institution))

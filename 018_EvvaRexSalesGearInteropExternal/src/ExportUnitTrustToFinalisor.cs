@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Globalization;
 using F4QuoteServer;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Reference.Shared;
@@ -32,7 +32,7 @@ namespace EvvaRex.SalesGear.Interop.External
         {
             // Afrikaans culture applies only when a primary client exists and their language is
             // AFR; every other case falls back to the base culture.
-            var fmRole = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.PrimaryClient);
+            var fmRole = Contract.Roles.FirstOrDefault(rl => rl.Info.Type == RoleType.ContractingParty);
 
             if (fmRole == null)
                 return base.ApplicationCulture();
@@ -50,7 +50,7 @@ namespace EvvaRex.SalesGear.Interop.External
             // The primary client is added as "FM" after the base parties and then gets the client
             // advice role; with no primary client nothing is added.
             base.AddContractParties();
-            var clientRole = this.Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.PrimaryClient);
+            var clientRole = this.Contract.Roles.FirstOrDefault(r => r.Info.Type == RoleType.ContractingParty);
             if (clientRole != null)
             {
                 var fmClient = this.AddClient("FM", clientRole.Party);
@@ -164,52 +164,6 @@ namespace EvvaRex.SalesGear.Interop.External
 
             unitTrustSingleInvBenefit.SourceFunds.PrudentAssSelect = agreement.ApplyPIGS ? FinalisorTranslations.PigsApplied.ToString() : FinalisorTranslations.PigsNotApplied.ToString();
 
-        }
-
-        private void PopulateCommission(IBaseBenefit benefit, Agreement agreement, Contract contract)
-        {
-            foreach (Remuneration remuneration in agreement.Remunerations)
-            {
-                // Only included remunerations are exported; codes other than the upfront and
-                // standard trail fees are ignored.
-                if (remuneration.Included)
-                {
-                    switch (remuneration.RemunerationAgreementInfo.Info.Code.Id)
-                    {
-                        case "UpfrontRemunerationFee":
-
-                            AddCommission("INIT_ADV_FEE",
-                                            FinalisorTranslations.UpfrontRemuneration.Name,
-                                            FinalisorTranslations.UpfrontRemuneration.Name,
-                                            remuneration.Percentage ?? 0,
-                                            0,
-                                            false,
-                                            benefit);
-
-                            break;
-                        case "TrailRemunerationFee_STANDARD":
-
-                            var product = agreement.GetParent<Product>();
-
-                            // The trail fee sent is the total worked out from the work item's
-                            // primary intermediary and the agreement's percentage and maximum, not
-                            // the raw percentage on the remuneration.
-                            var intermediary = ((BaseWorkItem)contract.GetParent<WorkItem>()).PrimaryIntermediary;
-                            decimal? totalTrailRemunerationFee = CalcWrapper.CalcTotalTrailRemunerationFeePerc(intermediary,
-                                                                            contract, product, agreement, remuneration.Percentage ?? 0, remuneration.MaximumPercent);
-
-                            AddCommission("ANN_ADV_FEE",
-                                                FinalisorTranslations.TrailRemuneration.Name,
-                                                FinalisorTranslations.TrailRemuneration.Name,
-                                                totalTrailRemunerationFee ?? 0,
-                                                0,
-                                                false,
-                                                benefit);
-
-                            break;
-                    }
-                }
-            }
         }
 
         protected override string GetFundCode(CoreFundInfo coreFundInfo)

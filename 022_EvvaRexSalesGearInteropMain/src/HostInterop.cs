@@ -5,9 +5,8 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Logging;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
@@ -16,12 +15,14 @@ using EvvaRex.SalesGear.Interop.Intermediary;
 using EvvaRex.SalesGear.Interop.Party;
 using EvvaRex.SalesGear.Interop.Work;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Reference.Shared.Server;
+using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using BranoMex.Hydra;
 using BranoMex.Hydra.CrossPlatform;
 
 namespace EvvaRex.SalesGear.Interop.Main
 {
+	using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
+
 	/// <summary>
 	/// Loads the native front-office plugin and exposes host services to it; one instance owns the
 	/// plugin's lifetime.
@@ -34,7 +35,7 @@ namespace EvvaRex.SalesGear.Interop.Main
 		private IHYCrossPlatformNonVisualPlugin _plugin;
 		private IFrontOfficePlugin _rootPlugin;
 		private readonly ModuleManager _manager;
-		private readonly IModuleHost _moduleHost;
+		private readonly ModuleHost _moduleHost;
 		private readonly IStatusManager _statusManager;
 		private readonly Dictionary<string, IPresenterInterop> _plugins = new Dictionary<string, IPresenterInterop>();
 		private IPartyServiceInterop _partyService;

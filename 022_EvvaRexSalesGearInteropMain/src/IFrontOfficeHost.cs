@@ -18,7 +18,7 @@ namespace EvvaRex.SalesGear.Interop.Main
   /// Everything a plug-in may use in the host is reached through these properties; ComVisible plus
   /// the fixed Guid expose it to COM as well as to Hydra.
   /// </summary>
-  [Guid("9F46F1B7-722D-417d-9FD3-A8CDC6280A7A")]
+  [ComImport, Guid("9F46F1B7-722D-417d-9FD3-A8CDC6280A7A"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   [ComVisible(true)]
   /// <summary>
   /// Summary description for IFrontOfficeHost.

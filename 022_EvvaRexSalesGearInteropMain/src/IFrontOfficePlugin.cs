@@ -14,7 +14,7 @@ namespace EvvaRex.SalesGear.Interop.Main
   /// or veto shutdown, Login per user, and LoadWork, CreateBuilder and UseDriver for work items.
   /// The Guid must match on both sides of the Hydra boundary.
   /// </summary>
-  [Guid("dd66ab62-21b0-4b66-943a-f81f01a063d7")]
+  [ComImport, Guid("dd66ab62-21b0-4b66-943a-f81f01a063d7"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
   /// <summary>
   /// Summary description for FrontOfficePlugin.
   /// </summary>

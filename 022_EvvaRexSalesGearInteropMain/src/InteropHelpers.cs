@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using Microsoft.Practices.Unity;
+using Unity;
 using SevenZip;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;

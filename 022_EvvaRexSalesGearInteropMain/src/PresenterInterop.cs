@@ -9,6 +9,8 @@ using BranoMex.Hydra.CrossPlatform;
 
 namespace EvvaRex.SalesGear.Interop.Main
 {
+    using Message = EvvaRex.SalesGear.Core.Message;
+
     /// <summary>
     /// Tab presenter that wraps one plug-in module. It keeps the module's ribbon items, galleries,
     /// active page and error messages so they can be replayed whenever the shell supplies ribbon

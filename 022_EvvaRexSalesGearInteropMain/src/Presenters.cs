@@ -24,7 +24,7 @@ using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.FundsUtility;
 using EvvaRex.SalesGear.Presentation.FundsUtility;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 
 namespace EvvaRex.SalesGear.Interop.Main
@@ -106,7 +106,7 @@ namespace EvvaRex.SalesGear.Interop.Main
         {
           // Each contract adds one report per allowed report info. BuildUp injects dependencies
           // into each generator before it is listed.
-          var allowedReports = workItem.Contracts.SelectMany(contract => contract.Info.AllowedReports, (contract, repInfo) => new ReportGenerator(repInfo, workItem, contract));
+          var allowedReports = workItem.Contracts.SelectMany(contract => contract.Info.AllowedReports, (contract, repInfo) => new ReportGenerator(repInfo, workItem, contract, null));
           foreach (var reportGenerator in allowedReports)
           {
             _iocContainer.BuildUp(reportGenerator);
@@ -219,7 +219,7 @@ namespace EvvaRex.SalesGear.Interop.Main
     {
       // The picker starts with no parties and no relationships. Only the first selected party is
       // returned, and it counts only when the dialog succeeds.
-      var parameters = new PartySelectParameters(new List<PartyCore>(), false, partyKind == PartyKind.Individual, partyKind == PartyKind.Legal) { SkipRelationships = true };
+      var parameters = new PartySelectParameters(new List<PartyCore>(), false, partyKind == PartyKind.Person, partyKind == PartyKind.Institution) { SkipRelationships = true };
       if (_applicationController.RunModal<PartySelectPresenter, PartySelectParameters>(parameters)
         && parameters.Selected.Count > 0)
       {
@@ -296,7 +296,7 @@ namespace EvvaRex.SalesGear.Interop.Main
       // FundsUtilityCore reaches the callback only if its name is added here. The callback reads
       // util.Period.Id, so a period id with no match in AssetReturnPeriods leaves Period null and
       // throws here.
-      utility.PropertyChanged += delegate(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+      ((System.ComponentModel.INotifyPropertyChanged)utility).PropertyChanged += delegate(object sender, System.ComponentModel.PropertyChangedEventArgs e)
       {
         FundsUtilityCore util = utility;
         if (e.PropertyName == "Period" || e.PropertyName == "ShowInReport" ||

@@ -5,7 +5,7 @@ using System.Xml.XPath;
 
 namespace EvvaRex.SalesGear.Plugin.XPlan
 {
-    public class Utilities
+    public static class Utilities
     {
         /// <summary>
         /// Accepts an optional leading minus, one or more digits, then at most one dot and any
@@ -23,7 +23,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
             return regEx.Replace(value, replacementValue);
         }
 
-        public static string GetTrimmedString(object obj)
+        public static string GetTrimmedString(this object obj)
         {
             if (obj != null)
             {
@@ -130,7 +130,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
         /// Unlike the XML parsers, this returns 0 instead of throwing when no digit remains, e.g.
         /// "R -" gives 0 and "R 1 500.00" gives 1500.00.
         /// </summary>
-        public static decimal GetStringDecimalValue(string formattedString)
+        public static decimal GetStringDecimalValue(this string formattedString)
         {
             string unformattedValue = RegExReplace(Utilities.GetTrimmedString(formattedString), "", "[^0-9.]");
             bool containsNumbers = System.Text.RegularExpressions.Regex.IsMatch(unformattedValue, @"\d");            
@@ -287,26 +287,26 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
         }
 
         /// <summary>
-        /// Needs an exact, case-sensitive match on the full label; any other text gives NotSet. A
+        /// Needs an exact, case-sensitive match on the full label; any other text gives None. A
         /// null argument throws at ToString.
         /// </summary>
-        public static ScenarioInvestmentStrategy MapInvestmentStrategy(object obj)
+        public static ScenarioInvestmentStrategy MapInvestmentStrategy(this object obj)
         {
             var s = GetTrimmedString(obj.ToString());
             switch (s)
             {
                 case "High Interest / Enhanced Income":
-                    return ScenarioInvestmentStrategy.HighIntrestEnhancedIncome;
+                    return ScenarioInvestmentStrategy.EhancedIncome;
                 case "Real Preservation / Inflation plus 2%-3%":
-                    return ScenarioInvestmentStrategy.RealPreservationInfPlus2;
+                    return ScenarioInvestmentStrategy.InflationPlusTwoToThree;
                 case "Stable Growth / Inflation plus 3%-4%":
-                    return ScenarioInvestmentStrategy.StableGrowthInfPlus3;
+                    return ScenarioInvestmentStrategy.InflationPlusThreeToFour;
                 case "Balanced Growth / Inflation plus 4%-5%":
-                    return ScenarioInvestmentStrategy.BalancedGrowthInfPlus4;
+                    return ScenarioInvestmentStrategy.InflationPlusFourToFive;
                 case "High Growth / Inflation plus 5%-7%":
-                    return ScenarioInvestmentStrategy.HighGrowthInfPlus5;
+                    return ScenarioInvestmentStrategy.InflationPlusFiveToSeven;
                 default:
-                    return ScenarioInvestmentStrategy.NotSet;
+                    return ScenarioInvestmentStrategy.None;
             }
         }
 
@@ -314,7 +314,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
         /// Only "yes", ignoring case and spaces around it, gives true; null or any other text gives
         /// false.
         /// </summary>
-        public static bool ToBool(object obj)
+        public static bool ToBool(this object obj)
         {
             return obj != null && obj.ToString().Trim().ToLower() == "yes";
         }

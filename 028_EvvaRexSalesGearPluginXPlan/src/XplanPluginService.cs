@@ -293,7 +293,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
 
                     var scenario = new Scenario(person);
                     scenario.Name = name;
-                    scenario.ScenarioType = ScenarioTypes.Retirement;
+                    scenario.ScenarioType = ScenarioTypes.PlanningForRet;
                     scenario.Description = summary["_desc"].GetTrimmedString();
                     scenario.AdviceDate = GetXplanDate(summary["_modified"]);
 
@@ -373,7 +373,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
             decimal.TryParse(savingsScenarioDetails["pvOrFv"].GetTrimmedString(), out pvOrFv);
             // A pvOrFv value of 1 means today's value. Any other value, including one that fails
             // to parse and so becomes 0, means future value.
-            scenario.SavingsGoalAmountType = pvOrFv == 1 ? SavingsGoalAmountType.Today : SavingsGoalAmountType.FutureValue;
+            scenario.SavingsGoalAmountType = pvOrFv == 1 ? SavingsGoalAmountType.PresentValue : SavingsGoalAmountType.FutureValue;
 
             scenario.InvestmentStrategy = savingsScenarioDetails["investmentStrategy"].MapInvestmentStrategy();
             scenario.ReasonForProfileChange = savingsScenarioDetails["reasonForProfileChange"].GetTrimmedString();

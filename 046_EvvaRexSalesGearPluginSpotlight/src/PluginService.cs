@@ -13,7 +13,6 @@ using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Reference.Shared;
 
 namespace EvvaRex.SalesGear.Plugin.Spotlight
@@ -75,9 +74,46 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
         {
             var dataAdapter = new OleDbDataAdapter();
             var dataSet = new DataSet("DataSet");
-            dataAdapter.Fill(dataSet, recordSet, "DataSet");
+            try
+            {
+                dataAdapter.Fill(dataSet, recordSet, "DataSet");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no OLE DB: the recordset's fields and rows are copied across one by one.
+                FillFromFields(dataSet.Tables.Add("DataSet"), recordSet);
+            }
             DataTable table = dataSet.Tables["DataSet"];
             return table;
+        }
+
+        /// <summary>
+        /// Adds a column per field (typed by the current record's value, text when there is none)
+        /// and a row per record, from the current position to EOF.
+        /// </summary>
+        private static void FillFromFields(DataTable table, object recordSet)
+        {
+            object fields = NewLateBinding.LateGet(recordSet, null, "Fields", new object[0], null, null, null);
+            int count = Conversions.ToInteger(NewLateBinding.LateGet(fields, null, "Count", new object[0], null, null, null));
+            bool eof = Conversions.ToBoolean(NewLateBinding.LateGet(recordSet, null, "EOF", new object[0], null, null, null));
+            for (int i = 0; i < count; i++)
+            {
+                object field = NewLateBinding.LateGet(fields, null, "Item", new object[] { i }, null, null, null);
+                object value = eof ? null : NewLateBinding.LateGet(field, null, "Value", new object[0], null, null, null);
+                table.Columns.Add(Conversions.ToString(NewLateBinding.LateGet(field, null, "Name", new object[0], null, null, null)),
+                                  value == null || value is DBNull ? typeof(string) : value.GetType());
+            }
+            while (!Conversions.ToBoolean(NewLateBinding.LateGet(recordSet, null, "EOF", new object[0], null, null, null)))
+            {
+                DataRow row = table.NewRow();
+                for (int i = 0; i < count; i++)
+                {
+                    object field = NewLateBinding.LateGet(fields, null, "Item", new object[] { i }, null, null, null);
+                    row[i] = NewLateBinding.LateGet(field, null, "Value", new object[0], null, null, null) ?? DBNull.Value;
+                }
+                table.Rows.Add(row);
+                NewLateBinding.LateCall(recordSet, null, "MoveNext", new object[0], null, null, null, true);
+            }
         }
 
         /// <summary>

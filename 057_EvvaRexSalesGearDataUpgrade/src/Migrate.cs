@@ -15,7 +15,7 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Interop.Intermediary;
 using EvvaRex.SalesGear.Interop.Work;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Reference.Shared;
 using System.Linq;
 

@@ -53,9 +53,9 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             get { return Occupation.LegacyOccupationId; }
             set
             {
-                // Any legacy occupation id also forces the class to Employed. If OccupationClass2
+                // Any legacy occupation id also forces the class to A. If OccupationClass2
                 // is set after this, it overrides it.
-                OccupationClass = Domain.Party.Info.OccupationClass.Employed;
+                OccupationClass = Domain.Party.Info.OccupationClass.A;
                 // An unknown legacy id leaves Occupation null.
                 Occupation =
                     new Domain.Party.Info.OccupationInfos().FirstOrDefault(

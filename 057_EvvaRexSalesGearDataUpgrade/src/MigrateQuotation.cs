@@ -34,7 +34,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             }
         }
 
-        public virtual Iesi.Collections.Generic.ISet<MigrateReport> Reports2 { get; set; }
+        public virtual System.Collections.Generic.ISet<MigrateReport> Reports2 { get; set; }
         public virtual int QuoteID { get; set; }
 
         public virtual int PreparerID { get; set; }

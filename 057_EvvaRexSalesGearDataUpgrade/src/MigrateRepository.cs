@@ -1,7 +1,7 @@
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Interop.Intermediary;

@@ -10,9 +10,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 
 	using Core;
 
-	using Microsoft.Practices.Unity;
+	using Unity;
 
-	using Wrapper;
 
 	using NHibernate.Criterion;
 

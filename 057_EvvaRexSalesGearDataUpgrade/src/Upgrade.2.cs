@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Security;
-using EvvaRex.SalesGear.Core.Settings;
-using EvvaRex.SalesGear.Data.Work.SettingStores;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using System.Xml;

@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;

@@ -4,17 +4,13 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate.Criterion;
-using EvvaRex.SalesGear.Application;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Work.WorkItems.Quote;
-using EvvaRex.SalesGear.Domain.Work.WorkItems.Completion;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.IO;
-using XmlElement=EvvaRex.SalesGear.IO.XmlElement;
 
 namespace EvvaRex.SalesGear.Data.Upgrade
 {
@@ -47,7 +43,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     // CanLoad is cleared and saved before the policy is touched. If reading the
                     // policy throws, the case stays blocked and the error is wrapped below.
                     workitem.CanLoad = false;
-                    repo.Save(workitem);
+                    repo.Save(workitem, false);
 
                     //Block the associated policy.
                     Policy policy = workitem.GetPersistentPolicy();
@@ -124,7 +120,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//Product[@ProductCode=\"IFINCPORTGUAR\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"IFINCPORTSPEC\"]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
 
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
@@ -173,7 +169,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//quote[@plan=\"IFSAIncCG\"]") != null || XmlData.SelectSingleNode("//quote[@plan=\"IFSAIncIS\"]") != null || XmlData.SelectSingleNode("//quote[@plan=\"IFSAIncCR\"]") != null || XmlData.SelectSingleNode("//quote[@plan=\"IFSACap\"]") != null || XmlData.SelectSingleNode("//quote[@plan=\"IFSARetCap\"]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
 
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
@@ -239,7 +235,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSESI1\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSESI1\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSESI1MC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSESI1MC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSEI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSEI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCHSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSEIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSEIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLESI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLESI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLESI1MC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLESI1MC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLEI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEIMC\"]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
                             if (policy != null && policy.ID != 0)
@@ -292,7 +288,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSESI1\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSESI1\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSESI1MC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSESI1MC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSEI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSEI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCHSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSEIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSEIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"LSCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCSI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLESI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLESI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCSIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCSIMC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLESI1MC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLESI1MC\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLEI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEI\"]") != null || XmlData.SelectSingleNode("//Product[@ProductCode=\"NLCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLCHSI\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEIMC\"]") != null || XmlData.SelectSingleNode("//Accelerator[@ProductCode=\"NLEIMC\"]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
                             if (policy != null && policy.ID != 0)
@@ -360,7 +356,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         XmlData.SelectSingleNode("//quote[@plan=\"IFSACapTrf\" and @plan_id=7]") != null)
                     {
                         workitem.CanLoad = false;
-                        repo.Save(workitem);                       
+                        repo.Save(workitem, false);                       
 
                         //Block the associated policy.
                         Policy policy = workitem.GetPersistentPolicy();
@@ -408,7 +404,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//Contract[@ContractID=7 or @ContractID=10]") != null && XmlData.SelectSingleNode("//Funds/Fund[FundCode=\"OM_FXD_INT_TRKR\" or FundCode=\"OM_FXD_INT_TRKR2\"]") != null)
                         { 
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
 
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
@@ -461,7 +457,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//ProductOptions/ProductOption[ContractID=7 or ContractID=10]") != null && XmlData.SelectSingleNode("//Funds/Fund[FundCode=\"OM_FXD_INT_TRKR\" or FundCode=\"OM_FXD_INT_TRKR2\"]") != null)
                         { 
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
                             if (policy != null && policy.ID != 0)
@@ -512,7 +508,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode("//ProductOptions/ProductOption[ProductCode=\"ISP01\"]") != null && XmlData.SelectSingleNode("//Funds/Fund[FundCode=\"OMLRI9\"]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
                             if (policy != null && policy.ID != 0)
@@ -594,7 +590,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         if (XmlData.SelectSingleNode(@"//Quote/Advice/AdviceRecord/ProductSelector/ProductSelections/ProductSelection/ProductOptions/ProductOption[OptionID=""10""]") != null || XmlData.SelectSingleNode(@"//Quote/Advice/AdviceRecord/ProductSelector/ProductSelections/ProductSelection/ProductOptions/ProductOption[OptionID=""14""]") != null)
                         {
                             workitem.CanLoad = false;
-                            repo.Save(workitem);
+                            repo.Save(workitem, false);
                             //Block the associated policy.
                             Policy policy = workitem.GetPersistentPolicy();
                             if (policy != null && policy.ID != 0)

@@ -2,20 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Data.Query;
 using EvvaRex.SalesGear.Domain.Intermediary;
-using EvvaRex.SalesGear.Domain.Main.SalesForce;
-using EvvaRex.SalesGear.Domain.Main.Security;
-using EvvaRex.SalesGear.Domain.Party.Entities;
-using EvvaRex.SalesGear.Domain.Party.Entities.LifeStyle;
-using EvvaRex.SalesGear.Domain.Party.Services;
-using EvvaRex.SalesGear.Domain.Party.Services.Mailing;
-using EvvaRex.SalesGear.Domain.Reference;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
-using EvvaRex.SalesGear.Domain.Work.WorkItems.Activities;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Interop.Work;
 using EvvaRex.SalesGear.Presentation.Core;
@@ -55,7 +46,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                         (quoteDataXML.SelectSingleNode("//ProductSelection/ProductOptions/ProductOption[OptionID=\"73\"]") != null))
                     {
                         workItem.CanLoad = false;
-                        repo.Save(workItem);
+                        repo.Save(workItem, false);
                     }
                 }
 
@@ -86,7 +77,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 foreach (WorkItem workItem in allWorkItems)
                 {
                     workItem.CanLoad = false;
-                    repo.Save(workItem);
+                    repo.Save(workItem, false);
 
                 }
 
@@ -117,7 +108,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 foreach (WorkItem workItem in allWorkItems)
                 {
                     workItem.CanLoad = false;
-                    repo.Save(workItem);
+                    repo.Save(workItem, false);
 
                 }
 
@@ -156,7 +147,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     if (quoteDataXML.SelectSingleNode("//Preparer/AdminMode[OptionID=\"True\"]") != null)
                     {
                         workItem.CanLoad = false;
-                        repo.Save(workItem);
+                        repo.Save(workItem, false);
                     }					
                 }
 
@@ -216,7 +207,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     if (quoteDataXML.SelectSingleNode("//quote[@plan=\"IFSARetInc\"]")  !=null)
                     {
                         workItem.CanLoad = false;
-                        repo.Save(workItem);
+                        repo.Save(workItem, false);
                     }
 
                    
@@ -270,7 +261,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                                & (quoteDataXML.SelectSingleNode("//Product[@ProductCode=\"IFRETINCPORT\"]") != null))
                             {
                                 workItem.CanLoad = false;
-                                repo.Save(workItem);
+                                repo.Save(workItem, false);
                             }
 
                         }
@@ -301,7 +292,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             foreach (WorkItem workItem in allWorkItems)
             {
                 workItem.CanLoad = false;
-                repo.Save(workItem);
+                repo.Save(workItem, false);
             }
 
             BlockSubmissions(repo);
@@ -331,7 +322,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 if (DateTime.Compare(workItem.SaveDate ?? datetobe, datetobe) < 0)
                 {
                     workItem.CanLoad = false;
-                    repo.Save(workItem);
+                    repo.Save(workItem, false);
                 }
 
             }
@@ -523,7 +514,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             foreach (WorkItem workItem in allWorkItems)
             {
                 workItem.CanLoad = false;
-                repo.Save(workItem);
+                repo.Save(workItem, false);
             }
 
             return true;

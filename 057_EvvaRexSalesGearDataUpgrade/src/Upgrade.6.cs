@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Data;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Xml;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;

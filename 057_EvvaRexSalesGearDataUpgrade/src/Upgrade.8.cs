@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using ADODB;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;

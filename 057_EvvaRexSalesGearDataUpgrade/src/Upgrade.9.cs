@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Data;
@@ -28,7 +28,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
     {
         private readonly System.Text.StringBuilder _messages = new System.Text.StringBuilder();
 
-        public Upgrade(Microsoft.Practices.Unity.IUnityContainer iocContainer)
+        public Upgrade(IUnityContainer iocContainer)
         {
             _iocContainer = iocContainer;
             _waitingService = _iocContainer.Resolve<IWaitingService>();
@@ -394,7 +394,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
         /// </summary>
         protected void CreateSystemData(SessionManager session)
         {
-            const string fileName = @"Misc\ReferenceData.7z";
+            string fileName = Path.Combine("Misc", "ReferenceData.7z");
 
             if (!File.Exists(fileName))
             {
@@ -449,7 +449,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
         /// </summary>
         protected void UpdateSchema(SessionManager session, long start, long target, bool post)
         {
-            const string fileName = @"Misc\Schema.7z";
+            string fileName = Path.Combine("Misc", "Schema.7z");
             if (!File.Exists(fileName))
             {
                 throw new DataUpgradeException("File not found: Schema.7z");

@@ -3,21 +3,13 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.Common;
-using EvvaRex.SalesGear.Core.Common.Ciphering;
-using EvvaRex.SalesGear.Data.UnityIntegration;
-using EvvaRex.SalesGear.DataAccess.NHibernate.Repositories.Core;
-using EvvaRex.SalesGear.DataAccess.NHibernate.Repositories.Core.ViewForming;
-using EvvaRex.SalesGear.Domain.Parties.Info;
 using EvvaRex.SalesGear.Domain.Shared;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
-using EvvaRex.SalesGear.Domain.Work.WorkItems.Logging;
-using EvvaRex.SalesGear.Domain.Work.WorkItems.Tasks;
 
 namespace EvvaRex.SalesGear.Data.Upgrade
 {

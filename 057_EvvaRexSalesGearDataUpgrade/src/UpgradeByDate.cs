@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using NHibernate.Criterion;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.DateUpdates.Info;

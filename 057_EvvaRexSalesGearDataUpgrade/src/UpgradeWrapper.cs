@@ -6,7 +6,8 @@ using System.Reflection;
 
 using log4net;
 
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;

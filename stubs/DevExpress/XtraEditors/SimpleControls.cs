@@ -242,7 +242,8 @@ namespace DevExpress.XtraEditors
         public IStyleController StyleController { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public object ImageList { get { return _imageList; } set { _imageList = value; Invalidate(); } }
-        public new ImageListBoxItem SelectedItem { get { return base.SelectedItem as ImageListBoxItem; } set { base.SelectedItem = value; } }
+        /// <summary>The ImageListBoxItem selected, or the data object selected when the list is bound to a DataSource.</summary>
+        public new dynamic SelectedItem { get { return base.SelectedItem; } set { base.SelectedItem = value; } }
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

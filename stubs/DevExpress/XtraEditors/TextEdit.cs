@@ -235,6 +235,14 @@ namespace DevExpress.XtraEditors
     /// <summary>Shows the description (and image) of the item whose value it holds.</summary>
     public class ImageComboBoxEdit : ButtonEdit
     {
+        public event EventHandler SelectedIndexChanged;
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+        }
+
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
 
         protected override EditorButton[] DefaultButtons { get { return new[] { new EditorButton(ButtonPredefines.Combo) }; } }

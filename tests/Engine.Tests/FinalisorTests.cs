@@ -1,0 +1,92 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Core.Types;
+using EvvaRex.SalesGear.Data;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Domain.Work.Funds.Info;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
+using EvvaRex.SalesGear.Interop.External;
+using EvvaRex.SalesGear.Process.Work;
+using EvvaRex.SalesGear.Windows.Core;
+using F4QuoteServer;
+using Unity;
+using Unity.Lifetime;
+using Xunit;
+
+namespace Engine.Tests
+{
+    /// <summary>
+    /// A unit trust quote exported to the Finalisor (the F4QuoteServer stand-in) as "Save &amp; Finalise" does it:
+    /// the program's export command with the brand's exporter (026 Configuration).
+    /// </summary>
+    public class FinalisorTests
+    {
+        static FinalisorTests()
+        {
+            // The program's config holds these (Mono's test host reads no application settings).
+            var settings = (ApplicationSettingsBase)typeof(ExportToFinalisorCommand).Assembly
+                .GetType("EvvaRex.SalesGear.Interop.External.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["Version"] = "3.1.0.0";
+            settings["Stage"] = "Production";
+        }
+
+        private static Response<Guid> Export(WorkReports.Tests.WorkItemFixture fixture, WorkItem workItem)
+        {
+            fixture.Container.RegisterType<IMessagingService, MessagingService>(new ContainerControlledLifetimeManager())
+                .RegisterFactory<IWorkProvider>("Interop", c => null)
+                .RegisterType<IExportToFinalisorCommand, ExportToFinalisorCommand>()
+                .RegisterType<BaseExportToFinalisor, ExportUnitTrustToFinalisor>("UT_QUOTE_SA");
+            var export = fixture.Container.Resolve<IExportToFinalisorCommand>();
+            export.WorkItem = workItem;
+            return export.Execute();
+        }
+
+        private static WorkItem NewWorkItem(WorkReports.Tests.WorkItemFixture fixture, bool allowExport)
+        {
+            fixture.AddBrand("UT_QUOTE_SA", "InvestmentProductInfo", "RetirementProduct", "SA_LISP_UT_PRESPEN", 250000m, 1.5m, 1.2m);
+            var session = fixture.Container.Resolve<SessionManager>().Session;
+            session.CreateSQLQuery("UPDATE ContractInfo SET AllowExportToFinalisor = :allow, FinalisorCode = 'UT_PRES'").SetParameter("allow", allowExport).ExecuteUpdate();
+            session.CreateSQLQuery("UPDATE ContractGroupFundInfo SET ContractGroup = :group").SetParameter("group", ContractGroupTypes.id_UTSA).ExecuteUpdate();
+            return fixture.NewWorkItem(Titles.Ms, "Lerato", "Dube", Genders.Female);
+        }
+
+        [Fact]
+        public void AWorkItemsClientAndProductArriveAtTheFinalisor()
+        {
+            using (var fixture = new WorkReports.Tests.WorkItemFixture())
+            {
+                var workItem = NewWorkItem(fixture, true);
+
+                var response = Export(fixture, workItem);
+
+                Assert.Equal(Status.Success, response.State);
+                var quote = QuoteServerClass.Saved(response.Result);
+                var client = (IQuoteClient)quote.Clients.Cast<ICustomClient>().Single();
+                Assert.Equal("Dube", client.Surname);
+                Assert.Equal(TxGenderGroup.TxGenderFemale, client.Gender);
+                Assert.NotNull(client.Roles.FindByCode("FM"));
+                var product = (IQuoteProduct2)quote.Product;
+                Assert.Equal("UT_PRES", product.ProductCode);
+                var benefit = (QuoteUTSingleInvClass)product.Benefits.Cast<IBaseBenefit>().Single();
+                Assert.Equal(250000m, benefit.Premium);
+                Assert.Equal(TxPayMethod.tm_EFT, benefit.PayMethod);
+                Assert.Equal("Balanced Fund", benefit.Portfolios.Cast<QuotePortfolio>().Single().FundDescr);
+                Assert.Equal("INIT_ADV_FEE", ((ICommissionItem)benefit.CommissionLst.Cast<object>().Single()).CommissionCode);
+            }
+        }
+
+        [Fact]
+        public void AContractTheFinalisorDoesNotTakeIsLeftOut()
+        {
+            using (var fixture = new WorkReports.Tests.WorkItemFixture())
+            {
+                var response = Export(fixture, NewWorkItem(fixture, false));
+
+                Assert.Equal(Guid.Empty, response.Result);
+                Assert.Equal(0, response.Messages.Length);
+            }
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Data;
+using EvvaRex.SalesGear.Data.Upgrade;
+using EvvaRex.SqlServerStandin;
+using Unity;
+using Xunit;
+
+namespace Upgrade.Tests
+{
+    /// <summary>
+    /// A data folder of its own for the program's user database, on the SQL Server stand-in at the
+    /// port App.config names.
+    /// </summary>
+    public sealed class UserDatabase : IDisposable
+    {
+        /// <summary>
+        /// The version FrontOffice.exe.config gives the program.
+        /// </summary>
+        public const long ProgramVersion = 201601121655;
+
+        private readonly TcpListener _server;
+
+        public UserDatabase()
+        {
+            _server = Program.Start(14397);
+            DataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(DataPath);
+            ConnectionString = string.Format("Data Source=127.0.0.1,14397;AttachDbFilename={0};Integrated Security=False;User ID=sa;Password=sa;Connect Timeout=30",
+                Path.Combine(DataPath, "UserData.mdf"));
+        }
+
+        public string DataPath { get; private set; }
+
+        public string ConnectionString { get; private set; }
+
+        public object Scalar(string sql, params SqlParameter[] parameters)
+        {
+            using (var connection = new SqlConnection(ConnectionString))
+            {
+                connection.Open();
+                var command = new SqlCommand(sql, connection);
+                command.Parameters.AddRange(parameters);
+                return command.ExecuteScalar();
+            }
+        }
+
+        public void Dispose()
+        {
+            SqlConnection.ClearAllPools();
+            _server.Stop();
+            Directory.Delete(DataPath, true);
+        }
+    }
+
+    public class UpgradeTests
+    {
+        private const string CountQuestionaires = "SELECT COUNT(*) FROM Questionaire WHERE QuestionaireType = 'Probe'";
+
+        private static void AddQuestionaire(UserDatabase database)
+        {
+            database.Scalar("INSERT INTO Questionaire (Id, QuestionaireType) VALUES (@id, 'Probe')", new SqlParameter("@id", Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void EmptyDatabaseGetsTheSchemaReferenceDataAndVersionOfTheProgram()
+        {
+            using (var database = new UserDatabase())
+            {
+                new UpgradeWrapper().PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+
+                Assert.Equal(UserDatabase.ProgramVersion, database.Scalar("SELECT VersionNo FROM Version"));
+                Assert.Equal(0, database.Scalar("SELECT COUNT(*) FROM WorkItem"));
+                Assert.Equal("Unknown", database.Scalar("SELECT NameEnglish FROM OccupationInfo WHERE Id = 'UNKNOWN'"));
+            }
+        }
+
+        [Fact]
+        public void DatabaseAtTheProgramVersionKeepsItsSchemaAndData()
+        {
+            using (var database = new UserDatabase())
+            {
+                var upgrade = new UpgradeWrapper();
+                upgrade.PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+                AddQuestionaire(database);
+
+                // No schema script is run again (they would fail on the tables they create).
+                upgrade.PerformUpgrade(database.DataPath, UserDatabase.ProgramVersion, UserDatabase.ProgramVersion);
+
+                Assert.Equal(1, database.Scalar(CountQuestionaires));
+                Assert.Equal(UserDatabase.ProgramVersion, database.Scalar("SELECT VersionNo FROM Version"));
+            }
+        }
+
+        [Fact]
+        public void DatabaseNewerThanTheProgramIsRefusedBeforeItIsOpened()
+        {
+            using (var database = new UserDatabase())
+            {
+                Assert.Throws<DatabaseNewerThanExpectedException>(() =>
+                    new UpgradeWrapper().PerformUpgrade(database.DataPath, UserDatabase.ProgramVersion + 1, UserDatabase.ProgramVersion));
+
+                Assert.False(File.Exists(Path.Combine(database.DataPath, "UserData.mdf")));
+            }
+        }
+
+        [Fact]
+        public void FoupFileOnTheCommandLineIsAppliedAndAMalformedOneRefused()
+        {
+            using (var database = new UserDatabase())
+            {
+                var wrapper = new UpgradeWrapper();
+                wrapper.PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+                var container = new UnityContainer()
+                    .RegisterInstance<IWaitingService>(wrapper)
+                    .RegisterInstance<IMessagingService>(wrapper);
+                container.RegisterInstance(new SessionManager(container, null, database.ConnectionString, null));
+                ICommandLine commandLine = container.Resolve<EvvaRex.SalesGear.Data.Upgrade.Upgrade>();
+                string update = Path.Combine(database.DataPath, "update.foup");
+                string sql = "INSERT INTO Questionaire (Id, QuestionaireType) VALUES ('" + Guid.NewGuid() + "', 'Probe');";
+                File.WriteAllText(update, Convert.ToBase64String(Encoding.UTF8.GetBytes(sql)));
+
+                Assert.Equal(Processed.Yes, commandLine.Process(true, new[] { update }));
+                Assert.Equal(1, database.Scalar(CountQuestionaires));
+
+                File.WriteAllText(update, sql);
+                Assert.Throws<FormatException>(() => commandLine.Process(true, new[] { update }));
+                Assert.Equal(1, database.Scalar(CountQuestionaires));
+                container.Dispose();
+            }
+        }
+    }
+}
