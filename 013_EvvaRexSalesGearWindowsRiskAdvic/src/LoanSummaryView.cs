@@ -91,10 +91,10 @@ namespace EvvaRex.SalesGear.Windows.RiskAdvice
         {
             XtraTabPage newTab = new XtraTabPage();
             newTab.Text = loanPresenter.Subject.Description;
-            newTab.Controls.Add(loanPresenter.View);
+            newTab.Controls.Add((Control)loanPresenter.View);
             newTab.Tag = loanPresenter;
             _tabPages.Add(loanPresenter.Subject, newTab);
-            loanPresenter.Subject.PropertyChanged += Loan_PropertyChanged;
+            ((INotifyPropertyChanged)loanPresenter.Subject).PropertyChanged += Loan_PropertyChanged;
             // Inserting before the last page keeps tpNew at the end.
             tcLoans.TabPages.Insert(tcLoans.TabPages.Count - 1, newTab);
             tcLoans.SelectedTabPage = newTab;
@@ -113,7 +113,7 @@ namespace EvvaRex.SalesGear.Windows.RiskAdvice
 
     	public void AddLoanControl(LoanPresenter loanPresenter)
     	{
-    		LayoutControlItem item = lcgLoans.AddItem(loanPresenter.Text, loanPresenter.View);
+    		LayoutControlItem item = lcgLoans.AddItem(loanPresenter.Text, (Control)loanPresenter.View);
     		item.Tag = loanPresenter;
     		item.TextVisible = false;
     		item.Padding = new DevExpress.XtraLayout.Utils.Padding(0);

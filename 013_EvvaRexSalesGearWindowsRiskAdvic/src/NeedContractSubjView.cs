@@ -10,7 +10,6 @@ using DevExpress.XtraPivotGrid.Selection;
 using DomRiskAdvice = EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Windows.Core;
 using EvvaRex.SalesGear.Presentation.RiskAdvice;
-using EvvaRex.SalesGear.Windows.Core.Configuration;
 using EvvaRex.SalesGear.Presentation.Work;
 
 

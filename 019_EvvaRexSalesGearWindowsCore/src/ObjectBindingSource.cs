@@ -32,10 +32,11 @@ namespace EvvaRex.SalesGear.Windows.Core
 			{
 				// The designer sets DataMember before DataSource. Mono clears DataMember on every
 				// new DataSource, where .NET keeps it; it is set again here (a Type source has no
-				// members to chain to).
+				// members to chain to; once initialised, only a member the new source has).
 				var member = DataMember;
 				base.DataSource = value;
-				if (!string.IsNullOrEmpty(member) && DataMember != member && !(value is System.Type))
+				if (!string.IsNullOrEmpty(member) && DataMember != member && !(value is System.Type)
+					&& (!((ISupportInitializeNotification)this).IsInitialized || ListBindingHelper.GetListItemProperties(value).Find(member, true) != null))
 					DataMember = member;
 			}
 		}

@@ -194,7 +194,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             this.chkUpfrontCommission.Name = "chkUpfrontCommission";
             this.chkUpfrontCommission.Properties.Caption = "Upfront Commission (Primary && Secondary)";
             this.chkUpfrontCommission.Properties.RadioGroupIndex = 1;
-            this.chkUpfrontCommission.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.UpfrontCommission;
+            this.chkUpfrontCommission.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.upfrontCommission;
             this.chkUpfrontCommission.Size = new System.Drawing.Size(426, 19);
             this.chkUpfrontCommission.StyleController = this.layoutControl1;
             this.chkUpfrontCommission.TabIndex = 33;
@@ -234,7 +234,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             this.chkCombination.Name = "chkCombination";
             this.chkCombination.Properties.Caption = "Combination (Full Commission Term)";
             this.chkCombination.Properties.RadioGroupIndex = 1;
-            this.chkCombination.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.Combination;
+            this.chkCombination.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.combination;
             this.chkCombination.Size = new System.Drawing.Size(426, 19);
             this.chkCombination.StyleController = this.layoutControl1;
             this.chkCombination.TabIndex = 35;
@@ -247,7 +247,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             this.chkFiveYears.Name = "chkFiveYears";
             this.chkFiveYears.Properties.Caption = "5 Years";
             this.chkFiveYears.Properties.RadioGroupIndex = 2;
-            this.chkFiveYears.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.AsAndWhenCommissionPaidOverType.FiveYears;
+            this.chkFiveYears.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.AsAndWhenCommissionPaidOverType.fiveYears;
             this.chkFiveYears.Size = new System.Drawing.Size(401, 19);
             this.chkFiveYears.StyleController = this.layoutControl1;
             this.chkFiveYears.TabIndex = 37;
@@ -260,7 +260,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             this.chkFullCommissionTerm.Name = "chkFullCommissionTerm";
             this.chkFullCommissionTerm.Properties.Caption = "Full Commission Term";
             this.chkFullCommissionTerm.Properties.RadioGroupIndex = 2;
-            this.chkFullCommissionTerm.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.AsAndWhenCommissionPaidOverType.FullCommissionTerm;
+            this.chkFullCommissionTerm.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.AsAndWhenCommissionPaidOverType.fullCommissionTerm;
             this.chkFullCommissionTerm.Size = new System.Drawing.Size(401, 19);
             this.chkFullCommissionTerm.StyleController = this.layoutControl1;
             this.chkFullCommissionTerm.TabIndex = 36;
@@ -282,7 +282,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             this.chkAsAndWhen.Name = "chkAsAndWhen";
             this.chkAsAndWhen.Properties.Caption = "As and When Commission";
             this.chkAsAndWhen.Properties.RadioGroupIndex = 1;
-            this.chkAsAndWhen.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.AsAndWhenCommission;
+            this.chkAsAndWhen.Properties.ValueChecked = EvvaRex.SalesGear.Domain.Intermediary.CommissionPaymentOptionType.asAndWhenCommission;
             this.chkAsAndWhen.Size = new System.Drawing.Size(426, 19);
             this.chkAsAndWhen.StyleController = this.layoutControl1;
             this.chkAsAndWhen.TabIndex = 35;

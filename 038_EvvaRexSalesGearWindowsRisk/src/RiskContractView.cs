@@ -127,7 +127,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
             // When the option has just changed to As and When, the paid-over term is stated even
             // if it did not change, so the message gives the full new setting.
             if (_oldCommOptions.AsAndWhenCommissionPaidOver != _contract.CommissionPaymentOption.AsAndWhenCommissionPaidOver ||
-                (commOptModified && _contract.CommissionPaymentOption.ChosenCommissionPaymentOption == CommissionPaymentOptionType.AsAndWhenCommission))
+                (commOptModified && _contract.CommissionPaymentOption.ChosenCommissionPaymentOption == CommissionPaymentOptionType.asAndWhenCommission))
             {
                 string paidOver = GetCommissionPaidOverText(_contract.CommissionPaymentOption.AsAndWhenCommissionPaidOver);
                 extraQuestion += String.Format(Resources.cntr_ChangePaidOverTerm, paidOver) + " ";
@@ -138,7 +138,7 @@ namespace EvvaRex.SalesGear.Windows.Risk
                 commOptModified)
             {
 
-                if (_contract.CommissionPaymentOption.ChosenCommissionPaymentOption == CommissionPaymentOptionType.Combination)
+                if (_contract.CommissionPaymentOption.ChosenCommissionPaymentOption == CommissionPaymentOptionType.combination)
                 {
                     extraQuestion += String.Format(Resources.cntr_ChangeAsAndWhenPercentage, _contract.CommissionPaymentOption.AsAndWhenPercentage) + " ";
                 }
@@ -218,11 +218,11 @@ namespace EvvaRex.SalesGear.Windows.Risk
 
             switch (value)
             {
-                case CommissionPaymentOptionType.UpfrontCommission:
+                case CommissionPaymentOptionType.upfrontCommission:
                     return Resources.CommissionPaymentOption_upfrontCommission;
-                case CommissionPaymentOptionType.AsAndWhenCommission:
+                case CommissionPaymentOptionType.asAndWhenCommission:
                     return Resources.CommissionPaymentOption_asAndWhenCommission;
-                case CommissionPaymentOptionType.Combination:
+                case CommissionPaymentOptionType.combination:
                     return Resources.CommissionPaymentOption_combination;
                 default:
                     return String.Empty;
@@ -236,9 +236,9 @@ namespace EvvaRex.SalesGear.Windows.Risk
                 return String.Empty;
             switch (value)
             {
-                case AsAndWhenCommissionPaidOverType.FiveYears:
+                case AsAndWhenCommissionPaidOverType.fiveYears:
                     return Resources.PaidOver_fiveYears;
-                case AsAndWhenCommissionPaidOverType.FullCommissionTerm:
+                case AsAndWhenCommissionPaidOverType.fullCommissionTerm:
                     return Resources.PaidOver_fullCommissionTerm;
                 default:
                     return String.Empty;

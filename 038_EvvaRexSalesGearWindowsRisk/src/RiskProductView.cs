@@ -50,6 +50,9 @@ namespace EvvaRex.SalesGear.Windows.Risk
 
         public RiskProductView()
         {
+            // Mono binds lblProduct's "Info.Name" at once, inside obsView's BeginInit, where .NET waits
+            // for the handle: obsView knows its item type first, so the path resolves.
+            obsView.DataSource = typeof(RiskProduct);
             InitializeComponent();
             rgCoverStyle.AddItems<CoverStyle>(CoverStyles.Items);
 
