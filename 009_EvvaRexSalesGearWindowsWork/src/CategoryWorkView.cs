@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraNavBar;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Windows.Core;
@@ -124,7 +124,7 @@ namespace EvvaRex.SalesGear.Windows.Work
             this.rgState.Properties.Columns = 1;
             this.rgState.Properties.Items.AddRange(new RadioGroupItem[] {
             new RadioGroupItem(ItemType.All, "All Work"),
-            new RadioGroupItem(ItemType.SavedQuotations, "Saved Quotations"),
+            new RadioGroupItem(ItemType.Quotations, "Saved Quotations"),
             new RadioGroupItem(ItemType.FinalisorCases, "Finalisor Cases")});
             this.rgState.Size = new System.Drawing.Size(373, 64);
             this.rgState.TabIndex = 2;

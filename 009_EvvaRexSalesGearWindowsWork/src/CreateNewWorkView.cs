@@ -112,13 +112,13 @@ namespace EvvaRex.SalesGear.Windows.Work
             this.sbQuote.Checked = true;
             switch (this.FirstPage)
             {
-                case SelectedPage.Category:
+                case SelectedPage.ChooseCategory:
                     this.wcNewWork.SelectedPage = this.wpCategory;
                     break;
                 case SelectedPage.QuoteOrTemplate:
                     this.wcNewWork.SelectedPage = this.wpQuoteTemplate;
                     break;
-                case SelectedPage.Items:
+                case SelectedPage.SelectItems:
                     this.wcNewWork.SelectedPage = this.wpSelectItems;
                     break;
                 case SelectedPage.XPlanScenarios:

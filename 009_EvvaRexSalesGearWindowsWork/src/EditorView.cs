@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Presentation.Core;

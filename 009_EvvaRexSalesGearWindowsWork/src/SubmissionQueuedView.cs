@@ -2,7 +2,6 @@ using System;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Windows.Core.Command;
 
 namespace EvvaRex.SalesGear.Windows.Work
 {

@@ -8,7 +8,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
@@ -108,14 +108,14 @@ namespace EvvaRex.SalesGear.Windows.Work
       // shown.
       switch (type)
       {
-        case ItemType.Quotation:
+        case ItemType.Quotations:
           colState.FilterInfo = new ColumnFilterInfo(
             string.Format("[{0}] = '{1}' OR [{0}] = '{2}'",
                           colState.FieldName,
                           ItemStates.Quotation,
                           ItemStates.Quotation_Advice));
           break;
-        case ItemType.App:
+        case ItemType.FinalisorCases:
           colState.FilterInfo = new ColumnFilterInfo(
             string.Format("[{0}] = '{1}' OR [{0}] = '{2}'",
                           colState.FieldName,

@@ -26,9 +26,9 @@ namespace EvvaRex.SalesGear.Windows.Shared
             {
                 case ColumnSortOrder.Ascending: return SortOrder.Ascending;
                 case ColumnSortOrder.Descending: return SortOrder.Descending;
-                case ColumnSortOrder.None: return SortOrder.Unsorted;
+                case ColumnSortOrder.None: return SortOrder.None;
             }
-            return SortOrder.Unsorted;
+            return SortOrder.None;
         }
         /// <summary>
         /// Inverse of the method above; unmatched values map to None.
@@ -39,7 +39,7 @@ namespace EvvaRex.SalesGear.Windows.Shared
             {
                 case SortOrder.Ascending: return ColumnSortOrder.Ascending;
                 case SortOrder.Descending: return ColumnSortOrder.Descending;
-                case SortOrder.Unsorted: return ColumnSortOrder.None;
+                case SortOrder.None: return ColumnSortOrder.None;
             }
             return ColumnSortOrder.None;
         }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.Shared.Properties;
 using IMessageService = EvvaRex.SalesGear.Core.IMessagingService;

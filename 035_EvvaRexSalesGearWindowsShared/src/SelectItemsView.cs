@@ -125,6 +125,11 @@ namespace EvvaRex.SalesGear.Windows.Shared
             }
         }
 
+        public void RefreshAvailable()
+        {
+            BuildTree();
+        }
+
         public IEnumerable<ISelectionItem> Selected
         {
             set

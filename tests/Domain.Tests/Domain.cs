@@ -16,8 +16,8 @@ namespace Domain.Tests
 {
     /// <summary>
     /// A new database on the SQL Server stand-in (Data.Tests' Database), with the client and intermediary services
-    /// wired as the program (026 Configuration) wires them. IContactValidation and IWaitingService are not registered:
-    /// the program's are 018 ContactValidation and 019 WaitingService, neither of which is in the build yet.
+    /// wired as the program (026 Configuration) wires them. IContactValidation and IWaitingService (018 ContactValidation,
+    /// 019 WaitingService) are registered by the tests that add addresses or numbers.
     /// </summary>
     public sealed class Domain : IDisposable
     {

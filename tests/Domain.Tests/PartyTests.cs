@@ -4,7 +4,13 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Validation;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Interop.External;
+using EvvaRex.SalesGear.Windows.Core;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
 using Unity;
+using Unity.Lifetime;
 using Xunit;
 
 namespace Domain.Tests
@@ -58,20 +64,23 @@ namespace Domain.Tests
             }
         }
 
-        [Fact(Skip = "Adding an address or a number needs 018's ContactValidation, not yet in the build")]
+        [Fact]
         public void PersonIsSavedWithAnAddressAndAContactNumber()
         {
             using (var domain = new Domain())
             {
+                // Addresses and numbers are checked by the program's contact-point validation (018) behind its waiting service (019).
+                domain.Container.RegisterType<IContactValidation, ContactValidation>(new ContainerControlledLifetimeManager())
+                    .RegisterInstance<IWaitingService>(new WaitingService(new RepositoryItemProgressBar(), new BarStaticItem(), new BarEditItem(), new RibbonControl()));
                 var person = NewPerson(domain.Parties, "Nel");
                 person.AddAddress(AddressSubTypes.Physical, "1 Main Road", null, null, "Sea Point", "Cape Town", null, "8005");
-                person.AddContactNumber(ContactNumberTypes.Home, "021", "555 1234");
+                person.AddContactNumber(ContactNumberTypes.Home, "27", "+27 21 555 1234");
                 domain.Parties.SaveChanges(person);
                 domain.Forget();
 
                 var found = domain.Parties.GetById(person.Id);
                 Assert.Equal("1 Main Road", found.Addresses.Single().Line1);
-                Assert.Equal("5551234", found.ContactNumbers.Single().Number);
+                Assert.Equal("0215551234", found.ContactNumbers.Single().Number);
             }
         }
 

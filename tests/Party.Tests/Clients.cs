@@ -9,8 +9,13 @@ using EvvaRex.SalesGear.Core.Utils;
 using EvvaRex.SalesGear.Data;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Interop.External;
 using EvvaRex.SalesGear.Plugin.XPlanAPI;
 using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Windows.Core;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
 using SevenZip;
 using Unity;
 using Unity.Lifetime;
@@ -22,8 +27,8 @@ using Xunit;
 namespace Party.Tests
 {
     /// <summary>
-    /// The program's clients on a new database of the SQL Server stand-in, wired as the program wires
-    /// them, with the XPlan plugin reaching the XPlan web API stand-in (its seed records) through the
+    /// The program's clients and intermediaries on a new database of the SQL Server stand-in, wired as the
+    /// program wires them (its dialogs, waiting service and contact-point validation under Xvfb), with the XPlan plugin reaching the XPlan web API stand-in (its seed records) through the
     /// logged-on intermediary's settings.
     /// </summary>
     public sealed class Clients : IDisposable
@@ -52,7 +57,7 @@ namespace Party.Tests
 
             Container = new UnityContainer();
             Container.RegisterInstance(new SessionManager(Container, null, connectionString, typeof(PartyCore).Assembly, typeof(EvvaRex.SalesGear.Domain.Shared.Questionaire<>).Assembly,
-                typeof(EvvaRex.SalesGear.Reference.Shared.QuestionInfo).Assembly))
+                typeof(EvvaRex.SalesGear.Reference.Shared.QuestionInfo).Assembly, typeof(Intermediary).Assembly))
                 .RegisterType<IDateTimeService, DateTimeService>(new ContainerControlledLifetimeManager())
                 .RegisterType(typeof(IRepository<,>), typeof(Repository<,>))
                 .RegisterType(typeof(IReadOnlyRepository<>), typeof(ReadOnlyRepository<>))
@@ -60,9 +65,10 @@ namespace Party.Tests
                 .RegisterType<IUIContext, UIContext>(new ContainerControlledLifetimeManager())
                 .RegisterType<IPluginService, XPlanAPIPluginService>(new ContainerControlledLifetimeManager())
                 .RegisterType<IProxyObject<IPluginService>, ProxyPlugin>("XPLAN")
-                .RegisterType<IWaitingService, FakeWaiting>()
-                .RegisterType<IContactValidation, PassingContactValidation>()
-                .RegisterType<IMessagingService, FakeMessaging>(new ContainerControlledLifetimeManager());
+                .RegisterType<IIntermediaryService, IntermediaryService>(new ContainerControlledLifetimeManager())
+                .RegisterInstance<IWaitingService>(new WaitingService(new RepositoryItemProgressBar(), new BarStaticItem(), new BarEditItem(), new RibbonControl()))
+                .RegisterType<IContactValidation, ContactValidation>(new ContainerControlledLifetimeManager())
+                .RegisterType<IMessagingService, MessagingService>(new ContainerControlledLifetimeManager());
 
             var intermediary = Container.Resolve<Intermediary>();
             intermediary.XPlanURL = "http://127.0.0.1:" + port + "/";

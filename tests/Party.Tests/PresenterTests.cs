@@ -1,11 +1,19 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Data;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Presentation.Party;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Intermediary;
+using EvvaRex.SalesGear.Windows.Shared;
 using Unity;
+using Unity.Lifetime;
 using Xunit;
 
 namespace Party.Tests
@@ -16,13 +24,14 @@ namespace Party.Tests
         public void XPlanSourceListsAndStoresTheAdvisersClientsOfTheSurnameOnceTheDatesAreWhole()
         {
             using (var clients = new Clients("secret"))
+            using (var dialogs = new Dialogs("OK"))
             {
                 var view = new FakeSelectView { FromDate = new DateTime(2024, 1, 1) };
                 new PartySelectPresenter(view, clients.Service, clients.Container);
                 var xplan = view.AvailableProxies.Single(proxy => proxy.Code == "XPlan");
 
                 view.SelectProxy(xplan);
-                Assert.Equal("Please Select EDate ", ((FakeMessaging)clients.Container.Resolve<IMessagingService>()).Shown.Single());
+                Assert.Equal("Please Select EDate ", dialogs.Shown.Single());
                 Assert.Empty(view.Listed);
 
                 view.FromDate = DateTime.MinValue;
@@ -42,27 +51,56 @@ namespace Party.Tests
         [Fact]
         public void WrongPasswordOrMissingUserModeIsRefusedAndAnIncompleteIntermediaryLogsOnOnlyThroughItsScreen()
         {
-            var service = new FakeIntermediaryService();
-            var intermediary = FakeIntermediaryService.New("secret");
-            service.Intermediaries.Add(intermediary);
-            var view = new FakeLogonView();
-            var messaging = new FakeMessaging();
-            var screens = new FakeApplicationController();
-            var presenter = new LogonPresenter(view, service, messaging) { ApplicationController = screens };
-            var parameters = new LogonParameters { Intermediary = intermediary };
+            using (var clients = new Clients(null))
+            using (var dialogs = new Dialogs("&Cancel", "OK"))
+            {
+                // The program's screens of an intermediary, in its modal window.
+                clients.Container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
+                    .RegisterType<IModalContainer, ModalContainerView>()
+                    .RegisterType<IMessageView, MessageView>()
+                    .RegisterType<IIntermediaryView, IntermediaryView>()
+                    .RegisterType<IIntermediaryPersonView, IntermediaryPersonView>()
+                    .RegisterInstance("Sites.MainForm", new Form())
+                    .RegisterInstance("Controls.Ribbon", new DevExpress.XtraBars.Ribbon.RibbonControl())
+                    .RegisterInstance("DefaultIcon", System.Drawing.SystemIcons.Application);
+                var service = clients.Container.Resolve<IIntermediaryService>();
+                var intermediary = Saved(clients, "secret");
+                var view = new FakeLogonView();
+                var screens = clients.Container.Resolve<IApplicationController>();
+                // The main window's tabs, which the controller refreshes while the program idles, and its ribbon pages.
+                ((TabController)screens.TabController).TabControl = new DevExpress.XtraTab.XtraTabControl();
+                ((ApplicationController)screens).Controller.SetActivePage = (category, page) => { };
+                var presenter = new LogonPresenter(view, service, clients.Container.Resolve<IMessagingService>()) { ApplicationController = screens };
+                var parameters = new LogonParameters { Intermediary = intermediary, Territories = new[] { Territories.SouthAfrica } };
 
-            view.Password = "wrong";
-            Assert.False(presenter.Execute(ref parameters));
-            view.Password = "secret";
-            view.UserMode = null;
-            Assert.False(view.TryLogonIntermediary());
-            Assert.Equal(new[] { "Password incorrect", "User mode not selected" }, messaging.Shown);
-            Assert.Empty(screens.Ran);
+                view.Password = "wrong";
+                Assert.False(presenter.Execute(ref parameters));
+                view.Password = "secret";
+                view.UserMode = null;
+                Assert.False(view.TryLogonIntermediary());
+                Assert.Equal(new[] { "Password incorrect", "User mode not selected" }, dialogs.Shown);
 
-            view.UserMode = UserModes.Items.First();
-            Assert.False(view.TryLogonIntermediary());
-            Assert.Equal("IntermediaryPresenter " + intermediary, screens.Ran.Single());
-            Assert.Same(view.UserMode, parameters.UserMode);
+                // Cancelled on its screen.
+                view.UserMode = UserModes.Items.First();
+                Assert.False(view.TryLogonIntermediary());
+                Assert.Equal(intermediary.FullName, dialogs.Titles.Last());
+                Assert.Same(view.UserMode, parameters.UserMode);
+            }
+        }
+
+        // An intermediary kept on this machine, its details incomplete.
+        public static Intermediary Saved(Clients clients, string password)
+        {
+            var service = clients.Container.Resolve<IIntermediaryService>();
+            var intermediary = service.NewIntermediary();
+            intermediary.Code = "4711";
+            intermediary.Person = clients.Service.New<Person>();
+            intermediary.Person.Surname = "Mokoena";
+            intermediary.SalesOffice = service.NewSalesOffice();
+            intermediary.SalesOffice.Territory = Territories.SouthAfrica;
+            intermediary.PlainTextPassword = password;
+            service.SaveChanges(intermediary);
+            return intermediary;
         }
     }
 
@@ -71,24 +109,35 @@ namespace Party.Tests
         [Fact]
         public void WrongCurrentPasswordOrMismatchedConfirmationIsRefusedAndAnAcceptedChangeIsSaved()
         {
-            var service = new FakeIntermediaryService();
-            var messaging = new FakeMessaging();
-            var view = new FakeChangePasswordView { ExistingPassword = "wrong", NewPassword = "new", ConfirmNewPassword = "new" };
-            var presenter = new ChangePasswordPresenter(view, messaging, service);
-            var intermediary = FakeIntermediaryService.New("old");
+            using (var clients = new Clients(null))
+            using (var dialogs = new Dialogs("OK"))
+            {
+                var service = clients.Container.Resolve<IIntermediaryService>();
+                var view = new FakeChangePasswordView { ExistingPassword = "wrong", NewPassword = "new", ConfirmNewPassword = "new" };
+                var presenter = new ChangePasswordPresenter(view, clients.Container.Resolve<IMessagingService>(), service);
+                var intermediary = LogonPresenterTests.Saved(clients, "old");
 
-            Assert.False(presenter.Execute(ref intermediary));
-            view.ExistingPassword = "old";
-            view.ConfirmNewPassword = "neu";
-            Assert.False(presenter.Execute(ref intermediary));
-            Assert.Equal(new[] { "Current Password Incorrect", "New password mismatch" }, messaging.Shown);
-            Assert.True(intermediary.PasswordMatches("old"));
-            Assert.Empty(service.Saved);
+                Assert.False(presenter.Execute(ref intermediary));
+                view.ExistingPassword = "old";
+                view.ConfirmNewPassword = "neu";
+                Assert.False(presenter.Execute(ref intermediary));
+                Assert.Equal(new[] { "Current Password Incorrect", "New password mismatch" }, dialogs.Shown);
+                Assert.True(Stored(clients, intermediary).PasswordMatches("old"));
 
-            view.ConfirmNewPassword = "new";
-            Assert.True(presenter.Execute(ref intermediary));
-            Assert.True(intermediary.PasswordMatches("new"));
-            Assert.Same(intermediary, service.Saved.Single());
+                view.ConfirmNewPassword = "new";
+                Assert.True(presenter.Execute(ref intermediary));
+                Assert.True(Stored(clients, intermediary).PasswordMatches("new"));
+            }
+        }
+
+        // Read back from the database, and let go again so the screen's copy stays the one saved.
+        private static Intermediary Stored(Clients clients, Intermediary intermediary)
+        {
+            var session = clients.Container.Resolve<SessionManager>().Session;
+            session.Clear();
+            var stored = clients.Container.Resolve<IIntermediaryService>().GetById(intermediary.Id);
+            session.Clear();
+            return stored;
         }
     }
 }

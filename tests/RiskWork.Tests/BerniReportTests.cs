@@ -18,7 +18,7 @@ namespace RiskWork.Tests
 {
     /// <summary>
     /// 051: the business-risk report of a work item whose risk advice is for a business, with a key-person need on
-    /// its two owners. The need's reference data has no mapping in the build yet, so its info is filled here.
+    /// its two owners or a business-overheads need. The need's reference data has no mapping in the build yet, so its info is filled here.
     /// </summary>
     public sealed class BerniReportTests : IDisposable
     {
@@ -36,8 +36,8 @@ namespace RiskWork.Tests
             return person;
         }
 
-        [Fact]
-        public void ReportShowsTheClientBusinessAndItsKeyPersonNeed()
+        // A work item whose risk advice is for the business.
+        private RiskAdviceItem AdviceFor(Institution business, out WorkItem workItem)
         {
             var container = _domain.Container;
             // RiskNeed.Initialise only makes the container build the "Interop" provider, which needs the native engine.
@@ -49,10 +49,8 @@ namespace RiskWork.Tests
             intermediary.Person.FirstNames = "Anna";
             intermediary.Person.Surname = "Botha";
             intermediary.SalesOffice = _domain.Intermediaries.NewSalesOffice();
-            var business = _domain.Parties.New<Institution>();
-            business.LegalName = "Venter Engineering";
 
-            var workItem = container.Resolve<WorkItem>();
+            workItem = container.Resolve<WorkItem>();
             workItem.PrimaryIntermediary = intermediary;
             var advice = container.Resolve<RiskAdviceItem>();
             workItem.AdviceCollection.Add(advice);
@@ -60,12 +58,32 @@ namespace RiskWork.Tests
             client.Info = new RoleInfo { Type = RoleType.AdviceClient };
             client.Party = business;
             advice.Roles.Add(client);
+            return advice;
+        }
 
-            var info = new RiskNeedInfo { InfoType = "KeyPerson" };
+        private Institution Business()
+        {
+            var business = _domain.Parties.New<Institution>();
+            business.LegalName = "Venter Engineering";
+            return business;
+        }
+
+        private static RiskNeedInfo Info(string type)
+        {
+            var info = new RiskNeedInfo { InfoType = type };
             typeof(RiskNeedInfo).GetProperty("RiskStrategies").SetValue(info, new List<RiskNeedStrategy>(), null);
             typeof(RiskNeedInfo).GetProperty("ParticipantMaxAge").SetValue(info, 65, null);
+            return info;
+        }
+
+        [Fact]
+        public void ReportShowsTheClientBusinessAndItsKeyPersonNeed()
+        {
+            WorkItem workItem;
+            var advice = AdviceFor(Business(), out workItem);
+            var container = _domain.Container;
             var need = container.Resolve<KeyPersonNeed>();
-            ((Need)need).Info = info;
+            ((Need)need).Info = Info("KeyPerson");
             advice.Needs.Add(need);
             need.Conforming = false;
             need.AddParticipant(Owner(Titles.Mr, "Carl"));
@@ -85,6 +103,33 @@ namespace RiskWork.Tests
             Assert.Contains("Total cover: 0.00", rtf);
             Assert.Contains(@"Conforming: Non-conforming\par", rtf);
             Assert.DoesNotContain("BUY AND SELL", rtf);
+        }
+
+        [Fact]
+        public void ReportShowsTheOverheadsOfTheBusinessOfAnOverheadsNeed()
+        {
+            var business = Business();
+            var rent = _domain.Container.Resolve<OverheadItem>();
+            rent.Type = OverheadTypes.Rent;
+            rent.Amount = 900m;
+            business.Overhead.OverheadItems.Add(rent);
+            WorkItem workItem;
+            var advice = AdviceFor(business, out workItem);
+            var need = _domain.Container.Resolve<BusinessOverheadsReplacerNeed>();
+            ((Need)need).Info = Info("BusinessOverheads");
+            advice.Needs.Add(need);
+            // Only people take part, read from the advice item the need is held by.
+            Assert.False(need.GetAllowedParticipants(business));
+            need.AddParticipant(Owner(Titles.Mr, "Carl"));
+
+            var report = new EvvaRex.SalesGear.Reporting.BERNI.Report(workItem, null, "en-ZA", Territories.SouthAfrica);
+            _domain.Container.BuildUp(report);
+            string rtf = report.RunReport();
+
+            Assert.Contains("Needs: business overheads alone.", rtf);
+            Assert.Contains("Total business overheads: 900.00", rtf);
+            Assert.Contains(@"BUSINESS OVERHEADS\b0", rtf);
+            Assert.Contains(@"Rent\tab 900.00", rtf);
         }
 
         public void Dispose()

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraNavBar;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Contracts;
 using EvvaRex.SalesGear.Presentation.Core;

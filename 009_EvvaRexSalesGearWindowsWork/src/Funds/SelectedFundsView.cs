@@ -25,7 +25,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds {
         }
         public bool AssetAllocationGraphApplicable {
             set {
-                lciAssetAllocation.Visibility = value.Visibility();
+                lciAssetAllocation.Visibility = Visibility(value);
                 caAssetAllocation.Series[0].Visible = value;
             }
         }

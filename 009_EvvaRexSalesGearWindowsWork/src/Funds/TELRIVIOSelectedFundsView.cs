@@ -116,22 +116,22 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                     // split column will depend on which of the two paths ran last.
                     switch (profile.Id)
                     {
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.Stability:
+                        case TELRIVIOStrategies.id__1:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating1Default";
                             break;
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus2To3:
+                        case TELRIVIOStrategies.id__2:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating2Default";
                             break;
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus3To4:
+                        case TELRIVIOStrategies.id__3:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating3Default";
                             break;
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus4To5:
+                        case TELRIVIOStrategies.id__4:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating4Default";
                             break;
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus5To7:
+                        case TELRIVIOStrategies.id__5:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating5Default";
                             break;
-                        case (int)TELRIVIOStrategy.TELRIVIOStrategies.GrowthAsset:
+                        case TELRIVIOStrategies.id__6:
                             this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating6Default";
                             break;
                         default:
@@ -171,7 +171,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
             if (profile != null && !String.IsNullOrEmpty(profile.ToString()))
                 switch (profile.Id)
                 {
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.Stability:
+                    case TELRIVIOStrategies.id__1:
                         // The text is cleared first so the appends below build a fresh description
                         // instead of adding to the previous one.
                         this.memStrategy.Text = "";
@@ -186,7 +186,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                         // strategy.
                         this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating1Default";
                         break;
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus2To3:
+                    case TELRIVIOStrategies.id__2:
                         this.memStrategy.Text = "";
                         this.memStrategy.Text += "This strategy has the following characteristics:\r\n";
                         this.memStrategy.Text += "- Aims to achieve returns exceeding inflation by 2% to 3% per annum (after asset\r\n";
@@ -196,7 +196,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                         this.memStrategy.Text += "- Returns will have some volatility due to investment in growth assets";
                         this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating2Default";
                         break;
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus3To4:
+                    case TELRIVIOStrategies.id__3:
                         this.memStrategy.Text = "";
                         this.memStrategy.Text += "This strategy has the following characteristics:\r\n";
                         this.memStrategy.Text += "- Targets  returns exceeding inflation by 3% to 4% per annum (after asset\r\n";
@@ -206,7 +206,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                         this.memStrategy.Text += "- Returns will have moderate volatility due to investment in growth assets";
                         this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating3Default";
                         break;
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus4To5:
+                    case TELRIVIOStrategies.id__4:
                         this.memStrategy.Text = "";
                         this.memStrategy.Text += "This strategy has the following characteristics:\r\n";
                         this.memStrategy.Text += "- Targets returns exceeding inflation by 4% to 5% per annum (after asset\r\n";
@@ -216,7 +216,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                         this.memStrategy.Text += "- Returns will be volatile due to investment in growth assets";
                         this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating4Default";
                         break;
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.InflationPlus5To7:
+                    case TELRIVIOStrategies.id__5:
                         this.memStrategy.Text = "";
                         this.memStrategy.Text += "This strategy has the following characteristics:\r\n";
                         this.memStrategy.Text += "- Targets returns exceeding inflation by 5% to 7% per annum (after asset\r\n";
@@ -227,7 +227,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Funds
                         this.memStrategy.Text += "  negative returns are possible";
                         this.coreColSplit.FieldName = "InnerFund.IATFundInfo.Rating5Default";
                         break;
-                    case (int)TELRIVIOStrategy.TELRIVIOStrategies.GrowthAsset:
+                    case TELRIVIOStrategies.id__6:
                         this.memStrategy.Text = "";
                         this.memStrategy.Text += "This strategy has the following characteristics:\r\n";
                         this.memStrategy.Text += "- Targets  returns in line with the maximum return available from conventional\r\n";

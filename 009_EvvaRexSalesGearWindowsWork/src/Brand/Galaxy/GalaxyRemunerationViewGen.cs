@@ -4,17 +4,7 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Domain.Party.People;
-using EvvaRex.SalesGear.Domain.Intermediary.Trader;
 using DevExpress.XtraEditors;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Commission;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Persistency;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Instance;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Compensation;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Development;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Override;
-using EvvaRex.SalesGear.Reference.Work.Agreements.Detail.Standing;
-using EvvaRex.SalesGear.Reference.Shared.Taxonomy.Budget;
 
 namespace EvvaRex.SalesGear.Windows.Work.Brand.Galaxy
 {

@@ -1,13 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
-using Microsoft.Practices.ObjectBuilder2;
-using EvvaRex.SalesGear.Core.IoC;
 using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Windows.Core.Controls;
-using EvvaRex.SalesGear.Windows.Core.ViewPartManaging;
-using EvvaRex.SalesGear.Windows.Shared.Presenter.Person;
-using EvvaRex.SalesGear.Windows.Shared.View.Policy;
-using ITransactionService = EvvaRex.SalesGear.Domain.Party.ITransactionService;
 
 namespace EvvaRex.SalesGear.Windows.Work.Brand.Galaxy
 {

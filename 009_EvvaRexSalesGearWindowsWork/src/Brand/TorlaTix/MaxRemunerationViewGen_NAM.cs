@@ -4,20 +4,10 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraWizard;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
-using EvvaRex.SalesGear.Core.OfflineDataTransfer;
-using EvvaRex.SalesGear.Presentation.Core.PresenterInterface;
-using EvvaRex.SalesGear.Presentation.Work.WorkspaceItem;
-using EvvaRex.SalesGear.Presentation.Work.WorkspaceItem.BasicWorkspaceItem;
 using EvvaRex.SalesGear.Reference.Work;
-using EvvaRex.SalesGear.Reference.Work.ReferenceTable;
-using EvvaRex.SalesGear.Windows.Controls.Components.MessageBoxes;
-using EvvaRex.SalesGear.Windows.Controls.Components.PlanningCalendar;
-using EvvaRex.SalesGear.Windows.Controls.Components.UltraGridControl;
-using EvvaRex.SalesGear.Windows.Controls.Components.UltraNavigationTreeView;
 using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Windows.Core.Command;
 using EvvaRex.SalesGear.Windows.Shared;
 
 namespace EvvaRex.SalesGear.Windows.Work.Brand.TorlaTix

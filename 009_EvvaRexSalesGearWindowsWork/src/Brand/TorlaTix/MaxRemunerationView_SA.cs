@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Work.Remunerations;
 using EvvaRex.SalesGear.Presentation.Core;

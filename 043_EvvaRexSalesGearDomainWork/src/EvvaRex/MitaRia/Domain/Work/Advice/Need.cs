@@ -12,7 +12,7 @@ using Unity;
 
 namespace EvvaRex.SalesGear.Domain.Work.Advice
 {
-    [AllowParent(Type = typeof (Domain.Work.WorkItems.WorkItem))]
+    [AllowParent(Type = typeof (AdviceItem))]
     public class Need : Entity<Guid>
     {
         public enum NeedTypeNames
