@@ -9,16 +9,21 @@ namespace EvvaRex.SalesGear.Windows.Main
 	using System.Deployment.Application;	
 	using Properties;
 
-	using Microsoft.Practices.Unity;
+	using Unity;
+	using Unity.Lifetime;
 		
 	using EvvaRex.SalesGear.Core;
+	using EvvaRex.SalesGear.Core.Data;
+	using EvvaRex.SalesGear.Data.Upgrade;
 	using EvvaRex.SalesGear.Process.Work;
 	using EvvaRex.SalesGear.Domain.Party;
 	using EvvaRex.SalesGear.Domain.Intermediary;
 
 	using EvvaRex.SalesGear.Reference.Resolver;
 
+	using EvvaRex.SalesGear.Presentation.Core;
 	using EvvaRex.SalesGear.Presentation.Main;
+	using EvvaRex.SalesGear.Reference.Shared;
 
 	public static class BootStrap
 	{
@@ -113,6 +118,80 @@ namespace EvvaRex.SalesGear.Windows.Main
 			private readonly IUnityContainer _container;
 
 			private readonly ShellApplication _context;
+
+			public BootStrapInternal()
+			{
+				_container = new UnityContainer();
+
+				RegisterApplicationRestart(CommandLine(), 0);
+
+				SetupDataPath();
+
+				UpgradeDatabase();
+
+				// Reference lists kept in the database are read through this container.
+				ReferenceObjectHelper.IocContainer = _container;
+
+				Configuration.Configure(_container);
+
+				_container.RegisterInstance("ApplicationName", Settings.Default.ApplicationName);
+				_container.RegisterType<IMessagePresenter, MessagePresenter>(new ContainerControlledLifetimeManager());
+
+				LaunchAutoUpdate();
+
+				// The main window registers the Sites.* instances the other views are placed in.
+				MainView mainView = _container.Resolve<MainView>();
+				_container.RegisterInstance<IMainView>(mainView);
+				_container.RegisterInstance("DefaultIcon", mainView.Icon);
+
+				TMain mainPresenter = _container.Resolve<TMain>();
+
+				_context = new ShellApplication(mainView);
+
+				// Closes the main window when the program has expired or no one logs on.
+				mainPresenter.PostActivate(_container.Resolve<IMessagePresenter>());
+
+				if (!mainView.IsDisposed)
+				{
+					Application.Run(_context);
+				}
+
+				_container.Dispose();
+			}
+
+			/// <summary>
+			/// Brings the user database to the version this build needs: created from version 0 when
+			/// there is none. The upgrade runs in a domain of its own, as UpgradeWrapper is made for;
+			/// a database newer than the build is refused there.
+			/// </summary>
+			private void UpgradeDatabase()
+			{
+				string dataPath = AppDomain.CurrentDomain.GetData("DataDirectory").ToString();
+				string database = Path.Combine(dataPath, UserDataFileName);
+
+				long version = File.Exists(database)
+					? _container.Resolve<VersionManager>().GetCurrentVersion(string.Format(Settings.Default.ConnectionString, database))
+					: 0;
+
+				if (version == Settings.Default.DatabaseVersion)
+				{
+					return;
+				}
+
+				Directory.CreateDirectory(dataPath);
+
+				AppDomain domain = AppDomain.CreateDomain("Upgrade");
+				try
+				{
+					var upgrade = (UpgradeWrapper)domain.CreateInstanceAndUnwrap(typeof(UpgradeWrapper).Assembly.FullName, typeof(UpgradeWrapper).FullName);
+
+					upgrade.PerformUpgrade(dataPath, version, Settings.Default.DatabaseVersion);
+				}
+				finally
+				{
+					AppDomain.Unload(domain);
+				}
+			}
 
 			private void LaunchAutoUpdate()
 			{

@@ -14,7 +14,7 @@ namespace EvvaRex.SalesGear.Windows.Main {
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraNavBar;
     using DevExpress.XtraTab;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Domain.Intermediary;
     using EvvaRex.SalesGear.Presentation.Core;
@@ -209,9 +209,9 @@ namespace EvvaRex.SalesGear.Windows.Main {
 
         public Action MainViewShown { get; set; }
 
-        protected override void WndProc(ref Message m) {
+        protected override void WndProc(ref System.Windows.Forms.Message m) {
             switch (m.Msg) {
-                case NativeMethods.WM_COPYDATA:
+                case CopyDataStruct.WM_COPYDATA:
                     var copyData = (CopyDataStruct) m.GetLParam(typeof (CopyDataStruct));
                     ProcessCommandLine(true, Arguments.SplitCommandLine(copyData.Data));
                     break;

@@ -1,6 +1,6 @@
 using System;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Unity.StaticFactory;
+using Unity;
+using Unity.Lifetime;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;
 using EvvaRex.SalesGear.Core.Data;
@@ -60,12 +60,9 @@ namespace EvvaRex.SalesGear.Reference.Resolver
 			StrategyConfiguration.Configure(iocContainer);
 			PresenterMappings.Configure();
 
-			// The extension has to be added before the factory registration that follows can use
-			// it.
-			iocContainer.AddNewExtension<StaticFactoryExtension>();
 			// The profile comes from whichever intermediary the UI context holds at resolve time,
 			// so it should only be resolved once an intermediary context is set.
-			iocContainer.Configure<StaticFactoryExtension>().RegisterFactory<IIntermediaryProfile>(c => c.Resolve<IUIContext>().GetContext<Intermediary>().Profile);
+			iocContainer.RegisterFactory<IIntermediaryProfile>(c => c.Resolve<IUIContext>().GetContext<Intermediary>().Profile);
 
 			// ContainerControlledLifetimeManager makes each of these one shared instance for the
 			// container's life. Types registered without it, such as the repositories, reports and
@@ -83,6 +80,7 @@ namespace EvvaRex.SalesGear.Reference.Resolver
 				.RegisterType<IIntermediaryService, IntermediaryService>(new ContainerControlledLifetimeManager())
 
 				.RegisterType<IMessagingService, MessagingService>(new ContainerControlledLifetimeManager())
+				.RegisterType<IDateTimeService, DateTimeService>(new ContainerControlledLifetimeManager())
 				.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
 				.RegisterType<IInteropHost, HostInterop>(new ContainerControlledLifetimeManager())
 				.RegisterType<IInteropDriver, HostInterop>(new ContainerControlledLifetimeManager())
@@ -151,9 +149,9 @@ namespace EvvaRex.SalesGear.Reference.Resolver
 				.RegisterType<Withdrawal, GuaranteedWithdrawal>("Guaranteed")
 
                 .RegisterType<Role, ContractingPartyRole>(RoleType.ContractingParty.ToString())
-                .RegisterType<Role, LifeCoveredRole>(RoleType.Product + "_Risk")
-				.RegisterType<Role, ProductRole>(RoleType.Product.ToString())
-				.RegisterType<Role, AdviceRole>(RoleType.Advice.ToString())
+                .RegisterType<Role, LifeCoveredRole>(RoleType.LC + "_Risk")
+				.RegisterType<Role, ProductRole>(RoleType.LC.ToString())
+				.RegisterType<Role, AdviceRole>(RoleType.AC.ToString())
 				
 				.RegisterType<BaseExportToFinalisor, ExportGalaxyToFinalisor>("GLX_SA")
                 .RegisterType<BaseExportToFinalisor, ExportGalaxyToFinalisor>("GLX_NAM")
@@ -165,8 +163,8 @@ namespace EvvaRex.SalesGear.Reference.Resolver
                 .RegisterType<BaseExportToFinalisor, ExportEldaLixToFinalisor>("TELRIVIO_SA")
                 .RegisterType<BaseExportToFinalisor, ExportEldaLixToFinalisor>("TELRIVIO_SA_TRF")
                 
-                .RegisterType<AdviceItem, AdviceItem>(AdviceItemType.None.ToString())
-                .RegisterType<AdviceItem, RiskAdviceItem>(AdviceItemType.RiskAdvice.ToString())
+                .RegisterType<AdviceItem, AdviceItem>(AdviceItemType.Base.ToString())
+                .RegisterType<AdviceItem, RiskAdviceItem>(AdviceItemType.Risk.ToString())
 
                 .RegisterType<Need, BuySellNeed>("BuyAndSell")
                 .RegisterType<Need, BusinessContingencyNeed>("BusinessContingency")

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using EvvaRex.SalesGear.Domain.Galaxy.Strategies;
 using EvvaRex.SalesGear.Domain.EldaLix.Strategies;
 using EvvaRex.SalesGear.Domain.RiskAdvice;

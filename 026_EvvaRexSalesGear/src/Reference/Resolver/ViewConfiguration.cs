@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Presentation.Main;
