@@ -244,7 +244,10 @@ namespace EvvaRex.SalesGear.Windows.Core
 			// The list is written to user settings only here, so recent items persist only if this
 			// list is disposed.
 			_settings.MRUList = _list;
-			_settings.Save();
+			// Mono names the user.config section after the settings class's full name, which for a
+			// generic class is no XML name and leaves the file unreadable; there the list isn't kept.
+			if (Type.GetType("Mono.Runtime") == null)
+				_settings.Save();
 			GC.SuppressFinalize(this);
 		}
 	}

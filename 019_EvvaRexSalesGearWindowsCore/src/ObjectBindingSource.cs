@@ -34,6 +34,15 @@ namespace EvvaRex.SalesGear.Windows.Core
 				// new DataSource, where .NET keeps it; it is set again here (a Type source has no
 				// members to chain to; once initialised, only a member the new source has).
 				var member = DataMember;
+				// Mono's BindingSource resets the enumerator of a source that is no list, which LINQ's
+				// enumerators refuse; the items are copied into a list of their type, as .NET does.
+				if (value is System.Collections.IEnumerable && !(value is System.Collections.IList || value is IListSource || value is string))
+				{
+					var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(BindingList<>).MakeGenericType(ListBindingHelper.GetListItemType(value)));
+					foreach (var item in (System.Collections.IEnumerable)value)
+						list.Add(item);
+					value = list;
+				}
 				base.DataSource = value;
 				if (!string.IsNullOrEmpty(member) && DataMember != member && !(value is System.Type)
 					&& (!((ISupportInitializeNotification)this).IsInitialized || ListBindingHelper.GetListItemProperties(value).Find(member, true) != null))
