@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using EvvaRex.SalesGear.Presentation.Intermediary;
@@ -84,115 +83,19 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             sbOK = new SimpleButton();
             sbCancel = new SimpleButton();
             SuspendLayout();
-            // 
-            // lblExistingPassword
-            // 
-            lblExistingPassword.Location = new Point(12, 15);
-            lblExistingPassword.Name = "lblExistingPassword";
-            lblExistingPassword.Size = new Size(130, 13);
-            lblExistingPassword.Text = "Current Password";
-            // 
-            // teExistingPassword
-            // 
-            teExistingPassword.Location = new Point(148, 12);
-            teExistingPassword.Name = "teExistingPassword";
-            teExistingPassword.Properties.PasswordChar = '*';
-            teExistingPassword.Size = new Size(190, 20);
-            teExistingPassword.TabIndex = 0;
-            // 
-            // lblNewPassword
-            // 
-            lblNewPassword.Location = new Point(12, 41);
-            lblNewPassword.Name = "lblNewPassword";
-            lblNewPassword.Size = new Size(130, 13);
-            lblNewPassword.Text = "New Password";
-            // 
-            // teNewPassword
-            // 
-            teNewPassword.Location = new Point(148, 38);
-            teNewPassword.Name = "teNewPassword";
-            teNewPassword.Properties.PasswordChar = '*';
-            teNewPassword.Size = new Size(190, 20);
-            teNewPassword.TabIndex = 1;
-            // 
-            // lblConfirmNewPassword
-            // 
-            lblConfirmNewPassword.Location = new Point(12, 67);
-            lblConfirmNewPassword.Name = "lblConfirmNewPassword";
-            lblConfirmNewPassword.Size = new Size(130, 13);
-            lblConfirmNewPassword.Text = "Confirm New Password";
-            // 
-            // teConfirmNewPassword
-            // 
-            teConfirmNewPassword.Location = new Point(148, 64);
-            teConfirmNewPassword.Name = "teConfirmNewPassword";
-            teConfirmNewPassword.Properties.PasswordChar = '*';
-            teConfirmNewPassword.Size = new Size(190, 20);
-            teConfirmNewPassword.TabIndex = 2;
-            // 
-            // lblResetCode
-            // 
-            lblResetCode.Location = new Point(12, 105);
-            lblResetCode.Name = "lblResetCode";
-            lblResetCode.Size = new Size(130, 13);
-            lblResetCode.Text = "Reset Code";
-            // 
-            // teResetCode
-            // 
-            teResetCode.Location = new Point(148, 102);
-            teResetCode.Name = "teResetCode";
-            teResetCode.Size = new Size(190, 20);
-            teResetCode.TabIndex = 4;
-            // 
-            // sbResetPassword
-            // 
-            sbResetPassword.Location = new Point(344, 100);
-            sbResetPassword.Name = "sbResetPassword";
-            sbResetPassword.Size = new Size(75, 23);
-            sbResetPassword.TabIndex = 5;
-            sbResetPassword.Text = "Reset";
-            sbResetPassword.Click += sbResetPassword_Click;
-            // 
-            // sbOK
-            // 
-            sbOK.Location = new Point(263, 140);
-            sbOK.Name = "sbOK";
-            sbOK.Size = new Size(75, 23);
-            sbOK.TabIndex = 3;
-            sbOK.Text = "OK";
-            sbOK.Click += sbOK_Click;
-            // 
-            // sbCancel
-            // 
-            sbCancel.DialogResult = DialogResult.Cancel;
-            sbCancel.Location = new Point(344, 140);
-            sbCancel.Name = "sbCancel";
-            sbCancel.Size = new Size(75, 23);
-            sbCancel.TabIndex = 6;
-            sbCancel.Text = "Cancel";
-            // 
-            // ChangePasswordView
-            // 
-            AcceptButton = sbOK;
-            CancelButton = sbCancel;
-            ClientSize = new Size(431, 175);
-            Controls.Add(lblExistingPassword);
-            Controls.Add(teExistingPassword);
-            Controls.Add(lblNewPassword);
-            Controls.Add(teNewPassword);
-            Controls.Add(lblConfirmNewPassword);
-            Controls.Add(teConfirmNewPassword);
-            Controls.Add(lblResetCode);
-            Controls.Add(teResetCode);
-            Controls.Add(sbResetPassword);
-            Controls.Add(sbOK);
-            Controls.Add(sbCancel);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "ChangePasswordView";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Change Password";
+            DialogLayout.Label(lblExistingPassword, "lblExistingPassword", 12, 15, 130, "Current Password");
+            DialogLayout.Edit(teExistingPassword, "teExistingPassword", 148, 12, 190, 0, true);
+            DialogLayout.Label(lblNewPassword, "lblNewPassword", 12, 41, 130, "New Password");
+            DialogLayout.Edit(teNewPassword, "teNewPassword", 148, 38, 190, 1, true);
+            DialogLayout.Label(lblConfirmNewPassword, "lblConfirmNewPassword", 12, 67, 130, "Confirm New Password");
+            DialogLayout.Edit(teConfirmNewPassword, "teConfirmNewPassword", 148, 64, 190, 2, true);
+            DialogLayout.Label(lblResetCode, "lblResetCode", 12, 105, 130, "Reset Code");
+            DialogLayout.Edit(teResetCode, "teResetCode", 148, 102, 190, 4, false);
+            DialogLayout.Button(sbResetPassword, "sbResetPassword", 344, 100, 75, 5, "Reset", sbResetPassword_Click);
+            DialogLayout.Button(sbOK, "sbOK", 263, 140, 75, 3, "OK", sbOK_Click);
+            DialogLayout.Button(sbCancel, "sbCancel", 344, 140, 75, 6, "Cancel", null);
+            DialogLayout.Dialog(this, "ChangePasswordView", "Change Password", 175, sbOK, sbCancel, lblExistingPassword, teExistingPassword,
+                lblNewPassword, teNewPassword, lblConfirmNewPassword, teConfirmNewPassword, lblResetCode, teResetCode, sbResetPassword, sbOK, sbCancel);
             ResumeLayout(false);
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -118,110 +117,21 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             sbOK = new SimpleButton();
             sbCancel = new SimpleButton();
             SuspendLayout();
-            // 
-            // lblIntermediary
-            // 
-            lblIntermediary.Location = new Point(12, 15);
-            lblIntermediary.Name = "lblIntermediary";
-            lblIntermediary.Size = new Size(90, 13);
-            lblIntermediary.Text = "Intermediary";
-            // 
-            // cbeIntermediary
-            // 
-            cbeIntermediary.Location = new Point(108, 12);
-            cbeIntermediary.Name = "cbeIntermediary";
+            DialogLayout.Label(lblIntermediary, "lblIntermediary", 12, 15, 90, "Intermediary");
+            DialogLayout.Edit(cbeIntermediary, "cbeIntermediary", 108, 12, 230, 0, false);
             cbeIntermediary.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
-            cbeIntermediary.Size = new Size(230, 20);
-            cbeIntermediary.TabIndex = 0;
             cbeIntermediary.SelectedIndexChanged += cbeIntermediary_SelectedIndexChanged;
-            // 
-            // sbNewIntermediary
-            // 
-            sbNewIntermediary.Location = new Point(344, 10);
-            sbNewIntermediary.Name = "sbNewIntermediary";
-            sbNewIntermediary.Size = new Size(75, 23);
-            sbNewIntermediary.TabIndex = 1;
-            sbNewIntermediary.Text = "New...";
-            sbNewIntermediary.Click += sbNewIntermediary_Click;
-            // 
-            // lblPassword
-            // 
-            lblPassword.Location = new Point(12, 41);
-            lblPassword.Name = "lblPassword";
-            lblPassword.Size = new Size(90, 13);
-            lblPassword.Text = "Password";
-            // 
-            // tePassword
-            // 
-            tePassword.Location = new Point(108, 38);
-            tePassword.Name = "tePassword";
-            tePassword.Properties.PasswordChar = '*';
-            tePassword.Size = new Size(230, 20);
-            tePassword.TabIndex = 2;
-            // 
-            // lblUserMode
-            // 
-            lblUserMode.Location = new Point(12, 67);
-            lblUserMode.Name = "lblUserMode";
-            lblUserMode.Size = new Size(90, 13);
-            lblUserMode.Text = "User Mode";
-            // 
-            // cbeUserMode
-            // 
-            cbeUserMode.Location = new Point(108, 64);
-            cbeUserMode.Name = "cbeUserMode";
+            DialogLayout.Button(sbNewIntermediary, "sbNewIntermediary", 344, 10, 75, 1, "New...", sbNewIntermediary_Click);
+            DialogLayout.Label(lblPassword, "lblPassword", 12, 41, 90, "Password");
+            DialogLayout.Edit(tePassword, "tePassword", 108, 38, 230, 2, true);
+            DialogLayout.Label(lblUserMode, "lblUserMode", 12, 67, 90, "User Mode");
+            DialogLayout.Edit(cbeUserMode, "cbeUserMode", 108, 64, 230, 3, false);
             cbeUserMode.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
-            cbeUserMode.Size = new Size(230, 20);
-            cbeUserMode.TabIndex = 3;
-            // 
-            // sbChangePassword
-            // 
-            sbChangePassword.Location = new Point(12, 100);
-            sbChangePassword.Name = "sbChangePassword";
-            sbChangePassword.Size = new Size(120, 23);
-            sbChangePassword.TabIndex = 4;
-            sbChangePassword.Text = "Change Password...";
-            sbChangePassword.Click += sbChangePassword_Click;
-            // 
-            // sbOK
-            // 
-            sbOK.Location = new Point(263, 100);
-            sbOK.Name = "sbOK";
-            sbOK.Size = new Size(75, 23);
-            sbOK.TabIndex = 5;
-            sbOK.Text = "OK";
-            sbOK.Click += sbOK_Click;
-            // 
-            // sbCancel
-            // 
-            sbCancel.DialogResult = DialogResult.Cancel;
-            sbCancel.Location = new Point(344, 100);
-            sbCancel.Name = "sbCancel";
-            sbCancel.Size = new Size(75, 23);
-            sbCancel.TabIndex = 6;
-            sbCancel.Text = "Cancel";
-            // 
-            // LogonView
-            // 
-            AcceptButton = sbOK;
-            CancelButton = sbCancel;
-            ClientSize = new Size(431, 135);
-            Controls.Add(lblIntermediary);
-            Controls.Add(cbeIntermediary);
-            Controls.Add(sbNewIntermediary);
-            Controls.Add(lblPassword);
-            Controls.Add(tePassword);
-            Controls.Add(lblUserMode);
-            Controls.Add(cbeUserMode);
-            Controls.Add(sbChangePassword);
-            Controls.Add(sbOK);
-            Controls.Add(sbCancel);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Name = "LogonView";
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Logon";
+            DialogLayout.Button(sbChangePassword, "sbChangePassword", 12, 100, 120, 4, "Change Password...", sbChangePassword_Click);
+            DialogLayout.Button(sbOK, "sbOK", 263, 100, 75, 5, "OK", sbOK_Click);
+            DialogLayout.Button(sbCancel, "sbCancel", 344, 100, 75, 6, "Cancel", null);
+            DialogLayout.Dialog(this, "LogonView", "Logon", 135, sbOK, sbCancel, lblIntermediary, cbeIntermediary, sbNewIntermediary,
+                lblPassword, tePassword, lblUserMode, cbeUserMode, sbChangePassword, sbOK, sbCancel);
             ResumeLayout(false);
         }
     }

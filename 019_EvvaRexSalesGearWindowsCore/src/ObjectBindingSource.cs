@@ -61,6 +61,15 @@ namespace EvvaRex.SalesGear.Windows.Core
 			}
 		}
 
+		public override PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+		{
+			// Mono binds a control to a source still in BeginInit at once (.NET waits for EndInit),
+			// before it makes the source's list: a Type source answers as the list EndInit makes.
+			if (!((ISupportInitializeNotification)this).IsInitialized && DataSource is System.Type && string.IsNullOrEmpty(DataMember))
+				return ListBindingHelper.GetListItemProperties(System.Activator.CreateInstance(typeof(BindingList<>).MakeGenericType((System.Type)DataSource)), listAccessors);
+			return base.GetItemProperties(listAccessors);
+		}
+
 		protected override void OnListChanged(ListChangedEventArgs e)
 		{
 			// Mono tells the chained sources of a new list while the position is still -1, and
