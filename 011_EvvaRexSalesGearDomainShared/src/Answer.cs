@@ -4,7 +4,7 @@ namespace EvvaRex.SalesGear.Domain.Shared
 	using EvvaRex.SalesGear.Reference.Shared;
 
 	[AllowParent]
-	public class Answer<TAnswer> : EntityCore
+	public class Answer<TAnswer> : Entity<System.Guid>
 	{
 		private string _elaboration;
 

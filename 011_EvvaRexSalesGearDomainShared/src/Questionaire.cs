@@ -11,7 +11,7 @@ namespace EvvaRex.SalesGear.Domain.Shared
 	using EvvaRex.SalesGear.Reference.Shared;
 
 	[AllowParent]
-	public abstract class Questionaire<TAnswer> : EntityCore
+	public abstract class Questionaire<TAnswer> : Entity<System.Guid>
 	{
 		private IEntityCollection<Answer<TAnswer>> _answers;
 

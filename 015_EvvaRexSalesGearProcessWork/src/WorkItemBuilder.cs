@@ -86,6 +86,9 @@ namespace EvvaRex.SalesGear.Process.Work
         {
             _workItem = _container.Resolve<WorkItem>();
             _workItem.Category = _category;
+            // A new item is a quotation, the state in which the native provider loads it again
+            // (WorkCommand.GetProvider).
+            _workItem.State = ItemStates.Quotation;
 
             _workItem.PrimaryIntermediary = Intermediary;
 

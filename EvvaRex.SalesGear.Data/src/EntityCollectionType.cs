@@ -97,7 +97,11 @@ namespace EvvaRex.SalesGear.Data
                 return;
 
             _bag = bag;
-            bag.Parent = _parent;
+            // A wrapped bag (an entity being saved) keeps the parent it has; one loaded takes ours.
+            if (_parent == null)
+                _parent = bag.Parent;
+            else
+                bag.Parent = _parent;
             bag.RaiseListChangedEvents = _raiseListChangedEvents;
             bag.CollectionChanged += (sender, e) =>
             {
@@ -129,7 +133,7 @@ namespace EvvaRex.SalesGear.Data
             set
             {
                 _parent = value;
-                if (_bag != null)
+                if (_bag != null && _bag.Parent != value)
                     _bag.Parent = value;
             }
         }

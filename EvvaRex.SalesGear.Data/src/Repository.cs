@@ -81,21 +81,12 @@ namespace EvvaRex.SalesGear.Data
         }
 
         /// <summary>
-        /// Written through a stateless session of its own, which leaves the associations alone.
+        /// Saves the entity with what its mapping cascades to (the parts it owns), never the shared
+        /// associations the mapping does not cascade to.
         /// </summary>
         public void SaveOnly(T entity, bool atomic)
         {
-            using (var session = SessionManager.SessionFactory.OpenStatelessSession())
-            {
-                var transaction = atomic ? session.BeginTransaction() : null;
-                var implementor = Session.GetSessionImplementation();
-                if (implementor.GetEntityPersister(null, entity).IsTransient(entity, implementor) ?? true)
-                    session.Insert(entity);
-                else
-                    session.Update(entity);
-                if (transaction != null)
-                    transaction.Commit();
-            }
+            Write(atomic, () => Session.SaveOrUpdate(entity));
         }
 
         public void SaveAll(IList<T> entities, bool atomic)

@@ -90,7 +90,7 @@ namespace WorkTests
         /// <summary>
         /// Exported with the program's build version (set by Work), deleted, and imported under a new number.
         /// </summary>
-        [Fact(Skip = "Importing merges the client, whose DailyActivities questionnaire (011: Questionaire and Answer are EntityCore, no Id) NHibernate can't merge; past it, Repository.SaveOnly's stateless insert meets the work item's DataBlob left transient")]
+        [Fact]
         public void WorkItemSavedToDiscIsLoadedBackUnderANewNumber()
         {
             _work.Works.SaveChanges(_workItem);

@@ -4,13 +4,21 @@ using System.IO;
 using System.Linq;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
+using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Main;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Process.Work;
+using EvvaRex.SalesGear.Reference.Resolver;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Main;
 using Unity;
+using Unity.Lifetime;
 using Xunit;
 
 namespace Work.Tests
@@ -118,6 +126,43 @@ namespace Work.Tests
                 finally
                 {
                     File.Delete(path);
+                }
+            }
+        }
+
+        // Work another intermediary saved is loaded under that intermediary: the one logged on is logged off and the
+        // file's intermediary logged on (the program's main presenter and windows), and the work opens in a tab.
+        [Fact]
+        public void LoadFromDiscLogsOnTheIntermediaryTheWorkBelongsTo()
+        {
+            using (var work = new Work())
+            {
+                var intermediaries = work.Container.Resolve<IIntermediaryService>();
+                var other = intermediaries.NewIntermediary();
+                other.Code = "4712";
+                other.Person = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>().New<EvvaRex.SalesGear.Domain.Party.Person>();
+                other.Person.Surname = "Dlamini";
+                other.SalesOffice = intermediaries.NewSalesOffice();
+                other.SalesOffice.Territory = Territories.SouthAfrica;
+                intermediaries.SaveChanges(other);
+                var item = (WorkItem)work.Container.Resolve<IWorkProvider>("Native").Create(work.Category("INV"), other, false).Create(null);
+                item.Description = "Imported";
+                item.VersionNumber = "5.2.1.0";
+                work.Messages.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fo");
+                WorkCommand.ExecuteHelper(() => new SaveAsFileWorkCommand(item, work.Messages.File), work.Container);
+                // The program's shell as 026 (ViewConfiguration, Configuration) and 042 (BootStrapInternal) register it.
+                ViewConfiguration.Configure(work.Container);
+                work.Container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
+                    .RegisterInstance<IMainView>(work.Container.Resolve<MainView>());
+                try
+                {
+                    Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadFromDiscCommand(work.Messages), work.Container).State);
+                    Assert.Equal(other.Id, work.Container.Resolve<IUIContext>().GetContext<Intermediary>().Id);
+                    Assert.Equal("Imported", work.Container.Resolve<IApplicationController>().TabController.FindPresenter<EditorPresenter>().Subject.WorkItem.Description);
+                }
+                finally
+                {
+                    File.Delete(work.Messages.File);
                 }
             }
         }
