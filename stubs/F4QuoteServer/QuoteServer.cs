@@ -35,8 +35,11 @@ namespace F4QuoteServer
         string Save();
     }
 
-    /// <summary>The quote server: one quote open at a time; saved quotes are kept by identifier.</summary>
-    public class QuoteServerClass : IQuoteServer
+    /// <summary>
+    /// The quote server: one quote open at a time; saved quotes are kept by identifier. It is also the session
+    /// (IFinalisorHelper) that the engine's risk contract exports into: the program names no members of it.
+    /// </summary>
+    public class QuoteServerClass : IQuoteServer, EvvaRex.SalesGear.Domain.Work.Advice.Interfaces.IFinalisorHelper
     {
         private static readonly Dictionary<Guid, QuoteData> _saved = new Dictionary<Guid, QuoteData>();
         private QuoteData _quoteData;

@@ -4,12 +4,21 @@ using System.Linq;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Data;
+using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Domain.Work.Advice;
 using EvvaRex.SalesGear.Domain.Work.Funds.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Interop.External;
+using EvvaRex.SalesGear.Interop.Main;
+using EvvaRex.SalesGear.Interop.Risk;
+using EvvaRex.SalesGear.Interop.Work;
+using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Windows.Core;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
 using F4QuoteServer;
 using Unity;
 using Unity.Lifetime;
@@ -86,6 +95,43 @@ namespace Engine.Tests
 
                 Assert.Equal(Guid.Empty, response.Result);
                 Assert.Equal(0, response.Messages.Length);
+            }
+        }
+
+        [Fact]
+        public void AGreenlightContractExportsThroughItsEngineContractIntoTheQuoteServer()
+        {
+            using (var fixture = new WorkReports.Tests.WorkItemFixture())
+            {
+                var workItem = NewWorkItem(fixture, true);
+                var container = fixture.Container;
+                container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
+                    .RegisterType<IMessagingService, MessagingService>(new ContainerControlledLifetimeManager())
+                    .RegisterInstance<IWaitingService>(new WaitingService(new RepositoryItemProgressBar(), new BarStaticItem(), new BarEditItem(), new RibbonControl()));
+                var uiContext = (UIContext)container.Resolve<IUIContext>();
+                uiContext.SetContext(workItem.PrimaryIntermediary);
+                uiContext.SetContext(UserModes._1);
+                uiContext.SetContext(UserRights.None);
+                var host = container.Resolve<HostInterop>();
+                container.RegisterInstance<IInteropHost>(host);
+                try
+                {
+                    workItem.AdviceCollection.Add(container.Resolve<AdviceItem>());
+                    var contract = container.Resolve<GreenlightContract>();
+                    ((EvvaRex.SalesGear.Domain.Work.Contracts.Contract)contract).Info = workItem.Contracts.Single().Info;
+                    Assert.NotNull(contract.Wrapper);
+                    var server = new QuoteServerClass();
+                    server.Logon(string.Empty, string.Empty);
+                    server.New();
+
+                    container.Resolve<ExportGreenlightToFinalisor>().Populate(workItem, contract, server);
+
+                    Assert.Equal("GLT_SA", server.QuoteData.WorkItemCategory);
+                }
+                finally
+                {
+                    host.PreDispose();
+                }
             }
         }
     }

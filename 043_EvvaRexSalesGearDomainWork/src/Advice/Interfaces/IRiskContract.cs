@@ -7,7 +7,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice.Interfaces
 	/// <summary>
 	/// The Guid attribute fixes the COM identity across the Hydra boundary, so it must not change.
 	/// </summary>
-	[Guid("AA384986-D2F3-4f91-B296-59A569D4EB99")]
+	[ComImport, Guid("AA384986-D2F3-4f91-B296-59A569D4EB99"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IRiskContract : IHYCrossPlatformInterface
 	{
 		bool ExportToFinalisor(IFinalisorHelper session);

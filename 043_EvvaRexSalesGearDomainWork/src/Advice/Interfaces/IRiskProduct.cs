@@ -7,7 +7,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice.Interfaces
 	/// <summary>
 	/// The Guid attribute fixes the COM identity for Hydra interop.
 	/// </summary>
-	[Guid("C800D4FA-60D2-4521-9D6B-493A0C77BD3A")]
+	[ComImport, Guid("C800D4FA-60D2-4521-9D6B-493A0C77BD3A"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IRiskProduct : IHYCrossPlatformInterface
 	{
 		void ResetRules();
