@@ -23,7 +23,8 @@
  *                amount, and a contract calculates when it has a selected product and all of them are
  *                valid. The stand-in has no rating tables: it computes no premium (it keeps the one the
  *                host gives), and members that need the tables (ages, ratings) or hand back a SAFEARRAY
- *                (the Allowed... lists, Products; Mono marshals SAFEARRAYs only with its MS COM provider)
+ *                (the Allowed... lists, Products: Mono 6.8 marshals an array-typed COM result, as 043
+ *                declares them, as a plain C array and gives null, with or without its MS COM provider)
  *                answer E_NOTIMPL, as do the report data and ResetRules.
  * Exports used by 057 (legacy data migration): Decompress inflates a zlib stream into the buffer,
  * UpgradeHistory and OpenFinalisor have nothing to do here (no legacy history, no Finalisor window).
