@@ -149,21 +149,34 @@ namespace EvvaRex.SalesGear.Data
 
         /// <summary>
         /// Runs the container's injection (InjectionMethod Initialise) on each entity the session
-        /// loads, before its properties are filled; its rules wait, as while it is read from Json
-        /// (Loading), until it is loaded (RulesAfterLoad), for its children get their parent last.
+        /// creates, whether loaded or a merge's copy of a new one, before its properties are filled;
+        /// a loaded one's rules wait, as while it is read from Json (Loading), until it is loaded
+        /// (RulesAfterLoad), for its children get their parent last.
         /// </summary>
         private class UnityInterceptor : EmptyInterceptor
         {
             private readonly IUnityContainer _iocContainer;
+            private ISession _session;
 
             public UnityInterceptor(IUnityContainer iocContainer)
             {
                 _iocContainer = iocContainer;
             }
 
+            public override void SetSession(ISession session)
+            {
+                _session = session;
+            }
+
+            public override object Instantiate(string clazz, object id)
+            {
+                var entity = _session.SessionFactory.GetClassMetadata(clazz).Instantiate(id);
+                _iocContainer.BuildUp(entity.GetType(), entity);
+                return entity;
+            }
+
             public override bool OnLoad(object entity, object id, object[] state, string[] propertyNames, NHibernate.Type.IType[] types)
             {
-                _iocContainer.BuildUp(entity.GetType(), entity);
                 var core = entity as EntityCore;
                 if (core != null)
                     core.Loading(new StreamingContext());

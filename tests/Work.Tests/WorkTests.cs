@@ -130,8 +130,9 @@ namespace Work.Tests
             }
         }
 
-        // Work another intermediary saved is loaded under that intermediary: the one logged on is logged off and the
-        // file's intermediary logged on (the program's main presenter and windows), and the work opens in a tab.
+        // Work an intermediary not known here saved is loaded under that intermediary: it is saved here with its person,
+        // the one logged on is logged off and the file's intermediary logged on (the program's main presenter and
+        // windows), and the work opens in a tab.
         [Fact]
         public void LoadFromDiscLogsOnTheIntermediaryTheWorkBelongsTo()
         {
@@ -144,7 +145,6 @@ namespace Work.Tests
                 other.Person.Surname = "Dlamini";
                 other.SalesOffice = intermediaries.NewSalesOffice();
                 other.SalesOffice.Territory = Territories.SouthAfrica;
-                intermediaries.SaveChanges(other);
                 var item = (WorkItem)work.Container.Resolve<IWorkProvider>("Native").Create(work.Category("INV"), other, false).Create(null);
                 item.Description = "Imported";
                 item.VersionNumber = "5.2.1.0";
@@ -157,7 +157,9 @@ namespace Work.Tests
                 try
                 {
                     Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadFromDiscCommand(work.Messages), work.Container).State);
-                    Assert.Equal(other.Id, work.Container.Resolve<IUIContext>().GetContext<Intermediary>().Id);
+                    var saved = intermediaries.GetByCode(other.Code);
+                    Assert.Equal("Dlamini", saved.Person.Surname);
+                    Assert.Equal(saved.Id, work.Container.Resolve<IUIContext>().GetContext<Intermediary>().Id);
                     Assert.Equal("Imported", work.Container.Resolve<IApplicationController>().TabController.FindPresenter<EditorPresenter>().Subject.WorkItem.Description);
                 }
                 finally
