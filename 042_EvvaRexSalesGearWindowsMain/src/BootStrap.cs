@@ -189,7 +189,10 @@ namespace EvvaRex.SalesGear.Windows.Main
 				}
 				finally
 				{
-					AppDomain.Unload(domain);
+					// Under Mono an unloaded domain leaves the runtime broken: the next resolve in
+					// Configure crashes (SIGSEGV). There the domain stays loaded.
+					if (Type.GetType("Mono.Runtime") == null)
+						AppDomain.Unload(domain);
 				}
 			}
 

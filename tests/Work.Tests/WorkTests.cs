@@ -153,7 +153,9 @@ namespace Work.Tests
                 // The program's shell as 026 (ViewConfiguration, Configuration) and 042 (BootStrapInternal) register it.
                 ViewConfiguration.Configure(work.Container);
                 work.Container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
-                    .RegisterInstance<IMainView>(work.Container.Resolve<MainView>());
+                    .RegisterInstance<IMainView>(work.Container.Resolve<MainView>())
+                    .RegisterType<IMessagePresenter, MessagePresenter>(new ContainerControlledLifetimeManager());
+                work.Container.Resolve<IApplicationController>().TabController.MessagePresenter = work.Container.Resolve<IMessagePresenter>();
                 try
                 {
                     Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadFromDiscCommand(work.Messages), work.Container).State);

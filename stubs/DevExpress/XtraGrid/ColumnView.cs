@@ -620,7 +620,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn FocusedColumn
         {
-            get { return _focusedColumn; }
+            get { return _focusedColumn ?? Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).FirstOrDefault(); }
             set
             {
                 if (_focusedColumn == value) return;

@@ -89,7 +89,7 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { if (value != null && base.TabPages.Contains(value)) SelectedTab = value; }
+            set { if (value != null && base.TabPages.Contains(value)) { SelectedTab = value; if (!IsHandleCreated) OnSelectedIndexChanged(EventArgs.Empty); } }
         }
 
         public int SelectedTabPageIndex
@@ -110,6 +110,8 @@ namespace DevExpress.XtraTab
             if (selected != null && visible.Contains(selected)) SelectedTab = selected;
             ResumeLayout();
             PlaceClose();
+            // Without a handle WinForms raises no selection change; the control raises it all the same.
+            if (!IsHandleCreated) OnSelectedIndexChanged(EventArgs.Empty);
         }
 
         private void PlaceClose()

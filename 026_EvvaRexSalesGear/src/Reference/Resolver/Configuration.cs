@@ -82,16 +82,20 @@ namespace EvvaRex.SalesGear.Reference.Resolver
 				.RegisterType<IMessagingService, MessagingService>(new ContainerControlledLifetimeManager())
 				.RegisterType<IDateTimeService, DateTimeService>(new ContainerControlledLifetimeManager())
 				.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
-				.RegisterType<IInteropHost, HostInterop>(new ContainerControlledLifetimeManager())
-				.RegisterType<IInteropDriver, HostInterop>(new ContainerControlledLifetimeManager())
-				.RegisterType<IPreDisposable, HostInterop>(new ContainerControlledLifetimeManager())
+				// A mapping without a lifetime resolves its type's registration, so each contract here
+				// and the classes that take HostInterop or UIContext itself share the one instance.
+				.RegisterType<HostInterop>(new ContainerControlledLifetimeManager())
+				.RegisterType<IInteropHost, HostInterop>()
+				.RegisterType<IInteropDriver, HostInterop>()
+				.RegisterType<IPreDisposable, HostInterop>()
 
                 .RegisterType<IWorkProvider, EvvaRex.SalesGear.Interop.Work.WorkProvider>("Interop", new ContainerControlledLifetimeManager())
                 .RegisterType<IWorkProvider, EvvaRex.SalesGear.Presentation.Work.WorkProvider>("Native", new ContainerControlledLifetimeManager())
 
 				.RegisterType<SessionManager>(new ContainerControlledLifetimeManager())
 				
-                .RegisterType<IUIContext, UIContext>(new ContainerControlledLifetimeManager())
+                .RegisterType<UIContext>(new ContainerControlledLifetimeManager())
+                .RegisterType<IUIContext, UIContext>()
 				
 				// Plugins
 				.RegisterType<IPluginService, XPlanAPIPluginService>(new ContainerControlledLifetimeManager())

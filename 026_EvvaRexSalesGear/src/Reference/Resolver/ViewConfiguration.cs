@@ -54,13 +54,13 @@ namespace EvvaRex.SalesGear.Reference.Resolver
         {
             #region Presenters
 
-            // Both presenter contracts map to MainPresenter with a container-controlled lifetime,
-            // so the container holds each instance it builds and disposes it with the container.
-            // Keep the lifetime manager on both lines. Dropping it from one would make that
-            // contract build a fresh MainPresenter on every resolve.
+            // MainPresenter has a container-controlled lifetime and both presenter contracts map to
+            // it, so the start and every contract share the one instance, which the container
+            // disposes with itself.
             iocContainer
-                .RegisterType<IMainPresenter, MainPresenter>(new ContainerControlledLifetimeManager())
-                .RegisterType<ILoginAndLogoutPresenter, MainPresenter>(new ContainerControlledLifetimeManager())
+                .RegisterType<MainPresenter>(new ContainerControlledLifetimeManager())
+                .RegisterType<IMainPresenter, MainPresenter>()
+                .RegisterType<ILoginAndLogoutPresenter, MainPresenter>()
                 ;
 
             #endregion

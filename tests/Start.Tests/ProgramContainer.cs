@@ -1,0 +1,59 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using EvvaRex.SalesGear.Core.Data;
+using EvvaRex.SalesGear.Data.Upgrade;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Main;
+using EvvaRex.SalesGear.Reference.Resolver;
+using EvvaRex.SalesGear.Windows.Main;
+using EvvaRex.SqlServerStandin;
+using Unity;
+using Unity.Lifetime;
+
+namespace Start.Tests
+{
+    /// <summary>
+    /// The program's real container, built as BootStrapInternal (042) builds it, on a user database
+    /// the upgrade makes in a folder of its own, against the SQL Server stand-in on the given port.
+    /// </summary>
+    public sealed class ProgramContainer : IDisposable
+    {
+        /// <summary>
+        /// The version FrontOffice.exe.config gives the program.
+        /// </summary>
+        private const long ProgramVersion = 201601121655;
+
+        private readonly System.Net.Sockets.TcpListener _server;
+        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+        public ProgramContainer(int port)
+        {
+            _server = Program.Start(port);
+            Directory.CreateDirectory(_dataPath);
+            new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
+            ReferenceObjectHelper.IocContainer = Container;
+            Configuration.Configure(Container);
+            Container.RegisterInstance("ApplicationName", "Front Office");
+            Container.RegisterType<IMessagePresenter, MessagePresenter>(new ContainerControlledLifetimeManager());
+            var mainView = Container.Resolve<MainView>();
+            Container.RegisterInstance<IMainView>(mainView);
+            Container.RegisterInstance("DefaultIcon", mainView.Icon);
+            Main = Container.Resolve<MainPresenter>();
+            // What PostActivate sets before the expiry check.
+            Container.Resolve<IApplicationController>().TabController.MessagePresenter = Container.Resolve<IMessagePresenter>();
+        }
+
+        public IUnityContainer Container { get; } = new UnityContainer();
+
+        public MainPresenter Main { get; }
+
+        public void Dispose()
+        {
+            Container.Dispose();
+            SqlConnection.ClearAllPools();
+            _server.Stop();
+            Directory.Delete(_dataPath, true);
+        }
+    }
+}
