@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Domain.Intermediary;
@@ -67,12 +68,13 @@ namespace Start.Tests
                 builder.AddParty(client);
                 var quote = builder.Create(null);
                 quote.Description = "Retirement top-up";
-                container.Resolve<IWorkService>().SaveChanges(quote);
+                WorkCommand.ExecuteHelper(() => new SaveWorkCommand(quote), container);
 
                 Assert.True(program.Main.Login(adviser));
 
                 Assert.Contains(client.Id, Listed(container.Resolve<PartyListPresenter>().View).Cast<PartyCore>().Select(p => p.Id));
-                Assert.Equal("Retirement top-up", Listed(container.Resolve<CategoryWorkPresenter>().WorkListPresenter.View).Cast<BaseWorkItem>().Single().Description);
+                var myWork = All((Control)container.Resolve<CategoryWorkPresenter>().WorkListPresenter.View).OfType<GridControl>().First();
+                Assert.Equal("Retirement top-up", ((BaseWorkItem)((ColumnView)myWork.MainView).GetRow(0)).Description);
                 Assert.Equal(adviser.Id, Listed(container.Resolve<IntermediaryListPresenter>().View).Cast<Intermediary>().Single().Id);
             }
         }
