@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Sparse;
 using EvvaRex.SalesGear.Domain.Party;
@@ -9,13 +10,19 @@ using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Domain.RiskAdvice;
 using EvvaRex.SalesGear.Domain.RiskAdvice.Info;
 using EvvaRex.SalesGear.Domain.Work.Advice;
+using EvvaRex.SalesGear.Domain.Work.Advice.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles;
+using EvvaRex.SalesGear.Domain.Work.Roles.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.RiskAdvice;
+using EvvaRex.SalesGear.Presentation.Work.Advice;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Party;
 using EvvaRex.SalesGear.Windows.RiskAdvice;
+using EvvaRex.SalesGear.Windows.Work.Advice;
 using Unity;
 using Unity.Lifetime;
 using Xunit;
@@ -24,7 +31,7 @@ namespace RiskScreens.Tests
 {
     /// <summary>
     /// A key-person need of a work item's risk advice (the business being its advice client), with two business owners
-    /// and one owner's child as the work item's parties, shown in the participant screen through its presenter as the
+    /// and one owner's child as the work item's parties, shown in the risk advice screens through their presenters as the
     /// program (026) wires them. The advice reference data has no mapping yet: the need info is filled here.
     /// </summary>
     public sealed class ParticipantScreenTests : IDisposable
@@ -45,7 +52,13 @@ namespace RiskScreens.Tests
                     new DevExpress.XtraBars.BarStaticItem(), new DevExpress.XtraBars.BarEditItem(), ribbon))
                 .RegisterInstance("Controls.Ribbon", ribbon)
                 .RegisterInstance("Sites.MainForm", _mainForm)
-                .RegisterType<IParticipantView, ParticipantView>();
+                .RegisterType<IParticipantView, ParticipantView>()
+                .RegisterType<IAdviceItemView, AdviceItemView>()
+                .RegisterType<ILandingView, LandingView>()
+                .RegisterType<IBuySellValuationView, BuySellValuationView>()
+                .RegisterType<IBusinessValuationView, BusinessValuationView>()
+                .RegisterType<ILoanView, LoanView>()
+                .RegisterType<Need, BuySellNeed>("BuyAndSell");
 
             var info = new RiskNeedInfo();
             Set(info, "ParticipantMinAge", 18);
@@ -68,7 +81,7 @@ namespace RiskScreens.Tests
             // The key person need takes the advice client, its first role, as the business.
             var business = _domain.Parties.New<Institution>();
             business.LegalName = "Venter Holdings";
-            advice.Roles.Add(new Role { Party = business });
+            advice.Roles.Add(new AdviceRole { Info = new RoleInfo { Type = RoleType.AdviceClient }, Party = business });
             _need.AddParticipant(workItem.Parties[0]);
             _need.AddParticipant(workItem.Parties[1]);
             _mainForm.Show();
@@ -82,6 +95,11 @@ namespace RiskScreens.Tests
         private static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static ExGridView Grid(Control parent, string name)
+        {
+            return (ExGridView)All(parent).OfType<ExGridControl>().Single(c => c.Name == name).MainView;
         }
 
         private Person Person(string name, int born, Title title)
@@ -117,6 +135,79 @@ namespace RiskScreens.Tests
             Assert.Contains("Miss C Venter", _shown.Single());
             Assert.Equal(2, _need.Participants.Count);
             Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mr B" }, ticked());
+        }
+
+        [Fact]
+        public void TheLandingPageOffersTheWorkItemsPartiesAndTheAllowedNeedsAndTickingANeedAddsIt()
+        {
+            var advice = _need.GetParent<AdviceItem>();
+            var business = advice.Roles[0].Party;
+            advice.GetParent<WorkItem>().Parties.Add(business);
+            Set(_need.Info, "Description", "Key person");
+            var buySell = new RiskNeedInfo { InfoType = "BuyAndSell" };
+            Set(buySell, "Description", "Buy and sell");
+            Set(buySell, "RequireBusinessValuation", true);
+            Set(buySell, "AllowedRecommendations", new HashSet<RecommendationInfo>());
+            advice.Info = new AdviceItemInfo();
+            Set(advice.Info, "AllowedNeeds", new HashSet<NeedInfo> { _need.Info, buySell });
+
+            var presenter = _domain.Container.Resolve<IApplicationController>()
+                .Run<AdviceItemPresenter, AdviceItem>(advice, RibbonMode.None);
+            _mainForm.Controls.Add((Control)presenter.View);
+            var landing = All((Control)presenter.View).OfType<LandingView>().Single();
+            Func<string, IEnumerable<string>> ticked = grid => Enumerable.Range(0, Grid(landing, grid).DataRowCount)
+                .Select(i => (dynamic)Grid(landing, grid).GetRow(i)).Select(row => (string)((row.Selected ? "[x] " : "[ ] ") + row.Description));
+
+            Assert.Equal(new[] { "[ ] Venter, Mrs A", "[ ] Venter, Mr B", "[ ] Venter, Miss C", "[x] Venter Holdings" }, ticked("grdRoles"));
+            Assert.Equal(new[] { "[x] Key person", "[ ] Buy and sell" }, ticked("grdNeeds"));
+
+            // Ticking a need adds it to the advice item; buy and sell asks for the business's valuation. (The tick column
+            // is bound to the entry's Selected, as the library binds a column whose field the rows have; the grid
+            // stand-in takes its UnboundType for unbound, so the tick is written to the row as the grid writes it.)
+            ((SparseEntry<Need, NeedInfo>)Grid(landing, "grdNeeds").GetRow(1)).Selected = true;
+            Assert.IsType<BuySellNeed>(advice.Needs.Last());
+            Assert.True(((AdviceRole)advice.Roles[0]).RequireValuation);
+            Assert.Equal(new[] { "[x] Key person", "[x] Buy and sell" }, ticked("grdNeeds"));
+        }
+
+        [Fact]
+        public void AValuationPageShowsTheAdviceClientsBusinessAndALoanEnteredOnItsPageFeedsTheNeedsCover()
+        {
+            var advice = _need.GetParent<AdviceItem>();
+            var business = advice.Roles[0].Party;
+            business.Valuation.OwnValuation = 2500000;
+            var controller = _domain.Container.Resolve<IApplicationController>();
+            var buySell = _domain.Container.Resolve<BuySellNeed>();
+            ((Need)buySell).Info = new RiskNeedInfo { InfoType = "BuyAndSell" };
+            advice.Needs.Add(buySell);
+
+            var valuation = (Control)controller.Run<BuySellValuationPresenter, BuySellNeed>(buySell, RibbonMode.None).View;
+            _mainForm.Controls.Add(valuation);
+            Assert.Same(business, All(valuation).OfType<ButtonEdit>().Single(c => c.Name == "beBusinessEntity").EditValue);
+            Assert.Equal(2500000m, All(valuation).OfType<TextEdit>().Single(c => c.Name == "edtOwnValuation").EditValue);
+
+            // A loan of a business contingency need: the need's participants stand surety, under the need's captions.
+            var info = new RiskNeedInfo { InfoType = "BusinessContingency" };
+            Set(info, "ParticipantMaxAge", 65);
+            Set(info, "ParticipantDescription", "Surety");
+            var contingency = _domain.Container.Resolve<BusinessContingencyNeed>();
+            ((Need)contingency).Info = info;
+            advice.Needs.Add(contingency);
+            contingency.Conforming = false;
+            contingency.CoverStyle = CoverStylePreferences.WholeLife;
+            contingency.AddParticipant(_need.Participants[0].Party);
+            var loan = contingency.AddLoanItem();
+
+            var loanView = (Control)controller.Run<LoanPresenter, Loan>(loan, RibbonMode.None).View;
+            _mainForm.Controls.Add(loanView);
+            var sureties = Grid(loanView, "exLoan");
+            Assert.Equal("Surety", sureties.Columns["Party"].Caption);
+            Assert.Equal(1, sureties.DataRowCount);
+            var amount = All(loanView).OfType<TextEdit>().Single(c => c.Name == "edtLoanAmount");
+            amount.EditValue = 1000000m;
+            amount.DataBindings[0].WriteValue();
+            sureties.SetRowCellValue(0, "Percentage", 50m);
+            Assert.Equal(500000m, RequiredCoverLoan.CalcLoanDeathCover(contingency, loan, loan.Sureties[0], false));
         }
 
         public void Dispose()
