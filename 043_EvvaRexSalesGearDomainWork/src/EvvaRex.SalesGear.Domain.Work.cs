@@ -206,19 +206,20 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
             Id = Guid.Empty;
         }
 
+        // The collections are made on the first read of their property, so the methods below go through it.
         public virtual void ClearReports()
         {
-            _reports.Clear();
+            Reports.Clear();
         }
 
         public virtual void ClearParties()
         {
-            _parties.Clear();
+            Parties.Clear();
         }
 
         public virtual void ClearIntermediaries()
         {
-            _intermediaries.Clear();
+            Intermediaries.Clear();
         }
 
         public virtual void AddReport(string description, ReportType type, string data)
@@ -230,7 +231,7 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
                                  Data = {AsString = data}
                              };
 
-            _reports.Add(report);
+            Reports.Add(report);
         }
 
         /// <summary>
@@ -239,7 +240,7 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
         /// </summary>
         public virtual void AddParty(PartyCore party)
         {
-            if (_parties.IndexOf(party) < 0)
+            if (Parties.IndexOf(party) < 0)
                 _parties.Add(party);
         }
 
@@ -249,7 +250,7 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
         /// </summary>
         public virtual void AddIntermediary(Intermediary.Intermediary intermediary)
         {
-            if (_intermediaries.IndexOf(intermediary) < 0)
+            if (Intermediaries.IndexOf(intermediary) < 0)
                 _intermediaries.Add(intermediary);
         }
 
