@@ -307,7 +307,10 @@ namespace EvvaRex.SalesGear.Domain.Work
 
             var intRepo = _iocContainer.Resolve<IRepository<Intermediary.Intermediary, Guid>>();
 
-            copy.PrimaryIntermediary = intRepo.Merge(copy.PrimaryIntermediary);
+            // The merged intermediary equals the copy's by Id, so the reference is cleared first for it to be replaced.
+            var merged = intRepo.Merge(copy.PrimaryIntermediary);
+            copy.PrimaryIntermediary = null;
+            copy.PrimaryIntermediary = merged;
             intRepo.Save(copy.PrimaryIntermediary, true);
             copy.PrimaryIntermediary = intRepo.GetById(copy.PrimaryIntermediary.Id);
 
@@ -316,8 +319,8 @@ namespace EvvaRex.SalesGear.Domain.Work
 
             foreach (PartyCore party in copy.Parties)
             {
-                partyRepo.Merge(party);
-                partyRepo.Save(party, true);
+                // The copy's party is detached: the merged one is saved, as on loading from disc.
+                partyRepo.Save(partyRepo.Merge(party), true);
             }
 
             // Ids are cleared only after the intermediary and parties have been merged and saved.

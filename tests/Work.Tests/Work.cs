@@ -6,13 +6,18 @@ using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Data;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
+using EvvaRex.SalesGear.Presentation.Main;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Process.Work;
+using EvvaRex.SalesGear.Reference.Resolver;
 using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Main;
 using Unity;
 using Unity.Lifetime;
 using Intermediary = EvvaRex.SalesGear.Domain.Intermediary.Intermediary;
@@ -83,6 +88,35 @@ namespace Work.Tests
         public CategoryInfo Category(string id)
         {
             return Container.Resolve<IRepository<CategoryInfo, string>>().GetById(id);
+        }
+
+        /// <summary>
+        /// A new quotation of the category INV for the intermediary, stamped with the program's version as the
+        /// new-work wizard stamps it.
+        /// </summary>
+        public WorkItem NewItem(string description)
+        {
+            var item = (WorkItem)Container.Resolve<IWorkProvider>("Native").Create(Category("INV"), Intermediary, false).Create(DateTime.Today);
+            item.Description = description;
+            item.VersionNumber = "5.2.1.0";
+            return item;
+        }
+
+        /// <summary>
+        /// The program's shell as 026 (ViewConfiguration, Configuration) and 042 (BootStrapInternal) register it: the
+        /// main window, in whose tabs the editor opens.
+        /// </summary>
+        public IApplicationController Shell()
+        {
+            ViewConfiguration.Configure(Container);
+            Container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
+                .RegisterInstance<IMainView>(Container.Resolve<MainView>())
+                .RegisterType<IMessagePresenter, MessagePresenter>(new ContainerControlledLifetimeManager());
+            // The main presenter hands the main window's tabs and ribbon to the controller.
+            Container.Resolve<IMainPresenter>();
+            var shell = Container.Resolve<IApplicationController>();
+            shell.TabController.MessagePresenter = Container.Resolve<IMessagePresenter>();
+            return shell;
         }
 
         private void Product(int id, string code, string name)

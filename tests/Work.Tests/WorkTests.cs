@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EvvaRex.SalesGear.Core;
@@ -10,15 +9,10 @@ using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Main;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Process.Work;
-using EvvaRex.SalesGear.Reference.Resolver;
 using EvvaRex.SalesGear.Reference.Shared;
-using EvvaRex.SalesGear.Windows.Core;
-using EvvaRex.SalesGear.Windows.Main;
 using Unity;
-using Unity.Lifetime;
 using Xunit;
 
 namespace Work.Tests
@@ -150,24 +144,113 @@ namespace Work.Tests
                 item.VersionNumber = "5.2.1.0";
                 work.Messages.File = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fo");
                 WorkCommand.ExecuteHelper(() => new SaveAsFileWorkCommand(item, work.Messages.File), work.Container);
-                // The program's shell as 026 (ViewConfiguration, Configuration) and 042 (BootStrapInternal) register it.
-                ViewConfiguration.Configure(work.Container);
-                work.Container.RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
-                    .RegisterInstance<IMainView>(work.Container.Resolve<MainView>())
-                    .RegisterType<IMessagePresenter, MessagePresenter>(new ContainerControlledLifetimeManager());
-                work.Container.Resolve<IApplicationController>().TabController.MessagePresenter = work.Container.Resolve<IMessagePresenter>();
+                var shell = work.Shell();
                 try
                 {
                     Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadFromDiscCommand(work.Messages), work.Container).State);
                     var saved = intermediaries.GetByCode(other.Code);
                     Assert.Equal("Dlamini", saved.Person.Surname);
                     Assert.Equal(saved.Id, work.Container.Resolve<IUIContext>().GetContext<Intermediary>().Id);
-                    Assert.Equal("Imported", work.Container.Resolve<IApplicationController>().TabController.FindPresenter<EditorPresenter>().Subject.WorkItem.Description);
+                    Assert.Equal("Imported", shell.TabController.FindPresenter<EditorPresenter>().Subject.WorkItem.Description);
                 }
                 finally
                 {
                     File.Delete(work.Messages.File);
                 }
+            }
+        }
+
+        // A new quotation stays open (its wizard's editor) until closed and cannot be loaded a second time; once
+        // closed, loading opens it in an editor tab.
+        [Fact]
+        public void LoadWorkOpensASavedItemInAnEditorTabOnceItIsClosed()
+        {
+            using (var work = new Work())
+            {
+                var shell = work.Shell();
+                var item = work.NewItem("Retirement");
+                WorkCommand.ExecuteHelper(() => new SaveWorkCommand(item), work.Container);
+
+                Assert.Equal(Status.Error, WorkCommand.ExecuteHelper(() => new LoadWorkCommand(item.Id), work.Container).State);
+                Assert.Equal("'" + item + "' is already open.", work.Messages.Shown.Last());
+                Assert.Null(shell.TabController.FindPresenter<EditorPresenter>());
+
+                item.Close();
+                Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadWorkCommand(item.Id), work.Container).State);
+                Assert.Same(item, shell.TabController.FindPresenter<EditorPresenter>().Subject.WorkItem);
+            }
+        }
+
+        // The editor's Save (Accept, as the ribbon's Save runs it) stores the changes made in the open item.
+        [Fact]
+        public void EditorSaveStoresTheChangesOfTheOpenItem()
+        {
+            using (var work = new Work())
+            {
+                var shell = work.Shell();
+                var item = work.NewItem("Retirement");
+                WorkCommand.ExecuteHelper(() => new SaveWorkCommand(item), work.Container);
+                item.Close();
+                WorkCommand.ExecuteHelper(() => new LoadWorkCommand(item), work.Container);
+                var editor = shell.TabController.FindPresenter<EditorPresenter>();
+
+                item.Description = "Education";
+                Assert.True(editor.Accept());
+                work.Service.Refresh(item);
+                Assert.Equal("Education", item.Description);
+            }
+        }
+
+        // E-mail from the editor saves the item, then hands the mail program (SendMail.exe's stand-in, which leaves
+        // each mail in a folder under Mail beside it) the item's file as an attachment, and removes its temporary copy.
+        [Fact]
+        public void EMailSavesTheItemAndSendsItsFile()
+        {
+            using (var work = new Work())
+            {
+                var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
+                Directory.CreateDirectory(mail);
+                var before = Directory.GetDirectories(mail);
+                var item = work.NewItem("Retirement");
+
+                new EditorController(work.Container, null, null) { WorkItem = item }.Save(SaveOption.EMail);
+                var sent = Directory.GetDirectories(mail).Except(before).Single();
+                try
+                {
+                    Assert.Single(work.Service.GetAllByIntermediary(work.Intermediary));
+                    Assert.Contains("Attachment: Retirement.fo", File.ReadAllText(Path.Combine(sent, "message.txt")));
+                    Assert.Contains("\"Retirement\"", File.ReadAllText(Path.Combine(sent, "Retirement.fo")));
+                    Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Retirement.fo")));
+                }
+                finally
+                {
+                    Directory.Delete(sent, true);
+                }
+            }
+        }
+
+        // Save as new item keeps the original and saves a copy, with its client, under the next work number; the copy
+        // opens in the editor.
+        [Fact]
+        public void SaveNewWorkKeepsTheOriginalAndOpensACopyUnderANewNumber()
+        {
+            using (var work = new Work())
+            {
+                var shell = work.Shell();
+                work.Container.Resolve<CategoryWorkPresenter>().Activate();
+                var item = work.NewItem("Retirement");
+                var parties = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>();
+                var client = parties.New<EvvaRex.SalesGear.Domain.Party.Person>();
+                client.Surname = "Nkosi";
+                parties.SaveChanges(client);
+                item.AddParty(client);
+                WorkCommand.ExecuteHelper(() => new SaveWorkCommand(item), work.Container);
+
+                Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new SaveNewWorkCommand(item), work.Container).State);
+                var copy = shell.TabController.FindPresenter<EditorPresenter>().Subject.WorkItem;
+                Assert.NotEqual(item.Id, copy.Id);
+                Assert.Equal(new object[] { "Retirement", client.Id }, new object[] { copy.Description, copy.Parties.Single().Id });
+                Assert.Equal(new[] { item.WorkNumber, item.WorkNumber + 1 }, work.Service.GetAllByIntermediary(work.Intermediary).Select(w => w.WorkNumber).OrderBy(n => n));
             }
         }
     }
