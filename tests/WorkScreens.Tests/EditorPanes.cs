@@ -210,29 +210,6 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 20: on a withdrawal from voluntary money the adviser chooses an amount per payment or a share of
-        // each fund; choosing the amount shows the funds' amount column in place of their percentages.
-        // A withdrawal's minimum amount is worked out from the product's "Payment" type agreement
-        // (Withdrawal.CalcMinAmount, CalcWrapper.CalcNettInvestment), which the program's reference data has none of.
-        [Fact(Skip = "The program's reference data has no agreement of type Payment, which a withdrawal's defaults need (NullReferenceException in CalcWrapper.CalcNettInvestment).")]
-        public void WithdrawalShowsFundAmountsWhenAnAmountIsWithdrawn()
-        {
-            using (var quote = new Quote("INSERT INTO WithdrawalInfo (Id, ClassType, Type, Description, DomainNameEnglish, ErrMsgTxtEnglish, DefaultIncluded, DefaultFrequency, DefaultCMA, MinPerc, MaxPerc, PercentageDecimals, AmountDecimals, FundSplitDecimals, FundAmountDecimals, AllowFundAmountAllocation, FundDefaultIncluded, DefaultWithdrawalDateStrategy, MinWithdrawalDateStrategy, MaxWithdrawalDateStrategy, StateJointLife, StateSafeIncome, StateFundAllocationType) VALUES (101, 'Investment', 0, 'Regular withdrawal', 'Regular withdrawal', 'regular withdrawal', 1, 1, 0, 0, 20, 2, 2, 2, 2, 1, 1, 'Default', 'Default', 'Default', 0, 0, 0)",
-                "INSERT INTO ProductInfoWithdrawal (ProductInfoId, WithdrawalInfoId) VALUES (101, 101)"))
-            {
-                quote.Product.SourceOfMoney = SourceOfMonies.Voluntary;
-                var withdrawal = (InvestmentWithdrawal)quote.Product.Withdrawals.Single();
-                var pane = quote.Run<InvestmentWithdrawalPresenter, InvestmentWithdrawal>(withdrawal);
-                var choices = Quote.Find<RadioGroup>(pane.View, "rgFundAllocationType").Properties.Items.Cast<RadioGroupItem>().Select(i => i.Value);
-                Assert.Equal(new object[] { AllocationTypes.AmountPerFrequency, AllocationTypes.PercentageOfFund }, choices);
-
-                withdrawal.AllocationType = AllocationTypes.AmountPerFrequency;
-                var columns = ((GridView)Quote.All((Control)pane.View).OfType<GridControl>().Single().MainView).Columns;
-                Assert.True(columns["colAmount"].Visible);
-                Assert.False(columns["colSplit"].Visible);
-            }
-        }
-
         // Job 21: the Galaxy fee pane shows the lump sum's initial fee and its annual fee with the distribution fee
         // as one trail total, kept up to date as the annual fee is changed.
         [Fact]

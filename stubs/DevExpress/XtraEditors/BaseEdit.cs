@@ -114,7 +114,8 @@ namespace DevExpress.XtraEditors
         /// <summary>Sets the value; a user change may be refused by EditValueChanging handlers.</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
-            if (Equals(value, _editValue)) return true;
+            // An empty value is empty whether null or DBNull (a binding gives DBNull for null).
+            if (Equals(value, _editValue) || (value == null || value is DBNull) && (_editValue == null || _editValue is DBNull)) return true;
             if (byUser)
             {
                 var args = new ChangingEventArgs(_editValue, value);
