@@ -144,7 +144,9 @@ namespace EvvaRex.SalesGear.Windows.Main
 				_container.RegisterInstance<IMainView>(mainView);
 				_container.RegisterInstance("DefaultIcon", mainView.Icon);
 
-				TMain mainPresenter = _container.Resolve<TMain>();
+				// Run through the application controller, as the presenters it starts are, so that it
+				// configures the ribbon (the intermediary switch list among it).
+				TMain mainPresenter = _container.Resolve<IApplicationController>().Run<TMain>();
 
 				_context = new ShellApplication(mainView);
 

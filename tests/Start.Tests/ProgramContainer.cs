@@ -39,7 +39,7 @@ namespace Start.Tests
             var mainView = Container.Resolve<MainView>();
             Container.RegisterInstance<IMainView>(mainView);
             Container.RegisterInstance("DefaultIcon", mainView.Icon);
-            Main = Container.Resolve<MainPresenter>();
+            Main = Container.Resolve<IApplicationController>().Run<MainPresenter>();
             // What PostActivate sets before the expiry check.
             Container.Resolve<IApplicationController>().TabController.MessagePresenter = Container.Resolve<IMessagePresenter>();
         }
