@@ -88,7 +88,8 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage SelectedTabPage
         {
-            get { return SelectedTab as XtraTabPage; }
+            // Mono can keep a selected index past the last page once pages are taken out (a closed tab), so it is checked first.
+            get { return SelectedIndex < base.TabPages.Count ? SelectedTab as XtraTabPage : null; }
             set { if (value != null && base.TabPages.Contains(value)) { SelectedTab = value; if (!IsHandleCreated) OnSelectedIndexChanged(EventArgs.Empty); } }
         }
 
