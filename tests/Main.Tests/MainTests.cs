@@ -26,7 +26,7 @@ namespace Main.Tests
             settings["ConnectionString"] = ConnectionString;
         }
 
-        static IUnityContainer NewContainer(FakeMessages messages)
+        internal static IUnityContainer NewContainer(FakeMessages messages)
         {
             return new UnityContainer()
                 .RegisterType<IApplicationController, ApplicationController>(new ContainerControlledLifetimeManager())
