@@ -134,7 +134,9 @@ namespace Screens.Tests
                 presenter.Service = screens.Container.Resolve<IMessagingService>();
                 Assert.False(presenter.Accept());
                 Assert.Equal("", client.Surname);
-                Assert.Equal("Entity not valid.", screens.Shown.Single());
+                // The client's rule messages reach the message panel, then the refusal.
+                Assert.Contains("Surname is required.", screens.Shown);
+                Assert.Equal("Entity not valid.", screens.Shown.Last());
                 Assert.True(client.IsTransient());
             }
         }
