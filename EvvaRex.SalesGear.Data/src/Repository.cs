@@ -81,12 +81,12 @@ namespace EvvaRex.SalesGear.Data
         }
 
         /// <summary>
-        /// Saves the entity with what its mapping cascades to (the parts it owns), never the shared
-        /// associations the mapping does not cascade to.
+        /// The same save as Save: it reaches what the mapping cascades to (the parts the entity owns),
+        /// never the shared associations the mapping does not cascade to.
         /// </summary>
         public void SaveOnly(T entity, bool atomic)
         {
-            Write(atomic, () => Session.SaveOrUpdate(entity));
+            Save(entity, atomic);
         }
 
         public void SaveAll(IList<T> entities, bool atomic)
