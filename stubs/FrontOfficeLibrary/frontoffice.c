@@ -16,23 +16,17 @@
  *   LoadWork     keeps the work item as the current one; false before a login or for none
  *   UseDriver    keeps the driver, its parameter and the work item; true for a work item
  *   Idle, Close  count the idle calls; closing is always allowed
- *   CreateRiskContract  a risk contract (IRiskContract, 043) keeping what the host sets on it, and
- *                its products (IRiskProduct): a person the host's party service knows (IFrontOfficeHost.
- *                PartyService.FindById) can be a product's life covered, any party it knows a contracting
- *                party or business entity; a selected product is valid with a life covered and a cover
- *                amount, and a contract calculates when it has a selected product and all of them are
- *                valid. The stand-in has no rating tables: it computes no premium (it keeps the one the
- *                host gives), and members that need the tables (ages, ratings) or hand back a SAFEARRAY
- *                (the Allowed... lists, Products: Mono 6.8 marshals an array-typed COM result, as 043
- *                declares them, as a plain C array and gives null, with or without its MS COM provider)
- *                answer E_NOTIMPL, as do the report data and ResetRules.
+ *   CreateRiskContract  after a login, a risk contract (IRiskContract, 043) from the managed part of the
+ *                stand-in (Risk/, FrontOfficeLibrary.Risk.dll: see contract_new), which keeps its products and
+ *                answers the lists they offer from its own data file; it has no rating tables and rates no premium.
  * Exports used by 057 (legacy data migration): Decompress inflates a zlib stream into the buffer,
  * UpgradeHistory and OpenFinalisor have nothing to do here (no legacy history, no Finalisor window).
  */
+#define _GNU_SOURCE
+#include <dlfcn.h>
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
-#include <time.h>
 #include <zlib.h>
 
 typedef int32_t HRESULT;
@@ -174,7 +168,7 @@ static HRESULT nv_stop(void *self)
     Plugin *p = PLUGIN(self, 1);
     p->started = 0;
     p->logged_in = 0;
-    /* The host too: risk contracts the host still holds keep the plugin, not the host, alive. */
+    /* The host too: a stopped plugin holds nothing of the host's. */
     keep(&p->intermediary, NULL); keep(&p->work, NULL); keep(&p->driver_work, NULL); keep(&p->host, NULL);
     return S_OK;
 }
@@ -337,347 +331,54 @@ static HRESULT builder_new(Plugin *plugin, IFACE category, int template, IFACE *
     return S_OK;
 }
 
-/* ---- the risk contract and its products ---- */
+/* ---- the risk contract ---- */
 
-static const GUID IID_IRiskContract = {0xAA384986, 0xD2F3, 0x4f91, {0xB2, 0x96, 0x59, 0xA5, 0x69, 0xD4, 0xEB, 0x99}};
-static const GUID IID_IRiskProduct = {0xC800D4FA, 0x60D2, 0x4521, {0x9D, 0x6B, 0x49, 0x3A, 0x0C, 0x77, 0xBD, 0x3A}};
-static const GUID IID_IPersonInterop = {0x5C17D864, 0x9E7D, 0x4df8, {0x9D, 0x61, 0xC6, 0x99, 0xC5, 0xFA, 0xE1, 0x3F}};
-
-#define HOST_PARTYSERVICE 8     /* IFrontOfficeHost: see HOST_WORKSERVICE */
-#define PARTYSERVICE_FINDBYID 8 /* IPartyServiceInterop (no InterfaceType): IDispatch's four slots, Save, FindById */
-
-/* The party the host's party service knows under the id (IPartyServiceInterop.FindById), or NULL. */
-static IFACE find_party(Plugin *plugin, const WCHAR *id)
-{
-    IFACE host = NULL, service = NULL, party = NULL;
-    WCHAR *text;
-    if (id == NULL || id[0] == 0 || plugin->host == NULL || query(plugin->host, &IID_IFrontOfficeHost, &host) != S_OK)
-        return NULL;
-    if (((HRESULT (*)(IFACE, IFACE *))VT(host)[HOST_PARTYSERVICE])(host, &service) == S_OK && service != NULL) {
-        text = copy_bstr(id);
-        if (((HRESULT (*)(IFACE, WCHAR *, IFACE *))VT(service)[PARTYSERVICE_FINDBYID])(service, text, &party) != S_OK)
-            party = NULL;
-        free_bstr(text);
-    }
-    release(service);
-    release(host);
-    return party;
-}
-
-static int is_person(IFACE party)
-{
-    IFACE person = NULL;
-    int result = party != NULL && query(party, &IID_IPersonInterop, &person) == S_OK;
-    release(person);
-    return result;
-}
-
-/* Strings are kept as the host gives them, an empty one as none (an empty BSTR is a null one). */
-static void keep_str(WCHAR **slot, const WCHAR *value)
-{
-    free_bstr(*slot);
-    *slot = value != NULL && value[0] != 0 ? copy_bstr(value) : NULL;
-}
-static WCHAR *give_str(const WCHAR *value) { return value != NULL ? copy_bstr(value) : NULL; }
-
-typedef struct Contract Contract;
-
-typedef struct Product {
-    void **vt;
-    int refs;
-    Contract *contract; /* not held: the contract holds its products */
-    struct Product *parent;
-    WCHAR *code, *sell_type, *license, *id, *life_covered, *message;
-    WCHAR *api_type, *saci_type, *cover_term_type, *claim_payment_type, *waiting_period_type, *reason_for_cover;
-    double cover_amount, saci_date;
-    int32_t cover_input_term, cease_age_input, guaranteed_term, premium_frequency;
-    float health_loading, cover_loading, premium;
-    VARIANT_BOOL premium_increase_on_anniversary, tapered, conforming_policy, show_messages;
-    int active;
-} Product;
-
-struct Contract {
-    void **vt;
-    int refs;
-    Plugin *plugin;
-    int sa;
-    double date_of_entry;
-    float risk_scaling, as_and_when_percentage;
-    WCHAR *description, *payment_method, *stop_order_company, *commission_option, *paid_over, *business_entity;
-    VARIANT_BOOL include_all_capi, show_messages;
-    Product **products;
-    int product_count;
-    WCHAR **parties;
-    int party_count;
-};
-
-static HRESULT not_implemented(void *self, ...) { return E_NOTIMPL; }
-
-#define PROP_STR(T, pre, name, field) \
-    static HRESULT pre##_get_##name(T *o, WCHAR **r) { *r = give_str(o->field); return S_OK; } \
-    static HRESULT pre##_put_##name(T *o, WCHAR *v) { keep_str(&o->field, v); return S_OK; }
-#define PROP_VAL(T, pre, name, type, field) \
-    static HRESULT pre##_get_##name(T *o, type *r) { *r = o->field; return S_OK; } \
-    static HRESULT pre##_put_##name(T *o, type v) { o->field = v; return S_OK; }
-
-static HRESULT p_qi(Product *p, const GUID *iid, IFACE *out)
-{
-    if (guid_eq(iid, &IID_IUnknown) || guid_eq(iid, &IID_IHYInterface) || guid_eq(iid, &IID_IRiskProduct)) {
-        *out = (IFACE)p;
-        p->refs++;
-        return S_OK;
-    }
-    *out = NULL;
-    return E_NOINTERFACE;
-}
-static uint32_t p_addref(Product *p) { return ++p->refs; }
-static uint32_t p_release(Product *p)
-{
-    int refs = --p->refs;
-    if (refs == 0) {
-        WCHAR **s[] = { &p->code, &p->sell_type, &p->license, &p->id, &p->life_covered, &p->message, &p->api_type, &p->saci_type,
-            &p->cover_term_type, &p->claim_payment_type, &p->waiting_period_type, &p->reason_for_cover };
-        for (size_t i = 0; i < sizeof s / sizeof *s; i++) free_bstr(*s[i]);
-        if (p->parent) p_release(p->parent);
-        free(p);
-    }
-    return refs;
-}
-
-/* A selected product is valid with a life covered and a cover amount; one not selected isn't quoted. */
-static int product_valid(Product *p)
-{
-    const char *message = !p->active ? NULL : p->life_covered == NULL ? "No life covered is selected." : p->cover_amount <= 0 ? "No cover amount is given." : NULL;
-    free_bstr(p->message);
-    p->message = message ? new_bstr(message) : NULL;
-    return message == NULL;
-}
-
-static HRESULT p_is_valid(Product *p, VARIANT_BOOL *r) { *r = product_valid(p) ? VTRUE : VFALSE; return S_OK; }
-static HRESULT p_calculate(Product *p, VARIANT_BOOL *r) { *r = p->active && product_valid(p) ? VTRUE : VFALSE; return S_OK; }
-static HRESULT p_get_messages(Product *p, WCHAR **r) { *r = give_str(p->message); return S_OK; }
-static HRESULT p_put_show_messages(Product *p, VARIANT_BOOL v) { p->show_messages = v; return S_OK; }
-
-/* Only a person the host knows can be the life covered; setting one selects the product. */
-static HRESULT p_try_set_life_covered(Product *p, WCHAR *party_id, VARIANT_BOOL *r)
-{
-    IFACE party = p->contract ? find_party(p->contract->plugin, party_id) : NULL;
-    *r = is_person(party) ? VTRUE : VFALSE;
-    release(party);
-    if (*r) {
-        keep_str(&p->life_covered, party_id);
-        p->active = 1;
-    }
-    return S_OK;
-}
-static HRESULT p_unselect_life_covered(Product *p) { keep_str(&p->life_covered, NULL); p->active = 0; return S_OK; }
-static HRESULT p_get_life_covered(Product *p, WCHAR **r) { *r = give_str(p->life_covered); return S_OK; }
-static HRESULT p_select(Product *p) { p->active = p->life_covered != NULL; return S_OK; }
-static HRESULT p_deselect(Product *p) { p->active = 0; return S_OK; }
-static HRESULT p_is_active(Product *p, VARIANT_BOOL *r) { *r = p->active ? VTRUE : VFALSE; return S_OK; }
-
-PROP_STR(Product, p, id, id)
-PROP_VAL(Product, p, cover_amount, double, cover_amount)
-PROP_STR(Product, p, api_type, api_type)
-PROP_STR(Product, p, saci_type, saci_type)
-PROP_STR(Product, p, cover_term_type, cover_term_type)
-PROP_VAL(Product, p, cover_input_term, int32_t, cover_input_term)
-PROP_VAL(Product, p, cease_age_input, int32_t, cease_age_input)
-PROP_VAL(Product, p, guaranteed_term, int32_t, guaranteed_term)
-PROP_VAL(Product, p, health_loading, float, health_loading)
-PROP_VAL(Product, p, cover_loading, float, cover_loading)
-PROP_VAL(Product, p, premium_increase_on_anniversary, VARIANT_BOOL, premium_increase_on_anniversary)
-PROP_VAL(Product, p, premium_frequency, int32_t, premium_frequency)
-PROP_STR(Product, p, claim_payment_type, claim_payment_type)
-PROP_STR(Product, p, waiting_period_type, waiting_period_type)
-PROP_VAL(Product, p, premium, float, premium)
-PROP_VAL(Product, p, tapered, VARIANT_BOOL, tapered)
-PROP_STR(Product, p, reason_for_cover, reason_for_cover)
-PROP_VAL(Product, p, conforming_policy, VARIANT_BOOL, conforming_policy)
-PROP_VAL(Product, p, saci_date, double, saci_date)
-
-/* IRiskProduct (043) in declared order; NI: needs the rating tables, or a SAFEARRAY. */
-#define NI ((void *)not_implemented)
-static void *vt_product[] = { p_qi, p_addref, p_release,
-    NI /* ResetRules */, p_get_id, p_put_id, p_get_messages, p_put_show_messages, p_calculate, p_is_valid,
-    p_try_set_life_covered, p_unselect_life_covered, p_get_cover_amount, p_put_cover_amount, p_get_api_type, p_put_api_type,
-    p_get_saci_type, p_put_saci_type, p_get_cover_term_type, p_put_cover_term_type, p_get_life_covered,
-    p_get_cover_input_term, p_put_cover_input_term, p_get_cease_age_input, p_put_cease_age_input,
-    NI /* GetMaxCeaseAge */, NI /* GetMinCeaseAge */, NI /* GetIsValidIRPRating */, p_get_guaranteed_term, p_put_guaranteed_term,
-    NI /* AgeProfiledAllowed */, NI /* IRPRating */, p_get_health_loading, p_put_health_loading, p_get_cover_loading, p_put_cover_loading,
-    p_get_premium_increase_on_anniversary, p_put_premium_increase_on_anniversary, p_get_premium_frequency, p_put_premium_frequency,
-    p_get_claim_payment_type, p_put_claim_payment_type, p_get_waiting_period_type, p_put_waiting_period_type,
-    p_get_premium, p_put_premium, NI /* TaperedCoverAllowed */, p_get_tapered, p_put_tapered,
-    p_get_reason_for_cover, p_put_reason_for_cover, p_get_conforming_policy, p_put_conforming_policy,
-    NI /* AggressiveAgeProfiledAllowed */, NI /* This */, p_deselect, p_select, p_get_saci_date, p_put_saci_date, p_is_active,
-    NI, NI, NI, NI, NI, NI, NI /* the Allowed... lists */, NI /* IRPRatingRelationship */, NI /* DelphiAgeNext */, NI /* Min_AgeProfiled_Age */ };
-
-static HRESULT product_new(Contract *c, const WCHAR *code, const WCHAR *sell_type, const WCHAR *license, Product *parent, IFACE *result)
-{
-    Product *p;
-    *result = NULL;
-    if (code == NULL || code[0] == 0)
-        return E_INVALIDARG;
-    p = calloc(1, sizeof(Product));
-    p->vt = vt_product;
-    p->refs = 2; /* the caller's and the contract's */
-    p->contract = c;
-    keep_str(&p->code, code); keep_str(&p->sell_type, sell_type); keep_str(&p->license, license);
-    if (parent) { p->parent = parent; parent->refs++; }
-    c->products = realloc(c->products, (c->product_count + 1) * sizeof(Product *));
-    c->products[c->product_count++] = p;
-    *result = (IFACE)p;
-    return S_OK;
-}
-
-static HRESULT c_qi_contract(Contract *c, const GUID *iid, IFACE *out)
-{
-    if (guid_eq(iid, &IID_IUnknown) || guid_eq(iid, &IID_IHYInterface) || guid_eq(iid, &IID_IRiskContract)) {
-        *out = (IFACE)c;
-        c->refs++;
-        return S_OK;
-    }
-    *out = NULL;
-    return E_NOINTERFACE;
-}
-static uint32_t c_addref(Contract *c) { return ++c->refs; }
-static uint32_t c_release(Contract *c)
-{
-    int refs = --c->refs;
-    if (refs == 0) {
-        for (int i = 0; i < c->product_count; i++) { c->products[i]->contract = NULL; p_release(c->products[i]); }
-        for (int i = 0; i < c->party_count; i++) free_bstr(c->parties[i]);
-        free(c->products); free(c->parties);
-        free_bstr(c->description); free_bstr(c->payment_method); free_bstr(c->stop_order_company);
-        free_bstr(c->commission_option); free_bstr(c->paid_over); free_bstr(c->business_entity);
-        plugin_release(c->plugin);
-        free(c);
-    }
-    return refs;
-}
-
-/* The Finalisor session is taken as given: the stand-in has no quote of its own to write into it. */
-static HRESULT c_export(Contract *c, IFACE session, VARIANT_BOOL *r)
-{
-    IFACE unknown = NULL;
-    *r = session != NULL && query(session, &IID_IUnknown, &unknown) == S_OK ? VTRUE : VFALSE;
-    release(unknown);
-    return S_OK;
-}
-
-static HRESULT c_is_valid(Contract *c, VARIANT_BOOL *r)
-{
-    int valid = 1;
-    for (int i = 0; i < c->product_count; i++) valid &= product_valid(c->products[i]);
-    *r = valid ? VTRUE : VFALSE;
-    return S_OK;
-}
-
-/* Calculates when there is a selected product and every selected product is valid. */
-static HRESULT c_calculate(Contract *c, VARIANT_BOOL *r)
-{
-    int selected = 0, valid = 1;
-    for (int i = 0; i < c->product_count; i++) {
-        selected |= c->products[i]->active;
-        valid &= product_valid(c->products[i]);
-    }
-    *r = selected && valid ? VTRUE : VFALSE;
-    return S_OK;
-}
-
-static HRESULT c_create_product(Contract *c, WCHAR *code, WCHAR *sell_type, WCHAR *license, IFACE *result)
-{
-    return product_new(c, code, sell_type, license, NULL, result);
-}
-
-/* An accelerator hangs off one of this contract's products. */
-static HRESULT c_create_accelerator(Contract *c, WCHAR *code, WCHAR *sell_type, WCHAR *license, IFACE parent, IFACE *result)
-{
-    for (int i = 0; i < c->product_count; i++)
-        if ((IFACE)c->products[i] == parent)
-            return product_new(c, code, sell_type, license, c->products[i], result);
-    *result = NULL;
-    return E_INVALIDARG;
-}
-
-static int party_index(Contract *c, const WCHAR *id)
-{
-    for (int i = 0; i < c->party_count; i++) {
-        int k = 0;
-        while (id[k] && c->parties[i][k] == id[k]) k++;
-        if (id[k] == 0 && c->parties[i][k] == 0) return i;
-    }
-    return -1;
-}
-
-/* Any party the host knows can contract or be the business entity. */
-static HRESULT c_try_set_contracting_party(Contract *c, WCHAR *party_id, VARIANT_BOOL *r)
-{
-    IFACE party = find_party(c->plugin, party_id);
-    *r = party != NULL ? VTRUE : VFALSE;
-    release(party);
-    if (*r && party_index(c, party_id) < 0) {
-        c->parties = realloc(c->parties, (c->party_count + 1) * sizeof(WCHAR *));
-        c->parties[c->party_count++] = copy_bstr(party_id);
-    }
-    return S_OK;
-}
-static HRESULT c_try_set_business_entity(Contract *c, WCHAR *party_id, VARIANT_BOOL *r)
-{
-    IFACE party = find_party(c->plugin, party_id);
-    *r = party != NULL ? VTRUE : VFALSE;
-    release(party);
-    if (*r) keep_str(&c->business_entity, party_id);
-    return S_OK;
-}
-static HRESULT c_deselect_contracting_party(Contract *c, WCHAR *party_id)
-{
-    int i = party_id ? party_index(c, party_id) : -1;
-    if (i >= 0) {
-        free_bstr(c->parties[i]);
-        c->parties[i] = c->parties[--c->party_count];
-    }
-    return S_OK;
-}
-
-/* What isn't paid as and when is paid upfront. */
-static HRESULT c_get_upfront_percentage(Contract *c, float *r) { *r = 100 - c->as_and_when_percentage; return S_OK; }
-static HRESULT c_put_description(Contract *c, WCHAR *v) { keep_str(&c->description, v); return S_OK; }
-static HRESULT c_put_show_messages(Contract *c, VARIANT_BOOL v) { c->show_messages = v; return S_OK; }
-
-PROP_VAL(Contract, c, date_of_entry, double, date_of_entry)
-PROP_VAL(Contract, c, risk_scaling, float, risk_scaling)
-PROP_STR(Contract, c, payment_method, payment_method)
-PROP_STR(Contract, c, stop_order_company, stop_order_company)
-PROP_STR(Contract, c, commission_option, commission_option)
-PROP_STR(Contract, c, paid_over, paid_over)
-PROP_VAL(Contract, c, as_and_when_percentage, float, as_and_when_percentage)
-PROP_VAL(Contract, c, include_all_capi, VARIANT_BOOL, include_all_capi)
-
-/* IRiskContract (043) in declared order. */
-static void *vt_contract[] = { c_qi_contract, c_addref, c_release,
-    c_export, c_get_date_of_entry, c_put_date_of_entry, c_is_valid, c_calculate, c_create_product, c_create_accelerator,
-    NI /* Products */, c_get_risk_scaling, c_put_risk_scaling, c_put_description, NI /* GetReportData */,
-    c_try_set_contracting_party, c_try_set_business_entity, c_get_payment_method, c_put_payment_method,
-    c_get_stop_order_company, c_put_stop_order_company, NI /* AllowedPaymentMethodTypes */, c_put_show_messages,
-    c_deselect_contracting_party, c_get_commission_option, c_put_commission_option, c_get_paid_over, c_put_paid_over,
-    c_get_upfront_percentage, c_get_as_and_when_percentage, c_put_as_and_when_percentage, c_get_include_all_capi, c_put_include_all_capi };
+/* The risk contract and its products are managed (Risk/, FrontOfficeLibrary.Risk.dll beside this library): made
+   here by FrontOfficeLibrary.RiskContract.New(host, sa) through the embedding API of the Mono runtime this library
+   runs in, found in the running process. New returns the contract's COM wrapper, which Mono gives the program back
+   as the managed object, so its lists (Products, the Allowed... members) reach the program as the arrays they are:
+   Mono 6.8 gives null for an array-typed COM result from native code, as 043 declares them. */
+typedef void *(*mono_get)(void);
+typedef void *(*mono_open)(void *, const char *);
+typedef void *(*mono_of)(void *);
+typedef void *(*mono_class)(void *, const char *, const char *);
+typedef void *(*mono_method)(void *, const char *, int);
+typedef void *(*mono_invoke)(void *, void *, void **, void **);
 
 static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
 {
-    Contract *c;
+    static const char assembly_name[] = "FrontOfficeLibrary.Risk.dll";
+    mono_get domain_get = (mono_get)dlsym(RTLD_DEFAULT, "mono_domain_get");
+    mono_open assembly_open = (mono_open)dlsym(RTLD_DEFAULT, "mono_domain_assembly_open");
+    mono_of assembly_image = (mono_of)dlsym(RTLD_DEFAULT, "mono_assembly_get_image");
+    mono_class class_from_name = (mono_class)dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    mono_method method_from_name = (mono_method)dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    mono_invoke runtime_invoke = (mono_invoke)dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    mono_of object_unbox = (mono_of)dlsym(RTLD_DEFAULT, "mono_object_unbox");
+    Dl_info self;
+    char *path, *slash;
+    void *assembly = NULL, *klass = NULL, *method = NULL, *boxed = NULL, *exception = NULL;
+    int32_t sa_flag = sa;
+    void *args[2] = { &plugin->host, &sa_flag };
     *result = NULL;
-    if (!plugin->logged_in)
+    if (!plugin->logged_in || plugin->host == NULL)
         return E_FAIL;
-    c = calloc(1, sizeof(Contract));
-    c->vt = vt_contract;
-    c->refs = 1;
-    c->plugin = plugin;
-    plugin->refs++;
-    c->sa = sa;
-    c->date_of_entry = (double)(time(NULL) / 86400) + 25569; /* today (UTC), as an OLE DATE: a new contract enters today */
-    *result = (IFACE)c;
-    return S_OK;
+    if (!domain_get || !assembly_open || !assembly_image || !class_from_name || !method_from_name || !runtime_invoke || !object_unbox
+        || !dladdr((void *)contract_new, &self) || self.dli_fname == NULL)
+        return E_FAIL;
+    path = malloc(strlen(self.dli_fname) + sizeof assembly_name + 1);
+    strcpy(path, self.dli_fname);
+    slash = strrchr(path, '/');
+    strcpy(slash ? slash + 1 : path, assembly_name);
+    assembly = assembly_open(domain_get(), path);
+    free(path);
+    if (assembly) klass = class_from_name(assembly_image(assembly), "FrontOfficeLibrary", "RiskContract");
+    if (klass) method = method_from_name(klass, "New", 2);
+    if (method) boxed = runtime_invoke(method, NULL, args, &exception);
+    if (boxed == NULL || exception != NULL)
+        return E_FAIL;
+    *result = *(IFACE *)object_unbox(boxed);
+    return *result ? S_OK : E_FAIL;
 }
 
 /* ---- the plugin descriptor, the module controller and the module ---- */

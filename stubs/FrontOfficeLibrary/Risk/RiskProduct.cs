@@ -1,0 +1,239 @@
+// Stand-in for the engine's risk product (part of stubs/FrontOfficeLibrary, created by its RiskContract): keeps
+// what the host sets on it; only a person the host knows can be its life covered, and setting one selects it; a
+// selected product is valid with a life covered and a cover amount. Its lists come from RiskLists.xml; it has no
+// rating tables, so it rates no premium (it keeps the one the host gives), and the members that need the tables
+// (ages, ratings) answer NotImplementedException.
+using System;
+using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
+using EvvaRex.SalesGear.Interop.Party;
+
+namespace FrontOfficeLibrary
+{
+    public class RiskProduct : IRiskProduct
+    {
+        private readonly RiskContract _contract;
+        private readonly RiskProduct _parent;
+        private readonly string _code;
+        private readonly string _sellType;
+        private readonly string _license;
+        private string _lifeCovered;
+        private string _message;
+        private bool _showMessages;
+
+        public RiskProduct(RiskContract contract, string code, string sellType, string license, RiskProduct parent)
+        {
+            _contract = contract;
+            _code = code;
+            _sellType = sellType;
+            _license = license;
+            _parent = parent;
+        }
+
+        internal bool Active { get; private set; }
+
+        internal string Code
+        {
+            get { return _code; }
+        }
+
+        /// <summary>
+        /// A selected product is valid with a life covered and a cover amount; one not selected isn't quoted.
+        /// </summary>
+        internal bool Valid()
+        {
+            _message = !Active ? null : _lifeCovered == null ? "No life covered is selected." : CoverAmount <= 0 ? "No cover amount is given." : null;
+            return _message == null;
+        }
+
+        public void ResetRules()
+        {
+            throw new NotImplementedException();
+        }
+
+        public string Id { get; set; }
+
+        public string Messages
+        {
+            get { return _message; }
+        }
+
+        public bool ShowInteropMessages
+        {
+            set { _showMessages = value; }
+        }
+
+        public bool Calculate()
+        {
+            return Active && Valid();
+        }
+
+        public bool IsValid()
+        {
+            return Valid();
+        }
+
+        /// <summary>
+        /// Only a person the host knows can be the life covered; setting one selects the product.
+        /// </summary>
+        public bool TrySetLifeCovered(string partyId)
+        {
+            if (!(_contract.FindParty(partyId) is IPersonInterop))
+                return false;
+            _lifeCovered = partyId;
+            Active = true;
+            return true;
+        }
+
+        public void UnselectLifeCovered()
+        {
+            _lifeCovered = null;
+            Active = false;
+        }
+
+        public double CoverAmount { get; set; }
+
+        public string APIType { get; set; }
+
+        public string SACIType { get; set; }
+
+        public string CoverTermType { get; set; }
+
+        public string LifeCovered
+        {
+            get { return _lifeCovered; }
+        }
+
+        public int CoverInputTerm { get; set; }
+
+        public int CeaseAgeInput { get; set; }
+
+        public int GetMaxCeaseAge()
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GetMinCeaseAge()
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool GetIsValidIRPRating()
+        {
+            throw new NotImplementedException();
+        }
+
+        public int GuaranteedTerm { get; set; }
+
+        public bool AgeProfiledAllowed(string partyId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string IRPRating
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public float HealthLoading { get; set; }
+
+        public float CoverLoading { get; set; }
+
+        public bool PremiumIncreaseOnAnniversary { get; set; }
+
+        public int PremiumFrequency { get; set; }
+
+        public string BenefitClaimPaymentType { get; set; }
+
+        public string WaitingPeriodType { get; set; }
+
+        public float Premium { get; set; }
+
+        public bool TaperedCoverAllowed(string partyId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool Tapered { get; set; }
+
+        public string ReasonForCover { get; set; }
+
+        public bool ConformingPolicy { get; set; }
+
+        public bool AggressiveAgeProfiledAllowed(string partyId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public int This
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public void DeselectProduct()
+        {
+            Active = false;
+        }
+
+        public void SelectProduct()
+        {
+            Active = _lifeCovered != null;
+        }
+
+        public DateTime SACIDate { get; set; }
+
+        public bool IsActive()
+        {
+            return Active;
+        }
+
+        public string[] AllowedAPITypes
+        {
+            get { return RiskLists.Get("Product", "APITypes"); }
+        }
+
+        public string[] AllowedSACITypes
+        {
+            get { return RiskLists.Get("Product", "SACITypes"); }
+        }
+
+        public string[] AllowedCoverTermTypes
+        {
+            get { return RiskLists.Get("Product", "CoverTermTypes"); }
+        }
+
+        public string[] AllowedWaitingPeriodTypes
+        {
+            get { return RiskLists.Get("Product", "WaitingPeriodTypes"); }
+        }
+
+        public string[] AllowedClaimPaymentTypes
+        {
+            get { return RiskLists.Get("Product", "ClaimPaymentTypes"); }
+        }
+
+        public string[] AllowedReasonForCoverTypes
+        {
+            get { return RiskLists.Get("Product", "ReasonForCoverTypes"); }
+        }
+
+        public string[] AllowedFrequencyTypes
+        {
+            get { return RiskLists.Get("Product", "FrequencyTypes"); }
+        }
+
+        public string IRPRatingRelationship
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public int DelphiAgeNext
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public int Min_AgeProfiled_Age
+        {
+            get { throw new NotImplementedException(); }
+        }
+    }
+}
