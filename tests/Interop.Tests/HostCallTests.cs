@@ -28,7 +28,7 @@ namespace Interop.Tests
     /// behind the expiry check, with HostInterop started on the engine stand-in (stubs/FrontOfficeLibrary) as the
     /// container builds it. The tests call the host's objects in-process, as the engine does.
     /// </summary>
-    public class HostCallTests
+    public partial class HostCallTests
     {
         private const int Port = 14433;
 

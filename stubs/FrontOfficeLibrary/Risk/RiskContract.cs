@@ -17,12 +17,17 @@ namespace FrontOfficeLibrary
 {
     public class RiskContract : IRiskContract
     {
+        private const string UpfrontCommission = "upfrontCommission";
         private readonly IFrontOfficeHost _host;
         private readonly bool _sa;
         private readonly List<RiskProduct> _products = new List<RiskProduct>();
         private readonly List<string> _parties = new List<string>();
         private string _description;
         private string _businessEntity;
+        private string _paymentMethod;
+        private string _stopOrderCompany;
+        private string _commissionOption = UpfrontCommission;
+        private string _paidOver;
         private bool _showMessages;
 
         public RiskContract(IFrontOfficeHost host, bool sa)
@@ -145,9 +150,17 @@ namespace FrontOfficeLibrary
             return true;
         }
 
-        public string PaymentMethod { get; set; }
+        public string PaymentMethod
+        {
+            get { return _paymentMethod; }
+            set { _paymentMethod = Kept(value); }
+        }
 
-        public string StopOrderCompany { get; set; }
+        public string StopOrderCompany
+        {
+            get { return _stopOrderCompany; }
+            set { _stopOrderCompany = Kept(value); }
+        }
 
         public string[] AllowedPaymentMethodTypes
         {
@@ -164,9 +177,20 @@ namespace FrontOfficeLibrary
             _parties.Remove(partyId);
         }
 
-        public string ChosenCommissionPaymentOption { get; set; }
+        /// <summary>
+        /// Commission is paid upfront unless another option is chosen: none chosen is upfront again.
+        /// </summary>
+        public string ChosenCommissionPaymentOption
+        {
+            get { return _commissionOption; }
+            set { _commissionOption = Kept(value) ?? UpfrontCommission; }
+        }
 
-        public string AsAndWhenCommissionPaidOver { get; set; }
+        public string AsAndWhenCommissionPaidOver
+        {
+            get { return _paidOver; }
+            set { _paidOver = Kept(value); }
+        }
 
         /// <summary>
         /// What isn't paid as and when is paid upfront.

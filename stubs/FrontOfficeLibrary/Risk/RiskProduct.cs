@@ -2,7 +2,7 @@
 // what the host sets on it; only a person the host knows can be its life covered, and setting one selects it; a
 // selected product is valid with a life covered and a cover amount. Its lists come from RiskLists.xml; it has no
 // rating tables, so it rates no premium (it keeps the one the host gives), and the members that need the tables
-// (ages, ratings) answer NotImplementedException.
+// (ages, premiums) answer NotImplementedException; no life has an individual rating.
 using System;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
 using EvvaRex.SalesGear.Interop.Party;
@@ -18,6 +18,13 @@ namespace FrontOfficeLibrary
         private readonly string _license;
         private string _lifeCovered;
         private string _message;
+        private string _id;
+        private string _apiType;
+        private string _saciType;
+        private string _coverTermType;
+        private string _benefitClaimPaymentType;
+        private string _waitingPeriodType;
+        private string _reasonForCover;
         private bool _showMessages;
 
         public RiskProduct(RiskContract contract, string code, string sellType, string license, RiskProduct parent)
@@ -50,7 +57,11 @@ namespace FrontOfficeLibrary
             throw new NotImplementedException();
         }
 
-        public string Id { get; set; }
+        public string Id
+        {
+            get { return _id; }
+            set { _id = RiskContract.Kept(value); }
+        }
 
         public string Messages
         {
@@ -92,11 +103,23 @@ namespace FrontOfficeLibrary
 
         public double CoverAmount { get; set; }
 
-        public string APIType { get; set; }
+        public string APIType
+        {
+            get { return _apiType; }
+            set { _apiType = RiskContract.Kept(value); }
+        }
 
-        public string SACIType { get; set; }
+        public string SACIType
+        {
+            get { return _saciType; }
+            set { _saciType = RiskContract.Kept(value); }
+        }
 
-        public string CoverTermType { get; set; }
+        public string CoverTermType
+        {
+            get { return _coverTermType; }
+            set { _coverTermType = RiskContract.Kept(value); }
+        }
 
         public string LifeCovered
         {
@@ -129,9 +152,12 @@ namespace FrontOfficeLibrary
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The stand-in rates no one: no life has an individual rating.
+        /// </summary>
         public string IRPRating
         {
-            get { throw new NotImplementedException(); }
+            get { return null; }
         }
 
         public float HealthLoading { get; set; }
@@ -142,9 +168,17 @@ namespace FrontOfficeLibrary
 
         public int PremiumFrequency { get; set; }
 
-        public string BenefitClaimPaymentType { get; set; }
+        public string BenefitClaimPaymentType
+        {
+            get { return _benefitClaimPaymentType; }
+            set { _benefitClaimPaymentType = RiskContract.Kept(value); }
+        }
 
-        public string WaitingPeriodType { get; set; }
+        public string WaitingPeriodType
+        {
+            get { return _waitingPeriodType; }
+            set { _waitingPeriodType = RiskContract.Kept(value); }
+        }
 
         public float Premium { get; set; }
 
@@ -155,7 +189,11 @@ namespace FrontOfficeLibrary
 
         public bool Tapered { get; set; }
 
-        public string ReasonForCover { get; set; }
+        public string ReasonForCover
+        {
+            get { return _reasonForCover; }
+            set { _reasonForCover = RiskContract.Kept(value); }
+        }
 
         public bool ConformingPolicy { get; set; }
 
@@ -223,7 +261,7 @@ namespace FrontOfficeLibrary
 
         public string IRPRatingRelationship
         {
-            get { throw new NotImplementedException(); }
+            get { return null; }
         }
 
         public int DelphiAgeNext
