@@ -3,12 +3,13 @@
 // its COM wrapper; Mono gives the program back this object, so its lists reach the program as plain arrays.
 // It keeps what the host sets on it; a person the host's party service knows can be a product's life covered, any
 // party it knows a contracting party or business entity; it calculates when it has a selected product and all of
-// them are valid. It has no rating tables: it rates no premium, and members that need the tables answer
-// NotImplementedException.
+// them are valid. Its report data is an HTML page of what it holds. It has no rating tables: it rates no premium.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Xml.Linq;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
 using EvvaRex.SalesGear.Interop.Main;
 using EvvaRex.SalesGear.Interop.Party;
@@ -125,9 +126,25 @@ namespace FrontOfficeLibrary
             set { _description = Kept(value); }
         }
 
+        /// <summary>
+        /// The report as the HTML page the program shows: what the contract holds, under the report's name. The
+        /// stand-in has no report templates of its own, so every report shows the same, in English.
+        /// </summary>
         public string GetReportData(string reportName, string language)
         {
-            throw new NotImplementedException();
+            var products = new XElement("table", new XElement("tr", new XElement("th", "Product"), new XElement("th", "Life covered"),
+                new XElement("th", "Cover amount"), new XElement("th", "Cover style"), new XElement("th", "Waiting period"), new XElement("th", "Premium")));
+            foreach (var product in _products.Where(p => p.Active))
+            {
+                var lifeCovered = FindParty(product.LifeCovered);
+                products.Add(new XElement("tr", new XElement("td", product.Code), new XElement("td", lifeCovered == null ? null : lifeCovered.FullName),
+                    new XElement("td", product.CoverAmount.ToString("N2", CultureInfo.InvariantCulture)), new XElement("td", product.CoverTermType),
+                    new XElement("td", product.WaitingPeriodType), new XElement("td", product.Premium.ToString("N2", CultureInfo.InvariantCulture))));
+            }
+            return new XElement("html", new XAttribute("lang", language ?? string.Empty),
+                new XElement("head", new XElement("title", reportName)),
+                new XElement("body", new XElement("h1", _description), new XElement("p", "Date of entry: " + DateOfEntry.ToString("yyyy-MM-dd")),
+                    new XElement("p", "Payment method: " + PaymentMethod), products)).ToString();
         }
 
         /// <summary>
