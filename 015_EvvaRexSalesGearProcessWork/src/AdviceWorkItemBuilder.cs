@@ -121,6 +121,9 @@ namespace EvvaRex.SalesGear.Process.Work
             // Each call resolves a new WorkItem and replaces the one kept from the previous call.
             _workItem = _container.Resolve<WorkItem>();
             _workItem.Category = _category;
+            // A new item is a quotation, the state in which the native provider loads it again
+            // (WorkCommand.GetProvider).
+            _workItem.State = ItemStates.Quotation;
             _workItem.PrimaryIntermediary = _intermediary;
 
             // The advice item is resolved under the name of the advice type, so each type needs a
