@@ -3,10 +3,13 @@
 -- AdviceWorkItemBuilder, its InfoId naming the advice item), the risk advice item (AdviceItemType Risk 1) taking a
 -- business or a person as its advice client (the role AdviceClient, RoleType 4), and the four risk needs it allows,
 -- each resolved by its InfoType as 026 Configuration registers them and starting with preferences of the XML
--- lists (stored by their code). Every state is Enabled (0). A participant is 18 to 65 next birthday.
+-- lists (stored by their code). Every state is Enabled (0). A participant is 18 to 65 next birthday. The steps
+-- are the pages of a need (NeedPresenter's tabs), each a presenter the need's type maps under that key (026
+-- PresenterMappings); the solution pages (ManualAdd) follow once a solution is recommended.
 -- This script runs before Work.sql (scripts run in name order) and deletes only its own rows, children first.
 
 DELETE FROM AdviceItemInfoNeed WHERE AdviceItemInfoId = 2301;
+DELETE FROM NeedInfoStep WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
 DELETE FROM AdviceItemInfoRole WHERE AdviceItemInfoId = 2301;
 DELETE FROM RiskNeedInfoSolutionStructure WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
 DELETE FROM RiskNeedInfoCoverStyle WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
@@ -15,6 +18,7 @@ DELETE FROM RiskNeedInfoPremiumIncrease WHERE NeedInfoId IN (2301, 2302, 2303, 2
 DELETE FROM NeedInfo WHERE Id IN (2301, 2302, 2303, 2304);
 DELETE FROM AdviceItemInfo WHERE Id = 2301;
 DELETE FROM RoleInfo WHERE Id = 2301;
+DELETE FROM StepInfo WHERE Id IN (2301, 2302, 2303, 2304, 2305, 2306, 2307, 2308);
 DELETE FROM CategoryInfo WHERE Id = 'ADVICE_SA';
 
 INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
@@ -51,5 +55,14 @@ INSERT INTO RiskNeedInfoSolutionStructure (NeedInfoId, SolutionStructure) VALUES
 INSERT INTO RiskNeedInfoCoverStyle (NeedInfoId, CoverStyle) VALUES (2301, 'WholeLife'), (2301, 'Term'), (2302, 'WholeLife'), (2302, 'Term'), (2303, 'WholeLife'), (2303, 'Term'), (2304, 'WholeLife'), (2304, 'Term');
 INSERT INTO RiskNeedInfoCoverIncrease (NeedInfoId, CoverIncrease) VALUES (2301, 'Level'), (2302, 'Level'), (2303, 'Level'), (2304, 'Level');
 INSERT INTO RiskNeedInfoPremiumIncrease (NeedInfoId, PremiumIncrease) VALUES (2301, 'Level'), (2302, 'Level'), (2303, 'Level'), (2304, 'Level');
+
+INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd)
+VALUES (2301, 'Participants', 'Participant', 0, 1, 0), (2302, 'Preferences', 'Preferences', 0, 1, 0), (2303, 'Business Valuation', 'BuySellValuation', 0, 1, 0),
+    (2304, 'Loans', 'LoanSummary', 0, 1, 0), (2305, 'Business Overheads', 'BusinessOverheads', 0, 1, 0),
+    (2306, 'Proposed Solution', 'ProposedSolution', 1, 1, 1), (2307, 'Accepted Solution', 'AcceptedSolution', 1, 1, 1), (2308, 'Rationales', 'Rationales', 1, 1, 1);
+INSERT INTO NeedInfoStep (NeedInfoId, StepInfoId) VALUES (2301, 2301), (2301, 2302), (2301, 2306), (2301, 2307), (2301, 2308),
+    (2302, 2301), (2302, 2302), (2302, 2303), (2302, 2306), (2302, 2307), (2302, 2308),
+    (2303, 2301), (2303, 2302), (2303, 2304), (2303, 2306), (2303, 2307), (2303, 2308),
+    (2304, 2301), (2304, 2302), (2304, 2305), (2304, 2306), (2304, 2307), (2304, 2308);
 
 INSERT INTO AdviceItemInfoNeed (AdviceItemInfoId, NeedInfoId) VALUES (2301, 2301), (2301, 2302), (2301, 2303), (2301, 2304);
