@@ -1,6 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Data.Upgrade;
 using EvvaRex.SalesGear.Presentation.Core;
@@ -30,6 +32,12 @@ namespace Start.Tests
         public ProgramContainer(int port)
         {
             _server = Program.Start(port);
+            // Port 0: the stand-in's free port replaces the one the test's configuration names.
+            if (port == 0)
+            {
+                var setting = ((System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings")).Settings.Get("ConnectionString").Value.ValueXml;
+                setting.InnerText = Regex.Replace(setting.InnerText, @"127\.0\.0\.1,\d+", "127.0.0.1," + ((IPEndPoint)_server.LocalEndpoint).Port);
+            }
             Directory.CreateDirectory(_dataPath);
             new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
             ReferenceObjectHelper.IocContainer = Container;
