@@ -111,9 +111,16 @@ namespace DevExpress.XtraEditors
             set { SetEditValue(value, false); }
         }
 
-        /// <summary>Sets the value; a user change may be refused by EditValueChanging handlers.</summary>
+        /// <summary>Sets the value; a user change may be refused by EditValueChanging handlers. A value set in code goes
+        /// through the ParseEditValue handlers first, as the library's does.</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
+            if (!byUser)
+            {
+                var parse = new ConvertEditValueEventArgs(value);
+                if (ParseEditValue != null) ParseEditValue(this, parse);
+                if (parse.Handled || Properties.RaiseParse(parse)) value = parse.Value;
+            }
             // An empty value is empty whether null or DBNull (a binding gives DBNull for null).
             if (Equals(value, _editValue) || (value == null || value is DBNull) && (_editValue == null || _editValue is DBNull)) return true;
             if (byUser)
