@@ -27,8 +27,9 @@ namespace CalvoTia.TE
         private const int PageHeightTwips = 16838;
         private const int MarginTwips = 1440;
 
-        // Pages are laid out at the screen's 96 dots an inch.
+        // Pages are laid out at the screen's 96 dots an inch; the PDF writer takes their metafiles at 300 units an inch.
         private const int Dpi = 96;
+        private const int PdfDpi = 300;
 
         private readonly RichTextBox _box;
 
@@ -39,11 +40,13 @@ namespace CalvoTia.TE
         private readonly List<Picture> _pictures = new List<Picture>();
         private string _rtf = string.Empty;
         private int _currentPage;
+        // Set while the document is loaded or its page set in code: the caret then moves without the user.
+        private bool _quiet;
 
         public delegate void EventAction(object sender, int actionType, int actionId);
 
         /// <summary>
-        /// Raised when the caret moves or the page or zoom is changed.
+        /// Raised when the user moves the caret (not while a document loads, nor when the page or zoom is set in code).
         /// </summary>
         public event EventAction Action;
 
@@ -52,6 +55,8 @@ namespace CalvoTia.TE
             _box = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, HideSelection = false };
             _box.SelectionChanged += delegate
             {
+                if (_quiet)
+                    return;
                 _currentPage = Math.Max(0, _lineStarts.FindLastIndex(start => start <= _box.SelectionStart)) / _linesPerPage;
                 OnAction(0, _currentPage);
             };
@@ -122,10 +127,12 @@ namespace CalvoTia.TE
         {
             _rtf = data ?? string.Empty;
             _pictures.Clear();
+            _quiet = true;
             if (_rtf.StartsWith(@"{\rtf", StringComparison.Ordinal))
                 _box.Rtf = _rtf;
             else
                 _box.Text = _rtf;
+            _quiet = false;
             Paginate();
             _currentPage = 0;
             return true;
@@ -194,7 +201,6 @@ namespace CalvoTia.TE
         public bool TerSetZoom(int percent)
         {
             _box.ZoomFactor = Math.Max(1, percent) / 100f;
-            OnAction(0, _currentPage);
             return true;
         }
 
@@ -204,8 +210,10 @@ namespace CalvoTia.TE
         public bool TerSetPagePos(int page, int line)
         {
             _currentPage = Math.Max(0, Math.Min(page, PageCount - 1));
+            _quiet = true;
             _box.Select(_lineStarts.Count > 0 ? _lineStarts[_currentPage * _linesPerPage] : 0, 0);
             _box.ScrollToCaret();
+            _quiet = false;
             return true;
         }
 
@@ -238,7 +246,7 @@ namespace CalvoTia.TE
         }
 
         /// <summary>
-        /// The page as an enhanced metafile the size of the page (96 units an inch): one text record
+        /// The page as an enhanced metafile the size of the page (300 units an inch): one text record
         /// a line. The EMF bytes are also kept in the Metafile's Tag.
         /// </summary>
         public Metafile TerPageMetafilePdf(int page)
@@ -351,7 +359,8 @@ namespace CalvoTia.TE
         /// </summary>
         private byte[] PageEmf(int page)
         {
-            int width = PageWidthTwips * Dpi / 1440, height = PageHeightTwips * Dpi / 1440, margin = MarginTwips * Dpi / 1440;
+            int width = PageWidthTwips * PdfDpi / 1440, height = PageHeightTwips * PdfDpi / 1440, margin = MarginTwips * PdfDpi / 1440;
+            float scale = (float)PdfDpi / Dpi;
             var records = new MemoryStream();
             var w = new BinaryWriter(records, Encoding.Unicode);
             int count = 0;
@@ -374,7 +383,7 @@ namespace CalvoTia.TE
             w.Write(82);
             w.Write(8 + 4 + 92);
             w.Write(1);
-            w.Write(-(int)Math.Round(font.SizeInPoints * Dpi / 72));
+            w.Write(-(int)Math.Round(font.SizeInPoints * PdfDpi / 72));
             w.Write(0);
             w.Write(0);
             w.Write(0);
@@ -398,10 +407,10 @@ namespace CalvoTia.TE
                     // EMR_EXTTEXTOUTW: bounds, GM_COMPATIBLE, scales, then the text at its reference
                     // point with its UTF-16 characters and their advances.
                     int textBytes = (line.Length * 2 + 3) / 4 * 4;
-                    int lineWidth = (int)g.MeasureString(line, font, PointF.Empty, StringFormat.GenericTypographic).Width;
+                    int lineWidth = (int)(g.MeasureString(line, font, PointF.Empty, StringFormat.GenericTypographic).Width * scale);
                     w.Write(84);
                     w.Write(76 + textBytes + 4 * line.Length);
-                    foreach (int value in new[] { margin, y, margin + lineWidth, y + (int)LineHeight, 1 })
+                    foreach (int value in new[] { margin, y, margin + lineWidth, y + (int)(LineHeight * scale), 1 })
                         w.Write(value);
                     w.Write(1f);
                     w.Write(1f);
@@ -410,9 +419,9 @@ namespace CalvoTia.TE
                     w.Write(line.ToCharArray());
                     w.Write(new byte[textBytes - line.Length * 2]);
                     foreach (char c in line)
-                        w.Write((int)Math.Round(g.MeasureString(c.ToString(), font, PointF.Empty, StringFormat.GenericTypographic).Width));
+                        w.Write((int)Math.Round(g.MeasureString(c.ToString(), font, PointF.Empty, StringFormat.GenericTypographic).Width * scale));
                     count++;
-                    y += (int)Math.Round(LineHeight);
+                    y += (int)Math.Round(LineHeight * scale);
                 }
             }
             record(14, new[] { 0, 16, 20 }); // EMR_EOF
