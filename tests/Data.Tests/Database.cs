@@ -60,16 +60,26 @@ namespace Data.Tests
             }
         }
 
+        /// <summary>
+        /// As the upgrade runs them: in one transaction, the constraints checked once every script has run (a script
+        /// may refer to rows a later one writes).
+        /// </summary>
         private void RunScripts(string archive)
         {
+            using (var connection = new SqlConnection(ConnectionString))
             using (var extractor = new SevenZipExtractor(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, archive)))
             {
+                connection.Open();
+                var transaction = connection.BeginTransaction();
+                new SqlCommand("EXEC sp_msforeachtable \"ALTER TABLE ? NOCHECK CONSTRAINT all\"", connection, transaction).ExecuteNonQuery();
                 foreach (var entry in extractor.ArchiveFileNames)
                 {
                     var stream = new MemoryStream();
                     extractor.ExtractFile(entry, stream);
-                    Scalar(new StreamReader(new MemoryStream(stream.ToArray())).ReadToEnd());
+                    new SqlCommand(new StreamReader(new MemoryStream(stream.ToArray())).ReadToEnd(), connection, transaction).ExecuteNonQuery();
                 }
+                new SqlCommand("EXEC sp_msforeachtable \"ALTER TABLE ? WITH CHECK CHECK CONSTRAINT all\"", connection, transaction).ExecuteNonQuery();
+                transaction.Commit();
             }
         }
 
