@@ -77,6 +77,11 @@ namespace EvvaRex.SalesGear.Windows.Core
 			if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged && Count > 0 && Position < 0)
 				CurrencyManager.Position = 0;
 			base.OnListChanged(e);
+			// Mono's Binding pushes a value to its control only on a position change, its property's
+			// Changed event or ReadValue; .NET pushes the current item's values on ItemChanged too.
+			if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex == Position)
+				foreach (Binding binding in CurrencyManager.Bindings)
+					binding.ReadValue();
 		}
 
 		/// <summary>

@@ -175,14 +175,15 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
 
 		public override void Activate(Domain.Intermediary.Intermediary subject)
 		{
-			base.Activate(subject);
-
 			// A subject without an office gets the shared placeholder, so later handlers can read
-			// SalesOffice without a null check.
+			// SalesOffice without a null check; given before the view is bound, so the sales-office
+			// editors bind to it.
 			if (subject.SalesOffice == null)
             {
                 subject.SalesOffice = NewSalesOffice();
             }
+
+			base.Activate(subject);
 
 		    // The subscription has to come before the simulated Territory change so that channels
 		    // and regions get filled for the current territory.

@@ -112,6 +112,23 @@ namespace Screens.Tests
         }
 
         [Fact]
+        public void CancelOnAClientsDetailsShowsTheSavedValuesAgain()
+        {
+            using (var screens = new Screens())
+            {
+                var presenter = Open<PersonPresenter, Person>(screens, Saved<Person>(screens, "Mokoena"));
+                var surname = Find<TextEdit>((Control)presenter.View, "teSurname");
+                surname.EditValue = "Dlamini";
+                surname.DataBindings[0].WriteValue();
+
+                // What the ribbon's Cancel does.
+                Assert.True(presenter.Cancel());
+
+                Assert.Equal("Mokoena", surname.Text);
+            }
+        }
+
+        [Fact]
         public void ARelationshipIsAddedToAChosenClientAndRemovedAgain()
         {
             using (var screens = new Screens())
@@ -156,10 +173,14 @@ namespace Screens.Tests
                     editor.EditValue = decimal.Parse(entry.Split('=')[1]);
                     editor.DataBindings[0].WriteValue();
                 }
-                // The totals the "Value of Entity" fields are bound to (these stay hidden while State.NotRelevant is Invisible).
-                Assert.Equal(300m, presenter.Subject.Valuation.NetAssetValuation);
-                // Capitalised at the default 15 percent.
-                Assert.Equal(1000000m, presenter.Subject.Valuation.EarningsYield);
+                // The calculated "Value of Entity" fields show the totals (earnings capitalised at the default 15 percent).
+                var layout = Find<LayoutControl>(valuation, null);
+                foreach (var entry in new[] { "edtNVAValueOfEntity=300", "edtEYValueOfEntity=1000000" })
+                {
+                    var editor = Find<TextEdit>(valuation, entry.Split('=')[0]);
+                    Assert.True(layout.GetItemByControl(editor).Visible, entry);
+                    Assert.Equal(decimal.Parse(entry.Split('=')[1]), Convert.ToDecimal(editor.EditValue));
+                }
 
                 ShowTab(presenter, "Business Overheads");
                 var overheadView = Child<OverheadView>(presenter);

@@ -52,7 +52,7 @@ namespace Start.Tests
         }
 
         // The main window's ribbon item of the name, as the user clicks it.
-        private static DevExpress.XtraBars.BarItem Ribbon(IUnityContainer container, string name)
+        internal static DevExpress.XtraBars.BarItem Ribbon(IUnityContainer container, string name)
         {
             return container.Resolve<RibbonControl>("Controls.Ribbon").Items[name];
         }
@@ -63,7 +63,7 @@ namespace Start.Tests
         }
 
         // A complete adviser in Namibia (the territory the test's settings give the logon), as IsValid asks.
-        private static Intermediary NewAdviser(IUnityContainer container, string code, string surname)
+        internal static Intermediary NewAdviser(IUnityContainer container, string code, string surname)
         {
             var intermediaries = container.Resolve<IIntermediaryService>();
             var adviser = intermediaries.NewIntermediary();
@@ -74,7 +74,7 @@ namespace Start.Tests
         }
 
         // What the user fills in for a selling intermediary: the person and the sales office.
-        private static void Fill(IUnityContainer container, Intermediary adviser, string code, string surname)
+        internal static void Fill(IUnityContainer container, Intermediary adviser, string code, string surname)
         {
             adviser.Code = code;
             adviser.IntermediaryType = IntermediaryTypes.Selling;

@@ -43,12 +43,13 @@ namespace EvvaRex.SalesGear.Windows.Work.Products
         #region IInvestmentProductView Members
 
         /// <summary>
-        /// Refreshes only the investor name; GetPartyName must be assigned before this runs or the
-        /// call throws.
+        /// Refreshes only the investor name, where the presenter gives one (the TELRIVIO calculator's
+        /// does not).
         /// </summary>
         public override void Activate()
         {
-            beParty.Text = GetPartyName();
+            if (GetPartyName != null)
+                beParty.Text = GetPartyName();
         }
         public Func<string> GetPartyName { get; set; }
 

@@ -6,7 +6,7 @@ namespace EvvaRex.SalesGear.Core
     /// State of a property as set by state rules, shown by the views. Flags, so an error can be
     /// added to a state; names that mean the same state share its value. Applicable (a plain
     /// editable field) is no flag at all; Required fields must have a value; ReadOnly fields show
-    /// but cannot be edited; Invisible fields are hidden.
+    /// but cannot be edited; Invisible fields are hidden; NotRelevant fields show but are not required.
     /// </summary>
     [Flags]
     public enum State
@@ -30,7 +30,6 @@ namespace EvvaRex.SalesGear.Core
         Locked = ReadOnly,
         Invisible = 4,
         Hidden = Invisible,
-        NotRelevant = Invisible,
         NotApplicable = Invisible,
         Deactivated = Invisible,
         Error = 8,
@@ -48,6 +47,7 @@ namespace EvvaRex.SalesGear.Core
         Ok = Valid,
         Success = Valid,
         Processing = 16384,
-        Pristine = 32768
+        Pristine = 32768,
+        NotRelevant = 65536
     }
 }

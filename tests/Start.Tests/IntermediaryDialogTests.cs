@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Domain.Intermediary;
+using EvvaRex.SalesGear.Domain.Intermediary.Info;
+using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Windows.Intermediary;
+using EvvaRex.SalesGear.Windows.Party;
+using Unity;
+using Xunit;
+
+namespace Start.Tests
+{
+    /// <summary>
+    /// The intermediary's dialogs as a user fills them: the first adviser made on an empty database at
+    /// log-on (job 4), and an intermediary's sales manager made in its person dialog (job 47).
+    /// </summary>
+    public class IntermediaryDialogTests
+    {
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return All(parent).OfType<T>().First(c => c.Name == name);
+        }
+
+        // Typed into the editor and left, which writes it to what the editor is bound to.
+        private static void Type(Control dialog, string name, object value)
+        {
+            var editor = Find<BaseEdit>(dialog, name);
+            editor.EditValue = value;
+            editor.DataBindings[0].WriteValue();
+        }
+
+        // Picks the dialog's tab as the user clicks it, which shows (and binds) its editors.
+        private static void ShowTab(Control dialog, string text)
+        {
+            var tabs = All(dialog).OfType<LayoutControl>().First().Items.OfType<TabbedControlGroup>().Single();
+            tabs.SelectedTabPage = tabs.TabPages.Single(page => page.Text == text);
+        }
+
+        private static void Press(ButtonEdit editor, ButtonPredefines kind)
+        {
+            editor.PerformClick(editor.Properties.Buttons.Cast<EditorButton>().First(b => b.Kind == kind));
+        }
+
+        // The user's side of the modal dialogs: each new one is answered once, from the message loop, by the
+        // first answer that takes it (true); any other is noted and closed, and after 30 s every one.
+        private static Timer Answer(List<string> unexpected, params Func<Form, bool>[] answers)
+        {
+            var answered = new HashSet<Form>();
+            var giveUp = DateTime.Now.AddSeconds(30);
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null || (answered.Contains(dialog) && DateTime.Now < giveUp))
+                    return;
+                answered.Add(dialog);
+                dialog.BeginInvoke((Action)(() =>
+                {
+                    if (DateTime.Now > giveUp || !answers.Any(answer => answer(dialog)))
+                    {
+                        unexpected.Add(dialog.GetType().Name + ": " + dialog.Text + " " + string.Join(" / ", All(dialog).Select(c => c.Text).Where(t => t != "")));
+                        dialog.Close();
+                    }
+                }));
+            };
+            timer.Start();
+            return timer;
+        }
+
+        // The person dialog (the intermediary's or the sales manager's): name, staff code, a cell number and an
+        // e-mail address, then OK.
+        private static bool PersonDialog(Form dialog, string surname, string code)
+        {
+            if (!All(dialog).OfType<IntermediaryPersonView>().Any())
+                return false;
+            Type(dialog, "teFirstNames", "Ndapewa");
+            Type(dialog, "teSurname", surname);
+            Type(dialog, "deDOB", new DateTime(1970, 1, 1));
+            Type(dialog, "teIDNumber", "70010100" + code);
+            Type(dialog, "teOMStaffCode", code);
+            var contacts = All(dialog).OfType<ContactDetailsView>().Single();
+            contacts.NewContactNumber(ContactNumberTypes.Cellular);
+            contacts.NewEmailAddress(EmailAddressTypes.Work);
+            var numbers = (GridView)Find<GridControl>(contacts, "gcContactNumbers").MainView;
+            numbers.SetRowCellValue(0, "DialingCode", "264");
+            numbers.SetRowCellValue(0, "Number", "081123" + code);
+            ((GridView)Find<GridControl>(contacts, "gcEmailAddresses").MainView).SetRowCellValue(0, "Address", code + "@example.com");
+            Find<Button>(dialog, "btnOK").PerformClick();
+            return true;
+        }
+
+        // The New Intermediary dialog: the code, the person made in its dialog, and the sales office's channel,
+        // centre code, branch, broker type and region, then OK.
+        private static bool NewIntermediaryDialog(Form dialog, List<string> names)
+        {
+            if (!All(dialog).OfType<IntermediaryView>().Any())
+                return false;
+            Type(dialog, "teIMedCode", "5120");
+            Press(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName"), ButtonPredefines.Ellipsis);
+            names.Add(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName").Text);
+            Type(dialog, "cbeChannel", Channels.BD);
+            Type(dialog, "teSalesCentreCode", "0101");
+            ShowTab(dialog, "Sales / Submission Office");
+            Type(dialog, "teBranchName", "Windhoek");
+            Type(dialog, "cbeBrokerType", BrokerTypes.Independant);
+            Type(dialog, "cbeRegion", Regions.Items[Regions.id_BD_W]);
+            Find<Button>(dialog, "btnOK").PerformClick();
+            return true;
+        }
+
+        // The logon dialog: the only adviser listed, then OK.
+        private static bool LogonDialog(Form dialog)
+        {
+            var logon = dialog as LogonView;
+            if (logon == null)
+                return false;
+            var intermediaries = Find<ComboBoxEdit>(logon, "cbeIntermediary");
+            intermediaries.EditValue = intermediaries.Properties.Items.Cast<Intermediary>().Single();
+            Find<SimpleButton>(logon, "sbOK").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void TheFirstLogOnCreatesTheFirstAdviserAndLogsItOn()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var unexpected = new List<string>();
+                var names = new List<string>();
+                bool loggedOn;
+                using (Answer(unexpected, d => PersonDialog(d, "Nghipandulwa", "5120"), d => NewIntermediaryDialog(d, names), LogonDialog))
+                    loggedOn = program.Main.Login(true);
+
+                Assert.Empty(unexpected);
+                Assert.True(loggedOn);
+                var adviser = program.Container.Resolve<IUIContext>().GetContext<Intermediary>();
+                Assert.Equal("005120", adviser.Code);
+                Assert.False(adviser.IsTransient());
+                Assert.Equal("Windhoek", adviser.SalesOffice.BranchName);
+                // The Intermediary Name box shows the person made in its dialog.
+                Assert.Contains("Nghipandulwa", names.Single());
+            }
+        }
+
+        [Fact]
+        public void AnIntermediaryWithASalesManagerMadeInItsDialogSaves()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                StartTests.Ribbon(container, "bbiNewIntermediary").PerformClick();
+                var tab = container.Resolve<IApplicationController>().TabController.FindPresenter<EvvaRex.SalesGear.Presentation.Intermediary.IntermediaryPresenter>();
+                var intermediary = (Intermediary)((ISubjectPresenter)tab).Subject;
+                StartTests.Fill(container, intermediary, "6001", "Iipumbu");
+                var view = (Control)tab.View;
+                ShowTab(view, "Sales / Submission Office");
+
+                var unexpected = new List<string>();
+                using (Answer(unexpected, d => PersonDialog(d, "Amukoto", "7001")))
+                    Press(Find<ButtonEdit>(view, "beSalesManager"), ButtonPredefines.Ellipsis);
+                Assert.Contains("Amukoto", Find<ButtonEdit>(view, "beSalesManager").Text);
+                using (Answer(unexpected))
+                    StartTests.Ribbon(container, "bbiSave").PerformClick();
+
+                Assert.Empty(unexpected);
+                Assert.False(intermediary.IsTransient());
+                Assert.Equal("Amukoto", intermediary.SalesOffice.SalesManager.Surname);
+            }
+        }
+    }
+}
