@@ -43,6 +43,9 @@ namespace Engine.Tests
 
                 var host = container.Resolve<HostInterop>();
                 container.RegisterInstance<IInteropHost>(host);
+                // The main window's tabs, which 042 MainView gives the controller.
+                var tabs = new DevExpress.XtraTab.XtraTabControl();
+                ((TabController)container.Resolve<IApplicationController>().TabController).TabControl = tabs;
                 Assert.NotNull(host.RootPlugin);
                 Assert.True(host.Login(intermediary, UserModes._1, false));
 
@@ -55,6 +58,8 @@ namespace Engine.Tests
                 Assert.True(host.LoadWork(workItem));
                 Assert.True(host.UseDriver("SIEBEL", "<Application/>", workItem));
                 host.PreDispose();
+                // Unhooks the controller from Application.Idle.
+                tabs.Dispose();
             }
         }
     }

@@ -114,6 +114,9 @@ namespace Engine.Tests
                 uiContext.SetContext(UserRights.None);
                 var host = container.Resolve<HostInterop>();
                 container.RegisterInstance<IInteropHost>(host);
+                // The main window's tabs, which 042 MainView gives the controller.
+                var tabs = new DevExpress.XtraTab.XtraTabControl();
+                ((TabController)container.Resolve<IApplicationController>().TabController).TabControl = tabs;
                 try
                 {
                     workItem.AdviceCollection.Add(container.Resolve<AdviceItem>());
@@ -131,6 +134,8 @@ namespace Engine.Tests
                 finally
                 {
                     host.PreDispose();
+                    // Unhooks the controller from Application.Idle.
+                    tabs.Dispose();
                 }
             }
         }

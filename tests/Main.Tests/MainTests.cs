@@ -35,6 +35,15 @@ namespace Main.Tests
                 .RegisterInstance<IMessagingService>(messages);
         }
 
+        // The main window's tabs, which 042 MainView gives the controller; disposing them unhooks the controller
+        // from Application.Idle.
+        internal static IDisposable Tabs(IUnityContainer container)
+        {
+            var tabs = new DevExpress.XtraTab.XtraTabControl();
+            ((TabController)container.Resolve<IApplicationController>().TabController).TabControl = tabs;
+            return tabs;
+        }
+
         [Fact]
         public void OptionsDialogListsTheProgramsAssembliesAndTheDatabaseVersion()
         {
@@ -56,7 +65,8 @@ namespace Main.Tests
                 var view = new FakeOptionsView();
                 var container = NewContainer(new FakeMessages()).RegisterInstance<IOptionsView>(view);
 
-                Assert.Equal(Status.Success, new ShowOptionsPresenter(container.Resolve<IApplicationController>()).Execute().State);
+                using (Tabs(container))
+                    Assert.Equal(Status.Success, new ShowOptionsPresenter(container.Resolve<IApplicationController>()).Execute().State);
 
                 var assembly = view.Components.Single(c => c.FileName == "EvvaRex.SalesGear.Presentation.Main.dll");
                 Assert.Equal("Managed .NET Assemblies (32 bit)", view.CategoriseExecutableType(assembly.Type));
@@ -79,7 +89,8 @@ namespace Main.Tests
                 .RegisterType<IMainView, FakeMainView>(new ContainerControlledLifetimeManager())
                 .RegisterType<IMessageView, FakeMessageView>();
 
-            container.Resolve<MainPresenter>().PostActivate(container.Resolve<MessagePresenter>());
+            using (Tabs(container))
+                container.Resolve<MainPresenter>().PostActivate(container.Resolve<MessagePresenter>());
 
             Assert.Equal(new[] { "Front Office has expired. Please download a new version." }, messages.Shown);
             Assert.True(((FakeMainView)container.Resolve<IMainView>()).Closed);

@@ -68,7 +68,10 @@ namespace Party.Tests
                 var view = new FakeLogonView();
                 var screens = clients.Container.Resolve<IApplicationController>();
                 // The main window's tabs, which the controller refreshes while the program idles, and its ribbon pages.
-                ((TabController)screens.TabController).TabControl = new DevExpress.XtraTab.XtraTabControl();
+                // Disposed with the main window, which unhooks the controller from Application.Idle.
+                var tabs = new DevExpress.XtraTab.XtraTabControl();
+                clients.Container.Resolve<Form>("Sites.MainForm").Controls.Add(tabs);
+                ((TabController)screens.TabController).TabControl = tabs;
                 ((ApplicationController)screens).Controller.SetActivePage = (category, page) => { };
                 var presenter = new LogonPresenter(view, service, clients.Container.Resolve<IMessagingService>()) { ApplicationController = screens };
                 var parameters = new LogonParameters { Intermediary = intermediary, Territories = new[] { Territories.SouthAfrica } };

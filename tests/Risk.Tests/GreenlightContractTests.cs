@@ -42,6 +42,9 @@ namespace RiskTests
                 uiContext.SetContext(UserRights.None);
                 var host = container.Resolve<HostInterop>();
                 container.RegisterInstance<IInteropHost>(host);
+                // The main window's tabs, which 042 MainView gives the controller.
+                var tabs = new DevExpress.XtraTab.XtraTabControl();
+                ((TabController)container.Resolve<IApplicationController>().TabController).TabControl = tabs;
                 try
                 {
                     var person = domain.Parties.New<Person>();
@@ -61,6 +64,8 @@ namespace RiskTests
                 {
                     // Stops the engine: Mono can't unload the test domain with its objects still held.
                     host.PreDispose();
+                    // Unhooks the controller from Application.Idle.
+                    tabs.Dispose();
                 }
             }
         }

@@ -59,6 +59,11 @@ namespace RiskScreens.Tests
                 .RegisterType<IBusinessValuationView, BusinessValuationView>()
                 .RegisterType<ILoanView, LoanView>()
                 .RegisterType<Need, BuySellNeed>("BuyAndSell");
+            // The main window's tabs, which 042 MainView gives the controller; disposed with the window, which
+            // unhooks the controller from Application.Idle.
+            var tabs = new DevExpress.XtraTab.XtraTabControl();
+            _mainForm.Controls.Add(tabs);
+            ((TabController)container.Resolve<IApplicationController>().TabController).TabControl = tabs;
 
             var info = new RiskNeedInfo();
             Set(info, "ParticipantMinAge", 18);

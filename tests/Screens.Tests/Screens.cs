@@ -62,6 +62,11 @@ namespace Screens.Tests
             PresenterMapper.Map<PartyCore, OverheadPresenter>("BusinessOverheads");
             PresenterMapper.Map<PartyCore, BusinessValuationPresenter>("BusinessValuation");
             MainForm.Show();
+            // The main window's tabs, which 042 MainView gives the controller; disposed with the window, which
+            // unhooks the controller from Application.Idle.
+            var tabs = new DevExpress.XtraTab.XtraTabControl();
+            MainForm.Controls.Add(tabs);
+            ((TabController)Container.Resolve<IApplicationController>().TabController).TabControl = tabs;
         }
 
         public IUnityContainer Container

@@ -60,6 +60,11 @@ namespace WorkScreens.Tests
                 var presenter = work.Container.Resolve<WorkListPresenter>();
                 using (var form = new Form())
                 {
+                    // The main window's tabs, which 042 MainView gives the controller; disposed with the form, which
+                    // unhooks the controller from Application.Idle.
+                    var tabs = new DevExpress.XtraTab.XtraTabControl();
+                    form.Controls.Add(tabs);
+                    ((TabController)work.Container.Resolve<IApplicationController>().TabController).TabControl = tabs;
                     form.Controls.Add((Control)presenter.View);
                     form.Show();
                     presenter.Activate();
