@@ -94,18 +94,23 @@ namespace Party.Tests
             return Service.GetByExternalId<Person>("XPlan", xplanId);
         }
 
+        // As the upgrade runs them: in one transaction, the constraints checked once every script has run.
         private static void RunScripts(string connectionString, string archive)
         {
             using (var extractor = new SevenZipExtractor(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, archive)))
             using (var connection = new SqlConnection(connectionString))
             {
                 connection.Open();
+                var transaction = connection.BeginTransaction();
+                new SqlCommand("EXEC sp_msforeachtable \"ALTER TABLE ? NOCHECK CONSTRAINT all\"", connection, transaction).ExecuteNonQuery();
                 foreach (var entry in extractor.ArchiveFileNames)
                 {
                     var stream = new MemoryStream();
                     extractor.ExtractFile(entry, stream);
-                    new SqlCommand(new StreamReader(new MemoryStream(stream.ToArray())).ReadToEnd(), connection).ExecuteNonQuery();
+                    new SqlCommand(new StreamReader(new MemoryStream(stream.ToArray())).ReadToEnd(), connection, transaction).ExecuteNonQuery();
                 }
+                new SqlCommand("EXEC sp_msforeachtable \"ALTER TABLE ? WITH CHECK CHECK CONSTRAINT all\"", connection, transaction).ExecuteNonQuery();
+                transaction.Commit();
             }
         }
 
