@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -41,32 +38,18 @@ namespace WorkReports.Tests
     /// </summary>
     public sealed class ProgramQuote : IDisposable
     {
-        private static readonly int Port = FreePort();
-
         /// <summary>
         /// The calculators keep one connection for the process (CalcDatabase.Instance): it is opened here on the
         /// calculation database the other tests of this project use (WorkItemFixture's, the same reference data),
-        /// which stays up for the whole run. The program's connection setting takes the free port.
+        /// which stays up for the whole run.
         /// </summary>
         static ProgramQuote()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WorkItemFixture).TypeHandle);
             Assert.NotNull(CalcDatabase.Instance);
-            var program = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings");
-            var connection = program.Settings.Get("ConnectionString").Value.ValueXml;
-            connection.InnerText = connection.InnerText.Replace("127.0.0.1,14330;", "127.0.0.1," + Port + ";");
         }
 
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        public readonly ProgramContainer Program = new ProgramContainer(Port);
+        public readonly ProgramContainer Program = new ProgramContainer(0);
         public readonly WorkItem Quote;
 
         public ProgramQuote(decimal payment)
