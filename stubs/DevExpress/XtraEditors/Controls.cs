@@ -136,8 +136,9 @@ namespace DevExpress.XtraEditors.Controls
     }
     public class ImageListBoxItemCollection : DXCollection<ImageListBoxItem>
     {
-        public void Add(object value) { Add(value as ImageListBoxItem ?? new ImageListBoxItem(value)); }
-        public void Add(object value, int imageIndex) { Add(new ImageListBoxItem(value, imageIndex)); }
+        // base.Add: an Add of this class would call itself over and over (C# picks the derived class's Add(object)).
+        public void Add(object value) { base.Add(value as ImageListBoxItem ?? new ImageListBoxItem(value)); }
+        public void Add(object value, int imageIndex) { base.Add(new ImageListBoxItem(value, imageIndex)); }
     }
 
     public class CheckedListBoxItem
