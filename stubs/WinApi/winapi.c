@@ -11,6 +11,8 @@
  *                                              if it loads (Mono's own forms do not set it)
  *   SendMessage              there is no Windows message queue: nothing is delivered, 0 is returned
  *   FindWindow, GetWindow    there are no Windows window classes: no window is found
+ *   ReleaseCapture           Mono grabs and lets go of the mouse itself, on its own X11
+ *                            connection, as the button goes down and up: nothing is held here
  *   RegisterApplicationRestart, SetWindowTheme, activation contexts: nothing to do; success
  * Strings come as UTF-8 (Mono marshals ANSI and TSTR strings so), SetWindowTheme's as UTF-16.
  */
@@ -385,6 +387,11 @@ int GetWindowThreadProcessId(intptr_t window, int *processId)
 intptr_t SendMessage(intptr_t window, int message, intptr_t wParam, void *lParam)
 {
     return 0;
+}
+
+BOOL ReleaseCapture(void)
+{
+    return 1;
 }
 
 /* There are no Windows window classes or captions to find. */
