@@ -79,8 +79,8 @@ INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (
 INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (102, 'DebitOrder');
 INSERT INTO AgreementInfoFrequency (AgreementInfoId, Frequency) VALUES (102, 1);
 
-INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy, Description)
-VALUES (101, 'InvestmentProductInfo', 'InvestmentProduct', 'NAM_LISP_INV02_STANDALONE', 'Unit Trust Investment', 'Effektetrustbelegging', 'Namibia', 1, 0, 0, 1, 0, 0, 0, 0, 0, 1, 'Default', 'Unit Trust Investment');
+INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, SubCategory, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy, Description)
+VALUES (101, 'InvestmentProductInfo', 'InvestmentProduct', 'NAM_LISP_INV02_STANDALONE', 'Unit Trust Investment', 'Effektetrustbelegging', 'Namibia', 1, 0, 0, 'DiscLISP', 1, 0, 0, 0, 0, 0, 1, 'Default', 'Unit Trust Investment');
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (101, 101);
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (101, 102);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (101, 102);
