@@ -37,6 +37,9 @@ namespace DevExpress.XtraTab
 
         public XtraTabPage() { UseVisualStyleBackColor = true; }
 
+        // Mono tells a page's bindings of no binding context it takes from its tab control: told here, they bind.
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); OnBindingContextChanged(EventArgs.Empty); }
+
         public XtraTabControl TabControl { get; internal set; }
 
         public bool PageEnabled { get { return _pageEnabled; } set { _pageEnabled = value; Enabled = value; } }
@@ -104,11 +107,15 @@ namespace DevExpress.XtraTab
         {
             var visible = TabPages.Where(p => p.PageVisible).ToList();
             if (base.TabPages.Cast<TabPage>().SequenceEqual(visible)) return;
-            var selected = SelectedTabPage;
             SuspendLayout();
-            base.TabPages.Clear();
-            foreach (var page in visible) base.TabPages.Add(page);
-            if (selected != null && visible.Contains(selected)) SelectedTab = selected;
+            // Only the pages that come or go are moved, so the selected page stays selected, as in the library.
+            foreach (var page in base.TabPages.Cast<TabPage>().Except(visible).ToList()) base.TabPages.Remove(page);
+            for (var i = 0; i < visible.Count; i++)
+            {
+                if (i < base.TabPages.Count && base.TabPages[i] == visible[i]) continue;
+                base.TabPages.Remove(visible[i]);
+                base.TabPages.Insert(i, visible[i]);
+            }
             ResumeLayout();
             PlaceClose();
             // Without a handle WinForms raises no selection change; the control raises it all the same.
