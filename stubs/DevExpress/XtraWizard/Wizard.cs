@@ -74,7 +74,7 @@ namespace DevExpress.XtraWizard
             foreach (var button in new[] { _back, _next, _cancel }) { button.Anchor = AnchorStyles.Right | AnchorStyles.Bottom; _buttons.Controls.Add(button); }
             _back.Click += (s, e) => Step(Direction.Backward);
             _next.Click += (s, e) => { if (IsLast) Finish(); else Step(Direction.Forward); };
-            _cancel.Click += (s, e) => { if (CancelClick != null) CancelClick(this, new CancelEventArgs()); };
+            _cancel.Click += (s, e) => Cancel();
             _buttons.Resize += (s, e) => PlaceButtons();
             Controls.Add(_title);
             Controls.Add(_buttons);
@@ -91,16 +91,17 @@ namespace DevExpress.XtraWizard
         public WizardStyle WizardStyle { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
+        /// <summary>A page set in code is asked of SelectedPageChanging too, as the library does.</summary>
         public BaseWizardPage SelectedPage
         {
             get { return _selected; }
-            set { Show(value); }
+            set { Change(value, Pages.IndexOf(value) < SelectedPageIndex ? Direction.Backward : Direction.Forward); }
         }
 
         public int SelectedPageIndex
         {
             get { return Pages.IndexOf(_selected); }
-            set { if (value >= 0 && value < Pages.Count) Show(Pages[value]); }
+            set { if (value >= 0 && value < Pages.Count) SelectedPage = Pages[value]; }
         }
 
         private bool IsLast { get { return _selected is CompletionWizardPage || SelectedPageIndex == Pages.Count - 1; } }
@@ -116,8 +117,14 @@ namespace DevExpress.XtraWizard
             if (e.Handled) return;
             var index = SelectedPageIndex + (direction == Direction.Forward ? 1 : -1);
             if (index < 0 || index >= Pages.Count) return;
-            var changing = new WizardPageChangingEventArgs(_selected, Pages[index], direction);
-            if (SelectedPageChanging != null) SelectedPageChanging(this, changing);
+            Change(Pages[index], direction);
+        }
+
+        private void Change(BaseWizardPage page, Direction direction)
+        {
+            if (page == null || page == _selected) return;
+            var changing = new WizardPageChangingEventArgs(_selected, page, direction);
+            if (_selected != null && SelectedPageChanging != null) SelectedPageChanging(this, changing);
             if (!changing.Cancel && changing.Page != null) Show(changing.Page, direction);
         }
 
@@ -126,6 +133,14 @@ namespace DevExpress.XtraWizard
             var e = new CancelEventArgs();
             if (FinishClick != null) FinishClick(this, e);
             if (!e.Cancel) { var form = FindForm(); if (form != null && form.Modal) form.DialogResult = DialogResult.OK; }
+        }
+
+        /// <summary>As in the library, Cancel closes the dialog the wizard is on unless CancelClick cancels.</summary>
+        private void Cancel()
+        {
+            var e = new CancelEventArgs();
+            if (CancelClick != null) CancelClick(this, e);
+            if (!e.Cancel) { var form = FindForm(); if (form != null && form.Modal) form.DialogResult = DialogResult.Cancel; }
         }
 
         private void Show(BaseWizardPage page, Direction direction = Direction.Forward)
