@@ -41,7 +41,7 @@ namespace Start.Tests
             return ListBindingHelper.GetList(grid.DataSource) as IList;
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
@@ -52,18 +52,18 @@ namespace Start.Tests
         }
 
         // The main window's ribbon item of the name, as the user clicks it.
-        private static DevExpress.XtraBars.BarItem Ribbon(IUnityContainer container, string name)
+        internal static DevExpress.XtraBars.BarItem Ribbon(IUnityContainer container, string name)
         {
             return container.Resolve<RibbonControl>("Controls.Ribbon").Items[name];
         }
 
-        private static IPresenter ActiveTab(IUnityContainer container)
+        internal static IPresenter ActiveTab(IUnityContainer container)
         {
             return container.Resolve<IApplicationController>().TabController.ActivePresenter;
         }
 
         // A complete adviser in Namibia (the territory the test's settings give the logon), as IsValid asks.
-        private static Intermediary NewAdviser(IUnityContainer container, string code, string surname)
+        internal static Intermediary NewAdviser(IUnityContainer container, string code, string surname)
         {
             var intermediaries = container.Resolve<IIntermediaryService>();
             var adviser = intermediaries.NewIntermediary();

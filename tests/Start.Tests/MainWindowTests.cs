@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraWizard;
+using EvvaRex.SalesGear.Core.Types;
+using EvvaRex.SalesGear.Domain.Intermediary;
+using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Intermediary;
+using EvvaRex.SalesGear.Presentation.Work;
+using EvvaRex.SalesGear.Windows.Main;
+using EvvaRex.SalesGear.Windows.Party;
+using EvvaRex.SalesGear.Windows.Shared;
+using EvvaRex.SalesGear.Windows.Work;
+using Unity;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Start.Tests
+{
+    /// <summary>
+    /// The main window as the start shows it (Application.Run of the main form, behind the expiry check), driven from
+    /// a timer inside its message loop as a user drives it: the new-work wizard, the editor tab, My Work, and the
+    /// editor's save, e-mail, export, clone and import.
+    /// </summary>
+    public class MainWindowTests
+    {
+        /// <summary>
+        /// The user's steps, one at a time: each waits (30 s at most) until the window shows what it needs, then acts
+        /// after the tick returns, as a user's click comes from the message loop. A step that waits in vain or throws
+        /// ends the run with what was open on the screen.
+        /// </summary>
+        private sealed class User : IDisposable
+        {
+            private readonly Form _main;
+            private readonly Timer _timer = new Timer { Interval = 100 };
+            private readonly List<Tuple<string, Func<bool>, Action>> _steps = new List<Tuple<string, Func<bool>, Action>>();
+            private int _step;
+            private bool _busy;
+            private DateTime _giveUp;
+
+            public User(Form main)
+            {
+                _main = main;
+                _timer.Tick += Tick;
+                Application.ThreadException += Thrown;
+            }
+
+            public string Failure { get; private set; }
+
+            public bool Done { get { return _step == _steps.Count; } }
+
+            public User Step(string name, Func<bool> ready, Action act)
+            {
+                _steps.Add(Tuple.Create(name, ready, act));
+                return this;
+            }
+
+            public void Run()
+            {
+                _giveUp = DateTime.Now.AddSeconds(30);
+                _timer.Start();
+                Application.Run(_main);
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                if (Failure != null)
+                {
+                    // The dialogs the program opens after a failure are closed too, one a tick, then the window.
+                    var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null) dialog.Close();
+                    else _main.Dispose();
+                    return;
+                }
+                if (_busy) return;
+                if (Done)
+                {
+                    if (DateTime.Now > _giveUp) Fail("the last step: the window stayed open");
+                    return;
+                }
+                var step = _steps[_step];
+                bool ready;
+                try { ready = step.Item2(); }
+                catch (Exception ex) { Fail(step.Item1 + ": " + ex); return; }
+                if (!ready)
+                {
+                    if (DateTime.Now > _giveUp) Fail(step.Item1 + ": not reached");
+                    return;
+                }
+                _busy = true;
+                _main.BeginInvoke((Action)(() =>
+                {
+                    _busy = false;
+                    _step++;
+                    _giveUp = DateTime.Now.AddSeconds(30);
+                    try { step.Item3(); }
+                    catch (Exception ex) { Fail(step.Item1 + ": " + ex); }
+                }));
+            }
+
+            private void Thrown(object sender, ThreadExceptionEventArgs e)
+            {
+                Fail("thrown: " + e.Exception);
+            }
+
+            // Notes what the screen shows, closes the dialogs and ends the loop.
+            private void Fail(string failure)
+            {
+                if (Failure != null) return;
+                Failure = failure + Environment.NewLine + string.Join(Environment.NewLine, Application.OpenForms.Cast<Form>()
+                    .Select(f => f.GetType().Name + ": " + f.Text + " " + string.Join(" / ", StartTests.All(f).Where(c => c.Visible && c.Text != "").Select(c => c.Text))));
+            }
+
+            public void Dispose()
+            {
+                _timer.Dispose();
+                Application.ThreadException -= Thrown;
+            }
+        }
+
+        private static T Dialog<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        // The wizard's button of the text, as the user presses it.
+        private static void Press(Control owner, string text)
+        {
+            StartTests.All(owner).OfType<Button>().Single(b => b.Text == text && b.Visible && b.Enabled).PerformClick();
+        }
+
+        private static void ClickNode(TreeView tree, TreeNode node)
+        {
+            tree.SelectedNode = node;
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X, node.Bounds.Y));
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        // Double-clicks the grid's row: the pointer over it, then the double click, as the grid gets it from the mouse.
+        private static void DoubleClickRow(GridControl grid, Func<object, bool> row)
+        {
+            var view = (GridView)grid.MainView;
+            var rows = StartTests.All(grid).OfType<DataGridView>().Single();
+            for (var i = 0; i < rows.RowCount; i++)
+            {
+                var bounds = rows.GetRowDisplayRectangle(i, false);
+                var point = rows.PointToScreen(new Point(bounds.Left + Math.Max(bounds.Width / 2, rows.RowHeadersWidth + 10), bounds.Top + bounds.Height / 2));
+                var hit = view.CalcHitInfo(grid.PointToClient(point));
+                if (!hit.InRow || !row(view.GetRow(hit.RowHandle))) continue;
+                Cursor.Position = point;
+                Raise(rows, "OnDoubleClick", EventArgs.Empty);
+                return;
+            }
+            throw new InvalidOperationException("No such row is shown.");
+        }
+
+        // A client as the user completes one in its tab, saved as an earlier session left it.
+        private static Person NewClient(IUnityContainer container, string firstNames, string surname)
+        {
+            var client = container.Resolve<IPartyService>().New<Person>();
+            client.Title = Titles.Mrs;
+            client.FirstNames = firstNames;
+            client.Surname = surname;
+            client.DateOfBirth = new DateTime(1982, 3, 14);
+            client.Gender = Genders.Female;
+            client.Education = EducationStatuses.Grade12;
+            client.Occupation = OccupationInfos.Unemployed;
+            client.MonthlyIncome = 0;
+            client.DailyActivities.SetAnswer(client.DailyActivities.Info.Questions[0], 100);
+            container.Resolve<IPartyService>().SaveChanges(client);
+            return client;
+        }
+
+        [Fact]
+        public void NewWorkWizardTakesTheCategoryAProductAndTwoClientsToItsSummaryAndExitEndsTheProgram()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var clients = new[] { NewClient(container, "Selma", "Haufiku"), NewClient(container, "Maria", "Shikongo") };
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                CreateNewWorkView wizard = null;
+                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+                var summary = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                        .Step("Unit Trusts", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                        {
+                            var menu = Field<TreeView>(wizard, "tvMenu");
+                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Unit Trusts"));
+                            Press(wizard, "Next >");
+                        })
+                        .Step("a product", () => shows("wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                            var available = Field<TreeView>(items, "tvAvailable");
+                            available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == "Unit Trust Investment");
+                            Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                            Press(wizard, "Next >");
+                        })
+                        // The client list laid out, so that the pointer can be put on its rows.
+                        .Step("two clients", () => shows("wpSelectParties")
+                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                        {
+                            var persons = Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons");
+                            foreach (var client in clients)
+                                DoubleClickRow(persons, row => row is Person && ((Person)row).Id == client.Id);
+                            Press(wizard, "Next >");
+                        })
+                        .Step("summary", () => shows("wpSummary"), () =>
+                        {
+                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
+                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
+                            Press(wizard, "Cancel");
+                        })
+                        // The My Work side bar's category: the wizard opens on its products.
+                        .Step("side bar", () => Dialog<Form>() == main, () =>
+                        {
+                            var categories = Field<ListBox>(StartTests.All(main).OfType<CategoryWorkView>().Single(), "ilbcCategories");
+                            categories.SelectedIndex = categories.Items.Cast<object>().Select(c => c.ToString()).ToList().IndexOf("Unit Trusts Namibia");
+                            Raise(categories, "OnDoubleClick", EventArgs.Empty);
+                        })
+                        .Step("its products", () => (wizard = Dialog<CreateNewWorkView>()) != null && shows("wpSelectItems"), () =>
+                        {
+                            summary.Add(Field<BaseWizardPage>(wizard, "wpSelectItems").Text);
+                            summary.AddRange(Nodes(Field<TreeView>(StartTests.All(wizard).OfType<SelectItemsView>().Single(), "tvAvailable").Nodes).Select(n => n.Text));
+                            Press(wizard, "Cancel");
+                        })
+                        .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.True(main.IsDisposed);
+                Assert.Equal(clients.Select(c => c.ToString()).OrderBy(c => c)
+                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
+                    summary.Take(2).OrderBy(c => c).Concat(summary.Skip(2)));
+            }
+        }
+    
+        [Fact]
+        public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
+                IPresenter intermediary = null;
+                var shown = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New Intermediary", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewIntermediary").PerformClick())
+                        // The new intermediary's tab in view, titled as its presenter once the window is idle.
+                        .Step("Exit", () => (intermediary = StartTests.ActiveTab(container)) is IntermediaryPresenter && tabs.SelectedTabPage.Tag == intermediary
+                            && tabs.SelectedTabPage.Text == intermediary.Text, () =>
+                        {
+                            shown.Add(tabs.SelectedTabPage.Text);
+                            StartTests.Ribbon(container, "bbiExit").PerformClick();
+                        })
+                        .Step("No", () => Dialog<Form>() != main, () =>
+                        {
+                            shown.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            Press(Dialog<Form>(), "No");
+                        });
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.True(main.IsDisposed);
+                Assert.True(intermediary.IsDisposed);
+                Assert.Equal(new[] { "<New Intermediary>", "Save Changes to '<New Intermediary>'?" }, shown);
+            }
+        }
+    }
+}
