@@ -202,7 +202,7 @@ namespace DevExpress.XtraEditors.Mask
                     decimal number;
                     var clean = text.Replace(CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol, "").Replace(CultureInfo.CurrentCulture.NumberFormat.PercentSymbol, "").Trim();
                     if (!decimal.TryParse(clean, NumberStyles.Any, CultureInfo.CurrentCulture, out number)) return false;
-                    if (EditMask != null && EditMask.StartsWith("P", StringComparison.OrdinalIgnoreCase) && text.Contains(CultureInfo.CurrentCulture.NumberFormat.PercentSymbol)) number /= 100;
+                    if (EditMask != null && EditMask.StartsWith("p", StringComparison.Ordinal) && text.Contains(CultureInfo.CurrentCulture.NumberFormat.PercentSymbol)) number /= 100;
                     value = oldValue == null || oldValue is decimal ? (object)number : Convert.ChangeType(number, oldValue.GetType(), CultureInfo.CurrentCulture);
                     return true;
                 case MaskType.DateTime:
@@ -225,6 +225,8 @@ namespace DevExpress.XtraEditors.Mask
             var formattable = value as IFormattable;
             if (formattable == null || string.IsNullOrEmpty(EditMask) || (MaskType != MaskType.Numeric && MaskType != MaskType.DateTime && MaskType != MaskType.DateTimeAdvancingCaret))
                 return Convert.ToString(value);
+            // The library's upper-case percent mask (P, Pn) shows the value itself as the percentage (15 as 15 %); p multiplies by 100.
+            if (MaskType == MaskType.Numeric && Regex.IsMatch(EditMask, "^P[0-9]*$") && !(value is DateTime)) formattable = Convert.ToDecimal(value, CultureInfo.CurrentCulture) / 100;
             try { return formattable.ToString(EditMask, CultureInfo.CurrentCulture); }
             catch (FormatException) { return Convert.ToString(value); }
         }
