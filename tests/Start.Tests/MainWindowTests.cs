@@ -27,8 +27,7 @@ namespace Start.Tests
 {
     /// <summary>
     /// The main window as the start shows it (Application.Run of the main form, behind the expiry check), driven from
-    /// a timer inside its message loop as a user drives it: the new-work wizard, the editor tab, My Work, and the
-    /// editor's save, e-mail, export, clone and import.
+    /// a timer inside its message loop as a user drives it: the new-work wizard, a tab in view, and Exit.
     /// </summary>
     public class MainWindowTests
     {
