@@ -41,7 +41,7 @@ namespace Start.Tests
             return ListBindingHelper.GetList(grid.DataSource) as IList;
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
@@ -57,7 +57,7 @@ namespace Start.Tests
             return container.Resolve<RibbonControl>("Controls.Ribbon").Items[name];
         }
 
-        private static IPresenter ActiveTab(IUnityContainer container)
+        internal static IPresenter ActiveTab(IUnityContainer container)
         {
             return container.Resolve<IApplicationController>().TabController.ActivePresenter;
         }
