@@ -1,0 +1,62 @@
+using System;
+using System.Configuration;
+using System.Reflection;
+using System.Xml;
+
+namespace EvvaRex.SalesGear.Core
+{
+    /// <summary>
+    /// The provider of the Settings classes that share the program's settings group (SettingsGroupNameAttribute), which
+    /// .NET Framework's provider reads and saves. Mono's ignores the attribute: it reads the section the context's
+    /// GroupName names, which this provider sets to the group, but saves under the class's own name, so what one part
+    /// saves no other part reads. Under Mono this one saves the user's values in the group's section of the same file.
+    /// </summary>
+    public sealed class GroupSettingsProvider : LocalFileSettingsProvider
+    {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection properties)
+        {
+            context["GroupName"] = GroupName(context);
+            return base.GetPropertyValues(context, properties);
+        }
+
+        public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection values)
+        {
+            context["GroupName"] = GroupName(context);
+            // Mono's provider keeps its implementation, and that the map of the files it reads, in private fields.
+            var mono = typeof(LocalFileSettingsProvider).GetField("impl", Private);
+            if (mono == null)
+            {
+                base.SetPropertyValues(context, values);
+                return;
+            }
+            var files = mono.GetValue(this);
+            var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", Private).GetValue(files);
+            var configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.PerUserRoamingAndLocal);
+            var userSettings = configuration.GetSectionGroup("userSettings");
+            if (userSettings == null)
+                configuration.SectionGroups.Add("userSettings", userSettings = new UserSettingsGroup());
+            var section = (ClientSettingsSection)userSettings.Sections[(string)context["GroupName"]];
+            if (section == null)
+                userSettings.Sections.Add((string)context["GroupName"], section = new ClientSettingsSection());
+            foreach (SettingsPropertyValue value in values)
+            {
+                if (!value.Property.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
+                    continue;
+                var element = section.Settings.Get(value.Name);
+                if (element == null)
+                    section.Settings.Add(element = new SettingElement(value.Name, SettingsSerializeAs.String));
+                element.Value.ValueXml = new XmlDocument().CreateElement("value");
+                element.Value.ValueXml.InnerText = (string)value.SerializedValue;
+            }
+            configuration.Save();
+        }
+
+        private static string GroupName(SettingsContext context)
+        {
+            var attribute = (SettingsGroupNameAttribute)Attribute.GetCustomAttribute((Type)context["SettingsClassType"], typeof(SettingsGroupNameAttribute));
+            return attribute != null ? attribute.GroupName : (string)context["GroupName"];
+        }
+    }
+}
