@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Reflection;
@@ -44,6 +45,12 @@ namespace EvvaRex.SalesGear.Reference.Work
     		return a.Description.CompareTo(b.Description);
     	}    	
     	
+        // The effective dates in the form Save writes them, dd/MM/yyyy, whatever else the culture reads.
+        internal static DateTime ReadDate(IniFile iniFile, string key, DateTime def)
+        {
+            return DateTime.ParseExact(iniFile.ReadString("EFFECTIVE", key, def.ToString("dd/MM/yyyy")), "dd/MM/yyyy", CultureInfo.CurrentCulture);
+        }
+
     	public void Save(string path, DateTime liveDate)
     	{
             var iniFile = new IniFile(path);
@@ -91,10 +98,10 @@ namespace EvvaRex.SalesGear.Reference.Work
 
             var iniFile = new IniFile(path);
 
-            var liveDate = iniFile.ReadValue("EFFECTIVE", "LiveDate", DateTime.Now.Date);
+            var liveDate = ReadDate(iniFile, "LiveDate", DateTime.Now.Date);
             // When the dates are missing, the defaults make the file applicable only on the
             // current day.
-            var endDate = iniFile.ReadValue("EFFECTIVE", "EndDate", DateTime.Now.Date.AddDays(-7));
+            var endDate = ReadDate(iniFile, "EndDate", DateTime.Now.Date.AddDays(-7));
 
              // Outside the live to end window nothing is decoded, and the result is a warning, not
              // an error.

@@ -40,8 +40,8 @@ namespace EvvaRex.SalesGear.Reference.Work
             if (File.Exists(path))
             {
                 var iniFile = new IniFile(path);
-                var liveDate = iniFile.ReadValue("EFFECTIVE", "LiveDate", DateTime.MinValue);
-                _endDate = iniFile.ReadValue("EFFECTIVE", "EndDate", DateTime.MinValue);
+                var liveDate = CodeHelper.ReadDate(iniFile, "LiveDate", DateTime.MinValue);
+                _endDate = CodeHelper.ReadDate(iniFile, "EndDate", DateTime.MinValue);
 
                 foreach (var key in iniFile.ReadSection(Section).Where(k => k.Length > 0))
                 {
