@@ -77,10 +77,10 @@ namespace EvvaRex.SalesGear.Reference.Shared
             if (version.Count > 0)
                 repository.Delete(version[0]);
 
-            // LastModifiedOn is left null on the new row.
             Version newVersion = new Version
             {
-                Id = versionNo
+                Id = versionNo,
+                LastModifiedOn = DateTime.Now
             };
 
             repository.Save(newVersion, false);
