@@ -33,7 +33,7 @@ namespace Start.Tests
     /// The main window's jobs in the program's real container: log-on behind the expiry check (MainPresenter.Login, 003),
     /// log off, My Submissions, new client and new intermediary saved from their tabs.
     /// </summary>
-    public class StartTests
+    public partial class StartTests
     {
         private static IList Listed(IView view)
         {

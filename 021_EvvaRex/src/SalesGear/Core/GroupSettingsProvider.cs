@@ -18,21 +18,19 @@ namespace EvvaRex.SalesGear.Core
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection properties)
         {
             context["GroupName"] = GroupName(context);
+            MonoFiles();
             return base.GetPropertyValues(context, properties);
         }
 
         public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection values)
         {
             context["GroupName"] = GroupName(context);
-            // Mono's provider keeps its implementation, and that the map of the files it reads, in private fields.
-            var mono = typeof(LocalFileSettingsProvider).GetField("impl", Private);
-            if (mono == null)
+            var map = MonoFiles();
+            if (map == null)
             {
                 base.SetPropertyValues(context, values);
                 return;
             }
-            var files = mono.GetValue(this);
-            var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", Private).GetValue(files);
             var configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.PerUserRoamingAndLocal);
             var userSettings = configuration.GetSectionGroup("userSettings");
             if (userSettings == null)
@@ -57,6 +55,23 @@ namespace EvvaRex.SalesGear.Core
         {
             var attribute = (SettingsGroupNameAttribute)Attribute.GetCustomAttribute((Type)context["SettingsClassType"], typeof(SettingsGroupNameAttribute));
             return attribute != null ? attribute.GroupName : (string)context["GroupName"];
+        }
+
+        /// <summary>
+        /// Mono's map of the files its provider reads, null elsewhere. Mono keeps it in private fields and makes it from
+        /// the entry assembly, which a hosted domain (a test host's) lacks; the program's configuration file is the
+        /// domain's, as .NET Framework reads it.
+        /// </summary>
+        private ExeConfigurationFileMap MonoFiles()
+        {
+            var field = typeof(LocalFileSettingsProvider).GetField("impl", Private);
+            if (field == null)
+                return null;
+            var files = field.GetValue(this);
+            files.GetType().GetMethod("CreateExeMap", Private).Invoke(files, null);
+            var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", Private).GetValue(files);
+            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            return map;
         }
     }
 }
