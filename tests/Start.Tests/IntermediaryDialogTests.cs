@@ -124,7 +124,7 @@ namespace Start.Tests
             return true;
         }
 
-        // The logon dialog: the only adviser listed, then OK.
+        // The logon dialog: the only adviser listed and the user mode, then OK.
         private static bool LogonDialog(Form dialog)
         {
             var logon = dialog as LogonView;
@@ -132,6 +132,7 @@ namespace Start.Tests
                 return false;
             var intermediaries = Find<ComboBoxEdit>(logon, "cbeIntermediary");
             intermediaries.EditValue = intermediaries.Properties.Items.Cast<Intermediary>().Single();
+            Find<ComboBoxEdit>(logon, "cbeUserMode").EditValue = UserModes._1;
             Find<SimpleButton>(logon, "sbOK").PerformClick();
             return true;
         }
