@@ -1,0 +1,35 @@
+-- The categories whose work the front-office engine (the native plugin, 022 HostInterop) builds, loads and reports on:
+-- Greenlight (GLT_SA, GLT_NAM: 026's Finalisor export of GLT_SA, the Siebel launch's "GREENLIGHT" line), packages
+-- (PKG_SA, PKG_NAM), investment analysis (IAT_SA), IF_SA and Health Solutions (HEALTH_SA, the Siebel launch's "Health
+-- Solutions" line, and HEALTH_COMP_SA); 057's upgrade steps read their saved work as the engine's XML. They are built
+-- through the "Interop" work provider (Interop 1): New Work hands them to the engine, and the Siebel launch hands the
+-- engine its driver (IInteropDriver.UseDriver). Each names a brand of its key (Health Solutions one for both); the
+-- engine's products are its own. Deleted first, as every reference script runs on each upgrade.
+
+DELETE FROM CategoryInfo WHERE Id IN ('GLT_SA', 'GLT_NAM', 'PKG_SA', 'PKG_NAM', 'IAT_SA', 'IF_SA', 'HEALTH_SA', 'HEALTH_COMP_SA');
+DELETE FROM BrandInfo WHERE Id IN (801, 802, 803, 804, 805, 806, 807);
+
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('GLT_SA', 'Greenlight', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 801, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('GLT_NAM', 'Greenlight Namibia', 0, 1, NULL, NULL, 'Namibia', 0, 0, 1, 1, 0, 0, 802, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('PKG_SA', 'Packages', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 803, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('PKG_NAM', 'Packages Namibia', 0, 1, NULL, NULL, 'Namibia', 0, 0, 1, 1, 0, 0, 804, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('IAT_SA', 'Investment Analysis', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 805, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('IF_SA', 'IF', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 806, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('HEALTH_SA', 'Health Solutions', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 807, 0, 'WorkItem', 0);
+INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
+VALUES ('HEALTH_COMP_SA', 'Health Solutions Comparison', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 807, 0, 'WorkItem', 0);
+
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (801, 'GLT_SA', 'Greenlight', 'Greenlight');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (802, 'GLT_NAM', 'Greenlight Namibia', 'Greenlight Namibia');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (803, 'PKG_SA', 'Packages', 'Packages');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (804, 'PKG_NAM', 'Packages Namibia', 'Packages Namibia');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (805, 'IAT_SA', 'Investment Analysis', 'Investment Analysis');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (806, 'IF_SA', 'IF', 'IF');
+INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (807, 'HEALTH_SA', 'Health Solutions', 'Health Solutions');

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Domain.Intermediary;
+using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Work.Products;
+using EvvaRex.SalesGear.Domain.Work.Products.Info;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
+using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Work;
+using EvvaRex.SalesGear.Process.Work;
+using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Work;
+using Start.Tests;
+using Unity;
+using Xunit;
+
+namespace WorkScreens.Tests
+{
+    /// <summary>
+    /// The categories of the program's own reference data, through the program's real container (Start.Tests'
+    /// ProgramContainer), as an adviser of the category's territory reaches them.
+    /// </summary>
+    public class CategoryTests
+    {
+        // Job 12: the new-work wizard's menu offers an adviser each category of his territory.
+        [Theory]
+        [InlineData("SouthAfrica", "UT_QUOTE_SA,MAXINV_SA,MAXINC_SA,MAXED_SA,GLX_SA,TELRIVIO_SA,GLT_SA,PKG_SA,IAT_SA,IF_SA,HEALTH_SA,HEALTH_COMP_SA")]
+        [InlineData("Namibia", "MAXINV_NAM,GLX_NAM,GLT_NAM,PKG_NAM")]
+        public void NewWorkMenuOffersTheCategoriesOfTheTerritory(string territory, string categories)
+        {
+            using (var program = new ProgramContainer(14462))
+            using (var view = (CreateNewWorkView)program.Container.Resolve<ICreateNewWorkView>())
+            {
+                view.BuildTree(Adviser(program.Container, territory));
+
+                var offered = Quote.All(view).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => ((WorkMenuItem)n.Tag).Category).ToList();
+                foreach (var id in categories.Split(','))
+                    Assert.Contains(offered, c => c != null && c.Id == id);
+            }
+        }
+
+        // Jobs 12, 13, 16, 18-23: an item of each category the program builds itself is created by the wizard's
+        // builder and opened in an editor tab, as CreateNewWorkCommand does; opening each node of its tree opens the
+        // panes its contract's, product's and payments' steps name; a second product is added from
+        // the Add Products gallery.
+        [Theory]
+        [InlineData("UT_QUOTE_SA", "SouthAfrica", "SimpleContractPresenter", "InvestmentProductPresenter", "SelectedFundsPresenter,UnitTrustRemunerationPresenter")]
+        [InlineData("MAXINV_SA", "SouthAfrica", "SimpleContractPresenter,MaxPortfolioValuePresenter", "InvestmentProductPresenter,MaxSection54Presenter", "SelectedFundsPresenter,MaxRemunerationPresenter_SA")]
+        [InlineData("MAXINV_NAM", "Namibia", "SimpleContractPresenter,MaxPortfolioValuePresenter", "InvestmentProductPresenter", "SelectedFundsPresenter,MaxRemunerationPresenter_NAM")]
+        [InlineData("GLX_SA", "SouthAfrica", "SimpleContractPresenter", "GalaxyFCashPresenter", "SelectedFundsPresenter,GalaxyRemunerationPresenter")]
+        [InlineData("GLX_NAM", "Namibia", "SimpleContractPresenter", "GalaxyFCashPresenter", "SelectedFundsPresenter,GalaxyRemunerationPresenter")]
+        [InlineData("TELRIVIO_SA", "SouthAfrica", "SimpleContractPresenter,TELRIVIOPortfolioValuePresenter", "InvestmentProductPresenter,TELRIVIOCalculatorPresenter", "TELRIVIOSelectedFundsPresenter,TELRIVIORemunerationPresenter")]
+        public void NewItemOpensTheEditorPanesOfItsSteps(string category, string territory, string contractPanes, string productPanes, string paymentPanes)
+        {
+            using (var program = new ProgramContainer(14462))
+            {
+                var container = program.Container;
+                var adviser = Adviser(container, territory);
+                var parties = container.Resolve<IPartyService>();
+                var client = parties.New<Person>();
+                client.FirstNames = "Maria";
+                client.Surname = "Shikongo";
+                client.DateOfBirth = new DateTime(1975, 6, 1);
+                parties.SaveChanges(client);
+                var builder = container.Resolve<IWorkProvider>("Native").Create(CategoryInfos.Items[category], adviser, false);
+                Assert.True(builder.AddItem(builder.AvailableItems.First()));
+                Assert.True(builder.AddParty(client));
+                var item = (WorkItem)builder.Create(null);
+
+                var app = container.Resolve<IApplicationController>();
+                var editorController = container.Resolve<EditorController>();
+                editorController.WorkItem = item;
+                app.RunInTab<EditorPresenter, IEditorController>(editorController);
+                // The editor's view, shown (its panes fill in as they load), in a window of its own rather than its tab.
+                var editor = (EditorView)app.TabController.FindPresenter<EditorPresenter>().View;
+                using (var form = new Form())
+                {
+                    editor.Dock = DockStyle.Fill;
+                    form.Controls.Add(editor);
+                    form.Show();
+                    Open(editor.TreeController, Quote.All(editor).OfType<TreeView>().Single().Nodes);
+                }
+
+                var contract = item.Contracts.Single();
+                var product = (InvestmentProduct)contract.Products.Single();
+                Assert.Equal(Names("ContractContainerPresenter," + contractPanes), Panes(app, contract));
+                Assert.Equal(Names("ProductContainerPresenter," + productPanes), Panes(app, product));
+                foreach (var payment in product.Agreements)
+                    Assert.Equal(Names("AgreementContainerPresenter,InvestmentAgreementPresenter," + paymentPanes), Panes(app, payment));
+
+                // Job 16: the gallery offers the brand's other product, and choosing it adds it.
+                // The editor's view keeps the gallery of the first main window the process made (a static field).
+                var gallery = (GalleryEvents)typeof(EditorView).GetField("_productsGallery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                gallery.RefreshGallery();
+                var offered = gallery.Gallery.Groups.Cast<DevExpress.XtraBars.Ribbon.GalleryItemGroup>().SelectMany(g => g.Items.Cast<DevExpress.XtraBars.Ribbon.GalleryItem>()).Single();
+                gallery.ItemClicked(offered.Tag);
+                Assert.Equal(2, contract.Products.Count);
+                Assert.Same(offered.Tag, contract.Products[1].Info);
+            }
+        }
+
+        private static string[] Names(string names)
+        {
+            return names.Split(',').OrderBy(n => n).ToArray();
+        }
+
+        private static string[] Panes(IApplicationController app, object subject)
+        {
+            return app.FindPresenters(subject).Select(p => p.GetType().Name.Split('`')[0]).OrderBy(n => n).ToArray();
+        }
+
+        /// <summary>
+        /// Opens the pane of each node of the editor's tree in turn, as the tree's controller opens the node selected.
+        /// </summary>
+        private static void Open(ITreeController tree, TreeNodeCollection nodes)
+        {
+            foreach (PresenterTreeNode node in nodes)
+            {
+                if (node.Presenter.ImageIndex > -1)
+                    tree.Activate(node.Presenter.Presenter);
+                Application.DoEvents();
+                Open(tree, node.Nodes);
+            }
+        }
+
+        private static Intermediary Adviser(IUnityContainer container, string territory)
+        {
+            var intermediaries = container.Resolve<IIntermediaryService>();
+            var adviser = intermediaries.NewIntermediary();
+            adviser.Code = "5120";
+            adviser.Person = container.Resolve<IPartyService>().New<Person>();
+            adviser.Person.Surname = "Nghipandulwa";
+            adviser.SalesOffice = intermediaries.NewSalesOffice();
+            adviser.SalesOffice.Territory = Territories.Items[territory];
+            adviser.SalesOffice.Channel = Channels.BD;
+            intermediaries.SaveChanges(adviser);
+            container.Resolve<IUIContext>().SetContext(adviser);
+            return adviser;
+        }
+    }
+}
