@@ -6,15 +6,18 @@ using DevExpress.XtraBars.Ribbon;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Windows.Core;
+using EvvaRex.SalesGear.Windows.Party;
 using EvvaRex.SalesGear.Windows.Work;
 using Start.Tests;
 using Unity;
@@ -102,6 +105,84 @@ namespace WorkScreens.Tests
                 gallery.ItemClicked(offered.Tag);
                 Assert.Equal(2, contract.Products.Count);
                 Assert.Same(offered.Tag, contract.Products[1].Info);
+            }
+        }
+
+        // Job 41: the address wizard, opened for a new street address from the client's contact details, lists the
+        // suburbs of the reference data and, one chosen, goes on to the street page.
+        [Fact]
+        public void AddressWizardListsTheSuburbsAndTakesTheOneChosen()
+        {
+            using (var program = new ProgramContainer(14462))
+            using (var form = new Form())
+            {
+                var container = program.Container;
+                Adviser(container, "SouthAfrica");
+                var parties = container.Resolve<IPartyService>();
+                var client = parties.New<Person>();
+                client.FirstNames = "Maria";
+                client.Surname = "Shikongo";
+                client.DateOfBirth = new DateTime(1975, 6, 1);
+                parties.SaveChanges(client);
+                var presenter = container.Resolve<IApplicationController>().Run<PersonPresenter, Person>(client);
+                form.Controls.Add((Control)presenter.View);
+                form.Show();
+                presenter.Activate();
+                var contactDetails = Quote.All((Control)presenter.View).OfType<ContactDetailsView>().Single();
+
+                // The user's side of the wizard, a step each time it waits: the address type, then a suburb of
+                // its list (as its grid reports the row picked), then the street page is up and the user cancels.
+                var step = 0;
+                var suburbs = new List<AddressInfo>();
+                var lastPage = false;
+                Exception failed = null;
+                EventHandler user = (sender, e) =>
+                {
+                    var wizard = Application.OpenForms.OfType<AddressWizardView>().SingleOrDefault(w => w.Visible);
+                    if (wizard == null || failed != null)
+                        return;
+                    try
+                    {
+                        var pages = Quote.All(wizard).OfType<DevExpress.XtraWizard.WizardControl>().Single();
+                        var next = Quote.All(wizard).OfType<Button>().Single(b => b.Text == "Next >" || b.Text == "Finish");
+                        switch (step++)
+                        {
+                            case 0:
+                                Quote.Find<DevExpress.XtraEditors.RadioGroup>(wizard, "rgType").EditValue = AddressSubTypes.Physical;
+                                next.PerformClick();
+                                break;
+                            case 1:
+                                suburbs.AddRange(Quote.Rows<AddressInfo>(wizard));
+                                var rondebosch = suburbs.Single(i => i.Suburb.English == "Rondebosch");
+                                wizard.AddressSelected(rondebosch.Suburb, rondebosch.City, rondebosch.BoxCode, rondebosch.StreetCode);
+                                next.PerformClick();
+                                break;
+                            default:
+                                lastPage = pages.SelectedPageIndex == pages.Pages.Count - 1;
+                                wizard.Close();
+                                break;
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        failed = exception;
+                        wizard.Close();
+                    }
+                };
+                Application.Idle += user;
+                try
+                {
+                    contactDetails.NewAddress(AddressTypes.Physical);
+                }
+                finally
+                {
+                    Application.Idle -= user;
+                }
+                if (failed != null)
+                    throw failed;
+
+                Assert.Equal(new[] { "Hatfield", "Rondebosch", "Rosebank", "Sea Point", "Windhoek Central" }, suburbs.Select(i => i.Suburb.English).OrderBy(n => n));
+                Assert.True(lastPage);
             }
         }
 
