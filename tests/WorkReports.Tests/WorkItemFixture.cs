@@ -85,7 +85,8 @@ namespace WorkReports.Tests
         public void AddBrand(string brand, string productClass, string productType, string productCode, decimal payment, decimal adviserFee, decimal assetManagementFee)
         {
             _brand = brand;
-            Sql("INSERT INTO CategoryInfo (Id, Description, CanLoad) VALUES (@p0, @p0, 1)", brand);
+            // The program's reference data may ship the category already.
+            Sql("INSERT INTO CategoryInfo (Id, Description, CanLoad) SELECT @p0, @p0, 1 WHERE NOT EXISTS (SELECT Id FROM CategoryInfo WHERE Id = @p0)", brand);
             Sql("INSERT INTO BrandInfo (Id, Type, NameEnglish) VALUES (1, @p0, @p0)", brand);
             Sql("INSERT INTO RoleInfo (Id, Type, Description) VALUES (1, @p0, 'Contracting party')", (int)RoleType.CP);
             Sql("INSERT INTO CoreFundInfo (Id, ILBDCode, Name, AssetManagementFee, UnderlyingFOFFee, Territory) VALUES (1, 'BAL', 'Balanced Fund', @p0, 0, @p1)",
@@ -140,7 +141,7 @@ namespace WorkReports.Tests
             workItem.Parties.Add(client);
             workItem.PrimaryParty = client;
 
-            var contractInfo = Container.Resolve<IReadOnlyRepository<ContractInfo>>().GetAll().Single(info => info.Brand.Type == _brand);
+            var contractInfo = Container.Resolve<IReadOnlyRepository<ContractInfo>>().GetAll().Single(info => info.Brand.Id == 1);
             var productInfo = contractInfo.AllowedProducts.Single();
             UseDefaultStrategies(productInfo);
             var product = workItem.AddProduct(contractInfo.Brand, productInfo);
