@@ -37,10 +37,10 @@ namespace WorkScreens.Tests
         [InlineData("Namibia", "MAXINV_NAM,GLX_NAM,GLT_NAM,PKG_NAM")]
         public void NewWorkMenuOffersTheCategoriesOfTheTerritory(string territory, string categories)
         {
-            using (var program = new ProgramContainer(14462))
-            using (var view = (CreateNewWorkView)program.Container.Resolve<ICreateNewWorkView>())
+            using (var window = new ProgramWindow())
+            using (var view = (CreateNewWorkView)window.Program.Container.Resolve<ICreateNewWorkView>())
             {
-                view.BuildTree(Adviser(program.Container, territory));
+                view.BuildTree(Adviser(window.Program.Container, territory));
 
                 var offered = Quote.All(view).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => ((WorkMenuItem)n.Tag).Category).ToList();
                 foreach (var id in categories.Split(','))
@@ -61,8 +61,9 @@ namespace WorkScreens.Tests
         [InlineData("TELRIVIO_SA", "SouthAfrica", "SimpleContractPresenter,TELRIVIOPortfolioValuePresenter", "InvestmentProductPresenter,TELRIVIOCalculatorPresenter", "TELRIVIOSelectedFundsPresenter,TELRIVIORemunerationPresenter")]
         public void NewItemOpensTheEditorPanesOfItsSteps(string category, string territory, string contractPanes, string productPanes, string paymentPanes)
         {
-            using (var program = new ProgramContainer(14462))
+            using (var window = new ProgramWindow())
             {
+                var program = window.Program;
                 var container = program.Container;
                 var adviser = Adviser(container, territory);
                 var parties = container.Resolve<IPartyService>();
@@ -113,9 +114,10 @@ namespace WorkScreens.Tests
         [Fact]
         public void AddressWizardListsTheSuburbsAndTakesTheOneChosen()
         {
-            using (var program = new ProgramContainer(14462))
+            using (var window = new ProgramWindow())
             using (var form = new Form())
             {
+                var program = window.Program;
                 var container = program.Container;
                 Adviser(container, "SouthAfrica");
                 var parties = container.Resolve<IPartyService>();
@@ -183,6 +185,33 @@ namespace WorkScreens.Tests
 
                 Assert.Equal(new[] { "Hatfield", "Rondebosch", "Rosebank", "Sea Point", "Windhoek Central" }, suburbs.Select(i => i.Suburb.English).OrderBy(n => n));
                 Assert.True(lastPage);
+            }
+        }
+
+        /// <summary>
+        /// The program's container. The views keep the bar manager of the first main window the process made (019
+        /// ViewCore, a static field: one window a run in the program): this program's window is the one they use while
+        /// it lives, and the next window's after.
+        /// </summary>
+        private sealed class ProgramWindow : IDisposable
+        {
+            public readonly ProgramContainer Program;
+
+            public ProgramWindow()
+            {
+                Forget();
+                Program = new ProgramContainer(14462);
+            }
+
+            private static void Forget()
+            {
+                typeof(ViewCore).GetField("_mainBarManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            }
+
+            public void Dispose()
+            {
+                Program.Dispose();
+                Forget();
             }
         }
 
