@@ -198,7 +198,7 @@ namespace Start.Tests
         }
 
         [Fact]
-        public void NewWorkWizardTakesTheCategoryAProductAndTwoClientsToItsSummaryAndExitEndsTheProgram()
+        public void NewWorkWizardTakesTheCategoryAProductAndTwoClientsToTheEditorInViewAndExitEndsTheProgram()
         {
             using (var program = new ProgramContainer(14396))
             {
@@ -208,6 +208,8 @@ namespace Start.Tests
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 CreateNewWorkView wizard = null;
                 Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+                var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
+                IPresenter editor = null;
                 var summary = new List<string>();
 
                 using (var user = new User(main))
@@ -241,8 +243,11 @@ namespace Start.Tests
                         {
                             summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
                             summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
-                            Press(wizard, "Cancel");
+                            Press(wizard, "Finish");
                         })
+                        // The new work's editor the tab in view, titled as its presenter once the window is idle.
+                        .Step("the editor", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter
+                            && tabs.SelectedTabPage.Tag == editor && tabs.SelectedTabPage.Text == editor.Text, () => summary.Add(tabs.SelectedTabPage.Text))
                         // The My Work side bar's category: the wizard opens on its products.
                         .Step("side bar", () => Dialog<Form>() == main, () =>
                         {
@@ -256,15 +261,17 @@ namespace Start.Tests
                             summary.AddRange(Nodes(Field<TreeView>(StartTests.All(wizard).OfType<SelectItemsView>().Single(), "tvAvailable").Nodes).Select(n => n.Text));
                             Press(wizard, "Cancel");
                         })
-                        .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                        .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick())
+                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
                 Assert.True(main.IsDisposed);
+                Assert.True(editor.IsDisposed);
                 Assert.Equal(clients.Select(c => c.ToString()).OrderBy(c => c)
-                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
+                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia []", "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
                     summary.Take(2).OrderBy(c => c).Concat(summary.Skip(2)));
             }
         }
