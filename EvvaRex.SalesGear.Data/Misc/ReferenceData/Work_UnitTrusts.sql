@@ -63,7 +63,7 @@ INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (201, 2
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (201, 102);
 INSERT INTO ProductInfoStep (ProductInfoId, StepInfoId) VALUES (201, 4);
 INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, SubCategory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy, Description)
-VALUES (202, 'InvestmentProductInfo', 'InvestmentProduct', 'SA_LISP_UT_PRESPEN', 'Unit Trust Preservation Pension Fund', 'Effektetrust-bewaringspensioenfonds', 'SouthAfrica', 'PreRet', 0, 0, 0, 2, 0, 0, 0, 0, 0, 1, 'Default', 'Unit Trust Preservation Pension Fund');
+VALUES (202, 'InvestmentProductInfo', 'RetirementProduct', 'SA_LISP_UT_PRESPEN', 'Unit Trust Preservation Pension Fund', 'Effektetrust-bewaringspensioenfonds', 'SouthAfrica', 'PreRet', 0, 0, 0, 2, 0, 0, 0, 0, 0, 1, 'Default', 'Unit Trust Preservation Pension Fund');
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (202, 201);
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (202, 202);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (202, 102);
