@@ -34,7 +34,8 @@ namespace WorkReports.Tests
 {
     /// <summary>
     /// The program's container (Start.Tests' ProgramContainer) on the program's own reference data, on a SQL Server
-    /// stand-in of a free port, with a Namibian adviser as the user and his saved unit trust quote for a client.
+    /// stand-in of a free port, with a Namibian adviser as the user and his saved unit trust quote for a client (or an
+    /// adviser of the territory and a quote of the category given).
     /// </summary>
     public sealed class ProgramQuote : IDisposable
     {
@@ -53,6 +54,11 @@ namespace WorkReports.Tests
         public readonly WorkItem Quote;
 
         public ProgramQuote(decimal payment)
+            : this(payment, "UT_QUOTE_NAM", Territories.id_Namibia, null)
+        {
+        }
+
+        public ProgramQuote(decimal payment, string categoryId, string territory, string product)
         {
             try
             {
@@ -63,7 +69,7 @@ namespace WorkReports.Tests
                 adviser.Person = parties.New<Person>();
                 adviser.Person.Surname = "Nghipandulwa";
                 adviser.SalesOffice = intermediaries.NewSalesOffice();
-                adviser.SalesOffice.Territory = Territories.Namibia;
+                adviser.SalesOffice.Territory = Territories.Items[territory];
                 adviser.SalesOffice.Channel = Channels.BD;
                 intermediaries.SaveChanges(adviser);
                 Container.Resolve<IUIContext>().SetContext(adviser);
@@ -75,18 +81,20 @@ namespace WorkReports.Tests
                 client.DateOfBirth = new DateTime(1975, 6, 1);
                 parties.SaveChanges(client);
 
-                var category = CategoryInfos.Items["UT_QUOTE_NAM"];
+                var category = CategoryInfos.Items[categoryId];
                 var builder = new WorkItemBuilder(category, Container.Resolve<IRepository<BrandInfo, int>>().GetById(category.InfoId), adviser, Container);
-                builder.AddItem(builder.AvailableItems.Single());
+                builder.AddItem(builder.AvailableItems.First(i => product == null || i.Description == product));
                 builder.AddParty(client);
                 Quote = (WorkItem)builder.Create(null);
                 Quote.Description = "Unit trust quote";
                 // What the user fills in on the lump sum: the amount, its two funds (60% balanced, 40% money market),
                 // invested at once.
                 LumpSum.Payment = payment;
-                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.Id == 101), 60);
-                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.Id == 102), 40);
+                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 101), 60);
+                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 102), 40);
                 LumpSum.PhaseIn = EvvaRex.SalesGear.Domain.Work.Agreements.Info.PhaseIns.Direct;
+                // A product not included by default is ticked on its pane.
+                Quote.Contracts.Single().Products.Single().Included = true;
                 Quote.Contracts.Single().AddRole(EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.CP, client);
                 WorkCommand.ExecuteHelper(() => new SaveWorkCommand(Quote), Container);
                 Quote.Close();
