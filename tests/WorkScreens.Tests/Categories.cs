@@ -110,7 +110,8 @@ namespace WorkScreens.Tests
         }
 
         // Job 41: the address wizard, opened for a new street address from the client's contact details, lists the
-        // suburbs of the reference data and, one chosen, goes on to the street page.
+        // suburbs of the reference data and, one chosen and the street typed, its Finish closes it and the address
+        // shows on the client.
         [Fact]
         public void AddressWizardListsTheSuburbsAndTakesTheOneChosen()
         {
@@ -133,7 +134,7 @@ namespace WorkScreens.Tests
                 var contactDetails = Quote.All((Control)presenter.View).OfType<ContactDetailsView>().Single();
 
                 // The user's side of the wizard, a step each time it waits: the address type, then a suburb of
-                // its list (as its grid reports the row picked), then the street page is up and the user cancels.
+                // its list (its row picked in the grid) and the street, then Finish on the last page.
                 var step = 0;
                 var suburbs = new List<AddressInfo>();
                 var lastPage = false;
@@ -155,12 +156,18 @@ namespace WorkScreens.Tests
                                 break;
                             case 1:
                                 suburbs.AddRange(Quote.Rows<AddressInfo>(wizard));
-                                var rondebosch = suburbs.Single(i => i.Suburb.English == "Rondebosch");
-                                wizard.AddressSelected(rondebosch.Suburb, rondebosch.City, rondebosch.BoxCode, rondebosch.StreetCode);
+                                Quote.Find<DevExpress.XtraEditors.TextEdit>(wizard, "teLine1").Text = "12 Main Road";
+                                var grid = Quote.All(wizard).OfType<DataGridView>().Single();
+                                var rondebosch = Enumerable.Range(0, grid.RowCount).Single(r => ((AddressInfo)((DevExpress.XtraGrid.Views.Base.ColumnView)Quote.Find<DevExpress.XtraGrid.GridControl>(wizard, "gcAddressInfo").MainView).GetRow(r)).Suburb.English == "Rondebosch");
+                                grid.CurrentCell = grid.Rows[rondebosch].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                                next.PerformClick();
+                                break;
+                            case 2:
+                                lastPage = pages.SelectedPageIndex == pages.Pages.Count - 1;
                                 next.PerformClick();
                                 break;
                             default:
-                                lastPage = pages.SelectedPageIndex == pages.Pages.Count - 1;
+                                // Finish left the dialog open, or another opened.
                                 wizard.Close();
                                 break;
                         }
@@ -185,6 +192,12 @@ namespace WorkScreens.Tests
 
                 Assert.Equal(new[] { "Hatfield", "Rondebosch", "Rosebank", "Sea Point", "Windhoek Central" }, suburbs.Select(i => i.Suburb.English).OrderBy(n => n));
                 Assert.True(lastPage);
+                Assert.Equal(3, step);
+                var address = presenter.Subject.Addresses.Single();
+                Assert.Equal("12 Main Road", address.Line1);
+                Assert.Equal("Rondebosch", address.SuburbString);
+                Assert.Equal("7700", address.PostalCode);
+                Assert.Same(address, ((DevExpress.XtraGrid.Views.Base.ColumnView)Quote.Find<DevExpress.XtraGrid.GridControl>(contactDetails, "gcAddresses").MainView).GetRow(0));
             }
         }
 

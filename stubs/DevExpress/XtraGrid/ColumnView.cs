@@ -325,14 +325,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorChanged || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted)
                 OnDataSourceChanged();
             else if (e.ListChangedType == ListChangedType.ItemChanged && _dgv != null) _dgv.Invalidate();
-            else
-            {
-                RefreshData();
-                if (e.ListChangedType == ListChangedType.ItemAdded) OnRowAdded(GetRowHandle(e.NewIndex));
-            }
+            else RefreshData();
         }
-
-        internal virtual void OnRowAdded(int rowHandle) { }
 
         internal void OnColumnsChanged()
         {

@@ -147,6 +147,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView(GridControl ownerGrid) : base(ownerGrid) { }
 
         public event RowAllowEventHandler BeforeLeaveRow;
+        /// <summary>As in the library, raised for a row begun in the grid's new item row, not for an item its list
+        /// gets from code; this stand-in shows no new item row.</summary>
         public event InitNewRowEventHandler InitNewRow;
         public event RowCellStyleEventHandler RowCellStyle;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
@@ -189,8 +191,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             BeforeLeaveRow(this, e);
             return e.Allow;
         }
-
-        internal override void OnRowAdded(int rowHandle) { if (InitNewRow != null && IsDataRow(rowHandle)) InitNewRow(this, new InitNewRowEventArgs(rowHandle)); }
 
         internal override void OnRowCellStyle(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
