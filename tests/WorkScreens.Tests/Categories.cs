@@ -7,6 +7,7 @@ using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Domain.Work.Agreements;
 using EvvaRex.SalesGear.Domain.Work.Products;
 using EvvaRex.SalesGear.Domain.Work.Products.Info;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
@@ -14,6 +15,7 @@ using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work;
+using EvvaRex.SalesGear.Presentation.Work.Withdrawals;
 using EvvaRex.SalesGear.Process.Work;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Windows.Core;
@@ -66,23 +68,14 @@ namespace WorkScreens.Tests
                 var program = window.Program;
                 var container = program.Container;
                 var adviser = Adviser(container, territory);
-                var parties = container.Resolve<IPartyService>();
-                var client = parties.New<Person>();
-                client.FirstNames = "Maria";
-                client.Surname = "Shikongo";
-                client.DateOfBirth = new DateTime(1975, 6, 1);
-                parties.SaveChanges(client);
+                var client = Client(container);
                 var builder = container.Resolve<IWorkProvider>("Native").Create(CategoryInfos.Items[category], adviser, false);
                 Assert.True(builder.AddItem(builder.AvailableItems.First()));
                 Assert.True(builder.AddParty(client));
                 var item = (WorkItem)builder.Create(null);
 
                 var app = container.Resolve<IApplicationController>();
-                var editorController = container.Resolve<EditorController>();
-                editorController.WorkItem = item;
-                app.RunInTab<EditorPresenter, IEditorController>(editorController);
-                // The editor's view, shown (its panes fill in as they load), in a window of its own rather than its tab.
-                var editor = (EditorView)app.TabController.FindPresenter<EditorPresenter>().View;
+                var editor = Editor(app, container, item);
                 using (var form = new Form())
                 {
                     editor.Dock = DockStyle.Fill;
@@ -109,6 +102,44 @@ namespace WorkScreens.Tests
             }
         }
 
+        // Job 20: the unit trust preservation fund, chosen in the wizard, brings its investment withdrawal, drawn from
+        // its lump sum (an agreement of type Withdrawal); the editor opens the withdrawal's pane, and its percentage
+        // gives it its amount from the lump sum.
+        [Fact]
+        public void ProductTakesItsWithdrawalInTheEditor()
+        {
+            using (var window = new ProgramWindow())
+            {
+                var container = window.Program.Container;
+                var adviser = Adviser(container, "SouthAfrica");
+                // Quote's first use points the calculators at the program's database (a new withdrawal calculates).
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Quote).TypeHandle);
+                var builder = container.Resolve<IWorkProvider>("Native").Create(CategoryInfos.Items["UT_QUOTE_SA"], adviser, false);
+                Assert.True(builder.AddItem(builder.AvailableItems.Single(i => ((ProductInfo)i).ProductCode.Id == "SA_LISP_UT_PRESPEN")));
+                Assert.True(builder.AddParty(Client(container)));
+                var item = (WorkItem)builder.Create(null);
+
+                var app = container.Resolve<IApplicationController>();
+                var editor = Editor(app, container, item);
+                using (var form = new Form())
+                {
+                    editor.Dock = DockStyle.Fill;
+                    form.Controls.Add(editor);
+                    form.Show();
+                    Open(editor.TreeController, Quote.All(editor).OfType<TreeView>().Single().Nodes);
+
+                    var product = (InvestmentProduct)item.Contracts.Single().Products.Single();
+                    var withdrawal = product.Withdrawals.Single();
+                    Assert.Contains(app.FindPresenters(withdrawal), p => p is WithdrawalContainerPresenter);
+                    var lumpSum = product.Agreements.Single(a => a.Info.Type == AgreementType.Withdrawal);
+                    Assert.IsType<SingleAgreement>(lumpSum);
+                    lumpSum.Payment = 100000;
+                    withdrawal.Percentage = 5;
+                    Assert.InRange(withdrawal.CalcAmount().Value, 1m, 5000m);
+                }
+            }
+        }
+
         // Job 41: the address wizard, opened for a new street address from the client's contact details, lists the
         // suburbs of the reference data and, one chosen and the street typed, its Finish closes it and the address
         // shows on the client.
@@ -121,12 +152,7 @@ namespace WorkScreens.Tests
                 var program = window.Program;
                 var container = program.Container;
                 Adviser(container, "SouthAfrica");
-                var parties = container.Resolve<IPartyService>();
-                var client = parties.New<Person>();
-                client.FirstNames = "Maria";
-                client.Surname = "Shikongo";
-                client.DateOfBirth = new DateTime(1975, 6, 1);
-                parties.SaveChanges(client);
+                var client = Client(container);
                 var presenter = container.Resolve<IApplicationController>().Run<PersonPresenter, Person>(client);
                 form.Controls.Add((Control)presenter.View);
                 form.Show();
@@ -250,6 +276,29 @@ namespace WorkScreens.Tests
                 Application.DoEvents();
                 Open(tree, node.Nodes);
             }
+        }
+
+        /// <summary>
+        /// The item opened in an editor tab, as CreateNewWorkCommand does; the editor's view is returned to be shown
+        /// (its panes fill in as they load) in a window of its own rather than its tab.
+        /// </summary>
+        private static EditorView Editor(IApplicationController app, IUnityContainer container, WorkItem item)
+        {
+            var editorController = container.Resolve<EditorController>();
+            editorController.WorkItem = item;
+            app.RunInTab<EditorPresenter, IEditorController>(editorController);
+            return (EditorView)app.TabController.FindPresenter<EditorPresenter>().View;
+        }
+
+        private static Person Client(IUnityContainer container)
+        {
+            var parties = container.Resolve<IPartyService>();
+            var client = parties.New<Person>();
+            client.FirstNames = "Maria";
+            client.Surname = "Shikongo";
+            client.DateOfBirth = new DateTime(1975, 6, 1);
+            parties.SaveChanges(client);
+            return client;
         }
 
         private static Intermediary Adviser(IUnityContainer container, string territory)

@@ -148,6 +148,8 @@ namespace EvvaRex.SalesGear.Reference.Resolver
 				.RegisterType<Agreement, AnnuityAgreement>(AgreementType.Annuity.ToString())
 				.RegisterType<Agreement, TransferAgreement>(AgreementType.Transfer.ToString())
                 .RegisterType<Agreement, EvvaRex.SalesGear.Interop.Risk.RiskRecurringAgreement>(AgreementType.RiskRecurring.ToString())
+				.RegisterType<Agreement, SingleAgreement>(AgreementType.Withdrawal.ToString())
+				.RegisterType<Agreement, SingleAgreement>(AgreementType.Payment.ToString())
 				.RegisterType<Withdrawal, InvestmentWithdrawal>("Investment")
 				.RegisterType<Withdrawal, AnnuityWithdrawal>("Annuity")
 				.RegisterType<Withdrawal, GuaranteedWithdrawal>("Guaranteed")
