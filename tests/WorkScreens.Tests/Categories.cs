@@ -75,13 +75,9 @@ namespace WorkScreens.Tests
                 var item = (WorkItem)builder.Create(null);
 
                 var app = container.Resolve<IApplicationController>();
-                var editor = Editor(app, container, item);
                 using (var form = new Form())
                 {
-                    editor.Dock = DockStyle.Fill;
-                    form.Controls.Add(editor);
-                    form.Show();
-                    Open(editor.TreeController, Quote.All(editor).OfType<TreeView>().Single().Nodes);
+                    OpenEditor(app, container, item, form);
                 }
 
                 var contract = item.Contracts.Single();
@@ -120,13 +116,9 @@ namespace WorkScreens.Tests
                 var item = (WorkItem)builder.Create(null);
 
                 var app = container.Resolve<IApplicationController>();
-                var editor = Editor(app, container, item);
                 using (var form = new Form())
                 {
-                    editor.Dock = DockStyle.Fill;
-                    form.Controls.Add(editor);
-                    form.Show();
-                    Open(editor.TreeController, Quote.All(editor).OfType<TreeView>().Single().Nodes);
+                    OpenEditor(app, container, item, form);
 
                     var product = (InvestmentProduct)item.Contracts.Single().Products.Single();
                     var withdrawal = product.Withdrawals.Single();
@@ -279,15 +271,19 @@ namespace WorkScreens.Tests
         }
 
         /// <summary>
-        /// The item opened in an editor tab, as CreateNewWorkCommand does; the editor's view is returned to be shown
-        /// (its panes fill in as they load) in a window of its own rather than its tab.
+        /// The item opened in an editor tab, as CreateNewWorkCommand does; the editor's view shown (its panes fill in
+        /// as they load) in the window given rather than its tab, and each node of its tree opened.
         /// </summary>
-        private static EditorView Editor(IApplicationController app, IUnityContainer container, WorkItem item)
+        private static void OpenEditor(IApplicationController app, IUnityContainer container, WorkItem item, Form form)
         {
             var editorController = container.Resolve<EditorController>();
             editorController.WorkItem = item;
             app.RunInTab<EditorPresenter, IEditorController>(editorController);
-            return (EditorView)app.TabController.FindPresenter<EditorPresenter>().View;
+            var editor = (EditorView)app.TabController.FindPresenter<EditorPresenter>().View;
+            editor.Dock = DockStyle.Fill;
+            form.Controls.Add(editor);
+            form.Show();
+            Open(editor.TreeController, Quote.All(editor).OfType<TreeView>().Single().Nodes);
         }
 
         private static Person Client(IUnityContainer container)

@@ -4,10 +4,12 @@
 -- Solutions" line, and HEALTH_COMP_SA); 057's upgrade steps read their saved work as the engine's XML. They are built
 -- through the "Interop" work provider (Interop 1): New Work hands them to the engine, and the Siebel launch hands the
 -- engine its driver (IInteropDriver.UseDriver). Each names a brand of its key (Health Solutions one for both); the
--- engine's products are its own. Deleted first, as every reference script runs on each upgrade.
+-- engine's products are its own. A new Greenlight contract takes the ESK stop-order company (052
+-- GreenlightContract.Defaults). Deleted first, as every reference script runs on each upgrade.
 
 DELETE FROM CategoryInfo WHERE Id IN ('GLT_SA', 'GLT_NAM', 'PKG_SA', 'PKG_NAM', 'IAT_SA', 'IF_SA', 'HEALTH_SA', 'HEALTH_COMP_SA');
 DELETE FROM BrandInfo WHERE Id IN (801, 802, 803, 804, 805, 806, 807);
+DELETE FROM StopOrderInfo WHERE Id = 'ESK';
 
 INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
 VALUES ('GLT_SA', 'Greenlight', 0, 1, NULL, NULL, 'SouthAfrica', 0, 0, 1, 1, 0, 0, 801, 0, 'WorkItem', 0);
@@ -33,3 +35,5 @@ INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (804, 'PKG_N
 INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (805, 'IAT_SA', 'Investment Analysis', 'Investment Analysis');
 INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (806, 'IF_SA', 'IF', 'IF');
 INSERT INTO BrandInfo (Id, Type, NameEnglish, NameAfrikaans) VALUES (807, 'HEALTH_SA', 'Health Solutions', 'Health Solutions');
+
+INSERT INTO StopOrderInfo (Id, StopOrderCode, Territory, Name, Levy, GovernmentIndicator) VALUES ('ESK', 'ESK', 'SouthAfrica', 'Eskom', 0, 0);
