@@ -662,11 +662,10 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     Where(x => x.Name.Contains("Version_")).
                     ToDictionary(m => long.Parse(m.Name.Replace("Version_", "")));
 
-            // Version_N methods run only when start < N <= targetVersion, in ascending order. The
-            // schema script filter uses start <= id < target instead, so the two ranges are offset
-            // by one. For example, with start=3 and target=5, code steps 4 and 5 run, while
-            // scripts 3 and 4 run.
-            return dictionary.Where(key => key.Key > start && key.Key <= targetVersion).OrderBy(key => key.Key);
+            // Version_N methods run when start <= N < targetVersion, in ascending order, as the
+            // schema scripts do. For example, with start=3 and target=5, steps 3 and 4 run, and a
+            // new database (start=0) runs Version_0.
+            return dictionary.Where(key => key.Key >= start && key.Key < targetVersion).OrderBy(key => key.Key);
         }
     }
 }

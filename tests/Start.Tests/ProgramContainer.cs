@@ -5,8 +5,10 @@ using System.Net;
 using System.Text.RegularExpressions;
 using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Data.Upgrade;
+using EvvaRex.SalesGear.Interop.Work;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Main;
+using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Resolver;
 using EvvaRex.SalesGear.Windows.Main;
 using EvvaRex.SqlServerStandin;
@@ -40,6 +42,9 @@ namespace Start.Tests
             }
             Directory.CreateDirectory(_dataPath);
             new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
+            // The upgrade's first step (Version_0) starts the engine in the upgrade's own container and leaves it
+            // running (the program's start keeps it in the upgrade's domain): stopped as the main window stops its own.
+            ((IPreDisposable)ReferenceObjectHelper.IocContainer.Resolve<IInteropHost>()).PreDispose();
             ReferenceObjectHelper.IocContainer = Container;
             Configuration.Configure(Container);
             Container.RegisterInstance("ApplicationName", "Front Office");

@@ -4,8 +4,11 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using EvvaRex.SalesGear.Core;
+using EvvaRex.SalesGear.Core.Data;
 using EvvaRex.SalesGear.Data;
 using EvvaRex.SalesGear.Data.Upgrade;
+using EvvaRex.SalesGear.Interop.Work;
+using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SqlServerStandin;
 using Unity;
 using Xunit;
@@ -37,6 +40,17 @@ namespace Upgrade.Tests
         public string DataPath { get; private set; }
 
         public string ConnectionString { get; private set; }
+
+        /// <summary>
+        /// The upgrade from version 0, as the program's start runs it for a new database. Its first step (Version_0)
+        /// starts the engine in the upgrade's own container, which the upgrade leaves running; it is stopped here as
+        /// the program's main window stops its own.
+        /// </summary>
+        public void Create(UpgradeWrapper upgrade)
+        {
+            upgrade.PerformUpgrade(DataPath, 0, ProgramVersion);
+            ((IPreDisposable)ReferenceObjectHelper.IocContainer.Resolve<IInteropHost>()).PreDispose();
+        }
 
         public object Scalar(string sql, params SqlParameter[] parameters)
         {
@@ -71,7 +85,7 @@ namespace Upgrade.Tests
         {
             using (var database = new UserDatabase())
             {
-                new UpgradeWrapper().PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+                database.Create(new UpgradeWrapper());
 
                 Assert.Equal(UserDatabase.ProgramVersion, database.Scalar("SELECT VersionNo FROM Version"));
                 Assert.Equal(0, database.Scalar("SELECT COUNT(*) FROM WorkItem"));
@@ -85,7 +99,7 @@ namespace Upgrade.Tests
             using (var database = new UserDatabase())
             {
                 var upgrade = new UpgradeWrapper();
-                upgrade.PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+                database.Create(upgrade);
                 AddQuestionaire(database);
 
                 // No schema script is run again (they would fail on the tables they create).
@@ -114,7 +128,7 @@ namespace Upgrade.Tests
             using (var database = new UserDatabase())
             {
                 var wrapper = new UpgradeWrapper();
-                wrapper.PerformUpgrade(database.DataPath, 0, UserDatabase.ProgramVersion);
+                database.Create(wrapper);
                 var container = new UnityContainer()
                     .RegisterInstance<IWaitingService>(wrapper)
                     .RegisterInstance<IMessagingService>(wrapper);
