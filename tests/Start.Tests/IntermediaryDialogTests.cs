@@ -171,9 +171,15 @@ namespace Start.Tests
                 var intermediary = (Intermediary)((ISubjectPresenter)tab).Subject;
                 StartTests.Fill(container, intermediary, "6001", "Iipumbu");
                 var view = (Control)tab.View;
+                // A channel that requires the sales manager and the submitter.
+                Type(view, "cbeChannel", Channels.PFA);
                 ShowTab(view, "Sales / Submission Office");
+                Type(view, "cbeRegion", Regions.Items.First(region => region.Channel == Channels.PFA));
+                Type(view, "teSubmitterBranchName", "Windhoek");
 
                 var unexpected = new List<string>();
+                using (Answer(unexpected, d => PersonDialog(d, "Shilongo", "7002")))
+                    Press(Find<ButtonEdit>(view, "beSubmitter"), ButtonPredefines.Ellipsis);
                 using (Answer(unexpected, d => PersonDialog(d, "Amukoto", "7001")))
                     Press(Find<ButtonEdit>(view, "beSalesManager"), ButtonPredefines.Ellipsis);
                 Assert.Contains("Amukoto", Find<ButtonEdit>(view, "beSalesManager").Text);
