@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
             set { EditValue = Properties.GetValue(value); }
         }
 
-        public override string Text { get { return Properties.Caption; } set { Properties.Caption = value; if (_box != null) _box.Text = value; } }
+        public override string Text { get { return Properties.Caption ?? string.Empty; } set { Properties.Caption = value; if (_box != null) _box.Text = value; } }
 
         private void Toggle()
         {
