@@ -115,23 +115,51 @@ namespace DevExpress.XtraLayout
             return Padding.Deflate(new Rectangle(bounds.X + 4, bounds.Y + captionHeight, Math.Max(0, bounds.Width - 8), Math.Max(0, bounds.Height - captionHeight - 4)));
         }
 
+        /// <summary>The height the group takes in its parent: expanded, it grows to hold its items as they are placed in
+        /// it, and the items below it move down, as the library's groups do.</summary>
+        internal override int PlacedHeight
+        {
+            get
+            {
+                if (!_expanded) return Size.Height;
+                var chrome = 1000 - ClientBounds(new Rectangle(0, 0, Size.Width, 1000)).Height;
+                return Math.Max(Size.Height, Places().Select(p => p.Item2.Bottom).DefaultIfEmpty(0).Max() + chrome);
+            }
+        }
+
+        /// <summary>Where the items with a place of their own sit in the group: at their location, moved down by what
+        /// the items above them have grown.</summary>
+        private List<Tuple<BaseLayoutItem, Rectangle>> Places()
+        {
+            var places = new List<Tuple<BaseLayoutItem, Rectangle>>();
+            foreach (var item in Items.Where(i => !i.AutoPlaced).OrderBy(i => i.Location.Y))
+            {
+                var top = item.Location.Y;
+                foreach (var above in places.Select(p => p.Item1).Where(a => a.Location.Y + a.Size.Height <= item.Location.Y
+                    && a.Location.X < item.Location.X + item.Size.Width && item.Location.X < a.Location.X + a.Size.Width))
+                    top = Math.Max(top, places.Single(p => p.Item1 == above).Item2.Bottom + item.Location.Y - above.Location.Y - above.Size.Height);
+                places.Add(Tuple.Create(item, new Rectangle(item.Location.X, top, item.Size.Width, item.PlacedHeight)));
+            }
+            return places;
+        }
+
         /// <summary>Places the items: those with a place of their own by it (stretching those that reach the group's
         /// right or bottom edge by what the group has grown), the rest stacked below them sharing the room left.</summary>
         internal override void Arrange(Rectangle bounds)
         {
             base.Arrange(bounds);
             var client = ClientBounds(bounds);
-            var placed = Items.Where(i => !i.AutoPlaced).ToList();
-            var designed = new Size(placed.Count == 0 ? client.Width : placed.Max(i => i.Location.X + i.Size.Width), placed.Count == 0 ? 0 : placed.Max(i => i.Location.Y + i.Size.Height));
+            var placed = Places();
+            var designed = new Size(placed.Count == 0 ? client.Width : placed.Max(p => p.Item2.Right), placed.Count == 0 ? 0 : placed.Max(p => p.Item2.Bottom));
             var dx = client.Width - designed.Width;
             var dy = client.Height - designed.Height;
-            foreach (var item in placed)
+            foreach (var place in placed)
             {
-                var size = item.Size;
-                if (item.Location.X + size.Width >= designed.Width) size.Width = Math.Max(0, size.Width + dx);
-                if (item.Location.Y + size.Height >= designed.Height && !Items.Any(i => i.AutoPlaced)) size.Height = Math.Max(0, size.Height + dy);
-                size = item.Constrain(size);
-                item.Arrange(new Rectangle(client.X + item.Location.X, client.Y + item.Location.Y, size.Width, size.Height));
+                var size = place.Item2.Size;
+                if (place.Item2.Right >= designed.Width) size.Width = Math.Max(0, size.Width + dx);
+                if (place.Item2.Bottom >= designed.Height && !Items.Any(i => i.AutoPlaced)) size.Height = Math.Max(0, size.Height + dy);
+                size = place.Item1.Constrain(size);
+                place.Item1.Arrange(new Rectangle(client.X + place.Item2.X, client.Y + place.Item2.Y, size.Width, size.Height));
             }
             var stacked = Items.Where(i => i.AutoPlaced && i.Visible).ToList();
             var top = client.Y + designed.Height;

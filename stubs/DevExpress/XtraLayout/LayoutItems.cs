@@ -158,6 +158,9 @@ namespace DevExpress.XtraLayout
             return new Size(Math.Max(size.Width, MinSize.Width), Math.Max(size.Height, MinSize.Height));
         }
 
+        /// <summary>The height the item takes in its group before the group stretches it.</summary>
+        internal virtual int PlacedHeight { get { return Size.Height; } }
+
         /// <summary>Places the item (and what it holds) in the given rectangle.</summary>
         internal virtual void Arrange(Rectangle bounds) { Bounds = bounds; }
 
