@@ -63,6 +63,45 @@ namespace DevExpress.Data
             var type = System.Windows.Forms.ListBindingHelper.GetListItemType(dataSource, dataMember ?? "");
             return type == null ? new PropertyDescriptorCollection(null) : TypeDescriptor.GetProperties(type);
         }
+
+        /// <summary>The field of the name; a dotted name ("WorkItem.Description") is a field of a field, as the library binds it.</summary>
+        public static PropertyDescriptor Find(PropertyDescriptorCollection properties, string name)
+        {
+            var property = properties.Find(name, false);
+            var dot = name.IndexOf('.');
+            if (property != null || dot < 0) return property;
+            var owner = properties.Find(name.Substring(0, dot), false);
+            var nested = owner == null ? null : Find(TypeDescriptor.GetProperties(owner.PropertyType), name.Substring(dot + 1));
+            return nested == null ? null : new NestedPropertyDescriptor(name, owner, nested);
+        }
+    }
+
+    /// <summary>A field of a field: null when the field holding it is null.</summary>
+    internal sealed class NestedPropertyDescriptor : PropertyDescriptor
+    {
+        private readonly PropertyDescriptor _owner;
+        private readonly PropertyDescriptor _property;
+
+        public NestedPropertyDescriptor(string name, PropertyDescriptor owner, PropertyDescriptor property) : base(name, null) { _owner = owner; _property = property; }
+
+        public override Type ComponentType { get { return _owner.ComponentType; } }
+        public override bool IsReadOnly { get { return _property.IsReadOnly; } }
+        public override Type PropertyType { get { return _property.PropertyType; } }
+        public override bool CanResetValue(object component) { return false; }
+        public override void ResetValue(object component) { }
+        public override bool ShouldSerializeValue(object component) { return false; }
+
+        public override object GetValue(object component)
+        {
+            var owner = _owner.GetValue(component);
+            return owner == null ? null : _property.GetValue(owner);
+        }
+
+        public override void SetValue(object component, object value)
+        {
+            var owner = _owner.GetValue(component);
+            if (owner != null) _property.SetValue(owner, value);
+        }
     }
 
     /// <summary>Holds the list a view shows, the columns it knows and each row's error info.</summary>
@@ -85,7 +124,7 @@ namespace DevExpress.Data
             var properties = ListProperties.Of(dataSource, dataMember);
             _columns.Clear();
             foreach (var name in fieldNames)
-                _columns.Add(new DataColumnInfo(name, string.IsNullOrEmpty(name) ? null : properties.Find(name, false)));
+                _columns.Add(new DataColumnInfo(name, string.IsNullOrEmpty(name) ? null : ListProperties.Find(properties, name)));
         }
 
         internal object GetRow(int controllerRow) { return controllerRow >= 0 && controllerRow < _list.Count ? _list[controllerRow] : null; }

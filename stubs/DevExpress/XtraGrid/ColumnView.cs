@@ -529,7 +529,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var row = DataController.GetRow(listIndex);
             if (column == null || column.UnboundType == UnboundColumnType.Bound && !IsUnbound(column))
             {
-                var property = row == null || string.IsNullOrEmpty(fieldName) ? null : TypeDescriptor.GetProperties(row).Find(fieldName, false);
+                var property = row == null || string.IsNullOrEmpty(fieldName) ? null : ListProperties.Find(TypeDescriptor.GetProperties(row), fieldName);
                 return property == null ? null : property.GetValue(row);
             }
             var e = new CustomColumnDataEventArgs(column, listIndex, GetRowHandle(listIndex), null, true);
@@ -555,7 +555,7 @@ namespace DevExpress.XtraGrid.Views.Base
             else
             {
                 var row = DataController.GetRow(listIndex);
-                var property = TypeDescriptor.GetProperties(row).Find(column.FieldName, false);
+                var property = ListProperties.Find(TypeDescriptor.GetProperties(row), column.FieldName);
                 if (property == null || property.IsReadOnly) return;
                 if (value != null && !property.PropertyType.IsInstanceOfType(value))
                 {
