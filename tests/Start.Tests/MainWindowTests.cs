@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -12,6 +13,8 @@ using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Domain.Work;
+using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Presentation.Work;
@@ -107,7 +110,7 @@ namespace Start.Tests
 
             private void Thrown(object sender, ThreadExceptionEventArgs e)
             {
-                Fail("thrown: " + e.Exception);
+                Fail("thrown after " + (_step == 0 ? "the start" : _steps[_step - 1].Item1) + ": " + e.Exception);
             }
 
             // Notes what the screen shows, closes the dialogs and ends the loop.
@@ -180,6 +183,12 @@ namespace Start.Tests
             throw new InvalidOperationException("No such row is shown.");
         }
 
+        // The page the editor's tree shows.
+        private static string Page(IPresenter editor)
+        {
+            return Field<TreeView>(editor.View, "tvExplorer").SelectedNode.Text;
+        }
+
         // A client as the user completes one in its tab, saved as an earlier session left it.
         private static Person NewClient(IUnityContainer container, string firstNames, string surname)
         {
@@ -204,13 +213,18 @@ namespace Start.Tests
             {
                 var container = program.Container;
                 var clients = new[] { NewClient(container, "Selma", "Haufiku"), NewClient(container, "Maria", "Shikongo") };
-                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+                Assert.True(program.Main.Login(adviser));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 CreateNewWorkView wizard = null;
                 Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
                 var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
                 IPresenter editor = null;
                 var summary = new List<string>();
+                Func<IList<BaseWorkItem>> work = () => container.Resolve<IWorkService>().GetAllByIntermediary(adviser);
+                var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
+                Directory.CreateDirectory(mail);
+                var mailed = Directory.GetDirectories(mail);
 
                 using (var user = new User(main))
                 {
@@ -248,6 +262,50 @@ namespace Start.Tests
                         // The new work's editor the tab in view, titled as its presenter once the window is idle.
                         .Step("the editor", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter
                             && tabs.SelectedTabPage.Tag == editor && tabs.SelectedTabPage.Text == editor.Text, () => summary.Add(tabs.SelectedTabPage.Text))
+                        .Step("description", () => StartTests.All((Control)editor.View).Any(c => c.Name == "edtDescription" && c.Visible),
+                            () => StartTests.All((Control)editor.View).OfType<DevExpress.XtraEditors.TextEdit>().Single(c => c.Name == "edtDescription").Text = "Retirement")
+                        // The editor's pages, one on with Next and back with Previous.
+                        .Step("Next", () => tabs.SelectedTabPage.Text == "Unit Trusts Namibia [Retirement]" && StartTests.Ribbon(container, "bbiNext").Enabled, () =>
+                        {
+                            summary.Add(Page(editor));
+                            StartTests.Ribbon(container, "bbiNext").PerformClick();
+                        })
+                        .Step("Previous", () => Page(editor) != summary.Last() && StartTests.Ribbon(container, "bbiPrevious").Enabled, () =>
+                        {
+                            summary.Add(Page(editor));
+                            StartTests.Ribbon(container, "bbiPrevious").PerformClick();
+                        })
+                        .Step("Save", () => Page(editor) == summary[summary.Count - 2], () => StartTests.Ribbon(container, "bbiSave").PerformClick())
+                        .Step("saved", () => Dialog<Form>() != main, () =>
+                        {
+                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            Press(Dialog<Form>(), "OK");
+                        })
+                        .Step("Close", () => Dialog<Form>() == main && work().Count == 1, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        // My Work in view again, its one row focused: Load offered, and a double-click on the row opens it.
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
+                            && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
+                        {
+                            var list = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
+                            summary.AddRange(Enumerable.Range(0, ((GridView)list.MainView).DataRowCount).Select(i => ((GridView)list.MainView).GetRow(i)).OfType<BaseWorkItem>().Select(w => w.ToString()));
+                            DoubleClickRow(list, row => row is BaseWorkItem);
+                        })
+                        .Step("E-Mail", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && tabs.SelectedTabPage.Tag == editor
+                            && tabs.SelectedTabPage.Text == editor.Text, () =>
+                        {
+                            summary.Add(tabs.SelectedTabPage.Text);
+                            StartTests.Ribbon(container, "bbiEmail").PerformClick();
+                        })
+                        .Step("New Item", () => Directory.GetDirectories(mail).Except(mailed).Any(), () =>
+                        {
+                            summary.AddRange(Directory.GetFiles(Directory.GetDirectories(mail).Except(mailed).Single()).Select(Path.GetFileName).OrderBy(f => f));
+                            StartTests.Ribbon(container, "bbiSaveNewItem").PerformClick();
+                        })
+                        // The item saved, then its copy saved and opened in its place.
+                        .Step("saved", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "OK"))
+                        .Step("copy saved", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "OK"))
+                        .Step("the copy", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && StartTests.ActiveTab(container) != editor && work().Count == 2,
+                            () => summary.Add(tabs.SelectedTabPage.Text))
                         // The My Work side bar's category: the wizard opens on its products.
                         .Step("side bar", () => Dialog<Form>() == main, () =>
                         {
@@ -262,7 +320,9 @@ namespace Start.Tests
                             Press(wizard, "Cancel");
                         })
                         .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick())
-                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
+                        // Each open editor asks before it closes.
+                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"))
+                        .Step("No to the copy", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
@@ -271,7 +331,9 @@ namespace Start.Tests
                 Assert.True(main.IsDisposed);
                 Assert.True(editor.IsDisposed);
                 Assert.Equal(clients.Select(c => c.ToString()).OrderBy(c => c)
-                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia []", "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
+                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia []", "", "Unit Trust Investment - 1", "The work item was saved.",
+                        "Unit Trusts Namibia - Retirement", "Unit Trusts Namibia [Retirement]", "message.txt", "Retirement.fo", "Unit Trusts Namibia [Retirement]",
+                        "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
                     summary.Take(2).OrderBy(c => c).Concat(summary.Skip(2)));
             }
         }
