@@ -50,7 +50,7 @@ namespace EvvaRex.SalesGear.Data
             var result = (IList<T>)target;
             result.Clear();
             foreach (T item in (IEnumerable)original)
-                result.Add(item);
+                result.Add((T)persister.ElementType.Replace(item, null, session, owner, copyCache));
             return result;
         }
 
