@@ -18,7 +18,7 @@ namespace Main.Tests
 {
     /// <summary>
     /// The downloads from the vendor's site, served here by the codes server stand-in on 127.0.0.1. The codes file's
-    /// dates are written dd/MM/yyyy and read in the current culture: the test runs in en-GB, which reads them so.
+    /// dates are written and read as dd/MM/yyyy.
     /// </summary>
     public sealed class UpdateTests : IDisposable
     {
