@@ -35,12 +35,12 @@ namespace Start.Tests
             All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button && b.Visible).PerformClick();
         }
 
-        // A quote the adviser opens from My Work, saved with the ribbon's Save As > File and closed, loads back with the
-        // ribbon's Load (overwriting the quote of the same description) and opens as the tab in view.
+        // A quote the adviser opens (as My Work's double-click opens it), saved with the ribbon's Save As > File and
+        // closed, loads back with the ribbon's Load (overwriting the quote of the same description) as the tab in view.
         [Fact]
         public void AQuoteSavedAsAFileLoadsBackFromDiscAsTheTabInView()
         {
-            using (var program = new ProgramContainer(0))
+            using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
                 var adviser = NewAdviser(container, "5130", "Haufiku");
