@@ -34,12 +34,10 @@ namespace Start.Tests
         public ProgramContainer(int port)
         {
             _server = Program.Start(port);
-            // Port 0: the stand-in's free port replaces the one the test's configuration names.
-            if (port == 0)
-            {
-                var setting = ((System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings")).Settings.Get("ConnectionString").Value.ValueXml;
-                setting.InnerText = Regex.Replace(setting.InnerText, @"127\.0\.0\.1,\d+", "127.0.0.1," + ((IPEndPoint)_server.LocalEndpoint).Port);
-            }
+            // The stand-in's port (a free one for port 0) replaces the one the test's configuration names, or a
+            // container of another port made before in the same process names.
+            var setting = ((System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings")).Settings.Get("ConnectionString").Value.ValueXml;
+            setting.InnerText = Regex.Replace(setting.InnerText, @"127\.0\.0\.1,\d+", "127.0.0.1," + ((IPEndPoint)_server.LocalEndpoint).Port);
             Directory.CreateDirectory(_dataPath);
             new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
             // The upgrade's first step (Version_0) starts the engine in the upgrade's own container and leaves it

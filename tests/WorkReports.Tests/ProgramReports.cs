@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -242,6 +243,8 @@ namespace WorkReports.Tests
                 string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
                 using (ProgramQuote.Answer<Form>(save =>
                 {
+                    // Mono's file dialog: the places' Personal first (the folder it starts in may not exist here).
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ProgramQuote.All(save).Single(c => c.Text == "Personal" && c.Visible), new object[] { EventArgs.Empty });
                     ProgramQuote.All(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pdf;
                     ProgramQuote.All(save).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
                 }, others))
