@@ -125,7 +125,7 @@ namespace EvvaRex.SalesGear.Interop.Main
 
 		public bool LoadWork(BaseWorkItem workItem)
 		{
-			IWorkItemInterop interop = _workService.FindOrWrap(workItem);
+			IWorkItemInterop interop = ((WorkServiceInterop)WorkService).FindOrWrap(workItem);
 			return RootPlugin.LoadWork(interop);
 		}
 
@@ -140,7 +140,7 @@ namespace EvvaRex.SalesGear.Interop.Main
 
 		public bool UseDriver(string driver, string parameter, BaseWorkItem workItem)
 		{
-			return RootPlugin.UseDriver(driver, parameter, _workService.FindOrWrap(workItem));
+			return RootPlugin.UseDriver(driver, parameter, ((WorkServiceInterop)WorkService).FindOrWrap(workItem));
 		}
 
 		private void OnIdle(object sender, EventArgs e)
