@@ -135,9 +135,9 @@ namespace DevExpress.XtraLayout
             foreach (var item in Items.Where(i => !i.AutoPlaced).OrderBy(i => i.Location.Y))
             {
                 var top = item.Location.Y;
-                foreach (var above in places.Select(p => p.Item1).Where(a => a.Location.Y + a.Size.Height <= item.Location.Y
-                    && a.Location.X < item.Location.X + item.Size.Width && item.Location.X < a.Location.X + a.Size.Width))
-                    top = Math.Max(top, places.Single(p => p.Item1 == above).Item2.Bottom + item.Location.Y - above.Location.Y - above.Size.Height);
+                foreach (var above in places.Where(p => p.Item1.Location.Y + p.Item1.Size.Height <= item.Location.Y
+                    && p.Item1.Location.X < item.Location.X + item.Size.Width && item.Location.X < p.Item1.Location.X + p.Item1.Size.Width))
+                    top = Math.Max(top, above.Item2.Bottom + item.Location.Y - above.Item1.Location.Y - above.Item1.Size.Height);
                 places.Add(Tuple.Create(item, new Rectangle(item.Location.X, top, item.Size.Width, item.PlacedHeight)));
             }
             return places;
