@@ -166,10 +166,8 @@ namespace RiskScreens.Tests
             Assert.Equal(new[] { "[ ] Venter, Mrs A", "[ ] Venter, Mr B", "[ ] Venter, Miss C", "[x] Venter Holdings" }, ticked("grdRoles"));
             Assert.Equal(new[] { "[x] Key person", "[ ] Buy and sell" }, ticked("grdNeeds"));
 
-            // Ticking a need adds it to the advice item; buy and sell asks for the business's valuation. (The tick column
-            // is bound to the entry's Selected, as the library binds a column whose field the rows have; the grid
-            // stand-in takes its UnboundType for unbound, so the tick is written to the row as the grid writes it.)
-            ((SparseEntry<Need, NeedInfo>)Grid(landing, "grdNeeds").GetRow(1)).Selected = true;
+            // Ticking a need adds it to the advice item; buy and sell asks for the business's valuation.
+            Grid(landing, "grdNeeds").SetRowCellValue(1, "Selected", true);
             Assert.IsType<BuySellNeed>(advice.Needs.Last());
             Assert.True(((AdviceRole)advice.Roles[0]).RequireValuation);
             Assert.Equal(new[] { "[x] Key person", "[x] Buy and sell" }, ticked("grdNeeds"));

@@ -517,15 +517,14 @@ namespace DevExpress.XtraGrid.Views.Base
             return GetListValue(_dataRows[rowHandle], column, column.FieldName);
         }
 
-        /// <summary>The value of a list row's field; unbound columns ask CustomUnboundColumnData.</summary>
+        /// <summary>The value of a list row's field; unbound columns ask CustomUnboundColumnData. A column whose field the
+        /// row has (through its own type descriptor too) is bound to it whatever its UnboundType, as in the library.</summary>
         private object GetListValue(int listIndex, GridColumn column, string fieldName)
         {
             var row = DataController.GetRow(listIndex);
-            if (column == null || column.UnboundType == UnboundColumnType.Bound && !IsUnbound(column))
-            {
-                var property = row == null || string.IsNullOrEmpty(fieldName) ? null : ListProperties.Find(TypeDescriptor.GetProperties(row), fieldName);
+            var property = row == null || string.IsNullOrEmpty(fieldName) ? null : ListProperties.Find(TypeDescriptor.GetProperties(row), fieldName);
+            if (column == null || property != null || column.UnboundType == UnboundColumnType.Bound && !IsUnbound(column))
                 return property == null ? null : property.GetValue(row);
-            }
             var e = new CustomColumnDataEventArgs(column, listIndex, GetRowHandle(listIndex), null, true);
             if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, e);
             return e.Value;
@@ -542,14 +541,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsDataRow(rowHandle) || column == null) return;
             var listIndex = _dataRows[rowHandle];
-            if (column.UnboundType != UnboundColumnType.Bound || IsUnbound(column))
+            var row = DataController.GetRow(listIndex);
+            var property = row == null || string.IsNullOrEmpty(column.FieldName) ? null : ListProperties.Find(TypeDescriptor.GetProperties(row), column.FieldName);
+            if (property == null && (column.UnboundType != UnboundColumnType.Bound || IsUnbound(column)))
             {
                 if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, listIndex, rowHandle, value, false));
             }
             else
             {
-                var row = DataController.GetRow(listIndex);
-                var property = ListProperties.Find(TypeDescriptor.GetProperties(row), column.FieldName);
                 if (property == null || property.IsReadOnly) return;
                 if (value != null && !property.PropertyType.IsInstanceOfType(value))
                 {
