@@ -121,7 +121,6 @@ namespace RiskScreens.Tests
             {
                 var container = program.Container;
                 var session = container.Resolve<SessionManager>().Session;
-                session.CreateSQLQuery("INSERT INTO OccupationInfo (Id, LegacyOccupationId, NameEnglish, NameAfrikaans, OccupationClass, DisabilityClass, OccupationalQuestionaire, MiningQuestionaire, AviationQuestionnaire) VALUES ('DIRECTOR', 2, 'Director', 'Direkteur', 1, 1, 0, 0, 0)").ExecuteUpdate();
                 var intermediaries = container.Resolve<IIntermediaryService>();
                 var adviser = intermediaries.NewIntermediary();
                 adviser.Code = "5120";
