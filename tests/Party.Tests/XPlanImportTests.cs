@@ -28,7 +28,7 @@ namespace Party.Tests
                 Assert.Equal("John Peter ", stored.FirstNames);
                 Assert.Equal(new DateTime(1970, 3, 15), stored.DateOfBirth);
                 Assert.Equal(Genders.Male, stored.Gender);
-                Assert.Equal("7003155000087", stored.IDNumber);
+                Assert.Equal("7003155000083", stored.IDNumber);
                 Assert.Equal(50000m, stored.MonthlyIncome);
             }
         }
