@@ -11,12 +11,13 @@ namespace WorkTests
     public class FundsUtilityTests
     {
         /// <summary>
-        /// A stored benchmark history, oldest quarter first, with the money market return of each quarter; the funds
-        /// utility reads it through the repositories when the container builds it.
+        /// A stored benchmark history in place of the shipped one, oldest quarter first, with the money market return of
+        /// each quarter; the funds utility reads it through the repositories when the container builds it.
         /// </summary>
         private static FundsUtilityCore Utility(Work work, params decimal[] moneyMarket)
         {
             var session = work.Container.Resolve<SessionManager>().Session;
+            session.CreateSQLQuery("DELETE FROM IndexBenchmarkHistory").ExecuteUpdate();
             for (int i = 0; i < moneyMarket.Length; i++)
             {
                 session.CreateSQLQuery("INSERT INTO IndexBenchmarkHistory (Id, Date, SAMoneyMarketPerc, SAFixedInterestPerc, SAEquityPerc, SAPropPerc, ForeignEquityPerc, ForeignAAFIPerc, CPI) VALUES (:date, :date, :moneyMarket, 0, 0, 0, 0, 0, 0)")

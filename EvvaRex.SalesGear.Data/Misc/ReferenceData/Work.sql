@@ -15,6 +15,7 @@ DELETE FROM ContractInfoProduct WHERE ContractInfoId = 101;
 DELETE FROM ProductInfoRole WHERE ProductInfoId = 101;
 DELETE FROM ProductInfoAgreement WHERE ProductInfoId = 101;
 DELETE FROM AgreementInfoFrequency WHERE AgreementInfoId IN (101, 102);
+DELETE FROM AgreementInfoPhaseIn WHERE AgreementInfoId IN (101, 102);
 DELETE FROM AgreementInfoPaymentMethod WHERE AgreementInfoId IN (101, 102);
 DELETE FROM AgreementInfoRemuneration WHERE AgreementInfoId IN (101, 102);
 DELETE FROM FundAgreementInfo WHERE AgreementInfoId IN (101, 102);
@@ -62,8 +63,8 @@ VALUES (101, 'Initial adviser fee', 3, 0, 3, 2, 0, 0, 101);
 INSERT INTO RemunerationAgreementInfo (Id, Description, DefaultPercent, MinimumPercent, MaximumPercent, NumberOfDecimals, VATIncluded, CalculatedPercentageBase, InfoId)
 VALUES (102, 'Annual adviser fee', 0.5, 0, 1, 2, 0, 0, 102);
 
-INSERT INTO AgreementInfo (Id, ClassName, Type, Description, PaymentNameEnglish, PaymentNameAfrikaans, DefaultIncluded, StateIncluded, MinPayment, MinPaymentExistingFundValue, ApplyMinPaymentIfMultiplePayments, DefaultPayment, MaxFundsAllowed, DefaultPaymentMethod, DefaultPIGS, PIGSForexApplicable, IMLSApplicable, PaymentDecimals, FundSplitDecimals, ShowVATNote, ShowAdviserFeeNote, ShowPaymentAmountNote, MinFundSplit, DisplayOrder, DefaultFundId, ShowStandardFundsNote, DefaultConsolidation, DefaultTransfer, Active, EducationInflationApplicable, MinStartDateStrategy, MaxStartDateStrategy, DefaultStartDateStrategy, RemunerationStrategy, MinPaymentStrategy, MaxPaymentStrategy)
-VALUES (101, 'AgreementInfo', 0, 'Lump sum', 'Lump sum', 'Enkelbedrag', 1, 0, 10000, 0, 0, NULL, 10, 'Deposit', 0, 0, 0, 2, 2, 0, 0, 0, 0, 1, NULL, 0, 0, 0, 1, 0, 'Default', 'Default', 'Default', 'Default', 'DefaultSingle', 'Default');
+INSERT INTO AgreementInfo (Id, ClassName, Type, Description, PaymentNameEnglish, PaymentNameAfrikaans, DefaultIncluded, StateIncluded, MinPayment, MinPaymentExistingFundValue, ApplyMinPaymentIfMultiplePayments, DefaultPayment, MaxFundsAllowed, DefaultPaymentMethod, DefaultPhaseIn, DefaultPIGS, PIGSForexApplicable, IMLSApplicable, PaymentDecimals, FundSplitDecimals, ShowVATNote, ShowAdviserFeeNote, ShowPaymentAmountNote, MinFundSplit, DisplayOrder, DefaultFundId, ShowStandardFundsNote, DefaultConsolidation, DefaultTransfer, Active, EducationInflationApplicable, MinStartDateStrategy, MaxStartDateStrategy, DefaultStartDateStrategy, RemunerationStrategy, MinPaymentStrategy, MaxPaymentStrategy)
+VALUES (101, 'AgreementInfo', 0, 'Lump sum', 'Lump sum', 'Enkelbedrag', 1, 0, 10000, 0, 0, NULL, 10, 'Deposit', 'Direct', 0, 0, 0, 2, 2, 0, 0, 0, 0, 1, NULL, 0, 0, 0, 1, 0, 'Default', 'Default', 'Default', 'Default', 'DefaultSingle', 'Default');
 INSERT INTO AgreementInfo (Id, ClassName, Type, Description, PaymentNameEnglish, PaymentNameAfrikaans, DefaultIncluded, StateIncluded, MinPayment, MinPaymentExistingFundValue, ApplyMinPaymentIfMultiplePayments, DefaultPayment, MaxFundsAllowed, DefaultPaymentMethod, DefaultPIGS, PIGSForexApplicable, IMLSApplicable, PaymentDecimals, FundSplitDecimals, ShowVATNote, ShowAdviserFeeNote, ShowPaymentAmountNote, MinFundSplit, DisplayOrder, DefaultFundId, ShowStandardFundsNote, DefaultConsolidation, DefaultTransfer, Active, EducationInflationApplicable, DefaultFrequency, DefaultPremiumIncreaseRate, MinPremiumIncreaseRate, MaxPremiumIncreaseRate, PremiumIncreaseRateDecimals, DefaultIllustrativeTerm, MinIllustrativeTerm, MaxIllustrativeTerm, MinStartDateStrategy, MaxStartDateStrategy, DefaultStartDateStrategy, RemunerationStrategy, MinPaymentStrategy, MaxPaymentStrategy, AllowedPremiumIncreaseStrategy)
 VALUES (102, 'RecurringAgreementInfo', 1, 'Debit order', 'Debit order', 'Debietorder', 0, 0, 300, 0, 0, NULL, 10, 'DebitOrder', 0, 0, 0, 2, 2, 0, 0, 0, 0, 2, NULL, 0, 0, 0, 1, 0, 1, 0, 0, 20, 2, 10, 1, 40, 'Default', 'Default', 'Default', 'Default', 'DefaultRecurring', 'Default', 'Default');
 
@@ -78,6 +79,7 @@ INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInf
 INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (101, 'Deposit');
 INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (102, 'DebitOrder');
 INSERT INTO AgreementInfoFrequency (AgreementInfoId, Frequency) VALUES (102, 1);
+INSERT INTO AgreementInfoPhaseIn (AgreementInfoId, PhaseIn) VALUES (101, 'Direct');
 
 INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, SubCategory, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy, Description)
 VALUES (101, 'InvestmentProductInfo', 'InvestmentProduct', 'NAM_LISP_INV02_STANDALONE', 'Unit Trust Investment', 'Effektetrustbelegging', 'Namibia', 1, 0, 0, 'DiscLISP', 1, 0, 0, 0, 0, 0, 1, 'Default', 'Unit Trust Investment');

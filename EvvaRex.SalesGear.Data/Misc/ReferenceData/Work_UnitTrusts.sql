@@ -1,6 +1,7 @@
 -- The South African unit trust brand (UT_QUOTE_SA: 026 registers its Finalisor export under this key), its category
--- (built by the program's own provider, offered in New Work), one contract exported to the Finalisor, a unit trust
--- investment and a preservation fund, the AllaNor preservation report (034). The editor offers the contract, the
+-- (built by the program's own provider, offered in New Work), two contracts exported to the Finalisor, one for a unit
+-- trust investment and one for a preservation fund, which offers the AllaNor preservation report (034 reads its
+-- contract's first product as the preservation fund, a RetirementProduct). The editor offers the contract, the
 -- product, and for each payment its funds and unit trust adviser fees. The preservation fund's lump sum is the money
 -- its withdrawal is drawn from (an agreement of type Withdrawal, 043 Withdrawal), and it offers one investment
 -- withdrawal, monthly, from 2.5% to 17.5% of it a year, with its own pane.
@@ -14,10 +15,10 @@ DELETE FROM ProductInfoWithdrawal WHERE ProductInfoId = 202;
 DELETE FROM WithdrawalInfoStep WHERE WithdrawalInfoId = 201;
 DELETE FROM WithdrawalInfoFrequency WHERE WithdrawalInfoId = 201;
 DELETE FROM WithdrawalInfo WHERE Id = 201;
-DELETE FROM ContractInfoReport WHERE ContractInfoId = 201;
-DELETE FROM ContractInfoStep WHERE ContractInfoId = 201;
-DELETE FROM ContractInfoRole WHERE ContractInfoId = 201;
-DELETE FROM ContractInfoProduct WHERE ContractInfoId = 201;
+DELETE FROM ContractInfoReport WHERE ContractInfoId IN (201, 202);
+DELETE FROM ContractInfoStep WHERE ContractInfoId IN (201, 202);
+DELETE FROM ContractInfoRole WHERE ContractInfoId IN (201, 202);
+DELETE FROM ContractInfoProduct WHERE ContractInfoId IN (201, 202);
 DELETE FROM ProductCombinationInfo WHERE ProductInfoId IN (201, 202);
 DELETE FROM ProductInfoStep WHERE ProductInfoId IN (201, 202);
 DELETE FROM ProductInfoRole WHERE ProductInfoId IN (201, 202);
@@ -29,7 +30,7 @@ DELETE FROM AgreementInfoPaymentMethod WHERE AgreementInfoId IN (201, 202, 203);
 DELETE FROM AgreementInfoRemuneration WHERE AgreementInfoId IN (201, 202, 203);
 DELETE FROM FundAgreementInfo WHERE AgreementInfoId IN (201, 202, 203);
 DELETE FROM ReportInfo WHERE Id IN (201);
-DELETE FROM ContractInfo WHERE Id = 201;
+DELETE FROM ContractInfo WHERE Id IN (201, 202);
 DELETE FROM ProductInfo WHERE Id IN (201, 202);
 DELETE FROM AgreementInfo WHERE Id IN (201, 202, 203);
 DELETE FROM BrandInfo WHERE Id = 201;
@@ -96,8 +97,12 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (201, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trusts', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (201, 201);
-INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (201, 202);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (201, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (201, 1);
+INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
+VALUES (202, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trust Preservation', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
+INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (202, 202);
+INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (202, 101);
+INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (202, 1);
 INSERT INTO ReportInfo (Id, Name, TypeName) VALUES (201, 'Preservation', 'EvvaRex.SalesGear.Reporting.AllaNor.PreservationReport, EvvaRex.SalesGear.Reporting.AllaNor');
-INSERT INTO ContractInfoReport (ContractInfoId, ReportInfoId) VALUES (201, 201);
+INSERT INTO ContractInfoReport (ContractInfoId, ReportInfoId) VALUES (202, 201);
