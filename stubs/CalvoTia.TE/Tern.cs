@@ -40,26 +40,22 @@ namespace CalvoTia.TE
         private readonly List<Picture> _pictures = new List<Picture>();
         private string _rtf = string.Empty;
         private int _currentPage;
-        // Set while the document is loaded or its page set in code: the caret then moves without the user.
-        private bool _quiet;
+        // Where the user's caret was when Action was last raised (or the document loaded, or its page set in code).
+        private int _caret;
 
         public delegate void EventAction(object sender, int actionType, int actionId);
 
         /// <summary>
-        /// Raised when the user moves the caret (not while a document loads, nor when the page or zoom is set in code).
+        /// Raised when the user moves the caret with the keys or the mouse: not for the box's own selection changes (while
+        /// a document loads, the page or zoom is set in code, or the box is shown and laid out).
         /// </summary>
         public event EventAction Action;
 
         public Tern()
         {
             _box = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, HideSelection = false };
-            _box.SelectionChanged += delegate
-            {
-                if (_quiet)
-                    return;
-                _currentPage = Math.Max(0, _lineStarts.FindLastIndex(start => start <= _box.SelectionStart)) / _linesPerPage;
-                OnAction(0, _currentPage);
-            };
+            _box.KeyUp += delegate { CaretMoved(); };
+            _box.MouseUp += delegate { CaretMoved(); };
             Controls.Add(_box);
         }
 
@@ -127,14 +123,13 @@ namespace CalvoTia.TE
         {
             _rtf = data ?? string.Empty;
             _pictures.Clear();
-            _quiet = true;
             if (_rtf.StartsWith(@"{\rtf", StringComparison.Ordinal))
                 _box.Rtf = _rtf;
             else
                 _box.Text = _rtf;
-            _quiet = false;
             Paginate();
             _currentPage = 0;
+            _caret = 0;
             return true;
         }
 
@@ -210,10 +205,9 @@ namespace CalvoTia.TE
         public bool TerSetPagePos(int page, int line)
         {
             _currentPage = Math.Max(0, Math.Min(page, PageCount - 1));
-            _quiet = true;
-            _box.Select(_lineStarts.Count > 0 ? _lineStarts[_currentPage * _linesPerPage] : 0, 0);
+            _caret = _lineStarts.Count > 0 ? _lineStarts[_currentPage * _linesPerPage] : 0;
+            _box.Select(_caret, 0);
             _box.ScrollToCaret();
-            _quiet = false;
             return true;
         }
 
@@ -281,6 +275,15 @@ namespace CalvoTia.TE
                 document.Print();
                 return true;
             }
+        }
+
+        private void CaretMoved()
+        {
+            if (_box.SelectionStart == _caret)
+                return;
+            _caret = _box.SelectionStart;
+            _currentPage = Math.Max(0, _lineStarts.FindLastIndex(start => start <= _caret)) / _linesPerPage;
+            OnAction(0, _currentPage);
         }
 
         private void OnAction(int actionType, int actionId)

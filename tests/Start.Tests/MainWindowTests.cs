@@ -39,7 +39,7 @@ namespace Start.Tests
         /// after the tick returns, as a user's click comes from the message loop. A step that waits in vain or throws
         /// ends the run with what was open on the screen.
         /// </summary>
-        internal sealed class User : IDisposable
+        public sealed class User : IDisposable
         {
             private readonly Form _main;
             private readonly Timer _timer = new Timer { Interval = 100 };

@@ -35,8 +35,8 @@ namespace WorkReports.Tests
 {
     /// <summary>
     /// The program's container (Start.Tests' ProgramContainer) on the program's own reference data, on a SQL Server
-    /// stand-in of a free port, with a Namibian adviser as the user and his saved unit trust quote for a client (or an
-    /// adviser of the territory and a quote of the category given).
+    /// stand-in of a free port, with a Namibian adviser logged on and his saved unit trust quote for a client (or an
+    /// adviser of the territory and a quote of the category given, of its products named, comma-separated).
     /// </summary>
     public sealed class ProgramQuote : IDisposable
     {
@@ -73,7 +73,7 @@ namespace WorkReports.Tests
                 adviser.SalesOffice.Territory = Territories.Items[territory];
                 adviser.SalesOffice.Channel = Channels.BD;
                 intermediaries.SaveChanges(adviser);
-                Container.Resolve<IUIContext>().SetContext(adviser);
+                Assert.True(Program.Main.Login(adviser));
                 var client = parties.New<Person>();
                 client.Title = EvvaRex.SalesGear.Domain.Party.Info.Titles.Mrs;
                 client.FirstNames = "Maria";
@@ -84,20 +84,24 @@ namespace WorkReports.Tests
 
                 var category = CategoryInfos.Items[categoryId];
                 var builder = new WorkItemBuilder(category, Container.Resolve<IRepository<BrandInfo, int>>().GetById(category.InfoId), adviser, Container);
-                builder.AddItem(builder.AvailableItems.First(i => product == null || i.Description == product));
+                foreach (var name in (product ?? "").Split(','))
+                    builder.AddItem(builder.AvailableItems.First(i => product == null || i.Description == name));
                 builder.AddParty(client);
                 Quote = (WorkItem)builder.Create(null);
                 Quote.Description = "Unit trust quote";
-                // What the user fills in on the lump sum: the amount, its two funds (60% balanced, 40% money market),
-                // invested at once.
-                LumpSum.Payment = payment;
-                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 101), 60);
-                LumpSum.SelectFund(LumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 102), 40);
-                LumpSum.PhaseIn = EvvaRex.SalesGear.Domain.Work.Agreements.Info.PhaseIns.Direct;
-                // A product not included by default is ticked on its pane.
-                Quote.Contracts.Single().Products.Single().Included = true;
-                Quote.Contracts.Single().AddRole(EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.CP, client);
-                WorkCommand.ExecuteHelper(() => new SaveWorkCommand(Quote), Container);
+                foreach (var contract in Quote.Contracts)
+                {
+                    // What the user fills in on the lump sum: the amount and its two funds (60% balanced, 40% money
+                    // market); it phases in as the agreement offers.
+                    var lumpSum = contract.Products.Single().Agreements.Single(a => a.Included);
+                    lumpSum.Payment = payment;
+                    lumpSum.SelectFund(lumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 101), 60);
+                    lumpSum.SelectFund(lumpSum.Info.AllowedFunds.Single(f => f.ContractGroupFundInfo.Id == 102), 40);
+                    // A product not included by default is ticked on its pane.
+                    contract.Products.Single().Included = true;
+                    contract.AddRole(EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.CP, client);
+                }
+                Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new SaveWorkCommand(Quote), Container).State);
                 Quote.Close();
             }
             catch
@@ -133,6 +137,32 @@ namespace WorkReports.Tests
         public BarItem Item(string name)
         {
             return Container.Resolve<RibbonControl>("Controls.Ribbon").Items[name];
+        }
+
+        /// <summary>
+        /// The user's steps in the main window as the start shows it (Start.Tests' MainWindowTests.User: its message loop,
+        /// behind the expiry check), after the quote is opened in its editor; then the window is closed. Each step waits
+        /// until the one before has returned (its dialogs answered), as the user does. A step that fails or waits in
+        /// vain, or an exception that reaches the loop, fails the test.
+        /// </summary>
+        public void Shown(params (string Name, Func<bool> Ready, Action Act)[] steps)
+        {
+            var main = (Form)Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            bool acting = false;
+            using (var user = new MainWindowTests.User(main))
+            {
+                user.Step("the editor", () => main.Visible, () => Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadWorkCommand(Quote.Id), Container).State));
+                foreach (var step in steps)
+                    user.Step(step.Name, () => !acting && step.Ready(), () =>
+                    {
+                        acting = true;
+                        try { step.Act(); }
+                        finally { acting = false; }
+                    });
+                user.Step("close", () => !acting, main.Dispose);
+                user.Run();
+                Assert.True(user.Failure == null, user.Failure);
+            }
         }
 
         public static IEnumerable<Control> All(Control parent)
@@ -208,98 +238,105 @@ namespace WorkReports.Tests
             }
         }
 
-        // Jobs 49 and 51: a saved Namibian unit trust quote, opened in the editor as the program opens it; its report
-        // list previews the Galaxy investment quote in a tab, whose ribbon moves to the next page and zooms; saved as
-        // PDF, its first page (rendered) is filled across the page with the quote's own figures; e-mailed, the mail
+        // Jobs 49 and 51: a saved Namibian Galaxy quote, opened in the editor of the shown main window; its report list
+        // previews F Cash in a tab (no exception reaches the loop), whose ribbon moves to the next page and zooms; saved
+        // as PDF, its first page (rendered) is filled across the page with the quote's own figures; e-mailed, the mail
         // program gets the PDF.
         [Fact]
         public void EditorReportIsPreviewedPagedZoomedSavedAsPdfAndEMailed()
         {
-            using (var program = new ProgramQuote(50000))
+            using (var program = new ProgramQuote(50000, "GLX_NAM", Territories.id_Namibia, null))
             {
-                Assert.Equal(Status.Success, WorkCommand.ExecuteHelper(() => new LoadWorkCommand(program.Quote.Id), program.Container).State);
-                Assert.IsType<EditorPresenter>(program.ActiveTab);
                 var others = new List<string>();
+                RtfPreviewPresenter preview = null;
+                program.Shown(
+                    ("Reports", () => program.ActiveTab is EditorPresenter && program.Item("bbiReports").Enabled, () =>
+                    {
+                        using (ProgramQuote.Answer<ReportListView>(list =>
+                        {
+                            // The user ticks F Cash (the list's own pre-tick is lost under Mono's binding).
+                            var box = ProgramQuote.All(list).OfType<CheckedListBox>().Single();
+                            box.SetItemChecked(box.Items.Cast<IReport>().ToList().FindIndex(r => r.Description == "F Cash"), true);
+                            ProgramQuote.All(list).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                        }, others))
+                            program.Click("bbiReports");
+                        Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+                    }),
+                    // The preview in view, its text shown.
+                    ("the preview", () => (preview = program.ActiveTab as RtfPreviewPresenter) != null && ProgramQuote.All((Control)preview.View).OfType<RichTextBox>().Single().Visible, () =>
+                    {
+                        Assert.Equal("Report - F Cash", preview.Text);
+                        var view = (RtfPreview)preview.View;
+                        Assert.Equal(0, view.CurrentPage);
+                        Assert.True(view.PageCount > 1);
 
-                using (ProgramQuote.Answer<ReportListView>(list =>
-                {
-                    // The user ticks the category's one report (the list's own pre-tick is lost under Mono's binding).
-                    ProgramQuote.All(list).OfType<CheckedListBox>().Single().SetItemChecked(0, true);
-                    ProgramQuote.All(list).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
-                }, others))
-                    program.Click("bbiReports");
-                Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
-                var preview = Assert.IsType<RtfPreviewPresenter>(program.ActiveTab);
-                var view = (RtfPreview)preview.View;
-                Assert.Equal(0, view.CurrentPage);
-                Assert.True(view.PageCount > 1);
+                        program.Click("bbiNextPage");
+                        Assert.Equal(1, view.CurrentPage);
+                        Assert.True(program.Item("bbiPreviousPage").Enabled);
+                        ((BarEditItem)program.Item("beiZoom")).EditValue = 150;
+                        Assert.Equal(1.5f, ProgramQuote.All(view).OfType<RichTextBox>().Single().ZoomFactor);
 
-                program.Click("bbiNextPage");
-                Assert.Equal(1, view.CurrentPage);
-                Assert.True(program.Item("bbiPreviousPage").Enabled);
-                ((BarEditItem)program.Item("beiZoom")).EditValue = 150;
-                Assert.Equal(1.5f, ProgramQuote.All(view).OfType<RichTextBox>().Single().ZoomFactor);
+                        string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+                        using (ProgramQuote.Answer<Form>(save =>
+                        {
+                            // Mono's file dialog: the places' Personal first (the folder it starts in may not exist here).
+                            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ProgramQuote.All(save).Single(c => c.Text == "Personal" && c.Visible), new object[] { EventArgs.Empty });
+                            ProgramQuote.All(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pdf;
+                            ProgramQuote.All(save).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                        }, others))
+                            program.Click("bbiSavePreview");
+                        // The PDF writer's licence and evaluation messages, answered with their one button, OK.
+                        Assert.All(others, message => Assert.Matches("^MessageBoxForm: (Evaluation Message)? Button OK$", message));
+                        try
+                        {
+                            var contract = program.Quote.Contracts.Single();
+                            var product = contract.Products.Single();
+                            decimal fee = CalcWrapper.CalcUpfrontAdminFeeAmountSingle(program.Quote.PrimaryIntermediary, contract, product);
+                            string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
+                            Assert.Contains("Member name: Mrs M Shikongo", text);
+                            Assert.Equal(50000m, Figure(text, "Gross invest amt"));
+                            // The Namibian upfront administration fee: 1% of the lump sum on its scale (Work.sql).
+                            Assert.Equal(500m, fee);
+                            Assert.Equal(fee, Figure(text, "Upfront admin fee amt sp"));
+                            Assert.Equal(Math.Round(CalcWrapper.CalcNettInvestment(program.Quote.PrimaryIntermediary, contract, product, program.LumpSum), 2), Figure(text, "Nett investment amt sp"));
 
-                string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
-                using (ProgramQuote.Answer<Form>(save =>
-                {
-                    // Mono's file dialog: the places' Personal first (the folder it starts in may not exist here).
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ProgramQuote.All(save).Single(c => c.Text == "Personal" && c.Visible), new object[] { EventArgs.Empty });
-                    ProgramQuote.All(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pdf;
-                    ProgramQuote.All(save).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                }, others))
-                    program.Click("bbiSavePreview");
-                // The PDF writer's licence and evaluation messages, answered with their one button, OK.
-                Assert.All(others, message => Assert.Matches("^MessageBoxForm: (Evaluation Message)? Button OK$", message));
-                try
-                {
-                    var contract = program.Quote.Contracts.Single();
-                    var product = contract.Products.Single();
-                    decimal fee = CalcWrapper.CalcUpfrontAdminFeeAmountSingle(program.Quote.PrimaryIntermediary, contract, product);
-                    string text = Run("pdftotext", "-layout \"" + pdf + "\" -");
-                    Assert.Contains("Member name: Mrs M Shikongo", text);
-                    Assert.Equal(50000m, Figure(text, "Gross invest amt"));
-                    // The Namibian upfront administration fee: 1% of the lump sum on its scale (Work.sql).
-                    Assert.Equal(500m, fee);
-                    Assert.Equal(fee, Figure(text, "Upfront admin fee amt sp"));
-                    Assert.Equal(Math.Round(CalcWrapper.CalcNettInvestment(program.Quote.PrimaryIntermediary, contract, product, program.LumpSum), 2), Figure(text, "Nett investment amt sp"));
+                            // The text fills the page's width (A4 at 72 dpi: 595 pixels, one-inch margins), not its top-left corner.
+                            Run("pdftoppm", "-r 72 -gray -f 1 -l 1 \"" + pdf + "\" \"" + pdf + "\"");
+                            string image = Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(pdf) + "-*.pgm").Single();
+                            byte[] page = File.ReadAllBytes(image);
+                            File.Delete(image);
+                            var header = Regex.Match(System.Text.Encoding.ASCII.GetString(page, 0, 20), @"P5\n(\d+) (\d+)\n255\n");
+                            int width = int.Parse(header.Groups[1].Value), height = int.Parse(header.Groups[2].Value), start = header.Length;
+                            var dark = Enumerable.Range(0, width * height).Where(i => page[start + i] < 128).ToList();
+                            Assert.InRange(dark.Min(i => i % width), 60, 90);
+                            Assert.InRange(dark.Max(i => i % width), width / 2, width - 60);
+                            Assert.InRange(dark.Max(i => i / width), height / 2, height - 60);
+                        }
+                        finally
+                        {
+                            File.Delete(pdf);
+                        }
 
-                    // The text fills the page's width (A4 at 72 dpi: 595 pixels, one-inch margins), not its top-left corner.
-                    Run("pdftoppm", "-r 72 -gray -f 1 -l 1 \"" + pdf + "\" \"" + pdf + "\"");
-                    string image = Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(pdf) + "-*.pgm").Single();
-                    byte[] page = File.ReadAllBytes(image);
-                    File.Delete(image);
-                    var header = Regex.Match(System.Text.Encoding.ASCII.GetString(page, 0, 20), @"P5\n(\d+) (\d+)\n255\n");
-                    int width = int.Parse(header.Groups[1].Value), height = int.Parse(header.Groups[2].Value), start = header.Length;
-                    var dark = Enumerable.Range(0, width * height).Where(i => page[start + i] < 128).ToList();
-                    Assert.InRange(dark.Min(i => i % width), 60, 90);
-                    Assert.InRange(dark.Max(i => i % width), width / 2, width - 60);
-                    Assert.InRange(dark.Max(i => i / width), height / 2, height - 60);
-                }
-                finally
-                {
-                    File.Delete(pdf);
-                }
-
-                var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
-                Directory.CreateDirectory(mail);
-                var before = Directory.GetDirectories(mail);
-                others.Clear();
-                using (ProgramQuote.Answer<Form>(null, others))
-                    program.Click("bbiEmail");
-                Assert.All(others, message => Assert.Matches("^MessageBoxForm: (Evaluation Message)? Button OK$", message));
-                var sent = Directory.GetDirectories(mail).Except(before).Single();
-                try
-                {
-                    string attachment = Path.Combine(sent, preview.Text + ".pdf");
-                    Assert.Contains("Attachment: " + preview.Text + ".pdf", File.ReadAllText(Path.Combine(sent, "message.txt")));
-                    Assert.Contains("Member name: Mrs M Shikongo", Run("pdftotext", "\"" + attachment + "\" -"));
-                }
-                finally
-                {
-                    Directory.Delete(sent, true);
-                    File.Delete(Path.Combine(Path.GetTempPath(), preview.Text + ".pdf"));
-                }
+                        var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
+                        Directory.CreateDirectory(mail);
+                        var before = Directory.GetDirectories(mail);
+                        others.Clear();
+                        using (ProgramQuote.Answer<Form>(null, others))
+                            program.Click("bbiEmail");
+                        Assert.All(others, message => Assert.Matches("^MessageBoxForm: (Evaluation Message)? Button OK$", message));
+                        var sent = Directory.GetDirectories(mail).Except(before).Single();
+                        try
+                        {
+                            string attachment = Path.Combine(sent, preview.Text + ".pdf");
+                            Assert.Contains("Attachment: " + preview.Text + ".pdf", File.ReadAllText(Path.Combine(sent, "message.txt")));
+                            Assert.Contains("Member name: Mrs M Shikongo", Run("pdftotext", "\"" + attachment + "\" -"));
+                        }
+                        finally
+                        {
+                            Directory.Delete(sent, true);
+                            File.Delete(Path.Combine(Path.GetTempPath(), preview.Text + ".pdf"));
+                        }
+                    }));
             }
         }
 
@@ -319,34 +356,35 @@ namespace WorkReports.Tests
             }
         }
 
-        // Job 62: the host opens the Funds Utility on the lump sum's two funds (60% balanced, 40% money market); its
-        // tab charts their asset allocation, each class weighted by the funds' splits.
+        // Job 62: in the shown main window, the host opens the Funds Utility on the lump sum's two funds (60% balanced, 40%
+        // money market), on the shipped benchmark history; its tab charts their asset allocation, each class weighted by
+        // the funds' splits.
         [Fact]
         public void FundsUtilityOpensWithTwoFundsAndChartsTheirAssetAllocation()
         {
             using (var program = new ProgramQuote(50000))
             {
-                // The benchmark returns of the last five years, quarter by quarter, as the vendor's data brings them
-                // (the program ships none); the utility compares over up to 20 quarters.
-                var session = program.Container.Resolve<EvvaRex.SalesGear.Data.SessionManager>().Session;
-                for (int quarter = 0; quarter < 20; quarter++)
-                    session.CreateSQLQuery("INSERT INTO IndexBenchmarkHistory (Id, Date, SAMoneyMarketPerc, SAFixedInterestPerc, SAEquityPerc, SAPropPerc, ForeignEquityPerc, ForeignAAFIPerc, CPI) VALUES (:date, :date, 1.5, 2, 3, 2, 3, 2, 1)")
-                        .SetParameter("date", new DateTime(2021, 3, 31).AddMonths(3 * quarter)).ExecuteUpdate();
                 var others = new List<string>();
-                using (ProgramQuote.Answer<Form>(null, others))
-                    // The host's presenters, as HostInterop (022) builds them for the engine.
-                    ((IPresenters)program.Container.Resolve(Type.GetType("EvvaRex.SalesGear.Interop.Main.Presenters, EvvaRex.SalesGear.Interop.Main", true))).ShowFundsUtility(101, 3, new EvvaRex.SalesGear.Interop.Work.IFund[] { new Fund { FundId = 101, Split = 60 }, new Fund { FundId = 102, Split = 40 } },
-                        false, false, false, 1, false, true, true, true, true, true, true, true, true, false, false, 4, false, 0, 0, 0,
-                        "", "", "", "", "", "", new Callback());
-                Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
-
-                var utility = Assert.IsType<FundsUtilityPresenter>(program.ActiveTab);
-                var chart = ProgramQuote.All((Control)utility.View).OfType<DevExpress.XtraCharts.ChartControl>().Single(c => c.Series.Count > 0 && c.Series[0].Name == "Actual Asset Allocation");
-                var points = chart.Series[0].GetPoints(chart.DataSource);
-                // Balanced: 5% money market, 20% fixed interest, 45% equity, 5% property onshore; 20% equity, 5% fixed
-                // interest offshore. Money market: all money market (Funds.sql).
-                Assert.Equal(new[] { 43d, 12, 27, 3, 12, 3 }, points.Select(p => Math.Round(p.Value, 6)));
-                Assert.Equal("SA Money Market", points.First().Key);
+                program.Shown(
+                    ("Funds Utility", () => program.ActiveTab is EditorPresenter, () =>
+                    {
+                        using (ProgramQuote.Answer<Form>(null, others))
+                            // The host's presenters, as HostInterop (022) builds them for the engine.
+                            ((IPresenters)program.Container.Resolve(Type.GetType("EvvaRex.SalesGear.Interop.Main.Presenters, EvvaRex.SalesGear.Interop.Main", true))).ShowFundsUtility(101, 3, new EvvaRex.SalesGear.Interop.Work.IFund[] { new Fund { FundId = 101, Split = 60 }, new Fund { FundId = 102, Split = 40 } },
+                                false, false, false, 1, false, true, true, true, true, true, true, true, true, false, false, 4, false, 0, 0, 0,
+                                "", "", "", "", "", "", new Callback());
+                        Assert.True(others.Count == 0, string.Join(Environment.NewLine, others));
+                    }),
+                    ("the chart", () => program.ActiveTab is FundsUtilityPresenter && ((Control)program.ActiveTab.View).Visible, () =>
+                    {
+                        var utility = (FundsUtilityPresenter)program.ActiveTab;
+                        var chart = ProgramQuote.All((Control)utility.View).OfType<DevExpress.XtraCharts.ChartControl>().Single(c => c.Series.Count > 0 && c.Series[0].Name == "Actual Asset Allocation");
+                        var points = chart.Series[0].GetPoints(chart.DataSource);
+                        // Balanced: 5% money market, 20% fixed interest, 45% equity, 5% property onshore; 20% equity, 5%
+                        // fixed interest offshore. Money market: all money market (Funds.sql).
+                        Assert.Equal(new[] { 43d, 12, 27, 3, 12, 3 }, points.Select(p => Math.Round(p.Value, 6)));
+                        Assert.Equal("SA Money Market", points.First().Key);
+                    }));
             }
         }
     }
