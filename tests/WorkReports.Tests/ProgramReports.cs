@@ -240,8 +240,8 @@ namespace WorkReports.Tests
 
         // Jobs 49 and 51: a saved Namibian Galaxy quote, opened in the editor of the shown main window; its report list
         // previews F Cash in a tab (no exception reaches the loop), whose ribbon moves to the next page and zooms; saved
-        // as PDF, its first page (rendered) is filled across the page with the quote's own figures; e-mailed, the mail
-        // program gets the PDF.
+        // as PDF, its first page (rendered) is filled across the page with the quote's own figures (the client's name, the
+        // gross amount, the fees and the nett amount); e-mailed, the mail program gets the PDF.
         [Fact]
         public void EditorReportIsPreviewedPagedZoomedSavedAsPdfAndEMailed()
         {
@@ -298,6 +298,8 @@ namespace WorkReports.Tests
                             // The Namibian upfront administration fee: 1% of the lump sum on its scale (Work.sql).
                             Assert.Equal(500m, fee);
                             Assert.Equal(fee, Figure(text, "Upfront admin fee amt sp"));
+                            // The initial adviser fee: 3% of the lump sum, its default (Work.sql).
+                            Assert.Equal(1500m, Figure(text, "Upfront remuneration amt sp"));
                             Assert.Equal(Math.Round(CalcWrapper.CalcNettInvestment(program.Quote.PrimaryIntermediary, contract, product, program.LumpSum), 2), Figure(text, "Nett investment amt sp"));
 
                             // The text fills the page's width (A4 at 72 dpi: 595 pixels, one-inch margins), not its top-left corner.
