@@ -45,6 +45,18 @@ namespace Start.Tests
             editor.DataBindings[0].WriteValue();
         }
 
+        // Chooses the item in the combo box as the user does with the arrow keys, then moves on to the next field, which
+        // leaves the combo box with what it holds.
+        private static void Choose(Control dialog, string name, object item, string next)
+        {
+            var combo = Find<ComboBoxEdit>(dialog, name);
+            combo.Focus();
+            for (var i = 0; i < combo.Properties.Items.Count && !Equals(combo.EditValue, item); i++)
+                MainWindowTests.Raise(All(combo).OfType<TextBox>().Single(), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(item, combo.EditValue);
+            Find<BaseEdit>(dialog, next).Focus();
+        }
+
         // Picks the dialog's tab as the user clicks it, which shows (and binds) its editors.
         private static void ShowTab(Control dialog, string text)
         {
@@ -105,8 +117,8 @@ namespace Start.Tests
             return true;
         }
 
-        // The New Intermediary dialog: the code, the person made in its dialog, and the sales office's channel,
-        // centre code, branch, broker type and region, then OK.
+        // The New Intermediary dialog: the code, the person made in its dialog, the channel and centre code, then the
+        // sales office chosen (the new one, the only one listed) and its region, branch and broker type, then OK.
         private static bool NewIntermediaryDialog(Form dialog, List<string> names)
         {
             if (!All(dialog).OfType<IntermediaryView>().Any())
@@ -114,12 +126,13 @@ namespace Start.Tests
             Type(dialog, "teIMedCode", "5120");
             Press(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName"), ButtonPredefines.Ellipsis);
             names.Add(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName").Text);
-            Type(dialog, "cbeChannel", Channels.BD);
+            Choose(dialog, "cbeChannel", Channels.BD, "teSalesCentreCode");
             Type(dialog, "teSalesCentreCode", "0101");
             ShowTab(dialog, "Sales / Submission Office");
+            Choose(dialog, "cbeSalesOffice", Find<ComboBoxEdit>(dialog, "cbeSalesOffice").Properties.Items.Cast<SalesOffice>().Single(), "teBranchName");
+            Choose(dialog, "cbeRegion", Find<ComboBoxEdit>(dialog, "cbeRegion").Properties.Items.Cast<Region>().First(r => r.Channel == Channels.BD), "teBranchName");
             Type(dialog, "teBranchName", "Windhoek");
             Type(dialog, "cbeBrokerType", BrokerTypes.Independant);
-            Type(dialog, "cbeRegion", Regions.Items[Regions.id_BD_W]);
             Find<Button>(dialog, "btnOK").PerformClick();
             return true;
         }
@@ -144,9 +157,19 @@ namespace Start.Tests
             {
                 var unexpected = new List<string>();
                 var names = new List<string>();
-                bool loggedOn;
+                var loggedOn = false;
+                // In the shown main window, where the start logs on (MainPresenter.PostActivate).
+                var main = (Form)program.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                using (var user = new MainWindowTests.User(main))
                 using (Answer(unexpected, d => PersonDialog(d, "Nghipandulwa", "5120"), d => NewIntermediaryDialog(d, names), LogonDialog))
-                    loggedOn = program.Main.Login(true);
+                {
+                    user
+                        .Step("log on", () => main.Visible, () => loggedOn = program.Main.Login(true))
+                        .Step("Exit", () => loggedOn, () => StartTests.Ribbon(program.Container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                }
 
                 Assert.Empty(unexpected);
                 Assert.True(loggedOn);

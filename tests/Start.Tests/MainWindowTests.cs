@@ -133,7 +133,7 @@ namespace Start.Tests
             return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)
             {
@@ -143,7 +143,7 @@ namespace Start.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        private static void Raise(Control control, string method, EventArgs e)
+        internal static void Raise(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }

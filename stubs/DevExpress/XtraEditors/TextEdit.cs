@@ -17,11 +17,12 @@ namespace DevExpress.XtraEditors
     {
         private readonly TextBox _box = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None };
         private bool _showing;
+        private bool _typed;
 
         public TextEdit()
         {
             Controls.Add(_box);
-            _box.TextChanged += (s, e) => { if (!_showing) OnTextChanged(e); };
+            _box.TextChanged += (s, e) => { if (!_showing) { _typed = true; OnTextChanged(e); } };
             _box.Validating += (s, e) => CommitText();
             _box.KeyPress += (s, e) => OnKeyPress(e);
             _box.KeyDown += (s, e) => OnKeyDown(e);
@@ -43,16 +44,18 @@ namespace DevExpress.XtraEditors
             set { if (_box == null) base.Text = value; else { _box.Text = value; CommitText(); } }
         }
 
-        /// <summary>Turns the typed text into the value; text that does not parse is shown back as the old value.</summary>
+        /// <summary>Turns the typed text into the value; text that does not parse is shown back as the old value, and
+        /// a value whose text was not edited is left as it is (a chosen item stays the item).</summary>
         protected void CommitText()
         {
             object value;
-            if (TryParse(_box.Text, out value)) SetEditValue(value, true);
+            if (_typed && TryParse(_box.Text, out value)) SetEditValue(value, true);
             else ShowEditValue();
         }
 
         protected override void ShowEditValue()
         {
+            _typed = false;
             ShowText(GetDisplayText(EditValue));
             base.ShowEditValue();
         }
