@@ -170,6 +170,64 @@ namespace Start.Tests
         }
 
         [Fact]
+        public void CodesImportedFromAFileAreAllThereWhenTheProgramStartsAgain()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".omqc");
+            string[] imported;
+            try
+            {
+                using (var program = new ProgramContainer(14396))
+                {
+                    var container = program.Container;
+                    Assert.True(program.Main.Login(NewAdviser(container, "5120", "Nghipandulwa")));
+                    var helper = (CodeHelper)container.Resolve<ICodeHelper>();
+                    foreach (var code in helper.Codes)
+                        code.StartDate = DateTime.Today;
+                    helper.Save(path, DateTime.Today);
+                    imported = helper.Codes.Select(c => c.CodeString).ToArray();
+                    // What an earlier session left: no codes.
+                    foreach (var code in helper.Codes)
+                        code.CodeString = null;
+                    var main = (Form)container.Resolve<IMainView>();
+                    var message = "";
+
+                    using (var user = new MainWindowTests.User(main))
+                    {
+                        user
+                            .Step("Options", () => main.Visible, () => Ribbon(container, "bbiOptions").PerformClick())
+                            .Step("Codes: File", () => Modal() != null && All(Modal()).OfType<EvvaRex.SalesGear.Windows.Options.CodesPage>().Any(), () =>
+                            {
+                                var tabs = All(Modal()).OfType<TabControl>().Single();
+                                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Codes");
+                                MainWindowTests.Field<BarItem>(All(Modal()).OfType<EvvaRex.SalesGear.Windows.Options.CodesPage>().Single(), "bbiFile").PerformClick();
+                            })
+                            .Step("the file", () => Modal() != null && !(Modal() is EvvaRex.SalesGear.Windows.Options.OptionsView), () => ChooseFile(Modal(), path, "Open"))
+                            .Step("updated: OK", () => Modal() != null && All(Modal()).OfType<Label>().Any(l => l.Text.Contains("Codes")), () =>
+                            {
+                                message = All(Modal()).OfType<Label>().First(l => l.Text.Contains("Codes")).Text;
+                                Press(Modal(), "OK");
+                            })
+                            .Step("Options: OK", () => Modal() is EvvaRex.SalesGear.Windows.Options.OptionsView, () => Ok(Modal()))
+                            .Step("Exit", () => Modal() == null, () => Ribbon(container, "bbiExit").PerformClick());
+                        user.Run();
+
+                        Assert.True(user.Failure == null, user.Failure);
+                        Assert.True(user.Done);
+                    }
+                    Assert.Equal("Codes updated successfully.", message);
+                }
+
+                // The program started again on the same home.
+                using (var program = new ProgramContainer(14396))
+                    Assert.Equal(imported, ((CodeHelper)program.Container.Resolve<ICodeHelper>()).Codes.Select(c => c.CodeString));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void ACodesFileOnTheCommandLineIsAppliedInTheCLocale()
         {
             var culture = Thread.CurrentThread.CurrentCulture;

@@ -10,6 +10,8 @@ namespace EvvaRex.SalesGear.Core
     /// .NET Framework's provider reads and saves. Mono's ignores the attribute: it reads the section the context's
     /// GroupName names, which this provider sets to the group, but saves under the class's own name, so what one part
     /// saves no other part reads. Under Mono this one saves the user's values in the group's section of the same file.
+    /// Mono's provider ignores the SettingsKey too, which .NET Framework's adds to the section's name (group.key) so that
+    /// instances of one class (the codes' CodeSettings) keep their own values: under Mono this one adds it.
     /// </summary>
     public sealed class GroupSettingsProvider : LocalFileSettingsProvider
     {
@@ -17,15 +19,14 @@ namespace EvvaRex.SalesGear.Core
 
         public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection properties)
         {
-            context["GroupName"] = GroupName(context);
-            MonoFiles();
+            context["GroupName"] = GroupName(context, MonoFiles() != null);
             return base.GetPropertyValues(context, properties);
         }
 
         public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection values)
         {
-            context["GroupName"] = GroupName(context);
             var map = MonoFiles();
+            context["GroupName"] = GroupName(context, map != null);
             if (map == null)
             {
                 base.SetPropertyValues(context, values);
@@ -51,10 +52,13 @@ namespace EvvaRex.SalesGear.Core
             configuration.Save();
         }
 
-        private static string GroupName(SettingsContext context)
+        private static string GroupName(SettingsContext context, bool mono)
         {
-            var attribute = (SettingsGroupNameAttribute)Attribute.GetCustomAttribute((Type)context["SettingsClassType"], typeof(SettingsGroupNameAttribute));
-            return attribute != null ? attribute.GroupName : (string)context["GroupName"];
+            var type = (Type)context["SettingsClassType"];
+            var attribute = (SettingsGroupNameAttribute)Attribute.GetCustomAttribute(type, typeof(SettingsGroupNameAttribute));
+            var group = attribute != null ? attribute.GroupName : type.FullName;
+            var key = (string)context["SettingsKey"];
+            return mono && !String.IsNullOrEmpty(key) ? group + "." + key : group;
         }
 
         /// <summary>

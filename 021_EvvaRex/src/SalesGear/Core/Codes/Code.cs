@@ -215,11 +215,14 @@ namespace EvvaRex.SalesGear.Core.Codes
         }
     }
 
+    [SettingsProvider(typeof(GroupSettingsProvider))]
     public class CodeSettings : ApplicationSettingsBase
     {
         public CodeSettings(CodeCore code)
         {
             SettingsKey = code.GetType().Name;
+            // Mono leaves the key out of the context its provider is handed; the provider saves each code apart by it.
+            Context["SettingsKey"] = SettingsKey;
         }
 
         [UserScopedSetting]
