@@ -339,6 +339,43 @@ namespace Start.Tests
         }
     
         [Fact]
+        public void SwitchTabListsEveryOpenTabAndBringsThePickedOneIntoView()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
+                Func<bool> titled = () => Dialog<Form>() == main && tabs.SelectedTabPage.Tag == StartTests.ActiveTab(container) && tabs.SelectedTabPage.Text == StartTests.ActiveTab(container).Text;
+                var listed = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New Client", () => main.Visible && titled(), () => StartTests.Ribbon(container, "bbiNewPerson").PerformClick())
+                        .Step("My Submissions", () => tabs.TabPages.Count == 2 && titled(), () => StartTests.Ribbon(container, "bbiSubmissions").PerformClick())
+                        .Step("Switch Tab", () => tabs.TabPages.Count == 3 && titled(), () =>
+                        {
+                            var list = StartTests.OpenRibbonList(container, "bliTabs", "Switch Tab");
+                            listed.AddRange(list.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                            list.DropDownItems.Cast<ToolStripItem>().First().PerformClick();
+                        })
+                        .Step("Exit", () => titled() && StartTests.ActiveTab(container) is WorkListPresenter, () =>
+                        {
+                            listed.Add(tabs.SelectedTabPage.Text);
+                            StartTests.Ribbon(container, "bbiExit").PerformClick();
+                        });
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new[] { "My Work", "<New>", "My Submissions", "My Work" }, listed);
+            }
+        }
+
+        [Fact]
         public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
         {
             using (var program = new ProgramContainer(14396))

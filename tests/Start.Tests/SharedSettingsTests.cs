@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;
@@ -75,11 +74,7 @@ namespace Start.Tests
 
                     // The user opens the Switch Intermediary list of the ribbon's page and picks the other adviser.
                     ((Form)container.Resolve<IMainView>()).Show();
-                    var ribbon = container.Resolve<RibbonControl>("Controls.Ribbon");
-                    ribbon.SelectedPage = ribbon.VisiblePages.Single(p => p.Groups.Cast<RibbonPageGroup>().Any(g => g.ItemLinks.Cast<BarItemLink>().Any(l => l.Item.Name == "bliSwitchIntermediary")));
-                    var list = All(ribbon).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Switch Intermediary");
-                    Assert.True(list.Enabled);
-                    list.ShowDropDown();
+                    var list = OpenRibbonList(container, "bliSwitchIntermediary", "Switch Intermediary");
                     list.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == second.ToString()).PerformClick();
 
                     Assert.Equal(second.Id, container.Resolve<IUIContext>().GetContext<Intermediary>().Id);

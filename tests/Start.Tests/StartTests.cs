@@ -57,6 +57,17 @@ namespace Start.Tests
             return container.Resolve<RibbonControl>("Controls.Ribbon").Items[name];
         }
 
+        // The ribbon's drop-down list of the text, its page selected, opened as the user opens it.
+        internal static ToolStripDropDownItem OpenRibbonList(IUnityContainer container, string name, string text)
+        {
+            var ribbon = container.Resolve<RibbonControl>("Controls.Ribbon");
+            ribbon.SelectedPage = ribbon.VisiblePages.Single(p => p.Groups.Cast<RibbonPageGroup>().Any(g => g.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Any(l => l.Item.Name == name)));
+            var list = All(ribbon).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == text);
+            Assert.True(list.Enabled);
+            list.ShowDropDown();
+            return list;
+        }
+
         internal static IPresenter ActiveTab(IUnityContainer container)
         {
             return container.Resolve<IApplicationController>().TabController.ActivePresenter;

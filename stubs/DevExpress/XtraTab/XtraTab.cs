@@ -49,6 +49,9 @@ namespace DevExpress.XtraTab
             get { return _pageVisible; }
             set { _pageVisible = value; if (TabControl != null) TabControl.ShowPages(); }
         }
+
+        /// <summary>Whether the page is shown as a tab (PageVisible), as in the library; not whether it is in view.</summary>
+        public new bool Visible { get { return PageVisible; } set { PageVisible = value; } }
     }
 
     public class XtraTabPageCollection : DXCollection<XtraTabPage>
