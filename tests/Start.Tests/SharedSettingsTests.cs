@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Codes;
@@ -75,11 +74,7 @@ namespace Start.Tests
 
                     // The user opens the Switch Intermediary list of the ribbon's page and picks the other adviser.
                     ((Form)container.Resolve<IMainView>()).Show();
-                    var ribbon = container.Resolve<RibbonControl>("Controls.Ribbon");
-                    ribbon.SelectedPage = ribbon.VisiblePages.Single(p => p.Groups.Cast<RibbonPageGroup>().Any(g => g.ItemLinks.Cast<BarItemLink>().Any(l => l.Item.Name == "bliSwitchIntermediary")));
-                    var list = All(ribbon).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Switch Intermediary");
-                    Assert.True(list.Enabled);
-                    list.ShowDropDown();
+                    var list = OpenRibbonList(container, "bliSwitchIntermediary", "Switch Intermediary");
                     list.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == second.ToString()).PerformClick();
 
                     Assert.Equal(second.Id, container.Resolve<IUIContext>().GetContext<Intermediary>().Id);
@@ -166,6 +161,64 @@ namespace Start.Tests
             {
                 server.Stop();
                 Directory.Delete(site, true);
+            }
+        }
+
+        [Fact]
+        public void CodesImportedFromAFileAreAllThereWhenTheProgramStartsAgain()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".omqc");
+            string[] imported;
+            try
+            {
+                using (var program = new ProgramContainer(14396))
+                {
+                    var container = program.Container;
+                    Assert.True(program.Main.Login(NewAdviser(container, "5120", "Nghipandulwa")));
+                    var helper = (CodeHelper)container.Resolve<ICodeHelper>();
+                    foreach (var code in helper.Codes)
+                        code.StartDate = DateTime.Today;
+                    helper.Save(path, DateTime.Today);
+                    imported = helper.Codes.Select(c => c.CodeString).ToArray();
+                    // What an earlier session left: no codes.
+                    foreach (var code in helper.Codes)
+                        code.CodeString = null;
+                    var main = (Form)container.Resolve<IMainView>();
+                    var message = "";
+
+                    using (var user = new MainWindowTests.User(main))
+                    {
+                        user
+                            .Step("Options", () => main.Visible, () => Ribbon(container, "bbiOptions").PerformClick())
+                            .Step("Codes: File", () => Modal() != null && All(Modal()).OfType<EvvaRex.SalesGear.Windows.Options.CodesPage>().Any(), () =>
+                            {
+                                var tabs = All(Modal()).OfType<TabControl>().Single();
+                                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Codes");
+                                MainWindowTests.Field<BarItem>(All(Modal()).OfType<EvvaRex.SalesGear.Windows.Options.CodesPage>().Single(), "bbiFile").PerformClick();
+                            })
+                            .Step("the file", () => Modal() != null && !(Modal() is EvvaRex.SalesGear.Windows.Options.OptionsView), () => ChooseFile(Modal(), path, "Open"))
+                            .Step("updated: OK", () => Modal() != null && All(Modal()).OfType<Label>().Any(l => l.Text.Contains("Codes")), () =>
+                            {
+                                message = All(Modal()).OfType<Label>().First(l => l.Text.Contains("Codes")).Text;
+                                Press(Modal(), "OK");
+                            })
+                            .Step("Options: OK", () => Modal() is EvvaRex.SalesGear.Windows.Options.OptionsView, () => Ok(Modal()))
+                            .Step("Exit", () => Modal() == null, () => Ribbon(container, "bbiExit").PerformClick());
+                        user.Run();
+
+                        Assert.True(user.Failure == null, user.Failure);
+                        Assert.True(user.Done);
+                    }
+                    Assert.Equal("Codes updated successfully.", message);
+                }
+
+                // The program started again on the same home.
+                using (var program = new ProgramContainer(14396))
+                    Assert.Equal(imported, ((CodeHelper)program.Container.Resolve<ICodeHelper>()).Codes.Select(c => c.CodeString));
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 
