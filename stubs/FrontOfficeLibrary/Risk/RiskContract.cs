@@ -195,12 +195,12 @@ namespace FrontOfficeLibrary
         }
 
         /// <summary>
-        /// Commission is paid upfront unless another option is chosen: none chosen is upfront again.
+        /// Commission is paid upfront until another option is chosen; the option is kept as it is given.
         /// </summary>
         public string ChosenCommissionPaymentOption
         {
             get { return _commissionOption; }
-            set { _commissionOption = Kept(value) ?? UpfrontCommission; }
+            set { _commissionOption = value; }
         }
 
         public string AsAndWhenCommissionPaidOver
