@@ -9,15 +9,15 @@
  * What the plugin does, plainly, from what the host gives it:
  *   Login        keeps the intermediary, user mode, submit method and admin flag; true for an
  *                intermediary, false for none
- *   CreateBuilder  a work item builder for the category: items and parties are counted as added and
- *                removed, and Create asks the host's work service (IFrontOfficeHost.WorkService.New)
- *                for a new quotation, which it returns; it refuses to build before a login or after
- *                Cancel
+ *   CreateBuilder  after a login, a work item builder for the category (IWorkItemBuilderInterop, 050) from
+ *                the managed part of the stand-in (Risk/WorkItemBuilder.cs: see managed_new): it offers the
+ *                items its data file lists for the category, and Create asks the host's work service
+ *                (IFrontOfficeHost.WorkService.New) for a new quotation holding those chosen
  *   LoadWork     keeps the work item as the current one; false before a login or for none
  *   UseDriver    keeps the driver, its parameter and the work item; true for a work item
  *   Idle, Close  count the idle calls; closing is always allowed
  *   CreateRiskContract  after a login, a risk contract (IRiskContract, 043) from the managed part of the
- *                stand-in (Risk/, FrontOfficeLibrary.Risk.dll: see contract_new), which keeps its products and
+ *                stand-in (Risk/, FrontOfficeLibrary.Risk.dll: see managed_new), which keeps its products and
  *                answers the lists they offer from its own data file; it has no rating tables and rates no premium.
  * Exports used by 057 (legacy data migration): Decompress inflates a zlib stream into the buffer,
  * UpgradeHistory and OpenFinalisor have nothing to do here (no legacy history, no Finalisor window).
@@ -53,19 +53,11 @@ static const GUID IID_IHYPluginDescriptor = {0x03290ED7, 0x1D43, 0x4CE6, {0xB9, 
 static const GUID IID_IHYPlugin = {0xC4D83E26, 0x92CB, 0x46E5, {0xBB, 0x39, 0xC5, 0xF5, 0x85, 0xB8, 0x58, 0x75}};
 static const GUID IID_IHYNonVisualPlugin = {0xB9A0CAD5, 0x066E, 0x441C, {0xBC, 0xCA, 0x78, 0x9C, 0x62, 0xC7, 0x41, 0x57}};
 static const GUID IID_IFrontOfficePlugin = {0xdd66ab62, 0x21b0, 0x4b66, {0x94, 0x3a, 0xf8, 0x1f, 0x01, 0xa0, 0x63, 0xd7}};
-static const GUID IID_IFrontOfficeHost = {0x9F46F1B7, 0x722D, 0x417d, {0x9F, 0xD3, 0xA8, 0xCD, 0xC6, 0x28, 0x0A, 0x7A}};
-static const GUID IID_IWorkItemBuilder = {0x0E88C9BA, 0x0A15, 0x4dd9, {0x99, 0xC5, 0xC8, 0xA4, 0x47, 0xB0, 0x27, 0xE7}};
-
-/* Slots of the host's managed interfaces (IUnknown first, then the members in declared order). */
-#define HOST_WORKSERVICE 10 /* IFrontOfficeHost: StatusManager, ModuleHost, ApplicationHandle, SystemPath, FundService, PartyService, IntermediaryService, WorkService */
-#define WORKSERVICE_NEW 14  /* IWorkServiceInterop (no InterfaceType: IDispatch's four slots come first): Save, SaveToDisc, SaveToDisc, SaveNewWork, Email, Refresh, ExportToFinalisor, New */
-#define WORKKIND_QUOTATION 0
 
 static int guid_eq(const GUID *a, const GUID *b) { return memcmp(a, b, sizeof(GUID)) == 0; }
 
 static uint32_t add_ref(IFACE p) { return p ? ((uint32_t (*)(IFACE))VT(p)[1])(p) : 0; }
 static uint32_t release(IFACE p) { return p ? ((uint32_t (*)(IFACE))VT(p)[2])(p) : 0; }
-static HRESULT query(IFACE p, const GUID *iid, IFACE *out) { return ((HRESULT (*)(IFACE, const GUID *, IFACE *))VT(p)[0])(p, iid, out); }
 static void keep(IFACE *slot, IFACE value) { add_ref(value); release(*slot); *slot = value; }
 
 /* A BSTR as the runtime allocates it: the byte length in the four bytes before the text. */
@@ -228,116 +220,15 @@ static HRESULT fo_create_risk_contract(void *self, int32_t sa, IFACE *result)
 
 static void *vt_frontoffice[] = { fo_qi, fo_addref, fo_release, fo_idle, fo_close, fo_login, fo_load_work, fo_create_builder, fo_use_driver, fo_create_risk_contract };
 
-/* ---- the work item builder ---- */
+/* ---- the managed part: work item builders and risk contracts ---- */
 
-typedef struct Builder {
-    void **vt;
-    int refs;
-    Plugin *plugin;
-    IFACE category;
-    int template;
-    int items, parties, cancelled;
-} Builder;
-
-static HRESULT b_qi(Builder *b, const GUID *iid, IFACE *out)
-{
-    if (guid_eq(iid, &IID_IUnknown) || guid_eq(iid, &IID_IHYInterface) || guid_eq(iid, &IID_IWorkItemBuilder)) {
-        *out = (IFACE)b;
-        b->refs++;
-        return S_OK;
-    }
-    *out = NULL;
-    return E_NOINTERFACE;
-}
-static uint32_t b_addref(Builder *b) { return ++b->refs; }
-static uint32_t b_release(Builder *b)
-{
-    int refs = --b->refs;
-    if (refs == 0) {
-        release(b->category);
-        plugin_release(b->plugin);
-        free(b);
-    }
-    return refs;
-}
-
-/* The stand-in offers no products of its own: the list of available items is empty. */
-static HRESULT b_available(Builder *b, void **result) { *result = NULL; return S_OK; }
-static HRESULT b_add_item(Builder *b, IFACE item, VARIANT_BOOL *result)
-{
-    *result = item != NULL ? VTRUE : VFALSE;
-    if (item) b->items++;
-    return S_OK;
-}
-static HRESULT b_add_party(Builder *b, IFACE party, VARIANT_BOOL *result)
-{
-    *result = party != NULL ? VTRUE : VFALSE;
-    if (party) b->parties++;
-    return S_OK;
-}
-static HRESULT b_remove_item(Builder *b, IFACE item, VARIANT_BOOL *result)
-{
-    *result = item != NULL && b->items > 0 ? VTRUE : VFALSE;
-    if (*result) b->items--;
-    return S_OK;
-}
-static HRESULT b_remove_party(Builder *b, IFACE party, VARIANT_BOOL *result)
-{
-    *result = party != NULL && b->parties > 0 ? VTRUE : VFALSE;
-    if (*result) b->parties--;
-    return S_OK;
-}
-
-/* A new quotation from the host's work service: IFrontOfficeHost.WorkService.New(Quotation). */
-static HRESULT b_create(Builder *b, double start_date, IFACE *result)
-{
-    IFACE host = NULL, service = NULL;
-    HRESULT hr;
-    *result = NULL;
-    if (b->cancelled || !b->plugin->logged_in || b->plugin->host == NULL)
-        return E_FAIL;
-    hr = query(b->plugin->host, &IID_IFrontOfficeHost, &host);
-    if (hr != S_OK) return hr;
-    hr = ((HRESULT (*)(IFACE, IFACE *))VT(host)[HOST_WORKSERVICE])(host, &service);
-    if (hr == S_OK && service != NULL)
-        hr = ((HRESULT (*)(IFACE, int32_t, IFACE *))VT(service)[WORKSERVICE_NEW])(service, WORKKIND_QUOTATION, result);
-    release(service);
-    release(host);
-    return hr;
-}
-static HRESULT b_cancel(Builder *b) { b->cancelled = 1; return S_OK; }
-static HRESULT b_allow_multiple_items(Builder *b, VARIANT_BOOL *result) { *result = VFALSE; return S_OK; }
-static HRESULT b_allow_multiple_parties(Builder *b, VARIANT_BOOL *result) { *result = VTRUE; return S_OK; }
-static HRESULT b_allow_institutions(Builder *b, VARIANT_BOOL *result) { *result = VTRUE; return S_OK; }
-static HRESULT b_put_scenario(Builder *b, IFACE scenario) { return S_OK; }
-
-static void *vt_builder[] = { b_qi, b_addref, b_release, b_available, b_add_item, b_add_party, b_remove_item, b_remove_party,
-    b_create, b_cancel, b_allow_multiple_items, b_allow_multiple_parties, b_allow_institutions, b_put_scenario };
-
-static HRESULT builder_new(Plugin *plugin, IFACE category, int template, IFACE *result)
-{
-    Builder *b;
-    *result = NULL;
-    if (!plugin->logged_in)
-        return E_FAIL;
-    b = calloc(1, sizeof(Builder));
-    b->vt = vt_builder;
-    b->refs = 1;
-    b->plugin = plugin;
-    plugin->refs++;
-    keep(&b->category, category);
-    b->template = template;
-    *result = (IFACE)b;
-    return S_OK;
-}
-
-/* ---- the risk contract ---- */
-
-/* The risk contract and its products are managed (Risk/, FrontOfficeLibrary.Risk.dll beside this library): made
-   here by FrontOfficeLibrary.RiskContract.New(host, sa) through the embedding API of the Mono runtime this library
-   runs in, found in the running process. New returns the contract's COM wrapper, which Mono gives the program back
-   as the managed object, so its lists (Products, the Allowed... members) reach the program as the arrays they are:
-   Mono 6.8 gives null for an array-typed COM result from native code, as 043 declares them. */
+/* The work item builders, risk contracts and their products are managed (Risk/, FrontOfficeLibrary.Risk.dll beside
+   this library): made here by FrontOfficeLibrary.WorkItemBuilder.New(host, category, intermediary) and
+   FrontOfficeLibrary.RiskContract.New(host, sa) through the embedding API of the Mono runtime this library runs in,
+   found in the running process. New returns the object's COM wrapper, which Mono gives the program back as the
+   managed object, so its lists (a builder's available items, a contract's Products and Allowed... members) reach the
+   program as the arrays they are: Mono 6.8 gives null for an array-typed COM result from native code, as 050 and
+   043 declare them. */
 typedef void *(*mono_get)(void);
 typedef void *(*mono_open)(void *, const char *);
 typedef void *(*mono_of)(void *);
@@ -345,7 +236,7 @@ typedef void *(*mono_class)(void *, const char *, const char *);
 typedef void *(*mono_method)(void *, const char *, int);
 typedef void *(*mono_invoke)(void *, void *, void **, void **);
 
-static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
+static HRESULT managed_new(Plugin *plugin, const char *class_name, void **args, int count, IFACE *result)
 {
     static const char assembly_name[] = "FrontOfficeLibrary.Risk.dll";
     mono_get domain_get = (mono_get)dlsym(RTLD_DEFAULT, "mono_domain_get");
@@ -358,13 +249,11 @@ static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
     Dl_info self;
     char *path, *slash;
     void *assembly = NULL, *klass = NULL, *method = NULL, *boxed = NULL, *exception = NULL;
-    int32_t sa_flag = sa;
-    void *args[2] = { &plugin->host, &sa_flag };
     *result = NULL;
     if (!plugin->logged_in || plugin->host == NULL)
         return E_FAIL;
     if (!domain_get || !assembly_open || !assembly_image || !class_from_name || !method_from_name || !runtime_invoke || !object_unbox
-        || !dladdr((void *)contract_new, &self) || self.dli_fname == NULL)
+        || !dladdr((void *)managed_new, &self) || self.dli_fname == NULL)
         return E_FAIL;
     path = malloc(strlen(self.dli_fname) + sizeof assembly_name + 1);
     strcpy(path, self.dli_fname);
@@ -372,13 +261,29 @@ static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
     strcpy(slash ? slash + 1 : path, assembly_name);
     assembly = assembly_open(domain_get(), path);
     free(path);
-    if (assembly) klass = class_from_name(assembly_image(assembly), "FrontOfficeLibrary", "RiskContract");
-    if (klass) method = method_from_name(klass, "New", 2);
+    if (assembly) klass = class_from_name(assembly_image(assembly), "FrontOfficeLibrary", class_name);
+    if (klass) method = method_from_name(klass, "New", count);
     if (method) boxed = runtime_invoke(method, NULL, args, &exception);
     if (boxed == NULL || exception != NULL)
         return E_FAIL;
     *result = *(IFACE *)object_unbox(boxed);
     return *result ? S_OK : E_FAIL;
+}
+
+/* A builder of the category for the intermediary logged in: it offers the category's items and builds a quotation
+   of those chosen. It refuses to build before a login or after Cancel. */
+static HRESULT builder_new(Plugin *plugin, IFACE category, int template, IFACE *result)
+{
+    void *args[3] = { &plugin->host, &category, &plugin->intermediary };
+    (void)template;
+    return managed_new(plugin, "WorkItemBuilder", args, 3, result);
+}
+
+static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
+{
+    int32_t sa_flag = sa;
+    void *args[2] = { &plugin->host, &sa_flag };
+    return managed_new(plugin, "RiskContract", args, 2, result);
 }
 
 /* ---- the plugin descriptor, the module controller and the module ---- */

@@ -337,6 +337,83 @@ namespace Start.Tests
                     summary.Take(2).OrderBy(c => c).Concat(summary.Skip(2)));
             }
         }
+
+        // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and a client make a Greenlight quote whose editor
+        // opens on the engine's contract and product panes, and whose report list offers the engine's report.
+        [Fact]
+        public void NewGreenlightQuoteOpensOnTheEnginesContractAndProductAndOffersItsReport()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var client = NewClient(container, "Maria", "Shikongo");
+                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+                // A South African broker's commission option is his own choice (Intermediary's state for it).
+                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
+                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+                Assert.True(program.Main.Login(adviser));
+                // What the logon dialog sets (054 LogonIntermediaryCommand) besides the adviser.
+                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                CreateNewWorkView wizard = null;
+                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+                Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
+                var shown = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                        .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                        {
+                            var menu = Field<TreeView>(wizard, "tvMenu");
+                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
+                            Press(wizard, "Next >");
+                        })
+                        .Step("an item", () => shows("wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                            var available = Field<TreeView>(items, "tvAvailable");
+                            shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
+                            available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == "Life Cover");
+                            Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                            Press(wizard, "Next >");
+                        })
+                        .Step("the client", () => shows("wpSelectParties")
+                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                        {
+                            DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == client.Id);
+                            Press(wizard, "Next >");
+                        })
+                        .Step("Finish", () => shows("wpSummary"), () => Press(wizard, "Finish"))
+                        // The engine's quote in the editor, on its contract's pane.
+                        .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
+                        {
+                            shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                            StartTests.Ribbon(container, "bbiNext").PerformClick();
+                        })
+                        .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
+                        {
+                            shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                            StartTests.Ribbon(container, "bbiReports").PerformClick();
+                        })
+                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            shown.AddRange(StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                            Press(Dialog<ReportListView>(), "&Close");
+                        })
+                        .Step("Close", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"))
+                        .Step("Exit", () => Dialog<Form>() == main && !(StartTests.ActiveTab(container) is EditorPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months", "Risk quote - 1" }, shown);
+            }
+        }
     
         [Fact]
         public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
