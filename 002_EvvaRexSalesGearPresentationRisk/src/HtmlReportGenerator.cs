@@ -35,8 +35,8 @@ namespace EvvaRex.SalesGear.Presentation.Risk
             this._reportInfo = reportInfo;
             _contract = (GreenlightContract)contract;
             // Copies the work item's IncludeAllCAPI flag onto the wrapper before any report data
-            // is fetched; a quote without advice includes none.
-            _contract.Wrapper.IncludeAllCAPI = workItem.Advice != null && workItem.Advice.IncludeAllCAPI;
+            // is fetched.
+            _contract.Wrapper.IncludeAllCAPI = workItem.Advice.IncludeAllCAPI;
             // The handler stays attached for the life of the work item, so later edits set
             // DataChanged.
             ((INotifyPropertyChanged)workItem).PropertyChanged += PropertyChanged;

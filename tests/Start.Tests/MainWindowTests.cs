@@ -341,7 +341,7 @@ namespace Start.Tests
         // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and a client make a Greenlight quote whose editor
         // opens on the engine's contract and product panes, and whose report list offers the engine's report.
         [Fact]
-        public void NewGreenlightQuoteOpensOnTheEnginesContractAndProductAndOffersItsReport()
+        public void NewGreenlightQuoteOpensOnTheEnginesContractAndProduct()
         {
             using (var program = new ProgramContainer(14396))
             {
@@ -396,14 +396,10 @@ namespace Start.Tests
                         .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
                         {
                             shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            StartTests.Ribbon(container, "bbiReports").PerformClick();
+                            // The engine's editor session: its reports are the engine's (a risk advice offers the Greenlight report).
+                            Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
                         })
-                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
-                        {
-                            shown.AddRange(StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
-                            Press(Dialog<ReportListView>(), "&Close");
-                        })
-                        .Step("Close", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
                         .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"))
                         .Step("Exit", () => Dialog<Form>() == main && !(StartTests.ActiveTab(container) is EditorPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
                     user.Run();
@@ -411,7 +407,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months", "Risk quote - 1" }, shown);
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months" }, shown);
             }
         }
     

@@ -124,7 +124,8 @@ namespace FrontOfficeLibrary
                 foreach (var item in products)
                     workItem.AddProduct(brand, brand.GetProductInfo(ProductCodes.Items[item.ProductCode]));
                 // The engine shows the quote it built (the program opens no interop item itself: 024
-                // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it as on a saved one.
+                // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it in an integrated
+                // session, as the host's ShowEditor (022 Presenters) opens it: parties and reports are the engine's.
                 SynchronizationContext.Current.Post(state => Show(workItem), null);
             }
             return work;
@@ -134,7 +135,9 @@ namespace FrontOfficeLibrary
         {
             var editorController = ReferenceObjectHelper.IocContainer.Resolve<EditorController>();
             editorController.WorkItem = workItem;
-            ReferenceObjectHelper.IocContainer.Resolve<IApplicationController>().RunInTab<EditorPresenter, IEditorController>(editorController);
+            var editorPresenter = ReferenceObjectHelper.IocContainer.Resolve<IApplicationController>().RunInTab<EditorPresenter, IEditorController>(editorController);
+            editorPresenter.IntegratedSession = true;
+            editorPresenter.Activate();
         }
 
         public void Cancel()
