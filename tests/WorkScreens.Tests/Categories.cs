@@ -60,7 +60,7 @@ namespace WorkScreens.Tests
         [InlineData("MAXINV_NAM", "Namibia", "SimpleContractPresenter,MaxPortfolioValuePresenter", "InvestmentProductPresenter", "SelectedFundsPresenter,MaxRemunerationPresenter_NAM")]
         [InlineData("GLX_SA", "SouthAfrica", "SimpleContractPresenter", "GalaxyFCashPresenter", "SelectedFundsPresenter,GalaxyRemunerationPresenter")]
         [InlineData("GLX_NAM", "Namibia", "SimpleContractPresenter", "GalaxyFCashPresenter", "SelectedFundsPresenter,GalaxyRemunerationPresenter")]
-        [InlineData("TELRIVIO_SA", "SouthAfrica", "SimpleContractPresenter,TELRIVIOPortfolioValuePresenter", "InvestmentProductPresenter,TELRIVIOCalculatorPresenter", "TELRIVIOSelectedFundsPresenter,TELRIVIORemunerationPresenter")]
+        [InlineData("TELRIVIO_SA", "SouthAfrica", "SimpleContractPresenter,TELRIVIOPortfolioValuePresenter,OMINVTRFPortfolioValuePresenter", "InvestmentProductPresenter,TELRIVIOCalculatorPresenter", "TELRIVIOSelectedFundsPresenter,TELRIVIORemunerationPresenter")]
         public void NewItemOpensTheEditorPanesOfItsSteps(string category, string territory, string contractPanes, string productPanes, string paymentPanes)
         {
             using (var window = new ProgramWindow())
@@ -108,8 +108,6 @@ namespace WorkScreens.Tests
             {
                 var container = window.Program.Container;
                 var adviser = Adviser(container, "SouthAfrica");
-                // Quote's first use points the calculators at the program's database (a new withdrawal calculates).
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Quote).TypeHandle);
                 var builder = container.Resolve<IWorkProvider>("Native").Create(CategoryInfos.Items["UT_QUOTE_SA"], adviser, false);
                 Assert.True(builder.AddItem(builder.AvailableItems.Single(i => ((ProductInfo)i).ProductCode.Id == "SA_LISP_UT_PRESPEN")));
                 Assert.True(builder.AddParty(Client(container)));

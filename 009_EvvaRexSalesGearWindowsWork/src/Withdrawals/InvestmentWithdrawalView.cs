@@ -86,7 +86,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Withdrawals
             set { Extensions.AddItems<AllocationType>(rgFundAllocationType, value); }
         }
 
-        public IEnumerable<Modes> Modes
+        public IEnumerable<Mode> Modes
         {
             set { Extensions.AddItems(cbeMode, value); }
         }

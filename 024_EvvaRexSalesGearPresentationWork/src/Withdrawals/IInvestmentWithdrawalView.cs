@@ -21,7 +21,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Withdrawals
         /// An array, unlike the other option lists here, which are enumerables.
         /// </summary>
         AllocationType[] AllocationTypes { set; }         
-        IEnumerable<Modes> Modes { set; }
+        IEnumerable<Mode> Modes { set; }
         IEnumerable<FundAllocationType> FundAllocationTypes { set; }
 		int FundAmountDecimals { set; }
 		int FundSplitDecimals { set; }

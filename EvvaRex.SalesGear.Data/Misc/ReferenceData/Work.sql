@@ -1,13 +1,15 @@
 -- Reference rows the creating and calculating of a work item reads (043 Domain.Work, 061 Calculators), in their
 -- plainest working form: one Namibian unit trust brand with one contract, one investment product, a lump sum and a
--- debit order payment, two funds for each, the initial and annual adviser fees, the contracting party and life
+-- debit order payment, two funds for each (a marketing category and sub-category each, which order and group them
+-- where funds are chosen), the initial and annual adviser fees, the contracting party and life
 -- covered roles, and the categories of each kind the new-work wizard offers: the list filters ALL and UNKNOWN
 -- (CategoryInfos.All, .Unknown, hidden), a work item category built by the program's own provider (Interop 0) and
 -- one built through the host (Interop 1); both read the brand by their InfoId. The upfront administration fee scale
 -- (GalaxyUpfrontAdminFee, calc "UpfrontAdminFeeAmt") is one band for Namibia up to its cutoff
 -- (CalculatorConstants.NAM_UPFRONT_ADMIN_FEE_CUTTOFF); South Africa charges none (its cutoff is 1).
 -- Enums and int reference codes are stored as numbers: RoleType CP 1, LC 2; AgreementType Single 0, Recurring 1;
--- Frequencies Monthly 1; FundStatusTypes Open 1. Deleted first (children first), as every reference script runs
+-- Frequencies Monthly 1; FundStatusTypes Open 1; ContractGroupTypes UTSA 14 (the unit trusts' group, which the
+-- Finalisor export names). Deleted first (children first), as every reference script runs
 -- on each upgrade.
 
 DELETE FROM ContractInfoRole WHERE ContractInfoId = 101;
@@ -25,6 +27,8 @@ DELETE FROM RemunerationAgreementInfo WHERE Id IN (101, 102);
 DELETE FROM RemunerationInfo WHERE Id IN (101, 102);
 DELETE FROM ContractGroupFundInfo WHERE Id IN (101, 102);
 DELETE FROM CoreFundInfo WHERE Id IN (101, 102);
+DELETE FROM MarketingSubCategoryInfo WHERE Id IN (101, 102);
+DELETE FROM MarketingCategoryInfo WHERE Id IN (101, 102);
 DELETE FROM RoleInfo WHERE Id IN (101, 102);
 DELETE FROM BrandInfo WHERE Id = 101;
 DELETE FROM CategoryInfo WHERE Id IN ('ALL', 'UNKNOWN', 'UT_QUOTE_NAM', 'UT_HOST_NAM');
@@ -49,10 +53,15 @@ VALUES (101, 'NBAL', 'NBAL', 'Namibia Balanced Fund', 0, 1.25, 0, 1.4, 0, 0, 1, 
 INSERT INTO CoreFundInfo (Id, ILBDCode, JSECode, Name, BuySellRate, AssetManagementFee, UnderlyingFOFFee, TotalExpenseRatio, ExcludeForCompany, InternationalFund, PIGSCompliant, GuaranteedType, Territory, Term, ExcludeForPortfolioTool, ShowIMLs, RiskCategory, TransactionCost, Rebate)
 VALUES (102, 'NMMK', 'NMMK', 'Namibia Money Market Fund', 0, 0.5, 0, 0.6, 0, 0, 1, 0, 'Namibia', 0, 0, 0, 1, 0, 0);
 
-INSERT INTO ContractGroupFundInfo (Id, CoreFundId, AllowAsGuarantee, AllowWithdrawal, Elite, ExclusiveAllIn, RetirementFund, Matador, GuaranteeRate, MinRecurringPaymentAmount, MinSinglePaymentAmount, OpenArchitectureFee, TrustRate, Status, GreenFund)
-VALUES (101, 101, 0, 1, 0, 0, 0, 0, 0, 300, 10000, 0, 0, 1, 0);
-INSERT INTO ContractGroupFundInfo (Id, CoreFundId, AllowAsGuarantee, AllowWithdrawal, Elite, ExclusiveAllIn, RetirementFund, Matador, GuaranteeRate, MinRecurringPaymentAmount, MinSinglePaymentAmount, OpenArchitectureFee, TrustRate, Status, GreenFund)
-VALUES (102, 102, 0, 1, 0, 0, 0, 0, 0, 300, 10000, 0, 0, 1, 0);
+INSERT INTO MarketingCategoryInfo (Id, DisplayOrder, NameEnglish, NameAfrikaans) VALUES (101, 1, 'Multi-asset funds', 'Multibatefondse');
+INSERT INTO MarketingCategoryInfo (Id, DisplayOrder, NameEnglish, NameAfrikaans) VALUES (102, 2, 'Money market funds', 'Geldmarkfondse');
+INSERT INTO MarketingSubCategoryInfo (Id, DisplayOrder, NameEnglish, NameAfrikaans, MarketingCategoryId) VALUES (101, 1, 'Balanced', 'Gebalanseerd', 101);
+INSERT INTO MarketingSubCategoryInfo (Id, DisplayOrder, NameEnglish, NameAfrikaans, MarketingCategoryId) VALUES (102, 1, 'Money market', 'Geldmark', 102);
+
+INSERT INTO ContractGroupFundInfo (Id, CoreFundId, ContractGroup, AllowAsGuarantee, AllowWithdrawal, Elite, ExclusiveAllIn, RetirementFund, Matador, GuaranteeRate, MinRecurringPaymentAmount, MinSinglePaymentAmount, OpenArchitectureFee, TrustRate, Status, GreenFund, MarketingSubCategoryId)
+VALUES (101, 101, 14, 0, 1, 0, 0, 0, 0, 0, 300, 10000, 0, 0, 1, 0, 101);
+INSERT INTO ContractGroupFundInfo (Id, CoreFundId, ContractGroup, AllowAsGuarantee, AllowWithdrawal, Elite, ExclusiveAllIn, RetirementFund, Matador, GuaranteeRate, MinRecurringPaymentAmount, MinSinglePaymentAmount, OpenArchitectureFee, TrustRate, Status, GreenFund, MarketingSubCategoryId)
+VALUES (102, 102, 14, 0, 1, 0, 0, 0, 0, 0, 300, 10000, 0, 0, 1, 0, 102);
 
 INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (101, 'UpfrontRemunerationFee', 0, 0, 0, 0);
 INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (102, 'TrailRemunerationFee_STANDARD', 0, 1, 0, 0);
@@ -87,6 +96,9 @@ INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (101, 102);
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (101, 'ContractInfo', 101, 'Namibia', 'Simple', 'Unit Trusts', 1, 0, 1, 1, 1, 0, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_NAM');
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts' WHERE Id = 101;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 101;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 102;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (101, 101);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (101, 101);
 

@@ -6,7 +6,7 @@
 DELETE FROM ContractInfoStep WHERE ContractInfoId = 101;
 DELETE FROM ProductInfoStep WHERE ProductInfoId = 101;
 DELETE FROM AgreementInfoStep WHERE AgreementInfoId IN (101, 102);
-DELETE FROM StepInfo WHERE Id IN (1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15);
+DELETE FROM StepInfo WHERE Id IN (1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16);
 
 INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (1, 'Contract', 'SimpleContract', 0, 0, 0);
 INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (2, 'Portfolio value', 'PortfolioValue', 0, 0, 0);
@@ -23,6 +23,7 @@ INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAt
 INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (13, 'Adviser fees', 'GalaxyRemuneration', 0, 0, 0);
 INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (14, 'Adviser fees', 'TELRIVIORemuneration', 0, 0, 0);
 INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (15, 'Withdrawal', 'InvestmentWithdrawal', 0, 0, 0);
+INSERT INTO StepInfo (Id, Description, PresenterType, ManualAdd, AddAsTab, AddAtEnd) VALUES (16, 'Transfer portfolio value', 'OMINVTRFPortfolioValue', 0, 0, 0);
 
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (101, 1);
 INSERT INTO ProductInfoStep (ProductInfoId, StepInfoId) VALUES (101, 4);

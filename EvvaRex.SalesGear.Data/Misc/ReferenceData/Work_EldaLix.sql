@@ -1,5 +1,5 @@
 -- The TELRIVIO brand (TELRIVIO_SA: 026's Finalisor export, 043's rules, CategoryInfo.EldaLixCategoryID), its category
--- of the same key, one contract exported to the Finalisor with the TELRIVIO portfolio-value step, the Flexible Plan
+-- of the same key, one contract exported to the Finalisor with the TELRIVIO and the transfer portfolio-value steps, the Flexible Plan
 -- and the Tax Free Plan (the products 024's new-work wizard reads by name), the EldaLix investment report (045). The
 -- products offer the TELRIVIO fee calculator, each payment its TELRIVIO funds and adviser fees; the agreements' start
 -- dates follow the "EldaLix" rules of 026 StrategyConfiguration.
@@ -76,10 +76,14 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (701, 'ContractInfo', 701, 'SouthAfrica', 'Simple', 'TELRIVIO', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'TELRIVIO_SA');
+UPDATE ContractInfo SET DomainNameEnglish = 'TELRIVIO', DomainNameAfrikaans = 'TELRIVIO' WHERE Id = 701;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 701;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 702;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (701, 701);
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (701, 702);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (701, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (701, 1);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (701, 3);
+INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (701, 16);
 INSERT INTO ReportInfo (Id, Name, TypeName) VALUES (701, 'Investment', 'EvvaRex.SalesGear.Reporting.EldaLix.EldaLixCommonReport, EvvaRex.SalesGear.Reporting.EldaLix');
 INSERT INTO ContractInfoReport (ContractInfoId, ReportInfoId) VALUES (701, 701);

@@ -81,6 +81,9 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (301, 'ContractInfo', 301, 'SouthAfrica', 'Simple', 'Max', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'MAX_SA');
+UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max' WHERE Id = 301;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 301;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 302;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (301, 301);
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (301, 302);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (301, 101);
@@ -156,6 +159,9 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (401, 'ContractInfo', 401, 'Namibia', 'Simple', 'Max', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'MAX_NAM');
+UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max' WHERE Id = 401;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 401;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 402;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (401, 401);
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (401, 402);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (401, 101);

@@ -3,7 +3,8 @@
 -- investment and a preservation fund, the AllaNor preservation report (034). The editor offers the contract, the
 -- product, and for each payment its funds and unit trust adviser fees. The preservation fund's lump sum is the money
 -- its withdrawal is drawn from (an agreement of type Withdrawal, 043 Withdrawal), and it offers one investment
--- withdrawal, monthly, from 2.5% to 17.5% of it a year, with its own pane.
+-- withdrawal, monthly, from 2.5% to 17.5% of it a year, in arrear or in advance, from all its funds in proportion or
+-- from the funds chosen, with its own pane.
 -- Each brand has its own lump sum and debit order (the limits, decimals and projection rates
 -- of the Namibian unit trusts in Work.sql), both over Work.sql's two funds and its initial and annual adviser fees,
 -- and the contracting party and life covered roles of Work.sql; the lump sum phases in directly. Products may be
@@ -13,6 +14,8 @@
 DELETE FROM ProductInfoWithdrawal WHERE ProductInfoId = 202;
 DELETE FROM WithdrawalInfoStep WHERE WithdrawalInfoId = 201;
 DELETE FROM WithdrawalInfoFrequency WHERE WithdrawalInfoId = 201;
+DELETE FROM WithdrawalInfoMode WHERE WithdrawalInfoId = 201;
+DELETE FROM WithdrawalInfoFundAllocationType WHERE WithdrawalInfoId = 201;
 DELETE FROM WithdrawalInfo WHERE Id = 201;
 DELETE FROM ContractInfoReport WHERE ContractInfoId = 201;
 DELETE FROM ContractInfoStep WHERE ContractInfoId = 201;
@@ -72,9 +75,13 @@ INSERT INTO AgreementInfoStep (AgreementInfoId, StepInfoId) VALUES (202, 10);
 INSERT INTO AgreementInfoStep (AgreementInfoId, StepInfoId) VALUES (203, 8);
 INSERT INTO AgreementInfoStep (AgreementInfoId, StepInfoId) VALUES (203, 10);
 
-INSERT INTO WithdrawalInfo (Id, ClassType, Type, Description, DomainNameEnglish, DomainNameAfrikaans, DefaultIncluded, DefaultFrequency, DefaultCMA, MinPerc, MaxPerc, PercentageDecimals, AmountDecimals, FundSplitDecimals, FundAmountDecimals, AllowFundAmountAllocation, FundDefaultIncluded, DefaultWithdrawalDateStrategy, MinWithdrawalDateStrategy, MaxWithdrawalDateStrategy, StateJointLife, StateSafeIncome, StateFundAllocationType, ShowInfoTips)
-VALUES (201, 'Investment', 0, 'Withdrawal', 'Withdrawal', 'Onttrekking', 1, 1, 0, 2.5, 17.5, 2, 2, 2, 2, 0, 0, 'Default', 'Default', 'Default', 0, 0, 0, 0);
+INSERT INTO WithdrawalInfo (Id, ClassType, Type, Description, DomainNameEnglish, DomainNameAfrikaans, DefaultIncluded, DefaultFrequency, DefaultCMA, MinPerc, MaxPerc, PercentageDecimals, AmountDecimals, FundSplitDecimals, FundAmountDecimals, AllowFundAmountAllocation, FundDefaultIncluded, DefaultWithdrawalDateStrategy, MinWithdrawalDateStrategy, MaxWithdrawalDateStrategy, StateJointLife, StateSafeIncome, StateFundAllocationType, ShowInfoTips, DefaultMode, DefaultAllocationType, DefaultFundAllocationType)
+VALUES (201, 'Investment', 0, 'Withdrawal', 'Withdrawal', 'Onttrekking', 1, 1, 0, 2.5, 17.5, 2, 2, 2, 2, 0, 0, 'Default', 'Default', 'Default', 0, 0, 0, 0, 'Arrear', 'AnnualIncomePercent', 'CompulsoryEquallyAcrossFunds');
 INSERT INTO WithdrawalInfoFrequency (WithdrawalInfoId, Frequency) VALUES (201, 1);
+INSERT INTO WithdrawalInfoMode (WithdrawalInfoId, Mode) VALUES (201, 'Arrear');
+INSERT INTO WithdrawalInfoMode (WithdrawalInfoId, Mode) VALUES (201, 'Advance');
+INSERT INTO WithdrawalInfoFundAllocationType (WithdrawalInfoId, FundAllocationType) VALUES (201, 'CompulsoryEquallyAcrossFunds');
+INSERT INTO WithdrawalInfoFundAllocationType (WithdrawalInfoId, FundAllocationType) VALUES (201, 'CompulsorySpecificFunds');
 INSERT INTO WithdrawalInfoStep (WithdrawalInfoId, StepInfoId) VALUES (201, 15);
 
 INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, SubCategory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy, Description)
@@ -95,6 +102,9 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (201, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trusts', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts' WHERE Id = 201;
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id IN (201, 203);
+UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 202;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (201, 201);
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (201, 202);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (201, 101);

@@ -116,6 +116,21 @@ CREATE TABLE RemunerationAgreementInfo (
     InfoId int NULL REFERENCES RemunerationInfo (Id)
 );
 
+CREATE TABLE MarketingCategoryInfo (
+    Id int NOT NULL PRIMARY KEY,
+    DisplayOrder int NULL,
+    NameEnglish nvarchar(255) NULL,
+    NameAfrikaans nvarchar(255) NULL
+);
+
+CREATE TABLE MarketingSubCategoryInfo (
+    Id int NOT NULL PRIMARY KEY,
+    DisplayOrder int NULL,
+    NameEnglish nvarchar(255) NULL,
+    NameAfrikaans nvarchar(255) NULL,
+    MarketingCategoryId int NULL REFERENCES MarketingCategoryInfo (Id)
+);
+
 CREATE TABLE ContractGroupFundInfo (
     Id int NOT NULL PRIMARY KEY,
     CoreFundId int NULL REFERENCES CoreFundInfo (Id),
@@ -132,7 +147,8 @@ CREATE TABLE ContractGroupFundInfo (
     OpenArchitectureFee decimal(19,5) NULL,
     TrustRate decimal(19,5) NULL,
     Status int NULL,
-    GreenFund bit NULL
+    GreenFund bit NULL,
+    MarketingSubCategoryId int NULL REFERENCES MarketingSubCategoryInfo (Id)
 );
 
 CREATE TABLE AgreementInfo (
@@ -697,13 +713,28 @@ CREATE TABLE WithdrawalInfo (
     StateSafeIncome int NULL,
     StateFundAllocationType int NULL,
     InfoTipFileName nvarchar(255) NULL,
-    ShowInfoTips bit NULL
+    ShowInfoTips bit NULL,
+    DefaultMode nvarchar(255) NULL,
+    DefaultAllocationType nvarchar(255) NULL,
+    DefaultFundAllocationType nvarchar(255) NULL
 );
 
 CREATE TABLE WithdrawalInfoFrequency (
     WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
     Frequency int NOT NULL,
     PRIMARY KEY (WithdrawalInfoId, Frequency)
+);
+
+CREATE TABLE WithdrawalInfoMode (
+    WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
+    Mode nvarchar(255) NOT NULL,
+    PRIMARY KEY (WithdrawalInfoId, Mode)
+);
+
+CREATE TABLE WithdrawalInfoFundAllocationType (
+    WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
+    FundAllocationType nvarchar(255) NOT NULL,
+    PRIMARY KEY (WithdrawalInfoId, FundAllocationType)
 );
 
 CREATE TABLE WithdrawalInfoStep (

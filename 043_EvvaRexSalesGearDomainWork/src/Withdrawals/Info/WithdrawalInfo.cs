@@ -41,7 +41,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals.Info
         public virtual decimal? MinMonthlyAmount { get; protected set; }
 
 		//Sets
-        public virtual ISet<Modes> AllowedModes { get; protected set; }
+        public virtual ISet<Mode> AllowedModes { get; protected set; }
         public virtual ISet<Frequency> AllowedFrequencies { get; protected set; }
         public virtual ISet<AllocationType> AllowedAllocationTypes { get; protected set; }
         public virtual ISet<FundAllocationType> AllowedFundAllocationTypes { get; protected set; }
