@@ -282,6 +282,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _dgv.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar) && ShowEditor()) { ActiveEditor.Text = e.KeyChar.ToString(); e.Handled = true; } };
             _dgv.Scroll += (s, e) => CloseEditor();
             _dgv.DataError += (s, e) => e.ThrowException = false;
+            _dgv.Paint += (s, e) => { if (_footerPending) ShowFooter(); };
             OnDataSourceChanged();
         }
 
@@ -824,6 +825,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         private Label _footer;
+        private bool _footerPending;
         private Font _boldFont;
 
         /// <summary>Shows the columns' summaries in a footer line below the rows.</summary>
@@ -831,6 +833,10 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var items = Columns.Where(c => c.Visible && c.SummaryItem.SummaryType != SummaryItemType.None).ToList();
             if (!OptionsView.ShowFooter || items.Count == 0) { if (_footer != null) _footer.Visible = false; return; }
+            // The library works the summaries out once the grid is shown on a form (it loads its data then): the
+            // grid's first paint does it (see Attach).
+            _footerPending = GridControl.FindForm() == null;
+            if (_footerPending) return;
             if (_footer == null)
             {
                 _footer = new Label { Dock = DockStyle.Bottom, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
