@@ -94,7 +94,14 @@ namespace EvvaRex.SalesGear.Presentation.Work
                 case SaveOption.SubmitOpen:
                     var export = _iocContainer.Resolve<IExportToFinalisorCommand>();
                     export.WorkItem = _workItem;
-                    return export.Execute();
+                    var exported = export.Execute();
+                    if (exported.State != Status.Success)
+                        return exported;
+                    // The editor knows a successful submit by Response.Success itself (EditorPresenter.SubmitAndOpen
+                    // closes then); it carries the export's message.
+                    response = Response.Success;
+                    response.Messages.Append(exported.Messages);
+                    break;
             }
             return response;
         }
