@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraWizard;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Intermediary;
+using EvvaRex.SalesGear.Domain.Intermediary.Info;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Domain.Work;
@@ -148,6 +149,13 @@ namespace Start.Tests
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
+        // Presses the dialog's OK: false, the dialog being closed.
+        private static bool Close(Form dialog)
+        {
+            Press(dialog, "OK");
+            return false;
+        }
+
         // The wizard's button of the text, as the user presses it.
         private static void Press(Control owner, string text)
         {
@@ -206,6 +214,67 @@ namespace Start.Tests
             return client;
         }
 
+        // The shown layout's tab of that caption, with its tabbed group, for the user to click its header.
+        private static Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup> Tab(Control owner, string caption)
+        {
+            return StartTests.All(owner).OfType<DevExpress.XtraLayout.LayoutControl>().Where(l => l.Visible)
+                .SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.TabbedControlGroup>())
+                .SelectMany(t => t.TabPages.Where(p => p.Text == caption).Select(p => Tuple.Create(t, p))).FirstOrDefault();
+        }
+
+        // The page the new-work wizard shows.
+        private static bool Shows(CreateNewWorkView wizard, string page)
+        {
+            return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+        }
+
+        // The user's way through the new-work wizard from the ribbon's New: the category of its menu, the products, the
+        // clients (their rows double-clicked), Finish. Notes the summary's clients and products, then the title of the
+        // new work's editor, the tab in view, titled as its presenter once the window is idle.
+        private static User NewWork(User user, IUnityContainer container, string category, string[] products, Person[] clients, List<string> summary)
+        {
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
+            CreateNewWorkView wizard = null;
+            IPresenter editor = null;
+            return user
+                .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                .Step(category, () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                {
+                    var menu = Field<TreeView>(wizard, "tvMenu");
+                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == category));
+                    Press(wizard, "Next >");
+                })
+                .Step("the products", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                {
+                    var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                    var available = Field<TreeView>(items, "tvAvailable");
+                    foreach (var product in products)
+                    {
+                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == product);
+                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                    }
+                    Press(wizard, "Next >");
+                })
+                // The client list laid out, so that the pointer can be put on its rows.
+                .Step("the clients", () => Shows(wizard, "wpSelectParties")
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                {
+                    var persons = Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons");
+                    foreach (var client in clients)
+                        DoubleClickRow(persons, row => row is Person && ((Person)row).Id == client.Id);
+                    Press(wizard, "Next >");
+                })
+                .Step("summary", () => Shows(wizard, "wpSummary"), () =>
+                {
+                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
+                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
+                    Press(wizard, "Finish");
+                })
+                .Step("the editor", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter
+                    && tabs.SelectedTabPage.Tag == editor && tabs.SelectedTabPage.Text == editor.Text, () => summary.Add(tabs.SelectedTabPage.Text));
+        }
+
         [Fact]
         public void NewWorkWizardTakesTheCategoryAProductAndTwoClientsToTheEditorInViewAndExitEndsTheProgram()
         {
@@ -217,7 +286,6 @@ namespace Start.Tests
                 Assert.True(program.Main.Login(adviser));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 CreateNewWorkView wizard = null;
-                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
                 var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
                 IPresenter editor = null;
                 var summary = new List<string>();
@@ -228,41 +296,9 @@ namespace Start.Tests
 
                 using (var user = new User(main))
                 {
-                    user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Unit Trusts", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = Field<TreeView>(wizard, "tvMenu");
-                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Unit Trusts"));
-                            Press(wizard, "Next >");
-                        })
-                        .Step("a product", () => shows("wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
-                        {
-                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                            var available = Field<TreeView>(items, "tvAvailable");
-                            available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == "Unit Trust Investment");
-                            Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                            Press(wizard, "Next >");
-                        })
-                        // The client list laid out, so that the pointer can be put on its rows.
-                        .Step("two clients", () => shows("wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
-                        {
-                            var persons = Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons");
-                            foreach (var client in clients)
-                                DoubleClickRow(persons, row => row is Person && ((Person)row).Id == client.Id);
-                            Press(wizard, "Next >");
-                        })
-                        .Step("summary", () => shows("wpSummary"), () =>
-                        {
-                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
-                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
-                            Press(wizard, "Finish");
-                        })
-                        // The new work's editor the tab in view, titled as its presenter once the window is idle.
-                        .Step("the editor", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter
-                            && tabs.SelectedTabPage.Tag == editor && tabs.SelectedTabPage.Text == editor.Text, () => summary.Add(tabs.SelectedTabPage.Text))
-                        .Step("description", () => StartTests.All((Control)editor.View).Any(c => c.Name == "edtDescription" && c.Visible),
+                    NewWork(user, container, "Unit Trusts", new[] { "Unit Trust Investment" }, clients, summary)
+                        .Step("description", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter
+                            && StartTests.All((Control)editor.View).Any(c => c.Name == "edtDescription" && c.Visible),
                             () => StartTests.All((Control)editor.View).OfType<DevExpress.XtraEditors.TextEdit>().Single(c => c.Name == "edtDescription").Text = "Retirement")
                         // The editor's pages, one on with Next and back with Previous.
                         .Step("Next", () => tabs.SelectedTabPage.Text == "Unit Trusts Namibia [Retirement]" && StartTests.Ribbon(container, "bbiNext").Enabled, () =>
@@ -313,7 +349,7 @@ namespace Start.Tests
                             categories.SelectedIndex = categories.Items.Cast<object>().Select(c => c.ToString()).ToList().IndexOf("Unit Trusts Namibia");
                             Raise(categories, "OnDoubleClick", EventArgs.Empty);
                         })
-                        .Step("its products", () => (wizard = Dialog<CreateNewWorkView>()) != null && shows("wpSelectItems"), () =>
+                        .Step("its products", () => (wizard = Dialog<CreateNewWorkView>()) != null && Shows(wizard, "wpSelectItems"), () =>
                         {
                             summary.Add(Field<BaseWizardPage>(wizard, "wpSelectItems").Text);
                             summary.AddRange(Nodes(Field<TreeView>(StartTests.All(wizard).OfType<SelectItemsView>().Single(), "tvAvailable").Nodes).Select(n => n.Text));
@@ -331,13 +367,123 @@ namespace Start.Tests
                 Assert.True(main.IsDisposed);
                 Assert.True(editor.IsDisposed);
                 Assert.Equal(clients.Select(c => c.ToString()).OrderBy(c => c)
-                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia []", "", "Unit Trust Investment - 1", "The work item was saved.",
+                    .Concat(new[] { "Unit Trust Investment", "Unit Trusts Namibia []", "Unit Trusts", "Unit Trust Investment - 1", "The work item was saved.",
                         "Unit Trusts Namibia - Retirement", "Unit Trusts Namibia [Retirement]", "message.txt", "Retirement.fo", "Unit Trusts Namibia [Retirement]",
                         "Unit Trusts Namibia", "LISP: Discretionary Investment", "Unit Trust Investment" }),
                     summary.Take(2).OrderBy(c => c).Concat(summary.Skip(2)));
             }
         }
     
+        // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
+        // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
+        // its minimum is named in the message; the preservation fund's withdrawal pane offers its modes, frequency and
+        // fund allocations; Finalise now leaves the quote in the Finalisor stand-in and closes the editor.
+        [Fact]
+        public void UnitTrustQuoteTakesFundsAndAWithdrawalAndFinaliseNowClosesTheEditor()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var client = NewClient(container, "Lerato", "Dube");
+                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+                // An adviser outside the BD and AFD channels submits electronically.
+                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+                adviser.SalesOffice.Channel = EvvaRex.SalesGear.Reference.Shared.Channels.PFA;
+                adviser.SalesOffice.Region = Regions.Items[Regions.id_PFA_A];
+                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+                Assert.True(program.Main.Login(adviser));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                IPresenter editor = null;
+                TreeView tree = null;
+                Func<string, TreeNode> node = text => Nodes(tree.Nodes).First(n => n.Text == text);
+                Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
+                Func<DevExpress.XtraEditors.TextEdit> payment = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Agreements.InvestmentAgreementView>()
+                    .Where(v => v.Visible).Select(v => Field<DevExpress.XtraEditors.TextEdit>(v, "tePayment")).SingleOrDefault();
+                WorkItem quote = null;
+                var summary = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    NewWork(user, container, "Unit Trusts", new[] { "Unit Trust Investment", "Unit Trust Preservation Pension Fund" }, new[] { client }, summary)
+                        .Step("the contract", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null, () =>
+                        {
+                            quote = ((EditorPresenter)editor).Subject.WorkItem;
+                            summary.Add(Page(editor));
+                            // The client ticked as the contracting party.
+                            var parties = (DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(main)
+                                .OfType<EvvaRex.SalesGear.Windows.Work.Contracts.ContractView>().Single(v => v.Visible), "grdRoles").MainView;
+                            parties.SetRowCellValue(0, parties.Columns["Selected"], true);
+                            ClickNode(tree, node("Unit Trust Investment - 1"));
+                        })
+                        .Step("the lump sum", () => Tab(main, "Lump sum") != null, () => Tab(main, "Lump sum").Item1.SelectedTabPage = Tab(main, "Lump sum").Item2)
+                        // The payment typed and the box left, as its binding writes it.
+                        .Step("a lump sum below the minimum", () => payment() != null, () =>
+                        {
+                            payment().EditValue = 5000m;
+                            payment().DataBindings[0].WriteValue();
+                        })
+                        // Its message, then each dialog of it closed in turn, and a payment above the minimum.
+                        .Step("the minimum", () => Dialog<Form>() != main, () => summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text))
+                        .Step("a lump sum above it", () => Dialog<Form>() == main || Close(Dialog<Form>()), () =>
+                        {
+                            payment().EditValue = 20000m;
+                            payment().DataBindings[0].WriteValue();
+                        })
+                        .Step("Select funds", () => StartTests.Ribbon(container, "bbiFundSelect").Enabled, () => StartTests.Ribbon(container, "bbiFundSelect").PerformClick())
+                        .Step("two funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Single();
+                            var available = Field<TreeView>(items, "tvAvailable");
+                            summary.AddRange(Nodes(available.Nodes).Select(n => n.Text));
+                            foreach (var fund in Nodes(available.Nodes).Where(n => n.Nodes.Count == 0).ToList())
+                            {
+                                available.SelectedNode = fund;
+                                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                            }
+                            Press(Dialog<Form>(), "&OK");
+                        })
+                        .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
+                        {
+                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
+                        })
+                        .Step("the withdrawal's tab", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
+                        .Step("the withdrawal", () => shown("cbeMode") != null, () =>
+                        {
+                            foreach (var box in new[] { "cbeMode", "cbeFrequency", "cbeFundAllocationType" })
+                                summary.AddRange(((DevExpress.XtraEditors.ComboBoxEdit)shown(box)).Properties.Items.Cast<object>().Select(i => i.ToString()).OrderBy(i => i));
+                            summary.Add(Convert.ToString(((DevExpress.XtraEditors.ComboBoxEdit)shown("cbeMode")).EditValue));
+                        })
+                        .Step("Finalise now", () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").Enabled,
+                            () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").PerformClick())
+                        .Step("exported", () => Dialog<Form>() != main, () =>
+                        {
+                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            Press(Dialog<Form>(), "OK");
+                        })
+                        .Step("Exit", () => Dialog<Form>() == main && editor.IsDisposed, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new[] { "Dube, Mrs L", "Unit Trust Investment", "Unit Trust Preservation Pension Fund", "Unit Trusts South Africa []", "Unit Trusts",
+                    "The Lump sum must be at least R10,000.00.", "Multi-asset funds", "Balanced", "Namibia Balanced Fund", "Money market funds",
+                    "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Monthly", "From one or more funds",
+                    "Proportionate disinvestment across all funds", "Arrear", "Exported to the Finalisor." }, summary);
+                var lumpSum = quote.Contracts.Single().Products[0].Agreements[0];
+                Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
+                // The quote the Finalisor keeps: its client, products, funds and commission.
+                var saved = ((System.Collections.Generic.IDictionary<Guid, F4QuoteServer.QuoteData>)typeof(F4QuoteServer.QuoteServerClass)
+                    .GetField("_saved", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values
+                    .Single(q => q.Clients.Cast<F4QuoteServer.ICustomClient>().Any(c => ((F4QuoteServer.IQuoteClient)c).Surname == "Dube"));
+                var benefits = ((F4QuoteServer.IQuoteProduct2)saved.Product).Benefits.Cast<F4QuoteServer.IBaseBenefit>().OfType<F4QuoteServer.IQuoteBaseFinBenefitWithSubBenefits>()
+                    .SelectMany(b => b.BenefitList.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.QuoteUTSingleInvClass>().ToList();
+                Assert.Equal(new[] { "Namibia Balanced Fund", "Namibia Money Market Fund" }, benefits.SelectMany(b => b.Portfolios.Cast<F4QuoteServer.QuotePortfolio>()).Select(p => p.FundDescr).Distinct());
+                Assert.Contains("INIT_ADV_FEE", benefits.SelectMany(b => b.CommissionLst.Cast<F4QuoteServer.ICommissionItem>()).Select(c => c.CommissionCode));
+            }
+        }
+
         [Fact]
         public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
         {

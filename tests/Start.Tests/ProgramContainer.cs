@@ -38,6 +38,10 @@ namespace Start.Tests
             // container of another port made before in the same process names.
             var setting = ((System.Configuration.ClientSettingsSection)System.Configuration.ConfigurationManager.GetSection("applicationSettings/EvvaRex.SalesGear.Windows.Main.Properties.Settings")).Settings.Get("ConnectionString").Value.ValueXml;
             setting.InnerText = Regex.Replace(setting.InnerText, @"127\.0\.0\.1,\d+", "127.0.0.1," + ((IPEndPoint)_server.LocalEndpoint).Port);
+            // The calculators read their rates from the user database through their CalcDB setting, which Mono's settings
+            // provider doesn't read from a test assembly's config: the same connection, as FrontOffice.exe.config sets it.
+            ((System.Configuration.ApplicationSettingsBase)typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).Assembly
+                .GetType("EvvaRex.SalesGear.Calculators.Properties.Settings").GetProperty("Default").GetValue(null, null))["CalcDB"] = setting.InnerText;
             Directory.CreateDirectory(_dataPath);
             new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
             // The upgrade's first step (Version_0) starts the engine in the upgrade's own container and leaves it

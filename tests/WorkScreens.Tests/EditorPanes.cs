@@ -52,18 +52,6 @@ namespace WorkScreens.Tests
         public WorkItem WorkItem { get; private set; }
 
         /// <summary>
-        /// The calculators read their rates from the user database through their CalcDB setting, which Mono's
-        /// settings provider does not read from a test assembly's config: set here as FrontOffice.exe.config sets it,
-        /// on this stand-in's port.
-        /// </summary>
-        static Quote()
-        {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).Assembly
-                .GetType("EvvaRex.SalesGear.Calculators.Properties.Settings").GetProperty("Default").GetValue(null, null);
-            settings["CalcDB"] = "Data Source=127.0.0.1,14462;AttachDbFilename={0};Integrated Security=False;User ID=sa;Password=sa;Connect Timeout=30";
-        }
-
-        /// <summary>
         /// The reference rows given (SQL, run before the quote is built) join the program's own.
         /// </summary>
         public Quote(params string[] reference)
