@@ -94,7 +94,7 @@ namespace RiskScreens.Tests
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (dialog == null)
                     return;
-                shown.Add(string.Join(" / ", new[] { dialog.Text }.Concat(All(dialog).Select(c => c.Text)).Where(t => t != "")));
+                shown.Add(string.Join(" / ", new[] { dialog.Text }.Concat(All(dialog).Select(c => c is ListBox ? string.Join(", ", ((ListBox)c).Items.Cast<object>().Select(((ListBox)c).GetItemText)) : c.Text)).Where(t => t != "")));
                 dialog.Close();
             };
             timer.Start();
@@ -232,6 +232,18 @@ namespace RiskScreens.Tests
                 var loan = again.Needs.OfType<BusinessContingencyNeed>().Single().Loans.Single();
                 Assert.Equal(1000000m, loan.Amount);
                 Assert.Equal(50m, loan.Sureties.Single().Percentage);
+
+                // The editor's report list offers the business risk needs report (051), which names the business and its needs.
+                using (Answer(shown))
+                    container.Resolve<RibbonControl>("Controls.Ribbon").Items["bbiReports"].PerformClick();
+                Assert.Contains("Business risk needs", Assert.Single(shown));
+                shown.Clear();
+                var berni = again.Info.AllowedReports.Single();
+                var report = (ReportGenerator)Activator.CreateInstance(berni.GeneratorType, berni, reopened, null, null);
+                container.BuildUp(report);
+                report.Language = Languages.ENG;
+                Assert.Contains("Business: Venter Holdings", report.Data);
+                Assert.Contains("BUY AND SELL", report.Data);
 
                 // On the reopened need, ticking the child: she is too young and the user is told so.
                 var owners = Grid(Tab<ParticipantView>(Page<NeedPresenter<BuySellNeed>, BuySellNeed>(container, form, buySellAgain), "Participants"), "grdParticipants");

@@ -5,9 +5,13 @@
 -- each resolved by its InfoType as 026 Configuration registers them and starting with preferences of the XML
 -- lists (stored by their code). Every state is Enabled (0). A participant is 18 to 65 next birthday. The steps
 -- are the pages of a need (NeedPresenter's tabs), each a presenter the need's type maps under that key (026
--- PresenterMappings); the solution pages (ManualAdd) follow once a solution is recommended.
+-- PresenterMappings); the solution pages (ManualAdd) follow once a solution is recommended. The BERNI
+-- business-risk needs report (051) is offered for the advice item (024 EditorController) and each of its needs.
 -- This script runs before Work.sql (scripts run in name order) and deletes only its own rows, children first.
 
+DELETE FROM NeedInfoReport WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
+DELETE FROM AdviceItemInfoReport WHERE AdviceItemInfoId = 2301;
+DELETE FROM ReportInfo WHERE Id = 2301;
 DELETE FROM AdviceItemInfoNeed WHERE AdviceItemInfoId = 2301;
 DELETE FROM NeedInfoStep WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
 DELETE FROM AdviceItemInfoRole WHERE AdviceItemInfoId = 2301;
@@ -66,3 +70,7 @@ INSERT INTO NeedInfoStep (NeedInfoId, StepInfoId) VALUES (2301, 2301), (2301, 23
     (2304, 2301), (2304, 2302), (2304, 2305), (2304, 2306), (2304, 2307), (2304, 2308);
 
 INSERT INTO AdviceItemInfoNeed (AdviceItemInfoId, NeedInfoId) VALUES (2301, 2301), (2301, 2302), (2301, 2303), (2301, 2304);
+
+INSERT INTO ReportInfo (Id, Name, TypeName) VALUES (2301, 'Business risk needs', 'EvvaRex.SalesGear.Reporting.BERNI.Report, EvvaRex.SalesGear.Reporting.BERNI');
+INSERT INTO AdviceItemInfoReport (AdviceItemInfoId, ReportInfoId) VALUES (2301, 2301);
+INSERT INTO NeedInfoReport (NeedInfoId, ReportInfoId) VALUES (2301, 2301), (2302, 2301), (2303, 2301), (2304, 2301);
