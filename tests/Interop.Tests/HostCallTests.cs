@@ -81,11 +81,11 @@ namespace Interop.Tests
         private static void WhenShown<T>(Action<Form> action) where T : Control
         {
             var timer = new Timer { Interval = 50 };
-            var giveUp = DateTime.Now.AddSeconds(30);
+            var giveUp = new Start.Tests.GiveUp();
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is T || All(f).OfType<T>().Any());
-                if (DateTime.Now > giveUp)
+                if (giveUp.Due)
                 {
                     // Another dialog than the one awaited: closed, so the test fails rather than hangs.
                     timer.Dispose();

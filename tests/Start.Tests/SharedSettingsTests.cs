@@ -34,17 +34,17 @@ namespace Start.Tests
             return section.Settings.Get(name).Value.ValueXml.InnerText;
         }
 
-        // Answers the first modal dialog with the action, after the tick returns, as a user would; after 30 s it closes
-        // every one, so that a wrong turn fails the test instead of waiting.
+        // Answers the first modal dialog with the action, after the tick returns, as a user would; once the program hangs
+        // (GiveUp) it closes every one, so that a wrong turn fails the test instead of waiting.
         private static Timer Answer(Action<Form> action)
         {
             var timer = new Timer { Interval = 50 };
-            var giveUp = DateTime.Now.AddSeconds(30);
+            var giveUp = new GiveUp();
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (dialog == null) return;
-                if (DateTime.Now > giveUp) { dialog.Close(); return; }
+                if (giveUp.Due) { dialog.Close(); return; }
                 if (action == null) return;
                 var answer = action;
                 action = null;

@@ -112,15 +112,15 @@ namespace Start.Tests
         }
 
         // The user's side of the logon dialog: chooses the adviser and the user mode and presses OK, once.
-        // Any other dialog is cancelled (and noted), and after 30 s every one, so that a wrong turn fails the test instead of waiting.
+        // Any other dialog is cancelled (and noted), and once the program hangs (GiveUp) every one, so that a wrong turn fails the test instead of waiting.
         private static Timer AnswerLogon(Intermediary adviser, UserMode mode, System.Collections.Generic.List<string> cancelled = null)
         {
             var timer = new Timer { Interval = 50 };
-            var giveUp = DateTime.Now.AddSeconds(30);
+            var giveUp = new GiveUp();
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (DateTime.Now > giveUp) adviser = null;
+                if (giveUp.Due) adviser = null;
                 var logon = dialog as LogonView;
                 if (logon == null || adviser == null)
                 {

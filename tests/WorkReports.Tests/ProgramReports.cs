@@ -142,21 +142,21 @@ namespace WorkReports.Tests
 
         /// <summary>
         /// The user's side of the next modal dialog of type T: the action runs once it is shown. Any other dialog
-        /// is closed and noted, and after 30 s every one, so that a wrong turn fails the test instead of waiting.
+        /// is closed and noted, and once the program hangs (GiveUp) every one, so that a wrong turn fails the test instead of waiting.
         /// </summary>
         public static Timer Answer<T>(Action<T> action, List<string> others) where T : Form
         {
             var timer = new Timer { Interval = 50 };
-            var giveUp = DateTime.Now.AddSeconds(30);
+            var giveUp = new Start.Tests.GiveUp();
             Form answered = null;
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog == null)
                     return;
-                if (dialog == answered && DateTime.Now < giveUp)
+                if (dialog == answered && !giveUp.Due)
                     return;
-                if (dialog is T && action != null && DateTime.Now < giveUp)
+                if (dialog is T && action != null && !giveUp.Due)
                 {
                     var answer = action;
                     action = null;
