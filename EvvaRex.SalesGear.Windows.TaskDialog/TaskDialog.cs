@@ -139,7 +139,8 @@ namespace EvvaRex.SalesGear.Windows.TaskDialog
                     }
                 }
 
-                AddCommon(form, row, TaskDialogCommonButtons.OK, DialogResult.OK, r => result = r);
+                // Asked for no button at all, the dialog has OK, as Windows' task dialog has.
+                AddCommon(form, row, CommonButtons == TaskDialogCommonButtons.None && _buttons.Count == 0 ? TaskDialogCommonButtons.None : TaskDialogCommonButtons.OK, DialogResult.OK, r => result = r);
                 AddCommon(form, row, TaskDialogCommonButtons.Yes, DialogResult.Yes, r => result = r);
                 AddCommon(form, row, TaskDialogCommonButtons.No, DialogResult.No, r => result = r);
                 AddCommon(form, row, TaskDialogCommonButtons.Cancel, DialogResult.Cancel, r => result = r);

@@ -79,9 +79,22 @@ namespace EvvaRex.SalesGear.Windows.Core
 			base.OnListChanged(e);
 			// Mono's Binding pushes a value to its control only on a position change, its property's
 			// Changed event or ReadValue; .NET pushes the current item's values on ItemChanged too.
+			// .NET writes nothing back while it pushes, where Mono's Binding writes what the control then
+			// holds (a box that can't show the value: its empty value, as DBNull): it writes nothing meanwhile.
 			if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex == Position)
 				foreach (Binding binding in CurrencyManager.Bindings)
-					binding.ReadValue();
+				{
+					var mode = binding.DataSourceUpdateMode;
+					binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+					try
+					{
+						binding.ReadValue();
+					}
+					finally
+					{
+						binding.DataSourceUpdateMode = mode;
+					}
+				}
 		}
 
 		/// <summary>

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.Core;
+using DevExpress.XtraBars.Docking;
+using Unity;
 
 namespace EvvaRex.SalesGear.Windows.Shared
 {
@@ -24,6 +26,20 @@ namespace EvvaRex.SalesGear.Windows.Shared
         public MessageView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The Messages panel of the window the view is made for (the main window's, or a dialog's registered just
+        /// before its message presenter runs), which shows the view.
+        /// </summary>
+        [Dependency("Sites.Messages")]
+        public DockPanel MessagesPanel
+        {
+            set
+            {
+                Dock = DockStyle.Fill;
+                value.ControlContainer.Controls.Add(this);
+            }
         }
 
         #region IMessageView Members

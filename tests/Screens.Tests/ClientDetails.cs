@@ -82,6 +82,14 @@ namespace Screens.Tests
             tabs.SelectedTabPage = tabs.TabPages.Single(page => page.Text == text);
         }
 
+        // Typed into the editor and left, which writes it to what the editor is bound to.
+        private static void Type(Control view, string name, object value)
+        {
+            var editor = Find<BaseEdit>(view, name);
+            editor.EditValue = value;
+            editor.DataBindings[0].WriteValue();
+        }
+
         // Ticks the tab's "Include" box, as the user does before entering the figures.
         private static void Include(Control view)
         {
@@ -154,14 +162,18 @@ namespace Screens.Tests
         }
 
         [Fact]
-        public void ACompanysValuationAndOverheadsShowTheirTotals()
+        public void ACompanysValuationAndOverheadsShowTheirTotalsAndSaveAndReopenWithTheirFigures()
         {
             using (var screens = new Screens())
             {
-                var presenter = Open<InstitutionPresenter, Institution>(screens, Saved<Institution>(screens, "Mokoena Holdings"));
+                var client = Saved<Institution>(screens, "Mokoena Holdings");
+                var presenter = Open<InstitutionPresenter, Institution>(screens, client);
                 ShowTab(presenter, "Business Valuation");
                 var valuation = Child<BusinessValuationView>(presenter);
                 Include(valuation);
+                // The method chosen and the year entered.
+                Find<CheckEdit>(valuation, "chkEarningsYield").Checked = true;
+                Type(valuation, "txtValuationYear", 2025);
                 // The user opens the two valuation sections.
                 foreach (var section in Find<LayoutControl>(valuation, null).Items.OfType<LayoutControlGroup>()
                     .Where(group => group.Text == "Net Asset Valuation" || group.Text == "Earnings Yield Valuation"))
@@ -187,9 +199,26 @@ namespace Screens.Tests
                 Include(overheadView);
                 var overheads = (GridView)Find<GridControl>(overheadView, "exOverheads").MainView;
                 Assert.Equal(OverheadTypes.Items.Count(), overheads.DataRowCount);
+                Type(overheadView, "edtValuationYear", 2025);
                 overheads.SetRowCellValue(0, "Amount", 1200m);
                 overheads.SetRowCellValue(1, "Amount", 800m);
                 Assert.Equal(2000m, presenter.Subject.Overhead.OverheadTotal);
+
+                // Saved, then opened again from what the database holds.
+                Assert.True(presenter.Accept());
+                presenter.Dispose();
+                screens.Container.Resolve<IPartyService>().Refresh(client);
+                presenter = Open<InstitutionPresenter, Institution>(screens, client);
+                ShowTab(presenter, "Business Valuation");
+                valuation = Child<BusinessValuationView>(presenter);
+                Assert.Equal(150000m, Convert.ToDecimal(Find<TextEdit>(valuation, "edtAntAnnualEarnings").EditValue));
+                Assert.Equal(2025, Convert.ToInt32(Find<TextEdit>(valuation, "txtValuationYear").EditValue));
+                Assert.True(Find<CheckEdit>(valuation, "chkEarningsYield").Checked);
+                ShowTab(presenter, "Business Overheads");
+                overheadView = Child<OverheadView>(presenter);
+                overheads = (GridView)Find<GridControl>(overheadView, "exOverheads").MainView;
+                Assert.Equal(new[] { 1200m, 800m }, Enumerable.Range(0, 2).Select(row => ((OverheadItem)overheads.GetRow(row)).Amount));
+                Assert.Equal(2025, Convert.ToInt32(Find<TextEdit>(overheadView, "edtValuationYear").EditValue));
             }
         }
     }

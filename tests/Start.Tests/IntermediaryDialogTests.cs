@@ -14,7 +14,9 @@ using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Party.Info;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Reference.Shared;
+using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Windows.Intermediary;
+using EvvaRex.SalesGear.Windows.Main;
 using EvvaRex.SalesGear.Windows.Party;
 using Unity;
 using Xunit;
@@ -23,7 +25,7 @@ namespace Start.Tests
 {
     /// <summary>
     /// The intermediary's dialogs as a user fills them: the first adviser made on an empty database at
-    /// log-on (job 4), and an intermediary's sales manager made in its person dialog (job 47).
+    /// log-on (job 4), and an intermediary's sales manager and submitter made in their person dialogs (job 47).
     /// </summary>
     public class IntermediaryDialogTests
     {
@@ -58,21 +60,21 @@ namespace Start.Tests
         }
 
         // The user's side of the modal dialogs: each new one is answered once, from the message loop, by the
-        // first answer that takes it (true); any other is noted and closed, and after 30 s every one.
+        // first answer that takes it (true); any other is noted and closed, and once the program hangs (GiveUp) every one.
         private static Timer Answer(List<string> unexpected, params Func<Form, bool>[] answers)
         {
             var answered = new HashSet<Form>();
-            var giveUp = DateTime.Now.AddSeconds(30);
+            var giveUp = new GiveUp();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null || (answered.Contains(dialog) && DateTime.Now < giveUp))
+                if (dialog == null || (answered.Contains(dialog) && !giveUp.Due))
                     return;
                 answered.Add(dialog);
                 dialog.BeginInvoke((Action)(() =>
                 {
-                    if (DateTime.Now > giveUp || !answers.Any(answer => answer(dialog)))
+                    if (giveUp.Due || !answers.Any(answer => answer(dialog)))
                     {
                         unexpected.Add(dialog.GetType().Name + ": " + dialog.Text + " " + string.Join(" / ", All(dialog).Select(c => c.Text).Where(t => t != "")));
                         dialog.Close();
@@ -160,35 +162,53 @@ namespace Start.Tests
         }
 
         [Fact]
-        public void AnIntermediaryWithASalesManagerMadeInItsDialogSaves()
+        public void AnIntermediaryWithASalesManagerAndASubmitterMadeInTheirDialogsSaves()
         {
             using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
                 Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
-                StartTests.Ribbon(container, "bbiNewIntermediary").PerformClick();
-                var tab = container.Resolve<IApplicationController>().TabController.FindPresenter<EvvaRex.SalesGear.Presentation.Intermediary.IntermediaryPresenter>();
-                var intermediary = (Intermediary)((ISubjectPresenter)tab).Subject;
-                StartTests.Fill(container, intermediary, "6001", "Iipumbu");
-                var view = (Control)tab.View;
-                // A channel that requires the sales manager and the submitter.
-                Type(view, "cbeChannel", Channels.PFA);
-                ShowTab(view, "Sales / Submission Office");
-                Type(view, "cbeRegion", Regions.Items.First(region => region.Channel == Channels.PFA));
-                Type(view, "teSubmitterBranchName", "Windhoek");
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                Intermediary intermediary = null;
+                Control view = null;
+                string salesManager = null;
 
-                var unexpected = new List<string>();
-                using (Answer(unexpected, d => PersonDialog(d, "Shilongo", "7002")))
-                    Press(Find<ButtonEdit>(view, "beSubmitter"), ButtonPredefines.Ellipsis);
-                using (Answer(unexpected, d => PersonDialog(d, "Amukoto", "7001")))
-                    Press(Find<ButtonEdit>(view, "beSalesManager"), ButtonPredefines.Ellipsis);
-                Assert.Contains("Amukoto", Find<ButtonEdit>(view, "beSalesManager").Text);
-                using (Answer(unexpected))
-                    StartTests.Ribbon(container, "bbiSave").PerformClick();
+                // In the shown main window, as the user makes them.
+                using (var user = new MainWindowTests.User(main))
+                {
+                    user
+                        .Step("New Intermediary", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewIntermediary").PerformClick())
+                        .Step("the PFA channel", () => StartTests.ActiveTab(container) is IntermediaryPresenter, () =>
+                        {
+                            var tab = StartTests.ActiveTab(container);
+                            intermediary = (Intermediary)((ISubjectPresenter)tab).Subject;
+                            view = (Control)tab.View;
+                            StartTests.Fill(container, intermediary, "6001", "Iipumbu");
+                            // A channel that requires the sales manager and the submitter.
+                            Type(view, "cbeChannel", Channels.PFA);
+                            ShowTab(view, "Sales / Submission Office");
+                            Type(view, "cbeRegion", Regions.Items.First(region => region.Channel == Channels.PFA));
+                            Type(view, "teSubmitterBranchName", "Windhoek");
+                            Press(Find<ButtonEdit>(view, "beSubmitter"), ButtonPredefines.Ellipsis);
+                        })
+                        .Step("the submitter", () => MainWindowTests.Dialog<Form>() != main, () => PersonDialog(MainWindowTests.Dialog<Form>(), "Shilongo", "7002"))
+                        .Step("Sales Manager", () => MainWindowTests.Dialog<Form>() == main, () => Press(Find<ButtonEdit>(view, "beSalesManager"), ButtonPredefines.Ellipsis))
+                        .Step("the sales manager", () => MainWindowTests.Dialog<Form>() != main, () => PersonDialog(MainWindowTests.Dialog<Form>(), "Amukoto", "7001"))
+                        .Step("Save", () => MainWindowTests.Dialog<Form>() == main, () =>
+                        {
+                            salesManager = Find<ButtonEdit>(view, "beSalesManager").Text;
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        .Step("Close", () => !intermediary.IsTransient(), () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("Exit", () => !(StartTests.ActiveTab(container) is IntermediaryPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
 
-                Assert.Empty(unexpected);
-                Assert.False(intermediary.IsTransient());
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Contains("Amukoto", salesManager);
                 Assert.Equal("Amukoto", intermediary.SalesOffice.SalesManager.Surname);
+                Assert.Equal("Shilongo", intermediary.SalesOffice.Submitter.Surname);
             }
         }
     }

@@ -17,6 +17,7 @@ using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Intermediary;
+using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Presentation.Work;
 using EvvaRex.SalesGear.Windows.Main;
 using EvvaRex.SalesGear.Windows.Party;
@@ -30,14 +31,15 @@ namespace Start.Tests
 {
     /// <summary>
     /// The main window as the start shows it (Application.Run of the main form, behind the expiry check), driven from
-    /// a timer inside its message loop as a user drives it: the new-work wizard, a tab in view, and Exit.
+    /// a timer inside its message loop as a user drives it: the new-work wizard, a tab in view, a client refused and
+    /// saved, and Exit.
     /// </summary>
     public class MainWindowTests
     {
         /// <summary>
-        /// The user's steps, one at a time: each waits (30 s at most) until the window shows what it needs, then acts
-        /// after the tick returns, as a user's click comes from the message loop. A step that waits in vain or throws
-        /// ends the run with what was open on the screen.
+        /// The user's steps, one at a time: each waits until the window shows what it needs, then acts after the tick
+        /// returns, as a user's click comes from the message loop. A step that waits in vain (GiveUp) or throws ends the
+        /// run with what was open on the screen.
         /// </summary>
         internal sealed class User : IDisposable
         {
@@ -46,7 +48,7 @@ namespace Start.Tests
             private readonly List<Tuple<string, Func<bool>, Action>> _steps = new List<Tuple<string, Func<bool>, Action>>();
             private int _step;
             private bool _busy;
-            private DateTime _giveUp;
+            private GiveUp _giveUp;
 
             public User(Form main)
             {
@@ -67,7 +69,7 @@ namespace Start.Tests
 
             public void Run()
             {
-                _giveUp = DateTime.Now.AddSeconds(30);
+                _giveUp = new GiveUp();
                 _timer.Start();
                 Application.Run(_main);
             }
@@ -85,7 +87,7 @@ namespace Start.Tests
                 if (_busy) return;
                 if (Done)
                 {
-                    if (DateTime.Now > _giveUp) Fail("the last step: the window stayed open");
+                    if (_giveUp.Due) Fail("the last step: the window stayed open");
                     return;
                 }
                 var step = _steps[_step];
@@ -94,7 +96,7 @@ namespace Start.Tests
                 catch (Exception ex) { Fail(step.Item1 + ": " + ex); return; }
                 if (!ready)
                 {
-                    if (DateTime.Now > _giveUp) Fail(step.Item1 + ": not reached");
+                    if (_giveUp.Due) Fail(step.Item1 + ": not reached");
                     return;
                 }
                 _busy = true;
@@ -102,7 +104,7 @@ namespace Start.Tests
                 {
                     _busy = false;
                     _step++;
-                    _giveUp = DateTime.Now.AddSeconds(30);
+                    _giveUp.Step();
                     try { step.Item3(); }
                     catch (Exception ex) { Fail(step.Item1 + ": " + ex); }
                 }));
@@ -128,7 +130,7 @@ namespace Start.Tests
             }
         }
 
-        private static T Dialog<T>() where T : Form
+        internal static T Dialog<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
         }
@@ -338,6 +340,69 @@ namespace Start.Tests
             }
         }
     
+        [Fact]
+        public void ANewClientRefusedListsItsReasonsInTheMessagesPanelAndSavesWithTheClassOfTheOccupationPicked()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
+                Person client = null;
+                var shown = new List<string>();
+                OccupationClass? picked = null;
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewPerson").PerformClick())
+                        // Only the first names typed: Save is offered once the client is changed.
+                        .Step("Save", () => StartTests.ActiveTab(container) is PersonPresenter, () =>
+                        {
+                            client = (Person)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject;
+                            var firstNames = StartTests.All((Control)StartTests.ActiveTab(container).View).OfType<DevExpress.XtraEditors.TextEdit>().Single(c => c.Name == "teFirstNames");
+                            firstNames.EditValue = "Selma";
+                            firstNames.DataBindings[0].WriteValue();
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        // The refusal, and the reasons in the Messages panel under it.
+                        .Step("refused", () => Dialog<Form>() != main, () =>
+                        {
+                            shown.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            shown.AddRange(messages.Items.Cast<ListViewItem>().Where(i => messages.Visible).Select(i => i.SubItems[1].Text));
+                            Press(Dialog<Form>(), "OK");
+                        })
+                        .Step("the client", () => Dialog<Form>() == main, () =>
+                        {
+                            client.Title = Titles.Mrs;
+                            client.Surname = "Haufiku";
+                            client.DateOfBirth = new DateTime(1982, 3, 14);
+                            client.Gender = Genders.Female;
+                            client.Education = EducationStatuses.Grade12;
+                            client.MonthlyIncome = 0;
+                            // The occupation picked in its box, then its working hours allocated.
+                            var occupation = StartTests.All((Control)StartTests.ActiveTab(container).View).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(c => c.Name == "leOccupation");
+                            occupation.EditValue = OccupationInfos.Unemployed;
+                            client.DailyActivities.SetAnswer(client.DailyActivities.Info.Questions[0], 100);
+                            picked = client.OccupationClass;
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        .Step("Close", () => Dialog<Form>() == main && !client.IsTransient(), () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("Exit", () => !(StartTests.ActiveTab(container) is PersonPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal("Entity not valid.", shown[0]);
+                Assert.Contains("Surname is required.", shown);
+                Assert.Equal(OccupationInfos.Unemployed, client.Occupation);
+                Assert.NotNull(picked);
+                Assert.Equal(picked, client.OccupationClass);
+            }
+        }
+
         [Fact]
         public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
         {

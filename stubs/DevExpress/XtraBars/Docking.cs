@@ -75,6 +75,8 @@ namespace DevExpress.XtraBars.Docking
         public bool FloatVertical { get; set; }
         public Guid ID { get; set; }
         public Size OriginalSize { get; set; }
+        /// <summary>The container of the panel's controls, as the designer adds it.</summary>
+        public ControlContainer ControlContainer { get { foreach (Control control in Controls) if (control is ControlContainer) return (ControlContainer)control; return null; } }
 
         protected override void OnPaint(PaintEventArgs e)
         {
