@@ -30,7 +30,7 @@ namespace EvvaRex.SalesGear.Windows.Shared
 
         /// <summary>
         /// The Messages panel of the window the view is made for (the main window's, or a dialog's registered just
-        /// before its message presenter runs), which shows the view.
+        /// before its message presenter runs), which shows the view; a closed dialog's panel holds no container.
         /// </summary>
         [Dependency("Sites.Messages")]
         public DockPanel MessagesPanel
@@ -38,7 +38,8 @@ namespace EvvaRex.SalesGear.Windows.Shared
             set
             {
                 Dock = DockStyle.Fill;
-                value.ControlContainer.Controls.Add(this);
+                if (value.ControlContainer != null)
+                    value.ControlContainer.Controls.Add(this);
             }
         }
 
