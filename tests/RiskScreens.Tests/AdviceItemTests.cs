@@ -184,6 +184,10 @@ namespace RiskScreens.Tests
                     foreach (var name in new[] { "Venter, Mrs A", "Venter, Mr B" })
                         rows.SetRowCellValue(Rows<SparseEntry<Participant, PartyCore>>(rows).FindIndex(row => row.Description == name), "Selected", true);
                 }
+                // The owners' shares typed in the buy-and-sell need's grid: each a field of the row's participant.
+                var shares = Grid(Tab<ParticipantView>(buySellPage, "Participants"), "grdParticipants");
+                shares.SetRowCellValue(Rows<SparseEntry<Participant, PartyCore>>(shares).FindIndex(row => row.Description == "Venter, Mrs A"), "PercentageShare", 60m);
+                shares.SetRowCellValue(Rows<SparseEntry<Participant, PartyCore>>(shares).FindIndex(row => row.Description == "Venter, Mr B"), "PercentageShare", 40m);
                 var valuation = Tab<BuySellValuationView>(buySellPage, "Business Valuation");
                 var included = Find<CheckEdit>(valuation, "ceIncluded");
                 included.Checked = true;
@@ -227,7 +231,7 @@ namespace RiskScreens.Tests
                 Assert.Equal("Venter Holdings", again.Roles.Single().Party.FullName);
                 Assert.Equal(new[] { "Key Person", "Buy and Sell", "Business Contingency" }, again.Needs.Select(n => n.Info.Description));
                 var buySellAgain = again.Needs.OfType<BuySellNeed>().Single();
-                Assert.Equal(new[] { "Anna", "Ben" }, buySellAgain.Participants.Select(p => ((Person)p.Party).FirstNames).OrderBy(n => n));
+                Assert.Equal(new[] { "Anna 60", "Ben 40" }, buySellAgain.Participants.Select(p => ((Person)p.Party).FirstNames + " " + p.PercentageShare.ToString("0")).OrderBy(n => n));
                 Assert.Equal(2500000m, again.Roles.Single().Party.Valuation.OwnValuation);
                 var loan = again.Needs.OfType<BusinessContingencyNeed>().Single().Loans.Single();
                 Assert.Equal(1000000m, loan.Amount);
