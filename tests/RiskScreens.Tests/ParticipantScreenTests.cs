@@ -32,7 +32,7 @@ namespace RiskScreens.Tests
     /// <summary>
     /// A key-person need of a work item's risk advice (the business being its advice client), with two business owners
     /// and one owner's child as the work item's parties, shown in the risk advice screens through their presenters as the
-    /// program (026) wires them. The advice reference data has no mapping yet: the need info is filled here.
+    /// program (026) wires them. The need info is filled here.
     /// </summary>
     public sealed class ParticipantScreenTests : IDisposable
     {

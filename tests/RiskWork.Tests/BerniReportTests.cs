@@ -18,7 +18,7 @@ namespace RiskWork.Tests
 {
     /// <summary>
     /// 051: the business-risk report of a work item whose risk advice is for a business, with a key-person need on
-    /// its two owners or a business-overheads need. The need's reference data has no mapping in the build yet, so its info is filled here.
+    /// its two owners or a business-overheads need. Its need info is filled here.
     /// </summary>
     public sealed class BerniReportTests : IDisposable
     {
