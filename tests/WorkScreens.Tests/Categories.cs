@@ -87,14 +87,15 @@ namespace WorkScreens.Tests
                 foreach (var payment in product.Agreements)
                     Assert.Equal(Names("AgreementContainerPresenter,InvestmentAgreementPresenter," + paymentPanes), Panes(app, payment));
 
-                // Job 16: the gallery offers the brand's other product, and choosing it adds it.
+                // Job 16: the gallery offers the brand's other product, and choosing it adds it (to the contract that offers it).
                 // The editor's view keeps the gallery of the first main window the process made (a static field).
                 var gallery = (GalleryEvents)typeof(EditorView).GetField("_productsGallery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 gallery.RefreshGallery();
                 var offered = gallery.Gallery.Groups.Cast<DevExpress.XtraBars.Ribbon.GalleryItemGroup>().SelectMany(g => g.Items.Cast<DevExpress.XtraBars.Ribbon.GalleryItem>()).Single();
                 gallery.ItemClicked(offered.Tag);
-                Assert.Equal(2, contract.Products.Count);
-                Assert.Same(offered.Tag, contract.Products[1].Info);
+                var products = item.Contracts.SelectMany(c => c.Products).ToList();
+                Assert.Equal(2, products.Count);
+                Assert.Same(offered.Tag, products[1].Info);
             }
         }
 
