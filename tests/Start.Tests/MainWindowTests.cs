@@ -546,7 +546,7 @@ namespace Start.Tests
                     "The Lump sum must be at least R10,000.00.", "Multi-asset funds", "Balanced", "Namibia Balanced Fund", "Money market funds",
                     "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Monthly", "From one or more funds",
                     "Proportionate disinvestment across all funds", "Arrear", "Exported to the Finalisor." }, summary);
-                var lumpSum = quote.Contracts.Single().Products[0].Agreements[0];
+                var lumpSum = quote.Contracts[0].Products[0].Agreements[0];
                 Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
                 // The quote the Finalisor keeps: its client, products, funds and commission.
                 var saved = ((System.Collections.Generic.IDictionary<Guid, F4QuoteServer.QuoteData>)typeof(F4QuoteServer.QuoteServerClass)

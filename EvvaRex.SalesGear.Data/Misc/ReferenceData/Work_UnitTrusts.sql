@@ -111,6 +111,7 @@ INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (201, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (201, 1);
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (202, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trust Preservation', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trust Preservation', DomainNameAfrikaans = 'Effektetrust-bewaring' WHERE Id = 202;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (202, 202);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (202, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (202, 1);
