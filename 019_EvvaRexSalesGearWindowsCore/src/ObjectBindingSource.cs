@@ -17,6 +17,7 @@ namespace EvvaRex.SalesGear.Windows.Core
 		/// </summary>
 		public ObjectBindingSource()
 		{
+			CurrencyManager.Bindings.CollectionChanged += BindingAdded;
 		}
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ObjectBindingSource"/> class.
@@ -24,6 +25,15 @@ namespace EvvaRex.SalesGear.Windows.Core
 		/// <param name="container">The container.</param>
 		public ObjectBindingSource(IContainer container) : base(container)
 		{
+			CurrencyManager.Bindings.CollectionChanged += BindingAdded;
+		}
+
+		// Mono's Binding drops the formattingEnabled it is made with (true for every binding here), so a value
+		// that can't convert (a radio box's unchecked value) throws, where .NET leaves the source as it is.
+		private static void BindingAdded(object sender, CollectionChangeEventArgs e)
+		{
+			if (e.Action == CollectionChangeAction.Add)
+				((Binding)e.Element).FormattingEnabled = true;
 		}
 		public new object DataSource
 		{

@@ -660,6 +660,93 @@ namespace Start.Tests
         }
 
         [Fact]
+        public void ACompanysValuationAndOverheadsSaveAndReopenWithTheirFigures()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                Func<string, Control> shown = name => StartTests.All(main).FirstOrDefault(c => c.Name == name && c.Visible);
+                // Typed into the box and left; a tick box clicked; a tab's header clicked.
+                Action<string, object> type = (name, value) =>
+                {
+                    var box = (DevExpress.XtraEditors.BaseEdit)shown(name);
+                    box.EditValue = value;
+                    box.DataBindings[0].WriteValue();
+                };
+                Action<string> tick = name => Raise(StartTests.All(shown(name)).OfType<CheckBox>().Single(), "OnClick", EventArgs.Empty);
+                Func<string, bool> tabbed = caption => StartTests.ActiveTab(container) is InstitutionPresenter && Tab(main, caption) != null;
+                Action<string> tab = caption => Tab(main, caption).Item1.SelectedTabPage = Tab(main, caption).Item2;
+                // The company opened from My Clients, as the user clicks its row.
+                Action open = () =>
+                {
+                    var list = StartTests.All((Control)container.Resolve<PartyListPresenter>().View).OfType<GridControl>().Single();
+                    var rows = (GridView)list.MainView;
+                    rows.FocusedRowHandle = Enumerable.Range(0, rows.DataRowCount).Single(i => rows.GetRow(i) is Institution);
+                    Raise(StartTests.All(list).OfType<DataGridView>().Single(), "OnClick", EventArgs.Empty);
+                };
+                Func<bool> idle = () => Dialog<Form>() == main;
+                // The earnings yield section opened, as the user opens it.
+                Action earnings = () => StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().Where(l => l.Visible)
+                    .SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Single(g => g.Text == "Earnings Yield Valuation").Expanded = true;
+                var figures = new List<object>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiInstitution").PerformClick())
+                        .Step("Save", () => StartTests.ActiveTab(container) is InstitutionPresenter && shown("teLegalName") != null, () =>
+                        {
+                            type("teLegalName", "Haufiku Holdings");
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        .Step("Close", () => idle() && !((Institution)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject).IsTransient(),
+                            () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("open", () => idle() && !(StartTests.ActiveTab(container) is InstitutionPresenter), open)
+                        .Step("the valuation", () => tabbed("Business Valuation"), () => tab("Business Valuation"))
+                        .Step("its figures", () => shown("chkEarningsYield") != null, () =>
+                        {
+                            tick("ceIncluded");
+                            tick("chkEarningsYield");
+                            type("txtValuationYear", 2025);
+                            earnings();
+                            type("edtAntAnnualEarnings", 150000m);
+                        })
+                        .Step("the overheads", () => tabbed("Business Overheads"), () => tab("Business Overheads"))
+                        .Step("their figures", () => shown("exOverheads") != null, () =>
+                        {
+                            tick("ceIncluded");
+                            type("edtValuationYear", 2025);
+                            var overheads = (GridView)((GridControl)shown("exOverheads")).MainView;
+                            overheads.SetRowCellValue(0, "Amount", 1200m);
+                            overheads.SetRowCellValue(1, "Amount", 800m);
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        .Step("Close", () => idle() && !StartTests.Ribbon(container, "bbiSave").Enabled, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("reopen", () => idle() && !(StartTests.ActiveTab(container) is InstitutionPresenter), open)
+                        .Step("the valuation again", () => tabbed("Business Valuation"), () => tab("Business Valuation"))
+                        .Step("its section", () => shown("chkEarningsYield") != null, earnings)
+                        .Step("its figures again", () => shown("edtAntAnnualEarnings") != null, () => figures.AddRange(new object[] {
+                            ((DevExpress.XtraEditors.CheckEdit)shown("chkEarningsYield")).Checked, ((DevExpress.XtraEditors.BaseEdit)shown("txtValuationYear")).EditValue,
+                            ((DevExpress.XtraEditors.BaseEdit)shown("edtAntAnnualEarnings")).EditValue }))
+                        .Step("the overheads again", () => tabbed("Business Overheads"), () => tab("Business Overheads"))
+                        .Step("Exit", () => shown("exOverheads") != null, () =>
+                        {
+                            var overheads = (GridView)((GridControl)shown("exOverheads")).MainView;
+                            figures.AddRange(new[] { ((OverheadItem)overheads.GetRow(0)).Amount, ((OverheadItem)overheads.GetRow(1)).Amount, ((DevExpress.XtraEditors.BaseEdit)shown("edtValuationYear")).EditValue });
+                            StartTests.Ribbon(container, "bbiExit").PerformClick();
+                        });
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new object[] { true, 2025, 150000m, 1200m, 800m, 2025 }, figures);
+            }
+        }
+
+        [Fact]
         public void ExitAnsweringNoToSavingANewIntermediaryEndsTheProgram()
         {
             using (var program = new ProgramContainer(14396))

@@ -117,6 +117,13 @@ namespace DevExpress.XtraGrid
         }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Grid.Focus(); }
+
+        /// <summary>A disposed grid lets go of its rows: its view no longer follows the list.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _mainView != null) _mainView.Detach();
+            base.Dispose(disposing);
+        }
     }
 }
 
