@@ -13,7 +13,8 @@
  *                the managed part of the stand-in (Risk/WorkItemBuilder.cs: see managed_new): it offers the
  *                items its data file lists for the category, and Create asks the host's work service
  *                (IFrontOfficeHost.WorkService.New) for a new quotation holding those chosen
- *   LoadWork     keeps the work item as the current one; false before a login or for none
+ *   LoadWork     keeps the work item as the current one and shows a quote the builder made again
+ *                (Risk/WorkItemBuilder.cs); false before a login or for none
  *   UseDriver    keeps the driver, its parameter and the work item; true for a work item
  *   Idle, Close  count the idle calls; closing is always allowed
  *   CreateRiskContract  after a login, a risk contract (IRiskContract, 043) from the managed part of the
@@ -181,6 +182,8 @@ static HRESULT fo_login(void *self, IFACE intermediary, int16_t user_mode, int16
     return S_OK;
 }
 
+static HRESULT work_load(Plugin *plugin, IFACE work);
+
 static HRESULT fo_load_work(void *self, IFACE work, VARIANT_BOOL *result)
 {
     Plugin *p = PLUGIN(self, 2);
@@ -189,7 +192,7 @@ static HRESULT fo_load_work(void *self, IFACE work, VARIANT_BOOL *result)
         return S_OK;
     }
     keep(&p->work, work);
-    *result = VTRUE;
+    *result = work_load(p, work) == S_OK ? VTRUE : VFALSE;
     return S_OK;
 }
 
@@ -236,7 +239,7 @@ typedef void *(*mono_class)(void *, const char *, const char *);
 typedef void *(*mono_method)(void *, const char *, int);
 typedef void *(*mono_invoke)(void *, void *, void **, void **);
 
-static HRESULT managed_new(Plugin *plugin, const char *class_name, void **args, int count, IFACE *result)
+static HRESULT managed_new(Plugin *plugin, const char *class_name, const char *method_name, void **args, int count, IFACE *result)
 {
     static const char assembly_name[] = "FrontOfficeLibrary.Risk.dll";
     mono_get domain_get = (mono_get)dlsym(RTLD_DEFAULT, "mono_domain_get");
@@ -262,7 +265,7 @@ static HRESULT managed_new(Plugin *plugin, const char *class_name, void **args, 
     assembly = assembly_open(domain_get(), path);
     free(path);
     if (assembly) klass = class_from_name(assembly_image(assembly), "FrontOfficeLibrary", class_name);
-    if (klass) method = method_from_name(klass, "New", count);
+    if (klass) method = method_from_name(klass, method_name, count);
     if (method) boxed = runtime_invoke(method, NULL, args, &exception);
     if (boxed == NULL || exception != NULL)
         return E_FAIL;
@@ -276,14 +279,22 @@ static HRESULT builder_new(Plugin *plugin, IFACE category, int template, IFACE *
 {
     void *args[3] = { &plugin->host, &category, &plugin->intermediary };
     (void)template;
-    return managed_new(plugin, "WorkItemBuilder", args, 3, result);
+    return managed_new(plugin, "WorkItemBuilder", "New", args, 3, result);
+}
+
+/* A saved quote the engine built is shown again (WorkItemBuilder.Load). */
+static HRESULT work_load(Plugin *plugin, IFACE work)
+{
+    IFACE shown;
+    void *args[2] = { &plugin->host, &work };
+    return managed_new(plugin, "WorkItemBuilder", "Load", args, 2, &shown);
 }
 
 static HRESULT contract_new(Plugin *plugin, int sa, IFACE *result)
 {
     int32_t sa_flag = sa;
     void *args[2] = { &plugin->host, &sa_flag };
-    return managed_new(plugin, "RiskContract", args, 2, result);
+    return managed_new(plugin, "RiskContract", "New", args, 2, result);
 }
 
 /* ---- the plugin descriptor, the module controller and the module ---- */

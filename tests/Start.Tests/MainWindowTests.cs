@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraWizard;
@@ -376,8 +377,10 @@ namespace Start.Tests
             }
         }
 
-        // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and a client make a Greenlight quote whose editor
-        // opens on the engine's contract and product panes, and whose report list offers the engine's report.
+        // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and two clients make a Greenlight quote whose editor
+        // opens on the engine's contract and product panes; the life covered ticked, the cover typed and calculated, it is
+        // completed (the engine saves it), reopened from My Work, and its report list there offers the engine's report,
+        // which names the life covered.
         [Fact]
         public void NewGreenlightQuoteOpensOnTheEnginesContractAndProduct()
         {
@@ -385,6 +388,7 @@ namespace Start.Tests
             {
                 var container = program.Container;
                 var client = NewClient(container, "Maria", "Shikongo");
+                var spouse = NewClient(container, "Selma", "Haufiku");
                 var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
                 adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
                 // A South African broker's commission option is his own choice (Intermediary's state for it).
@@ -397,6 +401,7 @@ namespace Start.Tests
                 CreateNewWorkView wizard = null;
                 Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
                 Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
+                Control product = null;
                 var shown = new List<string>();
 
                 using (var user = new User(main))
@@ -418,10 +423,11 @@ namespace Start.Tests
                             Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
                             Press(wizard, "Next >");
                         })
-                        .Step("the client", () => shows("wpSelectParties")
+                        .Step("two clients", () => shows("wpSelectParties")
                             && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
                         {
-                            DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == client.Id);
+                            foreach (var person in new[] { client, spouse })
+                                DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
                             Press(wizard, "Next >");
                         })
                         .Step("Finish", () => shows("wpSummary"), () => Press(wizard, "Finish"))
@@ -434,18 +440,52 @@ namespace Start.Tests
                         .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
                         {
                             shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            // The engine's editor session: its reports are the engine's (a risk advice offers the Greenlight report).
+                            // The engine's editor session: its reports are the engine's.
                             Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
-                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                            // The life covered ticked, the cover typed, Calculate.
+                            product = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Single(v => v.Visible);
+                            var lives = (GridView)Field<GridControl>(product, "gridControl1").MainView;
+                            lives.SetRowCellValue(Enumerable.Range(0, lives.DataRowCount).Single(i => ((EvvaRex.SalesGear.Core.Sparse.SparseEntry<EvvaRex.SalesGear.Domain.Work.Roles.Role, PartyCore>)lives.GetRow(i)).Description == client.FullName),
+                                Field<DevExpress.XtraGrid.Columns.GridColumn>(product, "gcSelect"), true);
+                            var cover = Field<DevExpress.XtraEditors.TextEdit>(product, "edtCoverRequired");
+                            cover.EditValue = 1000000m;
+                            cover.DataBindings[0].WriteValue();
+                            var increases = combo("cbScheduledAnnualCoverIncrease");
+                            increases.SelectedItem = increases.Properties.Items.Cast<object>().Single(i => i.ToString() == "Level");
+                            Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").PerformClick();
                         })
-                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"))
+                        // Complete: the engine saves its quote (with its report) as its editor closes.
+                        .Step("Complete", () => Dialog<Form>() == main && !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
+                            () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
+                        // My Work lists it; a double-click hands it to the engine, which shows it again.
+                        .Step("My Work", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
+                            && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
+                            DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem))
+                        .Step("reopened", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
+                        {
+                            shown.Add(StartTests.ActiveTab(container).Text);
+                            StartTests.Ribbon(container, "bbiComplete").PerformClick();
+                        })
+                        // Its report list in My Work: the engine's report, naming the life covered.
+                        .Step("Reports", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "bbiReports").Enabled,
+                            () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        // (Its preview can't open here: 037 HtmlPreviewPresenter takes the entry assembly's folder, and xunit's
+                        // domain has no entry assembly.)
+                        .Step("its report", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            var report = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().Items.Cast<EvvaRex.SalesGear.Core.IReport>().Single();
+                            shown.Add(report.Description);
+                            shown.Add(XElement.Parse(report.Data).Descendants("td").First(td => td.Value.Contains("Shikongo")).Value);
+                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnClose").PerformClick();
+                        })
                         .Step("Exit", () => Dialog<Form>() == main && !(StartTests.ActiveTab(container) is EditorPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months" }, shown);
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months",
+                    "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
             }
         }
     

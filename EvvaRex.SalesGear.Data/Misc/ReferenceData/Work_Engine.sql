@@ -6,8 +6,8 @@
 -- engine its driver (IInteropDriver.UseDriver). Each names a brand of its key (Health Solutions one for both); the
 -- engine's products are its own. A new Greenlight contract takes the ESK stop-order company (052
 -- GreenlightContract.Defaults). The Greenlight brands' contract is the code's Greenlight contract (052) with the risk
--- products the engine offers (its life and disability cover, each paid by a risk premium), and its report list offers
--- the engine's HTML report (a TypeName of ".xsl": 043 ReportInfo.GeneratorType, 002 HtmlReportGenerator).
+-- products the engine offers (its life and disability cover, each paid by a risk premium); no contract report: 002
+-- HtmlReportGenerator (a TypeName of ".xsl") reads the work item's advice, and the engine saves its own report with its quote.
 -- Deleted first, as every reference script runs on each upgrade.
 
 DELETE FROM CategoryInfo WHERE Id IN ('GLT_SA', 'GLT_NAM', 'PKG_SA', 'PKG_NAM', 'IAT_SA', 'IF_SA', 'HEALTH_SA', 'HEALTH_COMP_SA');
@@ -72,6 +72,3 @@ INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (802, 801
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (802, 802);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (801, 101);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (802, 101);
-INSERT INTO ReportInfo (Id, Name, TypeName) VALUES (801, 'Risk quote', 'RiskQuote.xsl');
-INSERT INTO ContractInfoReport (ContractInfoId, ReportInfoId) VALUES (801, 801);
-INSERT INTO ContractInfoReport (ContractInfoId, ReportInfoId) VALUES (802, 801);

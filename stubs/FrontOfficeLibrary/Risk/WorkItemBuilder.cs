@@ -5,7 +5,8 @@
 // user chose: the host's work service makes it for the intermediary logged in, and the engine's XML (the quotation's Xml) records the chosen items
 // and the scenario. An item that is a Greenlight risk product goes into the category's Greenlight contract (the
 // program's own contract, 052 GreenlightContract, over this stand-in's RiskContract), and the program's editor shows
-// that quote.
+// that quote; the engine saves it, with its report, as it is built and as its editor closes, and shows it again when
+// the host loads it (Load).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,6 +22,7 @@ using EvvaRex.SalesGear.Interop.Core;
 using EvvaRex.SalesGear.Interop.Intermediary;
 using EvvaRex.SalesGear.Interop.Main;
 using EvvaRex.SalesGear.Interop.Party;
+using EvvaRex.SalesGear.Interop.Risk;
 using EvvaRex.SalesGear.Interop.Work;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Presentation.Work;
@@ -123,21 +125,56 @@ namespace FrontOfficeLibrary
                 var brand = ReferenceObjectHelper.IocContainer.Resolve<IRepository<BrandInfo, int>>().GetById(CategoryInfos.Items[_category.Id].InfoId);
                 foreach (var item in products)
                     workItem.AddProduct(brand, brand.GetProductInfo(ProductCodes.Items[item.ProductCode]));
-                // The engine shows the quote it built (the program opens no interop item itself: 024
+                // The engine saves the quote it built (the host's work service keeps it among the open items until its
+                // editor closes) and shows it (the program opens no interop item itself: 024
                 // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it in an integrated
                 // session, as the host's ShowEditor (022 Presenters) opens it: parties and reports are the engine's.
-                SynchronizationContext.Current.Post(state => Show(workItem), null);
+                SynchronizationContext.Current.Post(state =>
+                {
+                    _host.WorkService.Save(work);
+                    Show(_host, work, workItem);
+                }, null);
             }
             return work;
         }
 
-        private static void Show(WorkItem workItem)
+        /// <summary>
+        /// Called by the native plugin's LoadWork through Mono's embedding API: a saved quote the engine built
+        /// (one holding a Greenlight contract) is shown again as the engine shows the quote it builds.
+        /// </summary>
+        public static IntPtr Load(IntPtr host, IntPtr work)
+        {
+            var interop = (IWorkItemInterop)Marshal.GetObjectForIUnknown(work);
+            var workItem = interop.Class as WorkItem;
+            if (workItem != null && workItem.Contracts.OfType<GreenlightContract>().Any())
+                SynchronizationContext.Current.Post(state => Show((IFrontOfficeHost)Marshal.GetObjectForIUnknown(host), interop, workItem), null);
+            return work;
+        }
+
+        /// <summary>
+        /// Once its editor closes, the engine saves the quote through the host's work service.
+        /// </summary>
+        private static void Show(IFrontOfficeHost host, IWorkItemInterop work, WorkItem workItem)
         {
             var editorController = ReferenceObjectHelper.IocContainer.Resolve<EditorController>();
             editorController.WorkItem = workItem;
             var editorPresenter = ReferenceObjectHelper.IocContainer.Resolve<IApplicationController>().RunInTab<EditorPresenter, IEditorController>(editorController);
             editorPresenter.IntegratedSession = true;
+            editorPresenter.Disposed += (sender, e) => Save(host, work, workItem);
             editorPresenter.Activate();
+        }
+
+        /// <summary>
+        /// The quote is saved with the engine's report of each Greenlight contract (its risk contract's report data), as
+        /// the host keeps an interop item's reports (024 SaveWorkCommand) and My Work lists them.
+        /// </summary>
+        private static void Save(IFrontOfficeHost host, IWorkItemInterop work, WorkItem workItem)
+        {
+            var quotation = ((IQuotationInterop)work).This;
+            quotation.ClearReports();
+            foreach (var contract in workItem.Contracts.OfType<GreenlightContract>())
+                quotation.AddReport("Risk quote", ReportType.Html, contract.Wrapper.GetReportData("RiskQuote.xsl", Languages.ENG.Code));
+            host.WorkService.Save(work);
         }
 
         public void Cancel()
