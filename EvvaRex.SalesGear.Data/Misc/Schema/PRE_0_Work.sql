@@ -748,3 +748,28 @@ CREATE TABLE ProductInfoWithdrawal (
     WithdrawalInfoId int NOT NULL REFERENCES WithdrawalInfo (Id),
     PRIMARY KEY (ProductInfoId, WithdrawalInfoId)
 );
+
+CREATE TABLE Withdrawal (
+    Id uniqueidentifier NOT NULL PRIMARY KEY,
+    WithdrawalType nvarchar(255) NOT NULL,
+    InfoId int NULL REFERENCES WithdrawalInfo (Id),
+    Included bit NULL,
+    StartDate datetime NULL,
+    WithdrawalFrequency int NULL,
+    Amount decimal(19,5) NULL,
+    Percentage decimal(19,5) NULL,
+    Mode nvarchar(255) NULL,
+    AllocationType nvarchar(255) NULL,
+    UseCMA bit NULL,
+    FundAllocationType nvarchar(255) NULL,
+    ProductId uniqueidentifier NULL REFERENCES Product (Id)
+);
+
+CREATE TABLE FundWithdrawal (
+    WithdrawalId uniqueidentifier NOT NULL REFERENCES Withdrawal (Id),
+    FundId uniqueidentifier NULL REFERENCES Fund (Id),
+    Included bit NULL,
+    Split decimal(19,5) NULL,
+    Amount decimal(19,5) NULL,
+    MinimumSplit decimal(19,5) NULL
+);
