@@ -451,8 +451,9 @@ namespace Start.Tests
     
         // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
         // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
-        // its minimum is named in the message; the preservation fund's withdrawal pane offers its modes, frequency and
-        // fund allocations; Finalise now leaves the quote in the Finalisor stand-in and closes the editor.
+        // its minimum is named in the message; the preservation fund's withdrawal pane offers its modes, frequencies and
+        // fund allocations and takes a quarterly withdrawal (so in advance) from the funds chosen, which the quote saved
+        // and reopened from My Work shows again; Finalise now leaves the quote in the Finalisor stand-in and closes the editor.
         [Fact]
         public void UnitTrustQuoteTakesFundsAndAWithdrawalAndFinaliseNowClosesTheEditor()
         {
@@ -472,6 +473,15 @@ namespace Start.Tests
                 TreeView tree = null;
                 Func<string, TreeNode> node = text => Nodes(tree.Nodes).First(n => n.Text == text);
                 Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
+                var boxes = new[] { "cbeMode", "cbeFrequency", "cbeFundAllocationType" };
+                // The box's item of that text chosen, and the box left, as its binding writes it.
+                Action<string, string> choose = (name, text) =>
+                {
+                    var box = (DevExpress.XtraEditors.ComboBoxEdit)shown(name);
+                    box.SelectedItem = box.Properties.Items.Cast<object>().Single(i => i.ToString() == text);
+                    box.DataBindings[0].WriteValue();
+                };
+                Func<string, string> chosen = name => Convert.ToString(((DevExpress.XtraEditors.ComboBoxEdit)shown(name)).EditValue);
                 Func<DevExpress.XtraEditors.TextEdit> payment = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Agreements.InvestmentAgreementView>()
                     .Where(v => v.Visible).Select(v => Field<DevExpress.XtraEditors.TextEdit>(v, "tePayment")).SingleOrDefault();
                 WorkItem quote = null;
@@ -525,10 +535,28 @@ namespace Start.Tests
                         .Step("the withdrawal's tab", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
                         .Step("the withdrawal", () => shown("cbeMode") != null, () =>
                         {
-                            foreach (var box in new[] { "cbeMode", "cbeFrequency", "cbeFundAllocationType" })
+                            foreach (var box in boxes)
                                 summary.AddRange(((DevExpress.XtraEditors.ComboBoxEdit)shown(box)).Properties.Items.Cast<object>().Select(i => i.ToString()).OrderBy(i => i));
                             summary.Add(Convert.ToString(((DevExpress.XtraEditors.ComboBoxEdit)shown("cbeMode")).EditValue));
+                            // The mode follows the frequency: a quarterly one is paid in advance.
+                            choose("cbeFrequency", "Quarterly");
+                            choose("cbeFundAllocationType", "From one or more funds");
+                            summary.AddRange(boxes.Select(chosen));
                         })
+                        .Step("Save", () => StartTests.Ribbon(container, "bbiSave").Enabled, () => StartTests.Ribbon(container, "bbiSave").PerformClick())
+                        .Step("saved", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "OK"))
+                        // The quote read again as the program's next start finds it, only what was saved, then the editor closed.
+                        .Step("Close", () => Dialog<Form>() == main, () =>
+                        {
+                            container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<BaseWorkItem, Guid>>().Evict(quote);
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                        })
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
+                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem))
+                        .Step("the reopened quote", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null,
+                            () => ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1")))
+                        .Step("the withdrawal's tab again", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
+                        .Step("the withdrawal again", () => shown("cbeMode") != null, () => summary.AddRange(boxes.Select(chosen)))
                         .Step("Finalise now", () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").Enabled,
                             () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").PerformClick())
                         .Step("exported", () => Dialog<Form>() != main, () =>
@@ -544,8 +572,9 @@ namespace Start.Tests
                 }
                 Assert.Equal(new[] { "Dube, Mrs L", "Unit Trust Investment", "Unit Trust Preservation Pension Fund", "Unit Trusts South Africa []", "Unit Trusts",
                     "The Lump sum must be at least R10,000.00.", "Multi-asset funds", "Balanced", "Namibia Balanced Fund", "Money market funds",
-                    "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Monthly", "From one or more funds",
-                    "Proportionate disinvestment across all funds", "Arrear", "Exported to the Finalisor." }, summary);
+                    "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Half-yearly", "Monthly", "Quarterly", "Yearly",
+                    "From one or more funds", "Proportionate disinvestment across all funds", "Arrear", "Advance", "Quarterly", "From one or more funds",
+                    "Advance", "Quarterly", "From one or more funds", "Exported to the Finalisor." }, summary);
                 var lumpSum = quote.Contracts[0].Products[0].Agreements[0];
                 Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
                 // The quote the Finalisor keeps: its client, products, funds and commission.

@@ -4,8 +4,8 @@
 -- contract's first product as the preservation fund, a RetirementProduct). The editor offers the contract, the
 -- product, and for each payment its funds and unit trust adviser fees. The preservation fund's lump sum is the money
 -- its withdrawal is drawn from (an agreement of type Withdrawal, 043 Withdrawal), and it offers one investment
--- withdrawal, monthly, from 2.5% to 17.5% of it a year, in arrear or in advance, from all its funds in proportion or
--- from the funds chosen, with its own pane.
+-- withdrawal, from 2.5% to 17.5% of it a year, monthly in arrear or quarterly, half-yearly or yearly in advance, from
+-- all its funds in proportion or from the funds chosen, with its own pane.
 -- Each brand has its own lump sum and debit order (the limits, decimals and projection rates
 -- of the Namibian unit trusts in Work.sql), both over Work.sql's two funds and its initial and annual adviser fees,
 -- and the contracting party and life covered roles of Work.sql; the lump sum phases in directly. Products may be
@@ -79,6 +79,9 @@ INSERT INTO AgreementInfoStep (AgreementInfoId, StepInfoId) VALUES (203, 10);
 INSERT INTO WithdrawalInfo (Id, ClassType, Type, Description, DomainNameEnglish, DomainNameAfrikaans, DefaultIncluded, DefaultFrequency, DefaultCMA, MinPerc, MaxPerc, PercentageDecimals, AmountDecimals, FundSplitDecimals, FundAmountDecimals, AllowFundAmountAllocation, FundDefaultIncluded, DefaultWithdrawalDateStrategy, MinWithdrawalDateStrategy, MaxWithdrawalDateStrategy, StateJointLife, StateSafeIncome, StateFundAllocationType, ShowInfoTips, DefaultMode, DefaultAllocationType, DefaultFundAllocationType)
 VALUES (201, 'Investment', 0, 'Withdrawal', 'Withdrawal', 'Onttrekking', 1, 1, 0, 2.5, 17.5, 2, 2, 2, 2, 0, 0, 'Default', 'Default', 'Default', 0, 0, 0, 0, 'Arrear', 'AnnualIncomePercent', 'CompulsoryEquallyAcrossFunds');
 INSERT INTO WithdrawalInfoFrequency (WithdrawalInfoId, Frequency) VALUES (201, 1);
+INSERT INTO WithdrawalInfoFrequency (WithdrawalInfoId, Frequency) VALUES (201, 2);
+INSERT INTO WithdrawalInfoFrequency (WithdrawalInfoId, Frequency) VALUES (201, 3);
+INSERT INTO WithdrawalInfoFrequency (WithdrawalInfoId, Frequency) VALUES (201, 4);
 INSERT INTO WithdrawalInfoMode (WithdrawalInfoId, Mode) VALUES (201, 'Arrear');
 INSERT INTO WithdrawalInfoMode (WithdrawalInfoId, Mode) VALUES (201, 'Advance');
 INSERT INTO WithdrawalInfoFundAllocationType (WithdrawalInfoId, FundAllocationType) VALUES (201, 'CompulsoryEquallyAcrossFunds');
