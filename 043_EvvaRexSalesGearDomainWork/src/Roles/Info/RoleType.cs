@@ -16,7 +16,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles.Info
 		ContractingParty = CP,
 		LifeCovered = LC,
 		MainLife = LC,
-		Life = LC,
+		Life = CP,
 		MainMember = LC,
 		PolicyOwner = CP,
 		ClientRepresentative = CP,
