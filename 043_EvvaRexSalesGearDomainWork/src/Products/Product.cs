@@ -147,9 +147,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
         public virtual DateTime? MinimumAgreementDateOfEntry()
         {
             DateTime? minDateOfEntry = null;
-            // This reads the backing field directly, so unlike the Agreements getter it does not
-            // go through GetValue and relies on _Agreements already being set.
-            foreach (Agreement agreement in _Agreements)
+            foreach (Agreement agreement in Agreements)
             {
                 if (agreement.DateOfEntry.HasValue)
                 {
