@@ -140,9 +140,12 @@ namespace FrontOfficeLibrary
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// No product here asks for an individual rating: the rating is valid once a life is covered.
+        /// </summary>
         public bool GetIsValidIRPRating()
         {
-            throw new NotImplementedException();
+            return _lifeCovered != null;
         }
 
         public int GuaranteedTerm { get; set; }
