@@ -697,5 +697,179 @@ namespace Start.Tests
                 Assert.Equal(new[] { "<New Intermediary>", "Save Changes to '<New Intermediary>'?" }, shown);
             }
         }
+
+        // Jobs 33-35: New -> Business Risk Advice, its owners and the business -> Finish; two needs ticked on the landing page;
+        // the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
+        // Recommend proposes the owners' life cover; saved, and reopened from My Work with what was entered.
+        [Fact]
+        public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
+                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+                Assert.True(program.Main.Login(adviser));
+                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
+                var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
+                {
+                    var owner = NewClient(container, name, "Venter");
+                    owner.DateOfBirth = new DateTime(new[] { 1980, 1975, 2015 }[i], 3, 1);
+                    owner.Occupation = director;
+                    owner.DailyActivities.SetAnswer(owner.DailyActivities.Info.Questions[0], 100);
+                    owner.MonthlyIncome = 40000;
+                    container.Resolve<IPartyService>().SaveChanges(owner);
+                    return owner;
+                }).ToArray();
+                var business = container.Resolve<IPartyService>().New<Institution>();
+                business.LegalName = "Venter Holdings";
+                container.Resolve<IPartyService>().SaveChanges(business);
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                CreateNewWorkView wizard = null;
+                IPresenter editor = null;
+                TreeView tree = null;
+                EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
+                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+                Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main)
+                    .OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
+                Func<DevExpress.XtraGrid.Views.Base.ColumnView, string, int> row = (view, text) => Enumerable.Range(0, view.DataRowCount)
+                    .First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
+                Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
+                Action<string, object> type = (name, value) =>
+                {
+                    var box = (DevExpress.XtraEditors.BaseEdit)shown(name);
+                    box.EditValue = value;
+                    box.DataBindings[0].WriteValue();
+                };
+                var summary = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                        .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                        {
+                            var menu = Field<TreeView>(wizard, "tvMenu");
+                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
+                            Press(wizard, "Next >");
+                        })
+                        .Step("the clients", () => shows("wpSelectParties")
+                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                        {
+                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                            foreach (var owner in owners)
+                                DoubleClickRow(Field<GridControl>(select, "gcPersons"), r => r is Person && ((Person)r).Id == owner.Id);
+                            var pages = Field<DevExpress.XtraTab.XtraTabControl>(select, "tcPartySelect");
+                            pages.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(select, "tpInstitutions");
+                        })
+                        // The business ticked in its list.
+                        .Step("the business", () => ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcInstitutions").MainView).DataRowCount > 0, () =>
+                        {
+                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                            ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
+                            Press(wizard, "Next >");
+                        })
+                        .Step("Finish", () => shows("wpSummary"), () =>
+                        {
+                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
+                            Press(wizard, "Finish");
+                        })
+                        // The landing page: the business is the advice client, and two needs are ticked.
+                        .Step("the needs", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter && grid("grdNeeds") != null, () =>
+                        {
+                            tree = Field<TreeView>(editor.View, "tvExplorer");
+                            advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
+                            var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
+                            description.EditValue = "Venter Holdings";
+                            description.DataBindings[0].WriteValue();
+                            grid("grdRoles").SetRowCellValue(row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
+                            foreach (var need in new[] { "Key Person", "Buy and Sell" })
+                                grid("grdNeeds").SetRowCellValue(row(grid("grdNeeds"), need), "Selected", true);
+                            summary.AddRange(advice.Needs.Select(n => n.Info.Description));
+                            ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
+                        })
+                        // The owners ticked and their shares typed; the child is refused.
+                        .Step("the owners", () => grid("grdParticipants") != null, () =>
+                        {
+                            var participants = grid("grdParticipants");
+                            foreach (var owner in new[] { "Venter, Mrs A", "Venter, Mrs B" })
+                                participants.SetRowCellValue(row(participants, owner), "Selected", true);
+                            participants.SetRowCellValue(row(participants, "Venter, Mrs A"), "PercentageShare", 60m);
+                            participants.SetRowCellValue(row(participants, "Venter, Mrs B"), "PercentageShare", 40m);
+                            participants.SetRowCellValue(row(participants, "Venter, Mrs C"), "Selected", true);
+                        })
+                        .Step("refused", () => Dialog<Form>() != main, () =>
+                        {
+                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            Press(Dialog<Form>(), "OK");
+                        })
+                        .Step("the valuation's tab", () => Dialog<Form>() == main && Tab(main, "Business Valuation") != null,
+                            () => Tab(main, "Business Valuation").Item1.SelectedTabPage = Tab(main, "Business Valuation").Item2)
+                        .Step("the valuation", () => shown("ceIncluded") != null, () =>
+                        {
+                            ((DevExpress.XtraEditors.CheckEdit)shown("ceIncluded")).Checked = true;
+                            shown("ceIncluded").DataBindings[0].WriteValue();
+                            // The own valuation's section opened.
+                            foreach (var section in StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Where(g => g.Text == "Own Valuation"))
+                                section.Expanded = true;
+                        })
+                        .Step("own valuation", () => shown("chkOwnValuation") != null && shown("edtOwnValuation") != null, () =>
+                        {
+                            ((DevExpress.XtraEditors.CheckEdit)shown("chkOwnValuation")).Checked = true;
+                            shown("chkOwnValuation").DataBindings[0].WriteValue();
+                            type("edtOwnValuation", 2500000m);
+                            type("memValuationMethod", "Auditor");
+                            type("txtValuationYear", 2026);
+                        })
+                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
+                        .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null,
+                            () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2)
+                        // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
+                        // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
+                        .Step("the cover", () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
+                        {
+                            foreach (var contract in StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible))
+                            {
+                                var rows = StartTests.All(Field<GridControl>(contract, "grdNeedContract")).OfType<DataGridView>().Single();
+                                var cover = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Cover Amount").Index;
+                                var product = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Product").Index;
+                                var owner = StartTests.All(contract).First(c => c.Visible && c.Text.EndsWith("%)")).Text;
+                                summary.AddRange(rows.Rows.Cast<DataGridViewRow>().Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue));
+                            }
+                            StartTests.Ribbon(container, "bbiSave").PerformClick();
+                        })
+                        .Step("saved", () => Dialog<Form>() != main, () =>
+                        {
+                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                            Press(Dialog<Form>(), "OK");
+                        })
+                        .Step("Close", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
+                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), r => r is BaseWorkItem))
+                        // Reopened with what was entered.
+                        .Step("reopened", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && StartTests.Ribbon(container, "bbiExit").Enabled, () =>
+                        {
+                            var again = ((EditorPresenter)editor).Subject.WorkItem.Advice;
+                            summary.Add(again.Roles.Single().Party.FullName);
+                            summary.AddRange(again.Needs.Select(n => n.Info.Description));
+                            summary.AddRange(again.Needs.OfType<EvvaRex.SalesGear.Domain.RiskAdvice.BuySellNeed>().Single().Participants
+                                .Select(p => ((Person)p.Party).FirstNames + " " + p.PercentageShare.ToString("0")));
+                            StartTests.Ribbon(container, "bbiExit").PerformClick();
+                        })
+                        .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.True(main.IsDisposed);
+                Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell",
+                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
+                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40" }, summary);
+            }
+        }
     }
 }
