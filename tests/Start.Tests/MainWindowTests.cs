@@ -1013,6 +1013,21 @@ namespace Start.Tests
                             summary.AddRange(again.Needs.Select(n => n.Info.Description));
                             summary.AddRange(again.Needs.OfType<EvvaRex.SalesGear.Domain.RiskAdvice.BuySellNeed>().Single().Participants
                                 .Select(p => ((Person)p.Party).FirstNames + " " + p.PercentageShare.ToString("0")));
+                            StartTests.Ribbon(container, "bbiReports").PerformClick();
+                        })
+                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
+                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                            box.SetItemChecked(0, true);
+                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                        })
+                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
+                        {
+                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
+                            summary.Add(text.Contains("BUY AND SELL").ToString());
                             StartTests.Ribbon(container, "bbiExit").PerformClick();
                         })
                         .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
@@ -1024,7 +1039,8 @@ namespace Start.Tests
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell",
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40" }, summary);
+                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40",
+                    "Business risk needs", "True" }, summary);
             }
         }
     }
