@@ -24,7 +24,7 @@ namespace Plugins.Tests
                 Assert.Equal("John Peter ", person.FirstNames);
                 Assert.Equal(new DateTime(1970, 3, 15), person.DateOfBirth);
                 Assert.Equal(Genders.Male, person.Gender);
-                Assert.Equal("7003155000087", person.IDNumber);
+                Assert.Equal("7003155000083", person.IDNumber);
                 Assert.Equal(50000m, person.MonthlyIncome);
                 Assert.Equal("0825550101", person.ContactNumbers.Single().Number);
                 Assert.Equal("john.smith@example.com", person.EmailAddresses.Single().Address);
