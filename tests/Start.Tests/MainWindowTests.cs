@@ -231,6 +231,13 @@ namespace Start.Tests
             return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
         }
 
+        // The value typed into the box, and the box left, as its binding writes it.
+        private static void Type(DevExpress.XtraEditors.BaseEdit box, object value)
+        {
+            box.EditValue = value;
+            box.DataBindings[0].WriteValue();
+        }
+
         // The user's way through the new-work wizard from the ribbon's New: the category of its menu, the products, the
         // clients (their rows double-clicked), Finish. Notes the summary's clients and products, then the title of the
         // new work's editor, the tab in view, titled as its presenter once the window is idle.
@@ -399,7 +406,6 @@ namespace Start.Tests
                 container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 CreateNewWorkView wizard = null;
-                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
                 Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
                 Control product = null;
                 var shown = new List<string>();
@@ -414,7 +420,7 @@ namespace Start.Tests
                             ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
                             Press(wizard, "Next >");
                         })
-                        .Step("an item", () => shows("wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                        .Step("an item", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
                         {
                             var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
                             var available = Field<TreeView>(items, "tvAvailable");
@@ -423,14 +429,14 @@ namespace Start.Tests
                             Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
                             Press(wizard, "Next >");
                         })
-                        .Step("two clients", () => shows("wpSelectParties")
+                        .Step("two clients", () => Shows(wizard, "wpSelectParties")
                             && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
                         {
                             foreach (var person in new[] { client, spouse })
                                 DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
                             Press(wizard, "Next >");
                         })
-                        .Step("Finish", () => shows("wpSummary"), () => Press(wizard, "Finish"))
+                        .Step("Finish", () => Shows(wizard, "wpSummary"), () => Press(wizard, "Finish"))
                         // The engine's quote in the editor, on its contract's pane.
                         .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
                         {
@@ -448,8 +454,7 @@ namespace Start.Tests
                             lives.SetRowCellValue(Enumerable.Range(0, lives.DataRowCount).Single(i => ((EvvaRex.SalesGear.Core.Sparse.SparseEntry<EvvaRex.SalesGear.Domain.Work.Roles.Role, PartyCore>)lives.GetRow(i)).Description == client.FullName),
                                 Field<DevExpress.XtraGrid.Columns.GridColumn>(product, "gcSelect"), true);
                             var cover = Field<DevExpress.XtraEditors.TextEdit>(product, "edtCoverRequired");
-                            cover.EditValue = 1000000m;
-                            cover.DataBindings[0].WriteValue();
+                            Type(cover, 1000000m);
                             var increases = combo("cbScheduledAnnualCoverIncrease");
                             increases.SelectedItem = increases.Properties.Items.Cast<object>().Single(i => i.ToString() == "Level");
                             Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").PerformClick();
@@ -544,15 +549,13 @@ namespace Start.Tests
                         // The payment typed and the box left, as its binding writes it.
                         .Step("a lump sum below the minimum", () => payment() != null, () =>
                         {
-                            payment().EditValue = 5000m;
-                            payment().DataBindings[0].WriteValue();
+                            Type(payment(), 5000m);
                         })
                         // Its message, then each dialog of it closed in turn, and a payment above the minimum.
                         .Step("the minimum", () => Dialog<Form>() != main, () => summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text))
                         .Step("a lump sum above it", () => Dialog<Form>() == main || Close(Dialog<Form>()), () =>
                         {
-                            payment().EditValue = 20000m;
-                            payment().DataBindings[0].WriteValue();
+                            Type(payment(), 20000m);
                         })
                         .Step("Select funds", () => StartTests.Ribbon(container, "bbiFundSelect").Enabled, () => StartTests.Ribbon(container, "bbiFundSelect").PerformClick())
                         .Step("two funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), () =>
@@ -687,8 +690,7 @@ namespace Start.Tests
                         {
                             client = (Person)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject;
                             var firstNames = StartTests.All((Control)StartTests.ActiveTab(container).View).OfType<DevExpress.XtraEditors.TextEdit>().Single(c => c.Name == "teFirstNames");
-                            firstNames.EditValue = "Selma";
-                            firstNames.DataBindings[0].WriteValue();
+                            Type(firstNames, "Selma");
                             StartTests.Ribbon(container, "bbiSave").PerformClick();
                         })
                         // The refusal, and the reasons in the Messages panel under it.
@@ -738,12 +740,7 @@ namespace Start.Tests
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 Func<string, Control> shown = name => StartTests.All(main).FirstOrDefault(c => c.Name == name && c.Visible);
                 // Typed into the box and left; a tick box clicked; a tab's header clicked.
-                Action<string, object> type = (name, value) =>
-                {
-                    var box = (DevExpress.XtraEditors.BaseEdit)shown(name);
-                    box.EditValue = value;
-                    box.DataBindings[0].WriteValue();
-                };
+                Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
                 Action<string> tick = name => Raise(StartTests.All(shown(name)).OfType<CheckBox>().Single(), "OnClick", EventArgs.Empty);
                 Func<string, bool> tabbed = caption => StartTests.ActiveTab(container) is InstitutionPresenter && Tab(main, caption) != null;
                 Action<string> tab = caption => Tab(main, caption).Item1.SelectedTabPage = Tab(main, caption).Item2;
@@ -888,18 +885,12 @@ namespace Start.Tests
                 IPresenter editor = null;
                 TreeView tree = null;
                 EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
-                Func<string, bool> shows = page => Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
                 Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main)
                     .OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
                 Func<DevExpress.XtraGrid.Views.Base.ColumnView, string, int> row = (view, text) => Enumerable.Range(0, view.DataRowCount)
                     .First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
                 Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
-                Action<string, object> type = (name, value) =>
-                {
-                    var box = (DevExpress.XtraEditors.BaseEdit)shown(name);
-                    box.EditValue = value;
-                    box.DataBindings[0].WriteValue();
-                };
+                Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
                 var summary = new List<string>();
 
                 using (var user = new User(main))
@@ -912,7 +903,7 @@ namespace Start.Tests
                             ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
                             Press(wizard, "Next >");
                         })
-                        .Step("the clients", () => shows("wpSelectParties")
+                        .Step("the clients", () => Shows(wizard, "wpSelectParties")
                             && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
                         {
                             var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
@@ -928,7 +919,7 @@ namespace Start.Tests
                             ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
                             Press(wizard, "Next >");
                         })
-                        .Step("Finish", () => shows("wpSummary"), () =>
+                        .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
                         {
                             summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
                             Press(wizard, "Finish");
@@ -939,8 +930,7 @@ namespace Start.Tests
                             tree = Field<TreeView>(editor.View, "tvExplorer");
                             advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
                             var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
-                            description.EditValue = "Venter Holdings";
-                            description.DataBindings[0].WriteValue();
+                            Type(description, "Venter Holdings");
                             grid("grdRoles").SetRowCellValue(row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
                             foreach (var need in new[] { "Key Person", "Buy and Sell" })
                                 grid("grdNeeds").SetRowCellValue(row(grid("grdNeeds"), need), "Selected", true);
