@@ -474,8 +474,8 @@ namespace Start.Tests
                         // Its report list in My Work: the engine's report, naming the life covered.
                         .Step("Reports", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "bbiReports").Enabled,
                             () => StartTests.Ribbon(container, "bbiReports").PerformClick())
-                        // (Its preview can't open here: 037 HtmlPreviewPresenter takes the entry assembly's folder, and xunit's
-                        // domain has no entry assembly.)
+                        // (Its preview can't show here: Mono's WebBrowser has no engine, so 035 HtmlPreview has no document to
+                        // write the report into.)
                         .Step("its report", () => Dialog<ReportListView>() != null, () =>
                         {
                             var report = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().Items.Cast<EvvaRex.SalesGear.Core.IReport>().Single();
