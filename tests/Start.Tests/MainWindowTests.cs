@@ -493,6 +493,87 @@ namespace Start.Tests
                     "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
             }
         }
+
+        // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
+        // scenarios and the one chosen is on the quote the engine builds.
+        [Fact(Skip = "The grid stand-in doesn't group by a GroupCount set before its SortInfo (009 ScenarioSelectView), so John's scenario row is focused from the start and choosing it raises no FocusedRowChanged: the placeholder of the partner stays chosen")]
+        public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
+        {
+            using (var xplan = EvvaRex.XPlanApiStandin.Program.Start(14380, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json")))
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+                adviser.XPlanURL = "http://127.0.0.1:14380/";
+                adviser.XPlanUserName = "adviser";
+                adviser.XPlanPwd = EvvaRex.SalesGear.Core.Utils.Security.EncryptString("secret");
+                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+                Assert.True(program.Main.Login(adviser));
+                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                CreateNewWorkView wizard = null;
+                Func<PartySelectView> parties = () => StartTests.All(wizard).OfType<PartySelectView>().Single();
+                Func<GridView> persons = () => (GridView)Field<GridControl>(parties(), "gcPersons").MainView;
+                var shown = new List<string>();
+
+                using (var user = new User(main))
+                {
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                        .Step("Packages", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                        {
+                            var menu = Field<TreeView>(wizard, "tvMenu");
+                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Packages"));
+                            Press(wizard, "Next >");
+                        })
+                        .Step("E.R.N.I.", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                            var available = Field<TreeView>(items, "tvAvailable");
+                            // One item of the category: the click on it chooses it.
+                            ClickNode(available, Nodes(available.Nodes).Single(n => n.Text == "E.R.N.I."));
+                            Press(wizard, "Next >");
+                        })
+                        // The clients fetched from XPlan (the list's Fetch menu), then John's row double-clicked.
+                        .Step("Fetch XPlan", () => Shows(wizard, "wpSelectParties") && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                        {
+                            var fetch = StartTests.All(parties()).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Fetch");
+                            fetch.ShowDropDown();
+                            fetch.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "XPlan").PerformClick();
+                        })
+                        .Step("John", () => Enumerable.Range(0, persons().DataRowCount).Any(i => ((Person)persons().GetRow(i)).ExternalId == "2001"), () =>
+                        {
+                            DoubleClickRow(Field<GridControl>(parties(), "gcPersons"), row => row is Person && ((Person)row).ExternalId == "2001");
+                            Press(wizard, "Next >");
+                        })
+                        // His risk scenario picked from those listed.
+                        .Step("the scenarios", () => Shows(wizard, "wpXPlanScenarios") && StartTests.All(wizard).OfType<ScenarioSelectView>().Any(), () =>
+                        {
+                            var view = (GridView)Field<GridControl>(StartTests.All(wizard).OfType<ScenarioSelectView>().Single(), "gcScenarios").MainView;
+                            var rows = Enumerable.Range(0, view.DataRowCount).ToList();
+                            shown.AddRange(rows.Select(i => (ScenarioViewModel)view.GetRow(i)).Select(s => s.FullName + ": " + s.ScenarioType + " " + s.Description));
+                            view.FocusedRowHandle = rows.Single(i => ((ScenarioViewModel)view.GetRow(i)).Description == "Cover needs");
+                            Press(wizard, "Next >");
+                        })
+                        .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
+                        {
+                            shown.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
+                            Press(wizard, "Finish");
+                        })
+                        .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)" }, shown);
+                // The quote the engine built (the host's work service keeps it): the scenario with the item chosen.
+                var quote = Field<Dictionary<BaseWorkItem, EvvaRex.SalesGear.Interop.Work.IWorkItemInterop>>(container.Resolve<EvvaRex.SalesGear.Interop.Main.HostInterop>().WorkService, "_workItems")
+                    .Keys.OfType<WorkItem>().Single(w => w.Category.Id == "PKG_SA");
+                Assert.Contains("<Scenario Description=\"Cover needs\"", quote.Xml);
+            }
+        }
     
         // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
         // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
