@@ -496,7 +496,7 @@ namespace Start.Tests
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
         // scenarios and the one chosen is on the quote the engine builds.
-        [Fact(Skip = "The grid stand-in doesn't group by a GroupCount set before its SortInfo (009 ScenarioSelectView), so John's scenario row is focused from the start and choosing it raises no FocusedRowChanged: the placeholder of the partner stays chosen")]
+        [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
             using (var xplan = EvvaRex.XPlanApiStandin.Program.Start(14380, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json")))
@@ -543,6 +543,18 @@ namespace Start.Tests
                             fetch.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "XPlan").PerformClick();
                         })
                         .Step("John", () => Enumerable.Range(0, persons().DataRowCount).Any(i => ((Person)persons().GetRow(i)).ExternalId == "2001"), () =>
+                        {
+                            // The list groups the clients by their source, each group closed: the XPlan group double-clicked open.
+                            var grid = Field<GridControl>(parties(), "gcPersons");
+                            var rows = StartTests.All(grid).OfType<DataGridView>().Single();
+                            Raise(rows, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, Enumerable.Range(0, rows.RowCount).Single(i =>
+                            {
+                                var bounds = rows.GetRowDisplayRectangle(i, false);
+                                var hit = persons().CalcHitInfo(grid.PointToClient(rows.PointToScreen(new Point(bounds.Left + rows.RowHeadersWidth + 10, bounds.Top + bounds.Height / 2))));
+                                return Equals(persons().GetGroupRowValue(hit.RowHandle), "XPlan");
+                            })));
+                        })
+                        .Step("John's row", () => true, () =>
                         {
                             DoubleClickRow(Field<GridControl>(parties(), "gcPersons"), row => row is Person && ((Person)row).ExternalId == "2001");
                             Press(wizard, "Next >");

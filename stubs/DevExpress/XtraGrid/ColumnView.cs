@@ -235,6 +235,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return GroupColumns.Count; }
             set
             {
+                SortInfo.GroupCount = value;
                 foreach (var c in Columns) c.GroupIndex = -1;
                 for (var i = 0; i < value && i < SortInfo.Count; i++) SortInfo[i].Column.GroupIndex = i;
                 OnColumnsChanged();

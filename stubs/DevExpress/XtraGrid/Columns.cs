@@ -260,6 +260,12 @@ namespace DevExpress.XtraGrid.Columns
             for (var i = 0; i < infos.Length; i++) if (i < groupCount) infos[i].Column.GroupIndex = i;
             base.AddRange(infos);
         }
-        protected override void OnItemAdded(GridColumnSortInfo item) { item.Column.SortOrder = item.SortOrder; }
+        /// <summary>How many of the first sort infos group the rows, those added after it is set among them (the designer sets it first).</summary>
+        internal int GroupCount { get; set; }
+        protected override void OnItemAdded(GridColumnSortInfo item)
+        {
+            if (IndexOf(item) < GroupCount) item.Column.GroupIndex = IndexOf(item);
+            item.Column.SortOrder = item.SortOrder;
+        }
     }
 }
