@@ -662,6 +662,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 else if (_dgv.CurrentCell == null || _dgv.CurrentCell.RowIndex != rowIndex || _dgv.CurrentCell.ColumnIndex != column.Index) _dgv.CurrentCell = _dgv.Rows[rowIndex].Cells[column.Index];
             }
             catch (InvalidOperationException) { }
+            // Mono's grid, showing no whole row (no height), fails scrolling to a row below the first.
+            catch (ArgumentOutOfRangeException) { }
             finally { _syncing = wasSyncing; }
             if (OptionsSelection.MultiSelect) TakeGridSelection();
         }
