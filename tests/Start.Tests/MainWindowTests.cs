@@ -1076,7 +1076,9 @@ namespace Start.Tests
                                 var cover = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Cover Amount").Index;
                                 var product = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Product").Index;
                                 var owner = StartTests.All(contract).First(c => c.Visible && c.Text.EndsWith("%)")).Text;
-                                summary.AddRange(rows.Rows.Cast<DataGridViewRow>().Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue));
+                                // The rows with a cover (the grid groups them under their life covered).
+                                summary.AddRange(rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
+                                    .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue));
                             }
                             StartTests.Ribbon(container, "bbiSave").PerformClick();
                         })

@@ -772,7 +772,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
             if (entry.Handle < 0)
             {
-                e.Value = e.ColumnIndex == 0 ? GroupText(entry) : null;
+                // The group's text in the first text column (an image or check column can't show it).
+                e.Value = _dgv.Columns[e.ColumnIndex] == _dgv.Columns.OfType<DataGridViewTextBoxColumn>().FirstOrDefault() ? GroupText(entry) : null;
                 return;
             }
             var value = GetRowCellValue(entry.Handle, column);
