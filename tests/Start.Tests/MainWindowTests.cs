@@ -496,9 +496,13 @@ namespace Start.Tests
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
         // scenarios and the one chosen is on the quote the engine builds.
-        [Fact(Skip = "Passes alone, but after it the next test's ConfigurationManager.GetSection(applicationSettings/...) is null (ProgramContainer.cs:39): 048 XplanAPI.cs:163 HttpUtility.HtmlEncode under Mono is suspected")]
+        [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
+            // Mono's System.Web, asked for its encoder (048 XplanAPI's HttpUtility.HtmlEncode) in a domain other than the
+            // process's first, as xunit's is, puts the web configuration in place of the domain's own for good: given its
+            // default encoder first, as the program's own domain finds it.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             using (var xplan = EvvaRex.XPlanApiStandin.Program.Start(14380, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json")))
             using (var program = new ProgramContainer(14396))
             {
