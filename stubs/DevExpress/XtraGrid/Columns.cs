@@ -257,7 +257,7 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumnSortInfo[] infos) { base.AddRange(infos); }
         public void AddRange(GridColumnSortInfo[] infos, int groupCount)
         {
-            for (var i = 0; i < infos.Length; i++) if (i < groupCount) infos[i].Column.GroupIndex = i;
+            GroupCount = groupCount;
             base.AddRange(infos);
         }
         /// <summary>How many of the first sort infos group the rows, those added after it is set among them (the designer sets it first).</summary>
