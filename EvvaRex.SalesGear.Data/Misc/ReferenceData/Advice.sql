@@ -9,9 +9,11 @@
 -- business-risk needs report (051) is offered for the advice item (024 EditorController) and each of its needs.
 -- The needs with a death cover calculation (key person and buy and sell by their strategy, 026 StrategyConfiguration;
 -- business contingency by its loans) recommend death cover (RecommendationType Death 1, the LumpSum recommendation),
--- met by the engine's life cover (Work_Engine.sql: contract 801, product 801, premium 801). Each need's rationale
--- reason, and the reasons its risk products' preferences raise (014 RiskRecommendation.ProductChanged), has a
--- rationale on that premium with one option.
+-- met by the engine's life cover (Work_Engine.sql: contract 801, product 801, premium 801). The business overheads
+-- need is the business's own (BusinessEntityOwned: 014 RequiredCoverAdviceClientOwned) and recommends income cover
+-- (RecommendationType Income 8) by its strategy, met by the engine's business overheads cover (product 803). Each
+-- need's rationale reason, and the reasons its risk products' preferences raise (014
+-- RiskRecommendation.ProductChanged), has a rationale on that premium with one option.
 -- This script runs before Work.sql (scripts run in name order) and deletes only its own rows, children first.
 
 DELETE FROM NeedInfoRationale WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
@@ -20,8 +22,8 @@ DELETE FROM RationaleInfo WHERE Id BETWEEN 2301 AND 2314;
 DELETE FROM RationaleOptionInfo WHERE Id = 2301;
 DELETE FROM RiskNeedStrategy WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
 DELETE FROM NeedInfoRecommendation WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
-DELETE FROM RecommendationLinkInfo WHERE Id = 2301;
-DELETE FROM RecommendationInfo WHERE Id = 2301;
+DELETE FROM RecommendationLinkInfo WHERE Id IN (2301, 2302);
+DELETE FROM RecommendationInfo WHERE Id IN (2301, 2302);
 DELETE FROM NeedInfoReport WHERE NeedInfoId IN (2301, 2302, 2303, 2304);
 DELETE FROM AdviceItemInfoReport WHERE AdviceItemInfoId = 2301;
 DELETE FROM ReportInfo WHERE Id = 2301;
@@ -65,11 +67,11 @@ VALUES (2301, 'RiskNeedInfo', 'KeyPerson', 1, 'Key Person', 'Key Person', 0, 0, 
     'Surety', 'Surety', 'Sureties', 'Surety', 'Share', 0, 0, 0, 2,
     0, 0, 0, 0, 0, 0, 0, 0, 18, 65),
     (2304, 'RiskNeedInfo', 'BusinessOverheads', 4, 'Business Overheads', 'Business Overheads', 0, 0, 0, 'BusinessOverheads', 0, 1,
-    'Standard', 0, 'WholeLife', 0, 'Level', 'Level', 0, 'NotImportant', 0, 0, 0, 0, 'BusOverheads',
+    'BusinessEntityOwned', 0, 'WholeLife', 0, 'Level', 'Level', 0, 'NotImportant', 0, 0, 0, 0, 'BusOverheads',
     'Key person', 'Key person', 'Key persons', 'Key person', 'Share', 0, 0, 0, 2,
     0, 0, 0, 0, 0, 0, 0, 0, 18, 65);
 
-INSERT INTO RiskNeedInfoSolutionStructure (NeedInfoId, SolutionStructure) VALUES (2301, 'Standard'), (2302, 'Standard'), (2302, 'Alternative'), (2302, 'CompanyOwned'), (2303, 'Loan'), (2304, 'Standard');
+INSERT INTO RiskNeedInfoSolutionStructure (NeedInfoId, SolutionStructure) VALUES (2301, 'Standard'), (2302, 'Standard'), (2302, 'Alternative'), (2302, 'CompanyOwned'), (2303, 'Loan'), (2304, 'BusinessEntityOwned');
 INSERT INTO RiskNeedInfoCoverStyle (NeedInfoId, CoverStyle) VALUES (2301, 'WholeLife'), (2301, 'Term'), (2302, 'WholeLife'), (2302, 'Term'), (2303, 'WholeLife'), (2303, 'Term'), (2304, 'WholeLife'), (2304, 'Term');
 INSERT INTO RiskNeedInfoCoverIncrease (NeedInfoId, CoverIncrease) VALUES (2301, 'Level'), (2302, 'Level'), (2303, 'Level'), (2304, 'Level');
 INSERT INTO RiskNeedInfoPremiumIncrease (NeedInfoId, PremiumIncrease) VALUES (2301, 'Level'), (2302, 'Level'), (2303, 'Level'), (2304, 'Level');
@@ -92,10 +94,11 @@ INSERT INTO AdviceItemInfoReport (AdviceItemInfoId, ReportInfoId) VALUES (2301, 
 INSERT INTO NeedInfoReport (NeedInfoId, ReportInfoId) VALUES (2301, 2301), (2302, 2301), (2303, 2301), (2304, 2301);
 
 INSERT INTO RecommendationInfo (Id, ClassName, AssignPreferencesToProductStrategy, Type, InfoDescription, RecommendationType, DescriptionEnglish, DescriptionAfrikaans, ShortDescriptionEnglish, ShortDescriptionAfrikaans, Required, DefaultIncluded, Sequence)
-VALUES (2301, 'RiskRecommendationInfo', 'DefaultDeath', 'LumpSum', 'Death', 1, 'Death cover', 'Doodsdekking', 'Death', 'Dood', 1, 1, 1);
-INSERT INTO RecommendationLinkInfo (Id, RecommendationInfoId, ContractInfoId, ProductInfoId, ProductLinkInfoId, AgreementInfoId, Active) VALUES (2301, 2301, 801, 801, NULL, 801, 1);
-INSERT INTO NeedInfoRecommendation (NeedInfoId, RecommendationInfoId) VALUES (2301, 2301), (2302, 2301), (2303, 2301);
-INSERT INTO RiskNeedStrategy (Id, NeedInfoId, RecommendationInfoId, RequiredCoverAmountStrategy) VALUES (2301, 2301, 2301, 'KeyPersonDeathCover'), (2302, 2302, 2301, 'BuySellDeathCover');
+VALUES (2301, 'RiskRecommendationInfo', 'DefaultDeath', 'LumpSum', 'Death', 1, 'Death cover', 'Doodsdekking', 'Death', 'Dood', 1, 1, 1),
+    (2302, 'RiskRecommendationInfo', 'DefaultIncome', 'Income', 'Income', 8, 'Income cover', 'Inkomstedekking', 'Income', 'Inkomste', 1, 1, 2);
+INSERT INTO RecommendationLinkInfo (Id, RecommendationInfoId, ContractInfoId, ProductInfoId, ProductLinkInfoId, AgreementInfoId, Active) VALUES (2301, 2301, 801, 801, NULL, 801, 1), (2302, 2302, 801, 803, NULL, 801, 1);
+INSERT INTO NeedInfoRecommendation (NeedInfoId, RecommendationInfoId) VALUES (2301, 2301), (2302, 2301), (2303, 2301), (2304, 2302);
+INSERT INTO RiskNeedStrategy (Id, NeedInfoId, RecommendationInfoId, RequiredCoverAmountStrategy) VALUES (2301, 2301, 2301, 'KeyPersonDeathCover'), (2302, 2302, 2301, 'BuySellDeathCover'), (2303, 2304, 2302, 'BusinessOverheadsIncomeCover');
 
 INSERT INTO RationaleOptionInfo (Id, DisplayOrder, DescriptionEnglish, DescriptionAfrikaans) VALUES (2301, 1, 'Discussed with the client', 'Met die kliënt bespreek');
 INSERT INTO RationaleInfo (Id, Reason, AgreementInfoId) VALUES (2301, 'KeyPerson', 801), (2302, 'BuyAndSell', 801), (2303, 'BusinessContingency', 801), (2304, 'BusinessOverheads', 801),

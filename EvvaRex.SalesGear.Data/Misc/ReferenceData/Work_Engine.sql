@@ -8,6 +8,7 @@
 -- GreenlightContract.Defaults). The Greenlight brands' contract is the code's Greenlight contract (052) with the risk
 -- products the engine offers (its life and disability cover, each paid by a risk premium); no contract report: 002
 -- HtmlReportGenerator (a TypeName of ".xsl") reads the work item's advice, and the engine saves its own report with its quote.
+-- Its business overheads cover (803) is offered only where the business risk advice recommends income cover (Advice.sql).
 -- Deleted first, as every reference script runs on each upgrade.
 
 DELETE FROM CategoryInfo WHERE Id IN ('GLT_SA', 'GLT_NAM', 'PKG_SA', 'PKG_NAM', 'IAT_SA', 'IF_SA', 'HEALTH_SA', 'HEALTH_COMP_SA');
@@ -18,9 +19,9 @@ DELETE FROM ReportInfo WHERE Id IN (801);
 DELETE FROM ContractInfoRole WHERE ContractInfoId IN (801, 802);
 DELETE FROM ContractInfoProduct WHERE ContractInfoId IN (801, 802);
 DELETE FROM ContractInfo WHERE Id IN (801, 802);
-DELETE FROM ProductInfoRole WHERE ProductInfoId IN (801, 802);
-DELETE FROM ProductInfoAgreement WHERE ProductInfoId IN (801, 802);
-DELETE FROM ProductInfo WHERE Id IN (801, 802);
+DELETE FROM ProductInfoRole WHERE ProductInfoId IN (801, 802, 803);
+DELETE FROM ProductInfoAgreement WHERE ProductInfoId IN (801, 802, 803);
+DELETE FROM ProductInfo WHERE Id IN (801, 802, 803);
 DELETE FROM AgreementInfo WHERE Id IN (801);
 
 INSERT INTO CategoryInfo (Id, Description, IncludeGS, Provider, BusinessCode, ProductCode, Territory, SubType, SkipParties, CanLoad, Interop, QuoteType, Parameter, InfoId, Hidden, ClassName, RequireStartDate)
@@ -58,10 +59,15 @@ VALUES (801, 'RiskProductInfo', 'RiskProduct', 'SA_LIFE_LSD_STANDALONE', 'Life C
 INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, SubCategory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy,
     MinHealthLoading, MaxHealthLoading, MinCoverLoading, MaxCoverLoading, AcceleratorsAllowed, LoadingsAllowed, StateWaitingPeriod, StateClaimPayment, StateReasonForCover, StateConformingPolicy, StateCoverStyle, StatePremiumIncrease, StateGuaranteedTerm, StateFrequency)
 VALUES (802, 'RiskProductInfo', 'RiskProduct', 'SA_LIFE_FCD_STANDALONE', 'Disability Cover', 'Ongeskiktheidsdekking', 'SouthAfrica', 'Disability', 1, 0, 0, 2, 0, 0, 1, 0, 0, 1, 'Default', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO ProductInfo (Id, ClassName, Type, ProductCode, NameEnglish, NameAfrikaans, Territory, SubCategory, DefaultIncluded, StateIncluded, StateAdminFeeDiscounts, DisplayOrder, StateReasonForProduct, AllowMultipleRoles, AtLeastOneProductRoleRequired, ProductGroup, CMADetailsApplicable, Active, AdminFeeDiscountsStrategy,
+    MinHealthLoading, MaxHealthLoading, MinCoverLoading, MaxCoverLoading, AcceleratorsAllowed, LoadingsAllowed, StateWaitingPeriod, StateClaimPayment, StateReasonForCover, StateConformingPolicy, StateCoverStyle, StatePremiumIncrease, StateGuaranteedTerm, StateFrequency)
+VALUES (803, 'RiskProductInfo', 'RiskProduct', 'SA_LIFE_BIODB_STANDALONE', 'Business Overheads Cover', 'Besigheidsonkostedekking', 'SouthAfrica', 'Disability', 1, 0, 0, 3, 0, 0, 1, 0, 0, 1, 'Default', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (801, 801);
 INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (802, 801);
+INSERT INTO ProductInfoAgreement (ProductInfoId, AgreementInfoId) VALUES (803, 801);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (801, 102);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (802, 102);
+INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (803, 102);
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, FinalisorCode)
 VALUES (801, 'GreenlightContractInfo', 801, 'SouthAfrica', 'Greenlight', 'Greenlight', 1, 0, 1, 1, 1, 1, 1, 0, 0, 0, 'GLT_SA');
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, FinalisorCode)
