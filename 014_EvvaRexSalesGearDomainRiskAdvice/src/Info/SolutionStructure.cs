@@ -19,9 +19,9 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
         {}
 
         /// <summary>
-        /// Throws for any culture missing from _Name.
+        /// A culture missing from _Name (en-ZA among them) gets the invariant ("") name.
         /// </summary>
-        public String Name { get { return _Name[System.Threading.Thread.CurrentThread.CurrentCulture.Name]; } }
+        public String Name { get { string name; return _Name.TryGetValue(System.Threading.Thread.CurrentThread.CurrentCulture.Name, out name) ? name : _Name[""]; } }
 	    
         [Translatable(), LocalizableValue()]
         public IDictionary<string, string> _Name = new Dictionary<string, string>();		
