@@ -948,9 +948,11 @@ namespace Start.Tests
             }
         }
 
-        // Jobs 33-35: New -> Business Risk Advice, its owners and the business -> Finish; two needs ticked on the landing page;
-        // the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
-        // Recommend proposes the owners' life cover; saved, and reopened from My Work with what was entered.
+        // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
+        // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
+        // Recommend proposes the owners' life cover; the overheads' key person and the business's overheads typed, Recommend
+        // proposes the business's income cover; the business risk needs report previewed while the buy and sell is still bound
+        // in the editor; saved, and reopened from My Work with what was entered.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
@@ -988,6 +990,17 @@ namespace Start.Tests
                     .First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
                 Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
                 Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
+                Action proposed = () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
+                // The rows with a cover of the contracts shown (the grid groups them under their life covered), by their contracting party.
+                Func<IEnumerable<string>> covers = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible).SelectMany(contract =>
+                {
+                    var rows = StartTests.All(Field<GridControl>(contract, "grdNeedContract")).OfType<DataGridView>().Single();
+                    var cover = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Cover Amount").Index;
+                    var product = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Product").Index;
+                    var owner = Field<Control>(contract, "edtContractHeader").Text;
+                    return rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
+                        .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue).ToList();
+                });
                 var summary = new List<string>();
 
                 using (var user = new User(main))
@@ -1029,7 +1042,7 @@ namespace Start.Tests
                             var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
                             Type(description, "Venter Holdings");
                             grid("grdRoles").SetRowCellValue(row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
-                            foreach (var need in new[] { "Key Person", "Buy and Sell" })
+                            foreach (var need in new[] { "Key Person", "Buy and Sell", "Business Overheads" })
                                 grid("grdNeeds").SetRowCellValue(row(grid("grdNeeds"), need), "Selected", true);
                             summary.AddRange(advice.Needs.Select(n => n.Info.Description));
                             ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
@@ -1068,22 +1081,55 @@ namespace Start.Tests
                             type("txtValuationYear", 2026);
                         })
                         .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                        .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null,
-                            () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2)
+                        .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, proposed)
                         // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
                         // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
                         .Step("the cover", () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
                         {
-                            foreach (var contract in StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible))
-                            {
-                                var rows = StartTests.All(Field<GridControl>(contract, "grdNeedContract")).OfType<DataGridView>().Single();
-                                var cover = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Cover Amount").Index;
-                                var product = rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Product").Index;
-                                var owner = StartTests.All(contract).First(c => c.Visible && c.Text.EndsWith("%)")).Text;
-                                // The rows with a cover (the grid groups them under their life covered).
-                                summary.AddRange(rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
-                                    .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue));
-                            }
+                            summary.AddRange(covers());
+                            StartTests.Ribbon(container, "bbiReports").PerformClick();
+                        })
+                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
+                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                            box.SetItemChecked(0, true);
+                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                        })
+                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
+                        {
+                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
+                            summary.Add(text.Contains("BUY AND SELL").ToString());
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                        })
+                        .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor,
+                            () => ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads")))
+                        // Anna is the overheads' key person with a 40% share; the business's overheads are 30,000 and 20,000.
+                        .Step("the key person", () => Tab(main, "Business Overheads") != null && grid("grdParticipants") != null, () =>
+                        {
+                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "Selected", true);
+                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "PercentageShare", 40m);
+                            Tab(main, "Business Overheads").Item1.SelectedTabPage = Tab(main, "Business Overheads").Item2;
+                        })
+                        // Included, as the need asks, and typed.
+                        .Step("the overheads", () => grid("exOverheads") != null, () =>
+                        {
+                            var overheads = StartTests.All(main).OfType<OverheadView>().Single(v => v.Visible);
+                            Raise(StartTests.All(overheads.Controls.Find("ceIncluded", true).Single()).OfType<CheckBox>().Single(), "OnClick", EventArgs.Empty);
+                            Type((DevExpress.XtraEditors.BaseEdit)overheads.Controls.Find("edtValuationYear", true).Single(), 2026);
+                            grid("exOverheads").SetRowCellValue(0, "Amount", 30000m);
+                            grid("exOverheads").SetRowCellValue(1, "Amount", 20000m);
+                        })
+                        .Step("Recommend the overheads", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
+                        .Step("its proposed solution", () => Tab(main, "Proposed Solution") != null, proposed)
+                        // The business's income cover on Anna's life: 40% of the 50,000 overheads, less no existing cover = 20,000
+                        // (014 RequiredCoverBusinessOverheads.CalcIncomeCover).
+                        // (The buy and sell's contracts stay on the page, under the overheads' need.)
+                        .Step("the income cover", () => covers().Any(c => c.StartsWith("Venter Holdings")), () =>
+                        {
+                            summary.AddRange(covers().Where(c => c.StartsWith("Venter Holdings")));
                             StartTests.Ribbon(container, "bbiSave").PerformClick();
                         })
                         .Step("saved", () => Dialog<Form>() != main, () =>
@@ -1102,21 +1148,6 @@ namespace Start.Tests
                             summary.AddRange(again.Needs.Select(n => n.Info.Description));
                             summary.AddRange(again.Needs.OfType<EvvaRex.SalesGear.Domain.RiskAdvice.BuySellNeed>().Single().Participants
                                 .Select(p => ((Person)p.Party).FirstNames + " " + p.PercentageShare.ToString("0")));
-                            StartTests.Ribbon(container, "bbiReports").PerformClick();
-                        })
-                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
-                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
-                        {
-                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
-                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
-                            box.SetItemChecked(0, true);
-                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
-                        })
-                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
-                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
-                        {
-                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
-                            summary.Add(text.Contains("BUY AND SELL").ToString());
                             StartTests.Ribbon(container, "bbiExit").PerformClick();
                         })
                         .Step("No", () => Dialog<Form>() != main, () => Press(Dialog<Form>(), "No"));
@@ -1126,10 +1157,10 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.True(main.IsDisposed);
-                Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell",
+                Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40",
-                    "Business risk needs", "True" }, summary);
+                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "Business risk needs", "True", "Venter Holdings: Business Overheads Cover R20,000",
+                    "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
             }
         }
     }
