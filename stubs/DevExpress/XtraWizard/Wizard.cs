@@ -67,8 +67,10 @@ namespace DevExpress.XtraWizard
         private readonly Button _cancel = new Button { Text = "Cancel", Width = 80 };
         private BaseWizardPage _selected;
 
+        /// <summary>As in the library, the wizard fills its parent.</summary>
         public WizardControl()
         {
+            Dock = DockStyle.Fill;
             Pages = new WizardPageCollection();
             Pages.Changed += (s, e) => { foreach (var page in Pages) if (page.Parent != this) Controls.Add(page); if (_selected == null) SelectedPage = Pages.FirstOrDefault(); };
             foreach (var button in new[] { _back, _next, _cancel }) { button.Anchor = AnchorStyles.Right | AnchorStyles.Bottom; _buttons.Controls.Add(button); }
