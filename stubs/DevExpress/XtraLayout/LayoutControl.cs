@@ -132,7 +132,7 @@ namespace DevExpress.XtraLayout
         private List<Tuple<BaseLayoutItem, Rectangle>> Places()
         {
             var places = new List<Tuple<BaseLayoutItem, Rectangle>>();
-            foreach (var item in Items.Where(i => !i.AutoPlaced).OrderBy(i => i.Location.Y))
+            foreach (var item in Items.Where(i => !Stacked(i)).OrderBy(i => i.Location.Y))
             {
                 var top = item.Location.Y;
                 foreach (var above in places.Where(p => p.Item1.Location.Y + p.Item1.Size.Height <= item.Location.Y
@@ -161,18 +161,36 @@ namespace DevExpress.XtraLayout
                 size = place.Item1.Constrain(size);
                 place.Item1.Arrange(new Rectangle(client.X + place.Item2.X, client.Y + place.Item2.Y, size.Width, size.Height));
             }
-            var stacked = Items.Where(i => i.AutoPlaced && i.Visible).ToList();
+            var stacked = Items.Where(i => Stacked(i) && i.Visible).ToList();
             var top = client.Y + designed.Height;
-            var fixedHeight = stacked.Where(i => i.MinSize.Height > 0 || i is SplitterItem).Sum(i => Math.Max(i.MinSize.Height, 5));
-            var flexible = stacked.Count(i => i.MinSize.Height <= 0 && !(i is SplitterItem));
-            var share = flexible == 0 ? 0 : Math.Max(0, client.Bottom - top - fixedHeight) / flexible;
-            foreach (var item in stacked)
+            var split = stacked.FindIndex(i => !i.AutoPlaced);
+            if (split < 0) Stack(stacked, client, top, client.Bottom);
+            else
             {
-                var height = item.MinSize.Height > 0 || item is SplitterItem ? Math.Max(item.MinSize.Height, 5) : share;
+                var y = Math.Max(top, Math.Min(client.Y + stacked[split].Location.Y, client.Bottom - 5));
+                Stack(stacked.Take(split), client, top, y);
+                Stack(stacked.Skip(split), client, y, client.Bottom);
+            }
+            foreach (var item in Items.Where(i => Stacked(i) && !i.Visible)) item.HideAll();
+        }
+
+        /// <summary>Stacked: added without a place, or a splitter moved among such items, which parts them at its place.</summary>
+        private bool Stacked(BaseLayoutItem item) { return item.AutoPlaced || item is SplitterItem && Items.Any(i => i.AutoPlaced); }
+
+        /// <summary>Stacks the items from top to bottom: those of a custom minimum height (and splitters) take it, the
+        /// others share the room left, as the library ignores a minimum size unless the constraints are custom.</summary>
+        private static void Stack(IEnumerable<BaseLayoutItem> items, Rectangle client, int top, int bottom)
+        {
+            Func<BaseLayoutItem, bool> fixedSize = i => i.SizeConstraintsType == SizeConstraintsType.Custom && i.MinSize.Height > 0 || i is SplitterItem;
+            var fixedHeight = items.Where(fixedSize).Sum(i => Math.Max(i.MinSize.Height, 5));
+            var flexible = items.Count(i => !fixedSize(i));
+            var share = flexible == 0 ? 0 : Math.Max(0, bottom - top - fixedHeight) / flexible;
+            foreach (var item in items)
+            {
+                var height = fixedSize(item) ? Math.Max(item.MinSize.Height, 5) : share;
                 item.Arrange(new Rectangle(client.X, top, client.Width, height));
                 top += height;
             }
-            foreach (var item in Items.Where(i => i.AutoPlaced && !i.Visible)) item.HideAll();
         }
 
         internal override void HideAll() { foreach (var item in Items) item.HideAll(); }
