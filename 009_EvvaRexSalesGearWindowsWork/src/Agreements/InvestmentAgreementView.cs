@@ -219,6 +219,8 @@ namespace EvvaRex.SalesGear.Windows.Work.Agreements
 			this.tlpAgreement.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
 			this.tlpAgreement.Dock = DockStyle.Fill;
 			this.tlpAgreement.Name = "tlpAgreement";
+			// Sized as the view, so that the rows' boxes keep their width when the view scales them.
+			this.tlpAgreement.Size = new Size(480, 420);
 			// 
 			// obsView
 			// 
