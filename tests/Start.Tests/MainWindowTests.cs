@@ -160,18 +160,19 @@ namespace Start.Tests
         }
 
         // The wizard's button of the text, as the user presses it.
-        private static void Press(Control owner, string text)
+        internal static void Press(Control owner, string text)
         {
-            StartTests.All(owner).OfType<Button>().Single(b => b.Text == text && b.Visible && b.Enabled).PerformClick();
+            StartTests.All(owner).OfType<Button>().Single(b => b.Text == text && b.Enabled && WhatTheUserSeesTests.Usable(b)).PerformClick();
         }
 
-        private static void ClickNode(TreeView tree, TreeNode node)
+        internal static void ClickNode(TreeView tree, TreeNode node)
         {
+            Assert.True(WhatTheUserSeesTests.Usable(tree), tree.Name + " can't be used");
             tree.SelectedNode = node;
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X, node.Bounds.Y));
         }
 
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        internal static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
@@ -201,7 +202,7 @@ namespace Start.Tests
         }
 
         // A client as the user completes one in its tab, saved as an earlier session left it.
-        private static Person NewClient(IUnityContainer container, string firstNames, string surname)
+        internal static Person NewClient(IUnityContainer container, string firstNames, string surname)
         {
             var client = container.Resolve<IPartyService>().New<Person>();
             client.Title = Titles.Mrs;
@@ -218,7 +219,7 @@ namespace Start.Tests
         }
 
         // The shown layout's tab of that caption, with its tabbed group, for the user to click its header.
-        private static Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup> Tab(Control owner, string caption)
+        internal static Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup> Tab(Control owner, string caption)
         {
             return StartTests.All(owner).OfType<DevExpress.XtraLayout.LayoutControl>().Where(l => l.Visible)
                 .SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.TabbedControlGroup>())
@@ -228,7 +229,7 @@ namespace Start.Tests
         // The page the new-work wizard shows.
         private static bool Shows(CreateNewWorkView wizard, string page)
         {
-            return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
+            return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page) && WhatTheUserSeesTests.Usable(Field<BaseWizardPage>(wizard, page));
         }
 
         // The value typed into the box, and the box left, as its binding writes it.
@@ -241,7 +242,7 @@ namespace Start.Tests
         // The user's way through the new-work wizard from the ribbon's New: the category of its menu, the products, the
         // clients (their rows double-clicked), Finish. Notes the summary's clients and products, then the title of the
         // new work's editor, the tab in view, titled as its presenter once the window is idle.
-        private static User NewWork(User user, IUnityContainer container, string category, string[] products, Person[] clients, List<string> summary)
+        internal static User NewWork(User user, IUnityContainer container, string category, string[] products, Person[] clients, List<string> summary)
         {
             var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
             var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
@@ -259,6 +260,7 @@ namespace Start.Tests
                 {
                     var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
                     var available = Field<TreeView>(items, "tvAvailable");
+                    Assert.True(WhatTheUserSeesTests.Usable(available), "The products can't be used");
                     foreach (var product in products)
                     {
                         available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == product);
@@ -268,7 +270,7 @@ namespace Start.Tests
                 })
                 // The client list laid out, so that the pointer can be put on its rows.
                 .Step("the clients", () => Shows(wizard, "wpSelectParties")
-                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
                 {
                     var persons = Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons");
                     foreach (var client in clients)
@@ -277,8 +279,11 @@ namespace Start.Tests
                 })
                 .Step("summary", () => Shows(wizard, "wpSummary"), () =>
                 {
-                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
-                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
+                    foreach (var list in new[] { "lbParties", "lbProducts" })
+                    {
+                        Assert.True(WhatTheUserSeesTests.Usable(Field<Control>(wizard, list)), list + " can't be used");
+                        summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, list).Items.Select(i => i.ToString()));
+                    }
                     Press(wizard, "Finish");
                 })
                 .Step("the editor", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter
@@ -430,7 +435,7 @@ namespace Start.Tests
                             Press(wizard, "Next >");
                         })
                         .Step("two clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
                         {
                             foreach (var person in new[] { client, spouse })
                                 DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
@@ -540,7 +545,7 @@ namespace Start.Tests
                             Press(wizard, "Next >");
                         })
                         // The clients fetched from XPlan (the list's Fetch menu), then John's row double-clicked.
-                        .Step("Fetch XPlan", () => Shows(wizard, "wpSelectParties") && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                        .Step("Fetch XPlan", () => Shows(wizard, "wpSelectParties") && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
                         {
                             var fetch = StartTests.All(parties()).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Fetch");
                             fetch.ShowDropDown();
@@ -1001,7 +1006,7 @@ namespace Start.Tests
                             Press(wizard, "Next >");
                         })
                         .Step("the clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => StartTests.All(v).OfType<DataGridView>().First().Width > 0), () =>
+                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
                         {
                             var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
                             foreach (var owner in owners)

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraWizard;
+using EvvaRex.SalesGear.Domain.Party;
+using EvvaRex.SalesGear.Domain.Party.Info;
+using EvvaRex.SalesGear.Presentation.Core;
+using EvvaRex.SalesGear.Presentation.Party;
+using EvvaRex.SalesGear.Windows.Main;
+using EvvaRex.SalesGear.Windows.Party;
+using EvvaRex.SalesGear.Windows.Work.Agreements;
+using Unity;
+using Xunit;
+
+namespace Start.Tests
+{
+    /// <summary>
+    /// What the user sees in the shown main window of an investment quote's Lump sum tab and of the address wizard,
+    /// and what a control needs for the user to use it.
+    /// </summary>
+    public class WhatTheUserSeesTests
+    {
+        /// <summary>Shown, beginning within each control it is in, and the part of it they show of a usable size (the
+        /// borders of the controls it is in aside).</summary>
+        internal static bool Usable(Control control)
+        {
+            if (!control.Visible) return false;
+            var shown = control.Bounds;
+            for (var parent = control.Parent; parent != null; shown.Offset(parent.Location), parent = parent.Parent)
+            {
+                if (!parent.ClientRectangle.Contains(shown.Location)) return false;
+                shown.Intersect(parent.ClientRectangle);
+            }
+            return shown.Width >= 16 && shown.Height >= 12;
+        }
+
+        // Jobs 18, 19 and 21: a Namibian adviser's Galaxy and unit trust quotes. The Lump sum tab picked shows the
+        // payment's boxes and the funds grid, Select funds is offered, and the fee tab shows its boxes.
+        [Theory]
+        [InlineData("Galaxy", "F Cash")]
+        [InlineData("Unit Trusts", "Unit Trust Investment")]
+        public void TheLumpSumTabShowsItsBoxesFundsAndFeesAndOffersSelectFunds(string category, string product)
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                var client = MainWindowTests.NewClient(container, "Selma", "Haufiku");
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                TreeView tree = null;
+                Func<string, bool> shown = name => StartTests.All(main).Any(c => c.Name == name && c.Visible);
+                Action<string> pick = caption => MainWindowTests.Tab(main, caption).Item1.SelectedTabPage = MainWindowTests.Tab(main, caption).Item2;
+                var unusable = new List<string>();
+                // The view's boxes of those fields, and the shown controls of those names.
+                Action<Control, string[]> look = (view, fields) => unusable.AddRange(fields.Where(n => !Usable(MainWindowTests.Field<Control>(view, n))));
+                Action<string[]> lookFor = names => unusable.AddRange(names.Where(n => !StartTests.All(main).Any(c => c.Name == n && Usable(c))));
+
+                using (var user = new MainWindowTests.User(main))
+                {
+                    MainWindowTests.NewWork(user, container, category, new[] { product }, new[] { client }, new List<string>())
+                        .Step("the product", () => (tree = MainWindowTests.Field<TreeView>(StartTests.ActiveTab(container).View, "tvExplorer")).SelectedNode != null,
+                            () => MainWindowTests.ClickNode(tree, MainWindowTests.Nodes(tree.Nodes).First(n => n.Text == product + " - 1")))
+                        .Step("the lump sum", () => MainWindowTests.Tab(main, "Lump sum") != null, () => pick("Lump sum"))
+                        // Its funds tab in view: Select funds offered.
+                        .Step("its payment and funds", () => shown("gcFunds") && StartTests.Ribbon(container, "bbiFundSelect").Enabled, () =>
+                        {
+                            look(StartTests.All(main).OfType<InvestmentAgreementView>().Single(v => v.Visible), new[] { "tePayment", "cbePaymentMethod", "deDateOfEntry", "cbePhaseIn" });
+                            lookFor(new[] { "gcFunds" });
+                            pick("Adviser fees");
+                        })
+                        .Step("its fees", () => shown("edtUpfront"), () =>
+                        {
+                            lookFor(new[] { "edtUpfront", "edtTrail" });
+                            StartTests.Ribbon(container, "bbiExit").PerformClick();
+                        })
+                        .Step("No", () => MainWindowTests.Dialog<Form>() != main, () => MainWindowTests.Press(MainWindowTests.Dialog<Form>(), "No"));
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Empty(unusable);
+            }
+        }
+
+        // Job 41: a new client's Contact Details tab and a new physical address: the address wizard's pages show their
+        // choices, the suburbs, the street and Next; the suburb's row clicked, Next and Finish put the address on the client.
+        [Fact]
+        public void TheAddressWizardShowsItsPagesAndPutsTheSuburbChosenOnTheClient()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                AddressWizardView wizard = null;
+                Person client = null;
+                Func<string, Control> part = name => MainWindowTests.Field<Control>(wizard, name);
+                Func<string, bool> on = page => MainWindowTests.Field<WizardControl>(wizard, "wcAddress").SelectedPage == part(page) && Usable(part(page));
+                var unusable = new List<string>();
+                Action<string[]> look = names => unusable.AddRange(names.Where(n => !Usable(part(n))));
+
+                using (var user = new MainWindowTests.User(main))
+                {
+                    user
+                        .Step("New Client", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewPerson").PerformClick())
+                        .Step("Contact Details", () => StartTests.ActiveTab(container) is PersonPresenter && MainWindowTests.Tab(main, "Contact Details") != null, () =>
+                        {
+                            client = (Person)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject;
+                            MainWindowTests.Tab(main, "Contact Details").Item1.SelectedTabPage = MainWindowTests.Tab(main, "Contact Details").Item2;
+                        })
+                        // The wizard for a new physical address, as the ribbon's Add, Physical opens it (that Add is offered only
+                        // once the contact details' presenter is activated, which picking its tab does not do).
+                        .Step("the addresses", () => StartTests.All(main).Any(c => c.Name == "gcAddresses" && Usable(c)),
+                            () => StartTests.All(main).OfType<ContactDetailsView>().Single(v => v.Visible).NewAddress(AddressTypes.Physical))
+                        .Step("the type", () => (wizard = MainWindowTests.Dialog<AddressWizardView>()) != null && on("wwpAddress"), () =>
+                        {
+                            look(new[] { "rgType" });
+                            ((DevExpress.XtraEditors.RadioGroup)part("rgType")).EditValue = AddressSubTypes.Physical;
+                            MainWindowTests.Press(wizard, "Next >");
+                        })
+                        .Step("the suburbs", () => on("wpAddressType"), () =>
+                        {
+                            look(new[] { "gcAddressInfo", "teLine1" });
+                            part("teLine1").Text = "12 Main Road";
+                            // Rondebosch's row clicked, then Next.
+                            var rows = StartTests.All(part("gcAddressInfo")).OfType<DataGridView>().Single();
+                            var suburbs = (DevExpress.XtraGrid.Views.Base.ColumnView)((DevExpress.XtraGrid.GridControl)part("gcAddressInfo")).MainView;
+                            var row = Enumerable.Range(0, rows.RowCount).Single(r => ((AddressInfo)suburbs.GetRow(r)).Suburb.English == "Rondebosch");
+                            rows.CurrentCell = rows.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                            MainWindowTests.Press(wizard, "Next >");
+                        })
+                        .Step("Finish", () => on("wpFinish"), () => MainWindowTests.Press(wizard, "Finish"))
+                        .Step("Exit", () => MainWindowTests.Dialog<Form>() == main && client.Addresses.Count == 1, () => StartTests.Ribbon(container, "bbiExit").PerformClick())
+                        .Step("No", () => MainWindowTests.Dialog<Form>() != main, () => MainWindowTests.Press(MainWindowTests.Dialog<Form>(), "No"));
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Empty(unusable);
+                Assert.Equal(new[] { "12 Main Road", "Rondebosch", "7700" }, new[] { client.Addresses.Single().Line1, client.Addresses.Single().SuburbString.ToString(), client.Addresses.Single().PostalCode });
+            }
+        }
+    }
+}
