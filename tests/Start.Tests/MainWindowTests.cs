@@ -739,6 +739,19 @@ namespace Start.Tests
                 var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
                 Func<bool> titled = () => Dialog<Form>() == main && tabs.SelectedTabPage.Tag == StartTests.ActiveTab(container) && tabs.SelectedTabPage.Text == StartTests.ActiveTab(container).Text;
                 var listed = new List<string>();
+                // The tab of the text picked in Switch Tab.
+                Action<string> pick = text => StartTests.OpenRibbonList(container, "bliTabs", "Switch Tab").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+                // The new client in view changed, then another tab picked: No to saving it closes its tab.
+                Action<string> leave = text =>
+                {
+                    Type(StartTests.All((Control)StartTests.ActiveTab(container).View).OfType<DevExpress.XtraEditors.TextEdit>().Single(c => c.Name == "teFirstNames"), "Selma");
+                    pick(text);
+                };
+                Action no = () =>
+                {
+                    listed.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                    Press(Dialog<Form>(), "No");
+                };
 
                 using (var user = new User(main))
                 {
@@ -751,7 +764,22 @@ namespace Start.Tests
                             listed.AddRange(list.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                             list.DropDownItems.Cast<ToolStripItem>().First().PerformClick();
                         })
-                        .Step("Exit", () => titled() && StartTests.ActiveTab(container) is WorkListPresenter, () =>
+                        .Step("<New>", () => titled() && StartTests.ActiveTab(container) is WorkListPresenter, () =>
+                        {
+                            listed.Add(tabs.SelectedTabPage.Text);
+                            pick("<New>");
+                        })
+                        // From the middle tab, then from the last.
+                        .Step("My Submissions", () => titled() && StartTests.ActiveTab(container) is PersonPresenter, () => leave("My Submissions"))
+                        .Step("No", () => Dialog<Form>() != main, no)
+                        .Step("New Client", () => titled() && tabs.TabPages.Count == 2, () =>
+                        {
+                            listed.Add(tabs.SelectedTabPage.Text);
+                            StartTests.Ribbon(container, "bbiNewPerson").PerformClick();
+                        })
+                        .Step("My Work", () => titled() && tabs.SelectedTabPageIndex == 2 && StartTests.ActiveTab(container) is PersonPresenter, () => leave("My Work"))
+                        .Step("No", () => Dialog<Form>() != main, no)
+                        .Step("Exit", () => titled() && tabs.TabPages.Count == 2, () =>
                         {
                             listed.Add(tabs.SelectedTabPage.Text);
                             StartTests.Ribbon(container, "bbiExit").PerformClick();
@@ -761,7 +789,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "My Work", "<New>", "My Submissions", "My Work" }, listed);
+                Assert.Equal(new[] { "My Work", "<New>", "My Submissions", "My Work", "Save Changes to '<New>'?", "My Submissions", "Save Changes to '<New>'?", "My Work" }, listed);
             }
         }
 

@@ -71,6 +71,7 @@ namespace DevExpress.XtraTab
 
         private readonly Button _close = new Button { Text = "\u00D7", FlatStyle = FlatStyle.Flat, Size = new Size(18, 18), Visible = false, TabStop = false };
         private XtraTabPage _current;
+        private XtraTabPage _asked;
         private object _images;
         private TabButtons _headerButtons;
 
@@ -96,7 +97,23 @@ namespace DevExpress.XtraTab
         {
             // Mono can keep a selected index past the last page once pages are taken out (a closed tab), so it is checked first.
             get { return SelectedIndex < base.TabPages.Count ? SelectedTab as XtraTabPage : null; }
-            set { if (value != null && base.TabPages.Contains(value)) { SelectedTab = value; if (!IsHandleCreated) OnSelectedIndexChanged(EventArgs.Empty); } }
+            set
+            {
+                if (value == null || !base.TabPages.Contains(value)) return;
+                // As in the library, SelectedPageChanging is asked of the page before WinForms takes any index, so a handler
+                // may take pages out (a tab closed on leaving it) and the page asked for is still the one brought into view.
+                if (IsHandleCreated && value != _current)
+                {
+                    var args = new TabPageChangingEventArgs(_current, value);
+                    if (SelectedPageChanging != null) SelectedPageChanging(this, args);
+                    if (args.Cancel || !base.TabPages.Contains(value)) return;
+                }
+                _asked = value;
+                SelectedTab = value;
+                _asked = null;
+                // WinForms raises no change when the page taken out leaves the page asked for at the selected index.
+                if (_current != SelectedTabPage) OnSelectedIndexChanged(EventArgs.Empty);
+            }
         }
 
         public int SelectedTabPageIndex
@@ -141,6 +158,7 @@ namespace DevExpress.XtraTab
             base.OnSelecting(e);
             var page = e.TabPage as XtraTabPage;
             if (page != null && !page.PageEnabled) { e.Cancel = true; return; }
+            if (page != null && page == _asked) return;
             var args = new TabPageChangingEventArgs(_current, page);
             if (SelectedPageChanging != null) SelectedPageChanging(this, args);
             e.Cancel = args.Cancel;
