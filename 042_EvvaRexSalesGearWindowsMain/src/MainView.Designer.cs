@@ -15,6 +15,7 @@ namespace EvvaRex.SalesGear.Windows.Main {
     using DevExpress.XtraNavBar;
     using DevExpress.XtraTab;
     using Unity;
+    using Unity.Lifetime;
     using EvvaRex.SalesGear.Core;
     using EvvaRex.SalesGear.Domain.Intermediary;
     using EvvaRex.SalesGear.Presentation.Core;
@@ -44,7 +45,7 @@ namespace EvvaRex.SalesGear.Windows.Main {
 
             _iocContainer.RegisterInstance<Form>("Sites.MainForm", this);
             _iocContainer.RegisterInstance<Control>("SideBar", gcParties);
-            _iocContainer.RegisterInstance("Sites.Messages", dpMessages);
+            _iocContainer.RegisterInstance("Sites.Messages", dpMessages, new ExternallyControlledLifetimeManager());
             _iocContainer.RegisterInstance<Control>("SideBar.Categories", gcCategories);
             _iocContainer.RegisterInstance<Control>("SubmissionsSideBar", gcSubmissions);
             _iocContainer.RegisterInstance<Control>("IntermediarySideBar", gcIntermediaries);

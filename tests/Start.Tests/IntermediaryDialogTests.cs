@@ -18,6 +18,7 @@ using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Windows.Intermediary;
 using EvvaRex.SalesGear.Windows.Main;
 using EvvaRex.SalesGear.Windows.Party;
+using EvvaRex.SalesGear.Windows.Shared;
 using Unity;
 using Xunit;
 
@@ -195,6 +196,7 @@ namespace Start.Tests
                 Intermediary intermediary = null;
                 Control view = null;
                 string salesManager = null;
+                var reasons = new List<string>();
 
                 // In the shown main window, as the user makes them.
                 using (var user = new MainWindowTests.User(main))
@@ -215,6 +217,15 @@ namespace Start.Tests
                             Press(Find<ButtonEdit>(view, "beSubmitter"), ButtonPredefines.Ellipsis);
                         })
                         .Step("the submitter", () => MainWindowTests.Dialog<Form>() != main, () => PersonDialog(MainWindowTests.Dialog<Form>(), "Shilongo", "7002"))
+                        // With no sales manager yet the save is refused, and the main window's Messages panel, after the person
+                        // dialog's own, lists why.
+                        .Step("Save", () => MainWindowTests.Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiSave").PerformClick())
+                        .Step("refused", () => MainWindowTests.Dialog<Form>() != main, () =>
+                        {
+                            reasons.AddRange(All(main).OfType<MessageView>().Select(m => MainWindowTests.Field<System.Windows.Forms.ListView>(m, "lvMessages"))
+                                .Where(m => m.Visible).SelectMany(m => m.Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text));
+                            All(MainWindowTests.Dialog<Form>()).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        })
                         .Step("Sales Manager", () => MainWindowTests.Dialog<Form>() == main, () => Press(Find<ButtonEdit>(view, "beSalesManager"), ButtonPredefines.Ellipsis))
                         .Step("the sales manager", () => MainWindowTests.Dialog<Form>() != main, () => PersonDialog(MainWindowTests.Dialog<Form>(), "Amukoto", "7001"))
                         .Step("Save", () => MainWindowTests.Dialog<Form>() == main, () =>
@@ -230,6 +241,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Contains("Amukoto", salesManager);
+                Assert.Contains("Sales Manager is required.", reasons);
                 Assert.Equal("Amukoto", intermediary.SalesOffice.SalesManager.Surname);
                 Assert.Equal("Shilongo", intermediary.SalesOffice.Submitter.Surname);
             }
