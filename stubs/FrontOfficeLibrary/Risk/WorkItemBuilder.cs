@@ -4,9 +4,9 @@
 // a plain array. It offers the items WorkItems.xml lists for the category and builds the quotation from those the
 // user chose: the host's work service makes it for the intermediary logged in, and the engine's XML (the quotation's Xml) records the chosen items
 // and the scenario. An item that is a Greenlight risk product goes into the category's Greenlight contract (the
-// program's own contract, 052 GreenlightContract, over this stand-in's RiskContract), and the program's editor shows
-// that quote; the engine saves it, with its report, as it is built and as its editor closes, and shows it again when
-// the host loads it (Load).
+// program's own contract, 052 GreenlightContract, over this stand-in's RiskContract). The program's editor shows
+// each quote it builds, its first client the primary one; the engine saves it, with its report, as it is built and as
+// its editor closes, and shows it again when the host loads it (Load).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -118,35 +118,38 @@ namespace FrontOfficeLibrary
                 _scenario == null ? null : new XElement("Scenario", new XAttribute("Description", _scenario.Description ?? ""),
                     new XAttribute("ReferenceNumber", _scenario.ReferenceNumber ?? ""))).ToString();
             var products = _items.Where(i => i.ProductCode != null).ToList();
+            var workItem = ((QuotationInterop)quotation).Class;
             if (products.Count > 0)
             {
                 // The Greenlight contract of the category's brand, with the chosen risk products.
-                var workItem = ((QuotationInterop)quotation).Class;
                 var brand = ReferenceObjectHelper.IocContainer.Resolve<IRepository<BrandInfo, int>>().GetById(CategoryInfos.Items[_category.Id].InfoId);
                 foreach (var item in products)
                     workItem.AddProduct(brand, brand.GetProductInfo(ProductCodes.Items[item.ProductCode]));
-                // The engine saves the quote it built (the host's work service keeps it among the open items until its
-                // editor closes) and shows it (the program opens no interop item itself: 024
-                // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it in an integrated
-                // session, as the host's ShowEditor (022 Presenters) opens it: parties and reports are the engine's.
-                SynchronizationContext.Current.Post(state =>
-                {
-                    _host.WorkService.Save(work);
-                    Show(_host, work, workItem);
-                }, null);
             }
+            // The quote's first client is its primary party, as My Work shows it.
+            if (_parties.Count > 0)
+                _host.WorkService.SetPrimaryParty(work, _parties[0].ToString());
+            // The engine saves the quote it built (the host's work service keeps it among the open items until its
+            // editor closes) and shows it (the program opens no interop item itself: 024
+            // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it in an integrated
+            // session, as the host's ShowEditor (022 Presenters) opens it: parties and reports are the engine's.
+            SynchronizationContext.Current.Post(state =>
+            {
+                _host.WorkService.Save(work);
+                Show(_host, work, workItem);
+            }, null);
             return work;
         }
 
         /// <summary>
-        /// Called by the native plugin's LoadWork through Mono's embedding API: a saved quote the engine built
-        /// (one holding a Greenlight contract) is shown again as the engine shows the quote it builds.
+        /// Called by the native plugin's LoadWork through Mono's embedding API: a saved quote the engine built is
+        /// shown again as the engine shows the quote it builds.
         /// </summary>
         public static IntPtr Load(IntPtr host, IntPtr work)
         {
             var interop = (IWorkItemInterop)Marshal.GetObjectForIUnknown(work);
             var workItem = interop.Class as WorkItem;
-            if (workItem != null && workItem.Contracts.OfType<GreenlightContract>().Any())
+            if (workItem != null)
                 SynchronizationContext.Current.Post(state => Show((IFrontOfficeHost)Marshal.GetObjectForIUnknown(host), interop, workItem), null);
             return work;
         }
