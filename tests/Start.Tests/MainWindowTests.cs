@@ -495,7 +495,8 @@ namespace Start.Tests
         }
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
-        // scenarios and the one chosen is on the quote the engine builds.
+        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client,
+        // and it reopens from there.
         [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
@@ -520,6 +521,7 @@ namespace Start.Tests
                 Func<PartySelectView> parties = () => StartTests.All(wizard).OfType<PartySelectView>().Single();
                 Func<GridView> persons = () => (GridView)Field<GridControl>(parties(), "gcPersons").MainView;
                 var shown = new List<string>();
+                WorkItem quote = null;
 
                 using (var user = new User(main))
                 {
@@ -577,16 +579,32 @@ namespace Start.Tests
                             shown.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbProducts").Items.Select(i => i.ToString()));
                             Press(wizard, "Finish");
                         })
-                        .Step("Exit", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                        // The engine shows the quote it saved; Complete closes it.
+                        .Step("the quote", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter,
+                            () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
+                        // My Work lists it with its client; a double-click hands it to the engine, which shows it again.
+                        .Step("My Work", () => StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
+                            && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
+                        {
+                            var list = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
+                            shown.AddRange(StartTests.All(list).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => r.Cells["colCategory"].FormattedValue as string != "")
+                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue));
+                            DoubleClickRow(list, row => row is BaseWorkItem);
+                        })
+                        .Step("reopened", () => StartTests.ActiveTab(container) is EditorPresenter, () =>
+                        {
+                            quote = ((EditorPresenter)StartTests.ActiveTab(container)).Subject.WorkItem;
+                            StartTests.Ribbon(container, "bbiComplete").PerformClick();
+                        })
+                        .Step("Exit", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)" }, shown);
-                // The quote the engine built (the host's work service keeps it): the scenario with the item chosen.
-                var quote = Field<Dictionary<BaseWorkItem, EvvaRex.SalesGear.Interop.Work.IWorkItemInterop>>(container.Resolve<EvvaRex.SalesGear.Interop.Main.HostInterop>().WorkService, "_workItems")
-                    .Keys.OfType<WorkItem>().Single(w => w.Category.Id == "PKG_SA");
+                Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)",
+                    "Packages: Smith, Mr JP" }, shown);
+                // The quote reopened: the scenario with the item chosen.
                 Assert.Contains("<Scenario Description=\"Cover needs\"", quote.Xml);
             }
         }
