@@ -230,10 +230,16 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
                 orderedAgreements.Add(agreeInfo.DisplayOrder, agreeInfo);
             }
 
+            // Rules are suspended on the product while its agreements are added, so its rules, which
+            // read several agreements at once, do not fire against a half-built list; the agreements
+            // then take the product's messaging service, as an add with rules on hands it on.
+            SkipRules = true;
             foreach (var agreement in orderedAgreements)
             {
                 AddAgreement(agreement.Value);
             }
+            SkipRules = false;
+            Rules.SetCollection("Agreements", Agreements);
         }
 
         /// <summary>
