@@ -1285,7 +1285,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Contracts
             {
                 e.GroupTitle = ErrorMsgGroupTitle();
                 e.Title = ErrorMsgTitle();
-                e.State = State.Optional;
+                // The contract info says whether a contracting party is required.
+                e.State = Info.AtLeastOneContractingPartyRequired ? State.Required : State.Optional;
             }
             else
             {

@@ -98,7 +98,7 @@ INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (101, 102);
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (101, 'ContractInfo', 101, 'Namibia', 'Simple', 'Unit Trusts', 1, 0, 1, 1, 1, 0, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_NAM');
-UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts' WHERE Id = 101;
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 101;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 101;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 102;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (101, 101);

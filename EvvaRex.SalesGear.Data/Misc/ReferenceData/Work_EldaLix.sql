@@ -76,7 +76,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (701, 'ContractInfo', 701, 'SouthAfrica', 'Simple', 'TELRIVIO', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'TELRIVIO_SA');
-UPDATE ContractInfo SET DomainNameEnglish = 'TELRIVIO', DomainNameAfrikaans = 'TELRIVIO' WHERE Id = 701;
+UPDATE ContractInfo SET DomainNameEnglish = 'TELRIVIO', DomainNameAfrikaans = 'TELRIVIO', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 701;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 701;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 702;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (701, 701);

@@ -74,7 +74,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (501, 'ContractInfo', 501, 'SouthAfrica', 'Simple', 'Galaxy', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'GLX_SA');
-UPDATE ContractInfo SET DomainNameEnglish = 'Galaxy', DomainNameAfrikaans = 'Galaxy' WHERE Id = 501;
+UPDATE ContractInfo SET DomainNameEnglish = 'Galaxy', DomainNameAfrikaans = 'Galaxy', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 501;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 501;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 502;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (501, 501);
@@ -155,7 +155,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (601, 'ContractInfo', 601, 'Namibia', 'Simple', 'Galaxy', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'GLX_NAM');
-UPDATE ContractInfo SET DomainNameEnglish = 'Galaxy', DomainNameAfrikaans = 'Galaxy' WHERE Id = 601;
+UPDATE ContractInfo SET DomainNameEnglish = 'Galaxy', DomainNameAfrikaans = 'Galaxy', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 601;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 601;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 602;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (601, 601);

@@ -81,7 +81,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (301, 'ContractInfo', 301, 'SouthAfrica', 'Simple', 'Max', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'MAX_SA');
-UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max' WHERE Id = 301;
+UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 301;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 301;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 302;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (301, 301);
@@ -159,7 +159,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (401, 'ContractInfo', 401, 'Namibia', 'Simple', 'Max', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'MAX_NAM');
-UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max' WHERE Id = 401;
+UPDATE ContractInfo SET DomainNameEnglish = 'Max', DomainNameAfrikaans = 'Max', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 401;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 401;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 402;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (401, 401);

@@ -106,7 +106,7 @@ INSERT INTO ProductCombinationInfo (Id, ProductInfoId, CombinedProductId, AllowM
 
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (201, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trusts', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
-UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts' WHERE Id = 201;
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trusts', DomainNameAfrikaans = 'Effektetrusts', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 201;
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Lump sum', PaymentTextAfrikaans = 'Enkelbedrag', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id IN (201, 203);
 UPDATE AgreementInfo SET PaymentTextEnglish = 'Debit order', PaymentTextAfrikaans = 'Debietorder', DateOfEntryTextEnglish = 'Date of entry', DateOfEntryTextAfrikaans = 'Intreedatum' WHERE Id = 202;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (201, 201);
@@ -114,7 +114,7 @@ INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (201, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (201, 1);
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, LowProjectionRate, HighProjectionRate, FinalisorCode)
 VALUES (202, 'ContractInfo', 201, 'SouthAfrica', 'Simple', 'Unit Trust Preservation', 1, 0, 1, 1, 1, 1, 1, 0, 1, 0, 6, 10, 'UT_QUOTE_SA');
-UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trust Preservation', DomainNameAfrikaans = 'Effektetrust-bewaring' WHERE Id = 202;
+UPDATE ContractInfo SET DomainNameEnglish = 'Unit Trust Preservation', DomainNameAfrikaans = 'Effektetrust-bewaring', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 202;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (202, 202);
 INSERT INTO ContractInfoRole (ContractInfoId, RoleInfoId) VALUES (202, 101);
 INSERT INTO ContractInfoStep (ContractInfoId, StepInfoId) VALUES (202, 1);
