@@ -280,6 +280,17 @@ namespace EvvaRex.SalesGear.Core
         }
 
         /// <summary>
+        /// Why IsValid() fails: the messages of the children's rules, then of its own, as the messaging
+        /// service lists them.
+        /// </summary>
+        public virtual IEnumerable<IMessage> Errors()
+        {
+            var children = MetaDataHelper.GetMetaData(this).Properties.Values.Where(prop => prop.SkipIsValid == false).SelectMany(prop =>
+                prop.Type == PropertyType.Entity ? new[] { prop.GetValue(this) } : prop.Type == PropertyType.Collection ? ((IList)prop.GetValue(this)).Cast<object>() : new object[0]);
+            return children.OfType<EntityCore>().SelectMany(child => child.Errors()).Concat(Rules.Errors());
+        }
+
+        /// <summary>
         /// Set when you do not want any validation to take place. The view is considered the sole response
         /// for validation in this regard. Only assign it during the post back and move the diagram forward.
         /// Do not have it on the next screen since that would go against validation on entities in the controller.

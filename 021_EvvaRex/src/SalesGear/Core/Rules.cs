@@ -263,6 +263,14 @@ namespace EvvaRex.SalesGear.Core
             return _properties.Values.All(rules => rules.IsValid(includeLogged));
         }
 
+        /// <summary>
+        /// The messages of what makes IsValid(true) false, as the messaging service lists them.
+        /// </summary>
+        public IEnumerable<IMessage> Errors()
+        {
+            return _properties.Values.SelectMany(rules => rules.Errors());
+        }
+
         public void GetPropertyInfo(string propertyName, PropertyStateInfo info)
         {
             PropertyRulesCore rules;

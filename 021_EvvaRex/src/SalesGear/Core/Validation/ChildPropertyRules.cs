@@ -95,6 +95,11 @@ namespace EvvaRex.SalesGear.Core.Validation
             return isValid;
         }
 
+        public override IEnumerable<IMessage> Errors()
+        {
+            return base.Errors().Concat(_childRules.Select(ruleColl => ruleColl.Item1).Where(rule => rule.Status == Status.Error || rule.Status == Status.Logged));
+        }
+
         public override void GetInfo(PropertyStateInfo info)
         {
             base.GetInfo(info);

@@ -239,5 +239,10 @@ namespace EvvaRex.SalesGear.Core.Validation
                 return false;
             return isValid;
         }
+
+        public override IEnumerable<IMessage> Errors()
+        {
+            return base.Errors().Concat(_rules.Values.SelectMany(rules => rules.Errors()));
+        }
     }
 }

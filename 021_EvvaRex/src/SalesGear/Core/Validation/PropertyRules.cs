@@ -62,5 +62,10 @@ namespace EvvaRex.SalesGear.Core.Validation
             return Rules.Any(rule => rule.Status == Status.Error || (includeLogged && rule.Status == Status.Logged)) == false && base.IsValid(includeLogged);
         }
 
+        public override IEnumerable<IMessage> Errors()
+        {
+            return Rules.Where(rule => rule.Status == Status.Error || rule.Status == Status.Logged).Concat(base.Errors());
+        }
+
     }
 }

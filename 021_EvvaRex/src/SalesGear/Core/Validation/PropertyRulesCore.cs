@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using EvvaRex.SalesGear.Core.EventBroker;
 
 namespace EvvaRex.SalesGear.Core.Validation
@@ -134,6 +135,14 @@ namespace EvvaRex.SalesGear.Core.Validation
         {
             // Fails only when the property is Required and has no value.
             return (GetState(false).State != State.Required || ValidValue());
+        }
+
+        /// <summary>
+        /// The messages of what makes IsValid(true) false, as the messaging service lists them.
+        /// </summary>
+        public virtual IEnumerable<IMessage> Errors()
+        {
+            return ((IMessage)this).MessageType == MessageType.Error ? new IMessage[] { this } : new IMessage[0];
         }
 
 
