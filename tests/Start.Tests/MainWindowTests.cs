@@ -132,12 +132,12 @@ namespace Start.Tests
             }
         }
 
-        internal static T Dialog<T>() where T : Form
+        public static T Dialog<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
         }
 
-        internal static T Field<T>(object owner, string name)
+        public static T Field<T>(object owner, string name)
         {
             for (var type = owner.GetType(); type != null; type = type.BaseType)
             {
@@ -160,18 +160,18 @@ namespace Start.Tests
         }
 
         // The wizard's button of the text, as the user presses it.
-        private static void Press(Control owner, string text)
+        public static void Press(Control owner, string text)
         {
             StartTests.All(owner).OfType<Button>().Single(b => b.Text == text && b.Visible && b.Enabled).PerformClick();
         }
 
-        private static void ClickNode(TreeView tree, TreeNode node)
+        public static void ClickNode(TreeView tree, TreeNode node)
         {
             tree.SelectedNode = node;
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X, node.Bounds.Y));
         }
 
-        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        public static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
         }
@@ -201,7 +201,7 @@ namespace Start.Tests
         }
 
         // A client as the user completes one in its tab, saved as an earlier session left it.
-        private static Person NewClient(IUnityContainer container, string firstNames, string surname)
+        public static Person NewClient(IUnityContainer container, string firstNames, string surname)
         {
             var client = container.Resolve<IPartyService>().New<Person>();
             client.Title = Titles.Mrs;
@@ -218,7 +218,7 @@ namespace Start.Tests
         }
 
         // The shown layout's tab of that caption, with its tabbed group, for the user to click its header.
-        private static Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup> Tab(Control owner, string caption)
+        public static Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup> Tab(Control owner, string caption)
         {
             return StartTests.All(owner).OfType<DevExpress.XtraLayout.LayoutControl>().Where(l => l.Visible)
                 .SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.TabbedControlGroup>())
@@ -231,8 +231,21 @@ namespace Start.Tests
             return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page);
         }
 
+        // The funds the Select funds dialog offers, all taken.
+        public static void TakeFunds()
+        {
+            var items = StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Single();
+            var available = Field<TreeView>(items, "tvAvailable");
+            foreach (var fund in Nodes(available.Nodes).Where(n => n.Nodes.Count == 0).ToList())
+            {
+                available.SelectedNode = fund;
+                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+            }
+            Press(Dialog<Form>(), "&OK");
+        }
+
         // The value typed into the box, and the box left, as its binding writes it.
-        private static void Type(DevExpress.XtraEditors.BaseEdit box, object value)
+        public static void Type(DevExpress.XtraEditors.BaseEdit box, object value)
         {
             box.EditValue = value;
             box.DataBindings[0].WriteValue();
@@ -241,7 +254,7 @@ namespace Start.Tests
         // The user's way through the new-work wizard from the ribbon's New: the category of its menu, the products, the
         // clients (their rows double-clicked), Finish. Notes the summary's clients and products, then the title of the
         // new work's editor, the tab in view, titled as its presenter once the window is idle.
-        private static User NewWork(User user, IUnityContainer container, string category, string[] products, Person[] clients, List<string> summary)
+        public static User NewWork(User user, IUnityContainer container, string category, string[] products, Person[] clients, List<string> summary)
         {
             var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
             var tabs = Field<DevExpress.XtraTab.XtraTabControl>(main, "tcHost");
@@ -593,9 +606,10 @@ namespace Start.Tests
     
         // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
         // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
-        // its minimum is named in the message; the preservation fund's withdrawal pane offers its modes, frequencies and
-        // fund allocations and takes a quarterly withdrawal (so in advance) from the funds chosen, which the quote saved
-        // and reopened from My Work shows again; Finalise now leaves the quote in the Finalisor stand-in and closes the editor.
+        // its minimum is named in the message; the preservation fund's lump sum takes the same funds and its contract the
+        // client; the preservation fund's withdrawal pane offers its modes, frequencies and fund allocations and takes a
+        // quarterly withdrawal (so in advance) from the funds chosen, which the quote saved and reopened from My Work shows
+        // again; Finalise now leaves the quote (valid, its adviser as the logon asks) in the Finalisor stand-in and closes the editor.
         [Fact]
         public void UnitTrustQuoteTakesFundsAndAWithdrawalAndFinaliseNowClosesTheEditor()
         {
@@ -608,6 +622,20 @@ namespace Start.Tests
                 adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
                 adviser.SalesOffice.Channel = EvvaRex.SalesGear.Reference.Shared.Channels.PFA;
                 adviser.SalesOffice.Region = Regions.Items[Regions.id_PFA_A];
+                // What the logon asks besides of such an adviser (a valid one): the office's submitter and sales manager,
+                // and his commission option.
+                Func<string, Person> staff = name =>
+                {
+                    var person = NewClient(container, name, "Nel");
+                    person.StaffCode = name;
+                    person.AddContactNumber(ContactNumberTypes.Cellular, "27", "0821235120");
+                    person.AddEmailAddress(EmailAddressTypes.Work, name + "@example.com");
+                    return person;
+                };
+                adviser.SalesOffice.Submitter = staff("Sipho");
+                adviser.SalesOffice.SubmitterBranchName = "Durban";
+                adviser.SalesOffice.SalesManager = staff("Thandi");
+                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
                 container.Resolve<IIntermediaryService>().SaveChanges(adviser);
                 Assert.True(program.Main.Login(adviser));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
@@ -626,6 +654,10 @@ namespace Start.Tests
                 Func<string, string> chosen = name => Convert.ToString(((DevExpress.XtraEditors.ComboBoxEdit)shown(name)).EditValue);
                 Func<DevExpress.XtraEditors.TextEdit> payment = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Agreements.InvestmentAgreementView>()
                     .Where(v => v.Visible).Select(v => Field<DevExpress.XtraEditors.TextEdit>(v, "tePayment")).SingleOrDefault();
+                // The parties of the contract shown with none ticked (the contract before stays in the view).
+                Func<DevExpress.XtraGrid.Views.Base.ColumnView> contract = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Contracts.ContractView>()
+                    .Where(v => v.Visible).Select(v => (DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(v, "grdRoles").MainView)
+                    .SingleOrDefault(parties => !Equals(System.ComponentModel.TypeDescriptor.GetProperties(parties.GetRow(0))["Selected"].GetValue(parties.GetRow(0)), true));
                 WorkItem quote = null;
                 var summary = new List<string>();
 
@@ -637,9 +669,7 @@ namespace Start.Tests
                             quote = ((EditorPresenter)editor).Subject.WorkItem;
                             summary.Add(Page(editor));
                             // The client ticked as the contracting party.
-                            var parties = (DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(main)
-                                .OfType<EvvaRex.SalesGear.Windows.Work.Contracts.ContractView>().Single(v => v.Visible), "grdRoles").MainView;
-                            parties.SetRowCellValue(0, parties.Columns["Selected"], true);
+                            contract().SetRowCellValue(0, contract().Columns["Selected"], true);
                             ClickNode(tree, node("Unit Trust Investment - 1"));
                         })
                         .Step("the lump sum", () => Tab(main, "Lump sum") != null, () => Tab(main, "Lump sum").Item1.SelectedTabPage = Tab(main, "Lump sum").Item2)
@@ -657,19 +687,31 @@ namespace Start.Tests
                         .Step("Select funds", () => StartTests.Ribbon(container, "bbiFundSelect").Enabled, () => StartTests.Ribbon(container, "bbiFundSelect").PerformClick())
                         .Step("two funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), () =>
                         {
-                            var items = StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Single();
-                            var available = Field<TreeView>(items, "tvAvailable");
-                            summary.AddRange(Nodes(available.Nodes).Select(n => n.Text));
-                            foreach (var fund in Nodes(available.Nodes).Where(n => n.Nodes.Count == 0).ToList())
-                            {
-                                available.SelectedNode = fund;
-                                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                            }
-                            Press(Dialog<Form>(), "&OK");
+                            summary.AddRange(Nodes(Field<TreeView>(StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Single(), "tvAvailable").Nodes).Select(n => n.Text));
+                            TakeFunds();
                         })
                         .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
                             StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
+                        })
+                        // The preservation fund's lump sum typed and in the same funds, and its contract's contracting party the client too.
+                        .Step("its lump sum", () => Tab(main, "Lump sum") != null, () => Tab(main, "Lump sum").Item1.SelectedTabPage = Tab(main, "Lump sum").Item2)
+                        .Step("its funds", () => StartTests.Ribbon(container, "bbiFundSelect").Enabled, () =>
+                        {
+                            Type(StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Agreements.InvestmentAgreementView>().Where(v => v.Visible)
+                                .Select(v => Field<DevExpress.XtraEditors.TextEdit>(v, "tePayment")).Single(t => t.Text == ""), 30000m);
+                            StartTests.Ribbon(container, "bbiFundSelect").PerformClick();
+                        })
+                        .Step("the same funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), TakeFunds)
+                        .Step("split equally", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
+                        {
+                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            ClickNode(tree, node("Unit Trust Preservation"));
+                        })
+                        .Step("its contract", () => contract() != null, () =>
+                        {
+                            contract().SetRowCellValue(0, contract().Columns["Selected"], true);
                             ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
                         })
                         .Step("the withdrawal's tab", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
@@ -717,12 +759,13 @@ namespace Start.Tests
                     "Advance", "Quarterly", "From one or more funds", "Exported to the Finalisor." }, summary);
                 var lumpSum = quote.Contracts[0].Products[0].Agreements[0];
                 Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
-                // The quote the Finalisor keeps: its client, products, funds and commission.
+                // The quotes the Finalisor keeps (one a contract): their client, products, funds and commission.
                 var saved = ((System.Collections.Generic.IDictionary<Guid, F4QuoteServer.QuoteData>)typeof(F4QuoteServer.QuoteServerClass)
                     .GetField("_saved", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values
-                    .Single(q => q.Clients.Cast<F4QuoteServer.ICustomClient>().Any(c => ((F4QuoteServer.IQuoteClient)c).Surname == "Dube"));
-                var benefits = ((F4QuoteServer.IQuoteProduct2)saved.Product).Benefits.Cast<F4QuoteServer.IBaseBenefit>().OfType<F4QuoteServer.IQuoteBaseFinBenefitWithSubBenefits>()
-                    .SelectMany(b => b.BenefitList.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.QuoteUTSingleInvClass>().ToList();
+                    .Where(q => q.Clients.Cast<F4QuoteServer.ICustomClient>().Any(c => ((F4QuoteServer.IQuoteClient)c).Surname == "Dube"));
+                var benefits = saved.Select(q => q.Product as F4QuoteServer.IQuoteProduct2).Where(p => p != null && p.Benefits != null)
+                    .SelectMany(p => p.Benefits.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.IQuoteBaseFinBenefitWithSubBenefits>()
+                    .Where(b => b.BenefitList != null).SelectMany(b => b.BenefitList.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.QuoteUTSingleInvClass>().ToList();
                 Assert.Equal(new[] { "Namibia Balanced Fund", "Namibia Money Market Fund" }, benefits.SelectMany(b => b.Portfolios.Cast<F4QuoteServer.QuotePortfolio>()).Select(p => p.FundDescr).Distinct());
                 Assert.Contains("INIT_ADV_FEE", benefits.SelectMany(b => b.CommissionLst.Cast<F4QuoteServer.ICommissionItem>()).Select(c => c.CommissionCode));
             }
