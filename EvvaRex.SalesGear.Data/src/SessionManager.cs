@@ -128,6 +128,9 @@ namespace EvvaRex.SalesGear.Data
             foreach (var assembly in _assemblies ?? MappedAssemblies(baseDirectory))
                 configuration.AddAssembly(assembly);
             configuration.AppendListeners(ListenerType.PostLoad, new IPostLoadEventListener[] { new RulesAfterLoad() });
+            // The reflection optimizer wants a no-argument constructor in every mapped class; those without one are
+            // resolved by the container (UnityInterceptor).
+            Environment.UseReflectionOptimizer = false;
 
             return configuration.BuildSessionFactory();
         }
@@ -170,7 +173,16 @@ namespace EvvaRex.SalesGear.Data
 
             public override object Instantiate(string clazz, object id)
             {
-                var entity = _session.SessionFactory.GetClassMetadata(clazz).Instantiate(id);
+                var metadata = _session.SessionFactory.GetClassMetadata(clazz);
+                // A class whose constructor takes what the container gives (052 GreenlightContract the engine's
+                // host) is resolved, as the program makes it.
+                if (metadata.MappedClass.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+                {
+                    var resolved = _iocContainer.Resolve(metadata.MappedClass);
+                    metadata.SetIdentifier(resolved, id);
+                    return resolved;
+                }
+                var entity = metadata.Instantiate(id);
                 _iocContainer.BuildUp(entity.GetType(), entity);
                 return entity;
             }

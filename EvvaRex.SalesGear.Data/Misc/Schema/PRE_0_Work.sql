@@ -431,6 +431,11 @@ CREATE TABLE Contract (
     FlexibleAUMApplicable bit NULL,
     RegularAUM decimal(19,5) NULL,
     RegularAUMApplicable bit NULL,
+    StopOrderCompanyId nvarchar(255) NULL REFERENCES StopOrderInfo (Id),
+    CommissionPaymentOption int NULL,
+    CommissionUpfrontPercentage decimal(19,5) NULL,
+    CommissionAsAndWhenPercentage decimal(19,5) NULL,
+    CommissionAsAndWhenPaidOver int NULL,
     WorkItemId uniqueidentifier NULL REFERENCES WorkItem (Id),
     ProposedWorkItemId uniqueidentifier NULL REFERENCES WorkItem (Id)
 );
@@ -460,6 +465,21 @@ CREATE TABLE Product (
     MaxedOut bit NULL,
     HasExistingEldaLixPlan bit NULL,
     RetirementAge int NULL,
+    AdviceID nvarchar(255) NULL,
+    CoverAmount decimal(19,5) NULL,
+    CoverIncrease nvarchar(255) NULL,
+    CoverStyle nvarchar(255) NULL,
+    GuaranteedTerm int NULL,
+    CeaseAgeInput int NULL,
+    CoverInputTerm int NULL,
+    WaitingPeriod nvarchar(255) NULL,
+    ClaimPayment nvarchar(255) NULL,
+    Tapered bit NULL,
+    ReasonForCover nvarchar(255) NULL,
+    ConformingPolicy bit NULL,
+    HealthLoading decimal(19,5) NULL,
+    CoverLoading decimal(19,5) NULL,
+    Premium decimal(19,5) NULL,
     ContractId uniqueidentifier NULL REFERENCES Contract (Id)
 );
 
