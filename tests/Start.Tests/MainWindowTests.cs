@@ -238,6 +238,63 @@ namespace Start.Tests
             box.DataBindings[0].WriteValue();
         }
 
+        // The shown check box of the name.
+        private static DevExpress.XtraEditors.CheckEdit Ticks(Control owner, string name)
+        {
+            return StartTests.All(owner).OfType<DevExpress.XtraEditors.CheckEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
+        }
+
+        // The check box ticked, as its binding writes it.
+        private static void Tick(Control owner, string name)
+        {
+            Ticks(owner, name).Checked = true;
+            Ticks(owner, name).DataBindings[0].WriteValue();
+        }
+
+        // On the risk product's page in view (not the one before): the life ticked as its life covered, the cover typed, a
+        // level cover, Calculate.
+        private static Control Cover(MainView main, Person life, decimal amount, Control before)
+        {
+            var product = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Single(v => v.Visible && v != before);
+            var lives = (GridView)Field<GridControl>(product, "gridControl1").MainView;
+            lives.SetRowCellValue(Enumerable.Range(0, lives.DataRowCount).Single(i => ((EvvaRex.SalesGear.Core.Sparse.SparseEntry<EvvaRex.SalesGear.Domain.Work.Roles.Role, PartyCore>)lives.GetRow(i)).Description == life.FullName),
+                Field<DevExpress.XtraGrid.Columns.GridColumn>(product, "gcSelect"), true);
+            Type(Field<DevExpress.XtraEditors.TextEdit>(product, "edtCoverRequired"), amount);
+            var increases = StartTests.All(product).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(c => c.Name == "cbScheduledAnnualCoverIncrease");
+            increases.SelectedItem = increases.Properties.Items.Cast<object>().Single(i => i.ToString() == "Level");
+            Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").PerformClick();
+            return product;
+        }
+
+        // The Greenlight contracts (by their name) with their commission choice, and their included products' lives and covers.
+        private static IEnumerable<string> Covers(IEnumerable<EvvaRex.SalesGear.Domain.Work.Contracts.Contract> contracts)
+        {
+            return contracts.OfType<EvvaRex.SalesGear.Interop.Risk.GreenlightContract>().SelectMany(c => c.Products.OfType<EvvaRex.SalesGear.Interop.Risk.RiskProduct>().Where(p => p.Included)
+                .Select(p => c + " " + c.ChosenCommissionPaymentOption + ": " + p.Roles.Single(r => r.Info.Type == EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.LifeCovered).Party.FullName
+                    + " " + p + " " + p.CoverAmount.ToString("0")));
+        }
+
+        // The program started again on its user database: the adviser (005120) logs on and double-clicks the work item in My
+        // Work; the steps given (noting what they see) reopen it and end the program. What was noted.
+        private static List<string> Reopened(ProgramContainer program, Func<User, List<string>, User> reopen)
+        {
+            var container = program.Container;
+            Assert.True(program.Main.Login(container.Resolve<IIntermediaryService>().GetByCode("005120")));
+            container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            var seen = new List<string>();
+            using (var user = new User(main))
+            {
+                reopen(user.Step("My Work", () => main.Visible && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
+                    () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), r => r is BaseWorkItem)), seen);
+                user.Run();
+
+                Assert.True(user.Failure == null, user.Failure);
+                Assert.True(user.Done);
+            }
+            return seen;
+        }
+
         // The user's way through the new-work wizard from the ribbon's New: the category of its menu, the products, the
         // clients (their rows double-clicked), Finish. Notes the summary's clients and products, then the title of the
         // new work's editor, the tab in view, titled as its presenter once the window is idle.
@@ -425,8 +482,11 @@ namespace Start.Tests
                             var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
                             var available = Field<TreeView>(items, "tvAvailable");
                             shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
-                            available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == "Life Cover");
-                            Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                            foreach (var item in new[] { "Life Cover", "Disability Cover" })
+                            {
+                                available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == item);
+                                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                            }
                             Press(wizard, "Next >");
                         })
                         .Step("two clients", () => Shows(wizard, "wpSelectParties")
@@ -441,6 +501,13 @@ namespace Start.Tests
                         .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
                         {
                             shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                            shown.Add(Page(StartTests.ActiveTab(container)));
+                            Tick(main, "chkAsAndWhen");
+                        })
+                        // Commission as and when, paid over five years.
+                        .Step("paid over", () => Ticks(main, "chkFiveYears") != null, () =>
+                        {
+                            Tick(main, "chkFiveYears");
                             StartTests.Ribbon(container, "bbiNext").PerformClick();
                         })
                         .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
@@ -448,17 +515,13 @@ namespace Start.Tests
                             shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
                             // The engine's editor session: its reports are the engine's.
                             Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
-                            // The life covered ticked, the cover typed, Calculate.
-                            product = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Single(v => v.Visible);
-                            var lives = (GridView)Field<GridControl>(product, "gridControl1").MainView;
-                            lives.SetRowCellValue(Enumerable.Range(0, lives.DataRowCount).Single(i => ((EvvaRex.SalesGear.Core.Sparse.SparseEntry<EvvaRex.SalesGear.Domain.Work.Roles.Role, PartyCore>)lives.GetRow(i)).Description == client.FullName),
-                                Field<DevExpress.XtraGrid.Columns.GridColumn>(product, "gcSelect"), true);
-                            var cover = Field<DevExpress.XtraEditors.TextEdit>(product, "edtCoverRequired");
-                            Type(cover, 1000000m);
-                            var increases = combo("cbScheduledAnnualCoverIncrease");
-                            increases.SelectedItem = increases.Properties.Items.Cast<object>().Single(i => i.ToString() == "Level");
-                            Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").PerformClick();
+                            product = Cover(main, client, 1000000m, null);
                         })
+                        // The disability cover's on the spouse's life.
+                        .Step("the next product", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
+                            () => StartTests.Ribbon(container, "bbiNext").PerformClick())
+                        .Step("its cover", () => Page(StartTests.ActiveTab(container)) == "Disability Cover - 1"
+                            && StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Any(v => v.Visible && v != product), () => product = Cover(main, spouse, 500000m, product))
                         // Complete: the engine saves its quote (with its report) as its editor closes.
                         .Step("Complete", () => Dialog<Form>() == main && !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
                             () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
@@ -489,8 +552,26 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Na", "1 Month", "3 Months", "6 Months",
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Na", "1 Month", "3 Months", "6 Months",
                     "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
+
+                // Started again, the engine shows it again from My Work, with its commission choice, lives and covers.
+                using (var again = program.Restart())
+                    Assert.Equal(new[] { "Greenlight", "True", "True", "Greenlight asAndWhenCommission: Shikongo, Mrs M Life Cover - 1 1000000",
+                        "Greenlight asAndWhenCommission: Haufiku, Mrs S Disability Cover - 1 500000" }, Reopened(again, (user, seen) =>
+                    {
+                        var reopened = (MainView)again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                        return user
+                            .Step("reopened", () => Dialog<Form>() == reopened && StartTests.ActiveTab(again.Container) is EditorPresenter && Ticks(reopened, "chkFiveYears") != null, () =>
+                            {
+                                seen.Add(Page(StartTests.ActiveTab(again.Container)));
+                                seen.Add(Ticks(reopened, "chkAsAndWhen").Checked.ToString());
+                                seen.Add(Ticks(reopened, "chkFiveYears").Checked.ToString());
+                                seen.AddRange(Covers(((EditorPresenter)StartTests.ActiveTab(again.Container)).Subject.WorkItem.Contracts));
+                                StartTests.Ribbon(again.Container, "bbiComplete").PerformClick();
+                            })
+                            .Step("Exit", () => Dialog<Form>() == reopened && !(StartTests.ActiveTab(again.Container) is EditorPresenter), () => StartTests.Ribbon(again.Container, "bbiExit").PerformClick());
+                    }));
             }
         }
 
@@ -1130,6 +1211,17 @@ namespace Start.Tests
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
                     "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40",
                     "Business risk needs", "True" }, summary);
+
+                // Started again, reopened from My Work with its recommended contracts.
+                using (var again = program.Restart())
+                    Assert.Equal(new[] { "Greenlight upfrontCommission: Venter, Mrs A Life Cover - 1 1500000", "Greenlight upfrontCommission: Venter, Mrs B Life Cover - 1 1000000" },
+                        Reopened(again, (user, seen) => user
+                            .Step("reopened", () => StartTests.ActiveTab(again.Container) is EditorPresenter && StartTests.Ribbon(again.Container, "bbiExit").Enabled, () =>
+                            {
+                                seen.AddRange(Covers(((EditorPresenter)StartTests.ActiveTab(again.Container)).Subject.WorkItem.ProposedContracts));
+                                StartTests.Ribbon(again.Container, "bbiExit").PerformClick();
+                            })
+                            .Step("No", () => Dialog<Form>() != again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>(), () => Press(Dialog<Form>(), "No"))));
             }
         }
     }

@@ -29,10 +29,19 @@ namespace Start.Tests
         private const long ProgramVersion = 201601121655;
 
         private readonly System.Net.Sockets.TcpListener _server;
-        private readonly string _dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        private readonly string _dataPath;
+        private readonly int _port;
 
         public ProgramContainer(int port)
+            : this(port, null)
         {
+        }
+
+        // On the user database of the data path, when given, at the program's version: the start upgrades nothing.
+        private ProgramContainer(int port, string dataPath)
+        {
+            _port = port;
+            _dataPath = dataPath ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             _server = Program.Start(port);
             // The stand-in's port (a free one for port 0) replaces the one the test's configuration names, or a
             // container of another port made before in the same process names.
@@ -42,11 +51,16 @@ namespace Start.Tests
             // provider doesn't read from a test assembly's config: the same connection, as FrontOffice.exe.config sets it.
             ((System.Configuration.ApplicationSettingsBase)typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).Assembly
                 .GetType("EvvaRex.SalesGear.Calculators.Properties.Settings").GetProperty("Default").GetValue(null, null))["CalcDB"] = setting.InnerText;
-            Directory.CreateDirectory(_dataPath);
-            new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
-            // The upgrade's first step (Version_0) starts the engine in the upgrade's own container and leaves it
-            // running (the program's start keeps it in the upgrade's domain): stopped as the main window stops its own.
-            ((IPreDisposable)ReferenceObjectHelper.IocContainer.Resolve<IInteropHost>()).PreDispose();
+            if (dataPath != null)
+                AppDomain.CurrentDomain.SetData("DataDirectory", dataPath);
+            else
+            {
+                Directory.CreateDirectory(_dataPath);
+                new UpgradeWrapper().PerformUpgrade(_dataPath, 0, ProgramVersion);
+                // The upgrade's first step (Version_0) starts the engine in the upgrade's own container and leaves it
+                // running (the program's start keeps it in the upgrade's domain): stopped as the main window stops its own.
+                ((IPreDisposable)ReferenceObjectHelper.IocContainer.Resolve<IInteropHost>()).PreDispose();
+            }
             ReferenceObjectHelper.IocContainer = Container;
             Configuration.Configure(Container);
             Container.RegisterInstance("ApplicationName", "Front Office");
@@ -63,12 +77,27 @@ namespace Start.Tests
 
         public MainPresenter Main { get; }
 
-        public void Dispose()
+        /// <summary>
+        /// The program started again, in a new container, on this one's user database; this one stopped.
+        /// </summary>
+        public ProgramContainer Restart()
+        {
+            Stop();
+            return new ProgramContainer(_port, _dataPath);
+        }
+
+        private void Stop()
         {
             Container.Dispose();
             SqlConnection.ClearAllPools();
             _server.Stop();
-            Directory.Delete(_dataPath, true);
+        }
+
+        public void Dispose()
+        {
+            Stop();
+            if (Directory.Exists(_dataPath))
+                Directory.Delete(_dataPath, true);
         }
     }
 }
