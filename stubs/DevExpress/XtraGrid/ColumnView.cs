@@ -377,9 +377,19 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private int CompareRows(List<GridColumn> columns, int a, int b)
         {
-            foreach (var column in columns)
+            // A column grouped by an interval orders the groups by their intervals, and the rows within a group by its values
+            // after the other sorted columns.
+            var intervals = columns.Where(c => c.GroupIndex >= 0 && c.GroupInterval > ColumnGroupInterval.Value).ToList();
+            var index = 0;
+            foreach (var column in columns.Concat(intervals))
             {
                 var order = column.SortOrder == ColumnSortOrder.Descending ? -1 : 1;
+                if (index++ < columns.Count && intervals.Contains(column))
+                {
+                    var group = Comparer.Default.Compare(GroupValue(a, column), GroupValue(b, column));
+                    if (group != 0) return group * order;
+                    continue;
+                }
                 var v1 = GetListValue(a, column, column.FieldNameSortGroup ?? column.FieldName);
                 var v2 = GetListValue(b, column, column.FieldNameSortGroup ?? column.FieldName);
                 int result;
@@ -410,7 +420,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return;
             }
             var column = groupColumns[level];
-            foreach (var group in handles.GroupBy(h => GetListValue(_dataRows[h], column, column.FieldName)))
+            foreach (var group in handles.GroupBy(h => GroupValue(_dataRows[h], column)))
             {
                 var entry = new RowEntry { Handle = -(_groups.Count + 1), Level = level, GroupValue = group.Key, GroupColumn = column, DataHandles = group.ToList() };
                 _groups[entry.Handle] = entry;
@@ -419,6 +429,45 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (!_collapsed.Contains(key))
                     AddRows(entry.DataHandles, groupColumns, level + 1, key);
             }
+        }
+
+        /// <summary>The value a list row is grouped by: its column's value, or the interval of it the column's GroupInterval names.</summary>
+        private object GroupValue(int listIndex, GridColumn column)
+        {
+            var value = GetListValue(listIndex, column, column.FieldName);
+            var text = column.GroupInterval == ColumnGroupInterval.DisplayText || column.GroupInterval == ColumnGroupInterval.Alphabetical ? GetDisplayText(listIndex, column, value) ?? "" : null;
+            switch (column.GroupInterval)
+            {
+                case ColumnGroupInterval.DisplayText: return text;
+                case ColumnGroupInterval.Alphabetical: return text.Length == 0 ? text : text.Substring(0, 1).ToUpper();
+                case ColumnGroupInterval.Minute: return value is DateTime ? ((DateTime)value).AddTicks(-((DateTime)value).Ticks % TimeSpan.TicksPerMinute) : value;
+                case ColumnGroupInterval.DateRange: return value is DateTime ? DateRange.Of((DateTime)value) : value;
+                default: return value;
+            }
+        }
+
+        /// <summary>A range of dates counted back from today (today, yesterday, earlier this week ... older), ordered as its dates.</summary>
+        private sealed class DateRange : IComparable
+        {
+            private static readonly string[] Names = { "Beyond Today", "Today", "Yesterday", "Earlier this Week", "Last Week", "Earlier this Month", "Last Month", "Earlier this Year", "Older" };
+            private readonly int _index;
+
+            private DateRange(int index) { _index = index; }
+
+            public static DateRange Of(DateTime date)
+            {
+                var today = DateTime.Today;
+                var week = today.AddDays(-(((int)today.DayOfWeek - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7));
+                var month = today.AddDays(1 - today.Day);
+                // Each range's first day, latest first: the first a date isn't before is its range.
+                var starts = new[] { today.AddDays(1), today, today.AddDays(-1), week, week.AddDays(-7), month, month.AddMonths(-1), month.AddMonths(1 - today.Month), DateTime.MinValue };
+                return new DateRange(Array.FindIndex(starts, start => date >= start));
+            }
+
+            public int CompareTo(object other) { return ((DateRange)other)._index.CompareTo(_index); }
+            public override bool Equals(object other) { return other is DateRange && ((DateRange)other)._index == _index; }
+            public override int GetHashCode() { return _index; }
+            public override string ToString() { return Names[_index]; }
         }
 
         private string GroupKey(RowEntry group)
@@ -786,16 +835,17 @@ namespace DevExpress.XtraGrid.Views.Base
         private string GroupText(RowEntry entry)
         {
             var value = entry.GroupColumn.GroupFormat.GetDisplayText(entry.GroupValue);
-            var text = string.IsNullOrEmpty(GroupFormat) ? entry.GroupColumn.Caption + ": " + value
-                : string.Format(GroupFormat.Replace("[#image]", ""), entry.GroupColumn.Caption, value, "");
-            return new string(' ', entry.Level * 4) + (GetRowExpanded(entry.Handle) ? "\u25BE " : "\u25B8 ") + text + GroupSummaryText(entry);
+            var summary = GroupSummaryText(entry);
+            var text = string.IsNullOrEmpty(GroupFormat) ? entry.GroupColumn.Caption + ": " + value + " " + summary
+                : string.Format(GroupFormat.Replace("[#image]", ""), entry.GroupColumn.Caption, value, summary);
+            return new string(' ', entry.Level * 4) + (GetRowExpanded(entry.Handle) ? "\u25BE " : "\u25B8 ") + text.TrimEnd();
         }
 
+        // The summaries' texts as their display formats write them (the program's bring their own brackets).
         private string GroupSummaryText(RowEntry entry)
         {
-            var parts = GroupSummary.Where(s => s.SummaryType != SummaryItemType.None)
-                .Select(s => s.GetDisplayText(Summarize(s, entry.DataHandles, false))).ToList();
-            return parts.Count == 0 ? string.Empty : " (" + string.Join(", ", parts) + ")";
+            return string.Join(", ", GroupSummary.Where(s => s.SummaryType != SummaryItemType.None)
+                .Select(s => s.GetDisplayText(Summarize(s, entry.DataHandles, false))));
         }
 
         /// <summary>Computes a summary over the data rows; Custom summaries ask CustomSummaryCalculate.</summary>
@@ -861,7 +911,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.RowIndex < 0 || e.RowIndex >= _shown.Count) return;
             var entry = _shown[e.RowIndex];
-            if (entry.Handle < 0) { e.CellStyle.Font = _boldFont ?? (_boldFont = new Font(_dgv.Font, FontStyle.Bold)); e.CellStyle.WrapMode = DataGridViewTriState.False; return; }
+            if (entry.Handle < 0)
+            {
+                e.CellStyle.Font = _boldFont ?? (_boldFont = new Font(_dgv.Font, FontStyle.Bold));
+                e.CellStyle.WrapMode = DataGridViewTriState.False;
+                // A group row's image cell shows nothing (unformatted, the grid's image cell would paint its missing-image cross).
+                e.FormattingApplied = _dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn;
+                return;
+            }
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
             var appearance = new AppearanceObject();
             Appearance.Row.ApplyTo(e.CellStyle);
