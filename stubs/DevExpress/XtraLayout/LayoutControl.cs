@@ -100,11 +100,13 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlGroup AddGroup(string text) { return (LayoutControlGroup)AddItem(new LayoutControlGroup { Text = text }); }
 
-        /// <summary>Removes every item; their controls are hidden.</summary>
+        /// <summary>Removes every item; their controls are hidden once out of the group (hiding one lays the group out again,
+        /// which would show the controls of the items still in it).</summary>
         public void Clear()
         {
-            foreach (var item in Items) item.HideAll();
+            var items = Items.ToList();
             Items.Clear();
+            foreach (var item in items) item.HideAll();
         }
 
         /// <summary>The rectangle the group's items share.</summary>
@@ -374,7 +376,14 @@ namespace DevExpress.XtraLayout
             base.OnLayout(e);
             if (_updateCount == 0 && _root != null && !(e.AffectedControl != null && e.AffectedControl != this && _root.AllItems().OfType<LayoutControlItem>().Any(i => i.Control == e.AffectedControl) && e.AffectedProperty == "Bounds"))
             {
-                _root.Arrange(ClientRectangle);
+                // Items that don't fit at their least sizes are scrolled to, as the library's layout scrolls: placed again
+                // beside the scroll bar once it shows.
+                for (var pass = 0; pass < 2; pass++)
+                {
+                    _root.Arrange(new Rectangle(AutoScrollPosition, new Size(DisplayRectangle.Width, ClientSize.Height)));
+                    var bottom = _root.AllItems().Where(i => i.Visible).Select(i => i.Bounds.Bottom - AutoScrollPosition.Y).DefaultIfEmpty(0).Max();
+                    AutoScrollMinSize = new Size(0, bottom > ClientSize.Height ? bottom : 0);
+                }
                 Invalidate();
             }
         }

@@ -182,6 +182,8 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         private Control _control;
+        private int _ownHeight;
+        private int _placedHeight = -1;
 
         public LayoutControlItem() { }
         public LayoutControlItem(LayoutControl layoutControl, Control control) { _owner = layoutControl; Control = control; }
@@ -233,8 +235,12 @@ namespace DevExpress.XtraLayout
             }
             if (ControlMaxSize.Width > 0) inner.Width = Math.Min(inner.Width, ControlMaxSize.Width);
             if (ControlMaxSize.Height > 0) inner.Height = Math.Min(inner.Height, ControlMaxSize.Height);
-            if (!FillControlToClientArea || TrimClientAreaToControl) inner.Height = Math.Min(inner.Height, Math.Max(_control.Height, ControlMinSize.Height));
+            // A control not filling its item keeps its own height (the one it had before the item placed it), not one the
+            // item gave it in a smaller room before.
+            if (_control.Height != _placedHeight) _ownHeight = _control.Height;
+            if (!FillControlToClientArea || TrimClientAreaToControl) inner.Height = Math.Min(inner.Height, Math.Max(_ownHeight, ControlMinSize.Height));
             _control.Bounds = inner;
+            _placedHeight = _control.Height;
         }
 
         internal override void Paint(Graphics graphics, Font font)
