@@ -950,7 +950,8 @@ namespace Start.Tests
 
         // Jobs 33-35: New -> Business Risk Advice, its owners and the business -> Finish; two needs ticked on the landing page;
         // the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
-        // Recommend proposes the owners' life cover; saved, and reopened from My Work with what was entered.
+        // Recommend proposes the owners' life cover, each contract's grid shown whole; saved, grouped in My Work with a quote
+        // saved today and sorted there, and reopened with what was entered.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
@@ -963,6 +964,8 @@ namespace Start.Tests
                 container.Resolve<IIntermediaryService>().SaveChanges(adviser);
                 Assert.True(program.Main.Login(adviser));
                 container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                // A quote saved earlier today, and closed.
+                StartTests.NewQuote(container, adviser, "Retirement").Close();
                 var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
                 var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
                 {
@@ -1083,6 +1086,11 @@ namespace Start.Tests
                                 // The rows with a cover (the grid groups them under their life covered).
                                 summary.AddRange(rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
                                     .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue));
+                                // The grid shows all its rows, the contract lying within the solution's layout with nothing over it.
+                                var whole = rows.Visible && contract.Parent.DisplayRectangle.Contains(contract.Bounds)
+                                    && rows.Height >= rows.ColumnHeadersHeight + rows.Rows.Cast<DataGridViewRow>().Sum(r => r.Height)
+                                    && !contract.Parent.Controls.Cast<Control>().Any(c => c != contract && c.Visible && c.Bounds.IntersectsWith(contract.Bounds));
+                                summary.Add(owner + (whole ? " shown whole" : " hidden"));
                             }
                             StartTests.Ribbon(container, "bbiSave").PerformClick();
                         })
@@ -1092,8 +1100,22 @@ namespace Start.Tests
                             Press(Dialog<Form>(), "OK");
                         })
                         .Step("Close", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiClose").PerformClick())
-                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
-                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), r => r is BaseWorkItem))
+                        // My Work groups the quote and the advice, both saved today, under Today, the latest first; Sort Ascending and
+                        // Descending on the # column order them by number within it.
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
+                        {
+                            var items = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
+                            var rows = StartTests.All(items).OfType<DataGridView>().Single();
+                            Func<string> order = () => string.Join(" / ", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colWorkNumber"].FormattedValue));
+                            summary.Add(order());
+                            rows.CurrentCell = rows.Rows[1].Cells["colWorkNumber"];
+                            foreach (var sort in new[] { "bbiSortAscending", "bbiSortDescending" })
+                            {
+                                StartTests.Ribbon(container, sort).PerformClick();
+                                summary.Add(order());
+                            }
+                            DoubleClickRow(items, r => r is WorkItem && ((WorkItem)r).Advice != null);
+                        })
                         // Reopened with what was entered.
                         .Step("reopened", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && StartTests.Ribbon(container, "bbiExit").Enabled, () =>
                         {
@@ -1128,7 +1150,9 @@ namespace Start.Tests
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell",
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs A Venter (100.00%): Life Cover R1,000,000", "The work item was saved.", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40",
+                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole",
+                    "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
+                    "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Anna 60", "Ben 40",
                     "Business risk needs", "True" }, summary);
             }
         }

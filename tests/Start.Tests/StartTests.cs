@@ -105,7 +105,7 @@ namespace Start.Tests
         }
 
         // A saved quote of the adviser for a new client.
-        private static BaseWorkItem NewQuote(IUnityContainer container, Intermediary adviser, string description)
+        internal static BaseWorkItem NewQuote(IUnityContainer container, Intermediary adviser, string description)
         {
             var client = container.Resolve<IPartyService>().New<Person>();
             client.FirstNames = "Maria";
