@@ -821,8 +821,10 @@ namespace DevExpress.XtraGrid.Views.Base
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
             if (entry.Handle < 0)
             {
-                // The group's text in the first text column (an image or check column can't show it).
-                e.Value = _dgv.Columns[e.ColumnIndex] == _dgv.Columns.OfType<DataGridViewTextBoxColumn>().FirstOrDefault() ? GroupText(entry) : null;
+                // The group's text in the first text column (an image or check column can't show it); an image column shows a blank
+                // image (with none, the grid's image cell paints its missing-image cross).
+                e.Value = _dgv.Columns[e.ColumnIndex] == _dgv.Columns.OfType<DataGridViewTextBoxColumn>().FirstOrDefault() ? (object)GroupText(entry)
+                    : _dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn ? Blank : null;
                 return;
             }
             var value = GetRowCellValue(entry.Handle, column);
@@ -831,6 +833,8 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (_dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn) e.Value = value as Image;
             else e.Value = GetDisplayText(_dataRows[entry.Handle], column, value);
         }
+
+        private static readonly Image Blank = new Bitmap(1, 1);
 
         private string GroupText(RowEntry entry)
         {
@@ -915,8 +919,6 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 e.CellStyle.Font = _boldFont ?? (_boldFont = new Font(_dgv.Font, FontStyle.Bold));
                 e.CellStyle.WrapMode = DataGridViewTriState.False;
-                // A group row's image cell shows nothing (unformatted, the grid's image cell would paint its missing-image cross).
-                e.FormattingApplied = _dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn;
                 return;
             }
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
