@@ -250,6 +250,10 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 		public override void ConfigureRibbon(RibbonState state) {
 			base.ConfigureRibbon(state);
 			State.SetActivePage(string.Empty, "Client / Intermediary");
+			// The tabs' screens (contact details, relationships...) keep the ribbon's Party Add, Copy and Remove in
+			// line with their lists through this state, as the editor hands its state to the screens it shows.
+			foreach (var child in ChildPresenters)
+				child.ConfigureRibbon(state);
 			SelectionChanged(PartySelection.None);
 		}
 

@@ -110,10 +110,15 @@ namespace Start.Tests
                             client = (Person)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject;
                             MainWindowTests.Tab(main, "Contact Details").Item1.SelectedTabPage = MainWindowTests.Tab(main, "Contact Details").Item2;
                         })
-                        // The wizard for a new physical address, as the ribbon's Add, Physical opens it (that Add is offered only
-                        // once the contact details' presenter is activated, which picking its tab does not do).
+                        // The addresses grid clicked, then the ribbon's Add and its Physical, for a new physical address.
                         .Step("the addresses", () => StartTests.All(main).Any(c => c.Name == "gcAddresses" && Usable(c)),
-                            () => StartTests.All(main).OfType<ContactDetailsView>().Single(v => v.Visible).NewAddress(AddressTypes.Physical))
+                            () => StartTests.All(StartTests.All(main).Single(c => c.Name == "gcAddresses" && c.Visible)).OfType<DataGridView>().Single().Focus())
+                        .Step("Add", () => StartTests.Ribbon(container, "bliPartyAdd").Enabled, () =>
+                        {
+                            var add = StartTests.OpenRibbonList(container, "bliPartyAdd", "Add");
+                            Assert.True(add.Visible);
+                            add.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == AddressTypes.Physical.ToString() && i.Visible && i.Enabled).PerformClick();
+                        })
                         .Step("the type", () => (wizard = MainWindowTests.Dialog<AddressWizardView>()) != null && on("wwpAddress"), () =>
                         {
                             look(new[] { "rgType" });
