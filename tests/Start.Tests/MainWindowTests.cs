@@ -1357,13 +1357,15 @@ namespace Start.Tests
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True", "Venter Holdings: Business Overheads Cover R20,000",
+                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
+                    "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
                     "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
 
                 // Started again, reopened from My Work with its recommended contracts.
                 using (var again = program.Restart())
-                    Assert.Equal(new[] { "Greenlight upfrontCommission: Venter, Mrs A Life Cover - 1 1500000", "Greenlight upfrontCommission: Venter, Mrs B Life Cover - 1 1000000" },
+                    Assert.Equal(new[] { "Greenlight upfrontCommission: Venter, Mrs A Life Cover - 1 1500000", "Greenlight upfrontCommission: Venter, Mrs B Life Cover - 1 1000000",
+                        "Greenlight upfrontCommission: Venter, Mrs A Business Overheads Cover - 1 20000" },
                         Reopened(again, (user, seen) => user
                             .Step("reopened", () => StartTests.ActiveTab(again.Container) is EditorPresenter && StartTests.Ribbon(again.Container, "bbiExit").Enabled, () =>
                             {
