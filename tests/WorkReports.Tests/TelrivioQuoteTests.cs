@@ -22,7 +22,7 @@ namespace WorkReports.Tests
         // both its payments) and a client -> Finish; a lump sum on each plan, the Flexible Plan's split over its funds to
         // 90% and no contracting party ticked: Finalise later refuses it with those reasons, nothing exported. The party
         // ticked and the split mended, it is saved, and its report list previews the EldaLix report with both plans' amounts.
-        [Fact(Skip = "Hangs with no window left after the other WorkReports tests in one run (twice on a clean clone; passes alone): not yet diagnosed")]
+        [Fact]
         public void TelrivioQuoteOfBothPlansIsRefusedAtFinaliseUntilValidAndPreviewsBothPlansInItsReport()
         {
             using (var program = new ProgramQuote(50000, "TELRIVIO_SA", Territories.id_SouthAfrica, "Flexible Plan"))
@@ -46,6 +46,7 @@ namespace WorkReports.Tests
                 var saved = (IDictionary<Guid, F4QuoteServer.QuoteData>)typeof(F4QuoteServer.QuoteServerClass).GetField("_saved", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 var exported = saved.Count;
                 string refused = null, preview = null;
+                ReportListView list = null;
                 var summary = new List<string>();
                 using (var user = new Shown.User(main))
                 {
@@ -87,14 +88,15 @@ namespace WorkReports.Tests
                             Shown.Press(Shown.Dialog<Form>(), "OK");
                         })
                         .Step("Reports", () => idle() && program.Item("bbiReports").Enabled, () => program.Click("bbiReports"))
-                        .Step("the report list", () => Shown.Dialog<ReportListView>() != null, () =>
+                        .Step("the report list", () => (list = Shown.Dialog<ReportListView>()) != null, () =>
                         {
-                            var box = ProgramQuote.All(Shown.Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                            var box = ProgramQuote.All(list).OfType<CheckedListBox>().Single();
                             summary.AddRange(box.Items.Cast<IReport>().Select(r => r.Description));
                             box.SetItemChecked(0, true);
-                            ProgramQuote.All(Shown.Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                            ProgramQuote.All(list).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
                         })
-                        .Step("the preview", () => idle() && program.ActiveTab is RtfPreviewPresenter && ProgramQuote.All((Control)program.ActiveTab.View).OfType<RichTextBox>().Single().Visible, () =>
+                        // The report list disposed: its modal loop has returned and the preview's ribbon is set up again.
+                        .Step("the preview", () => list.IsDisposed && idle() && program.ActiveTab is RtfPreviewPresenter && ProgramQuote.All((Control)program.ActiveTab.View).OfType<RichTextBox>().Single().Visible, () =>
                         {
                             preview = ProgramQuote.All((Control)program.ActiveTab.View).OfType<RichTextBox>().Single().Text;
                             main.Dispose();
