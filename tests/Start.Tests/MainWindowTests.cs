@@ -713,7 +713,9 @@ namespace Start.Tests
         // its minimum is named in the message; the preservation fund's lump sum takes the same funds and its contract the
         // client; the preservation fund's withdrawal pane offers its modes, frequencies and fund allocations and takes a
         // quarterly withdrawal (so in advance) from the funds chosen, which the quote saved and reopened from My Work shows
-        // again; Finalise now leaves the quote (valid, its adviser as the logon asks) in the Finalisor stand-in and closes the editor.
+        // again; an annual income of 20% is brought back to the most allowed with the reason in the Messages panel, and
+        // 7.5% typed then passes: Finalise now leaves the quote (valid, its adviser as the logon asks) in the Finalisor
+        // stand-in and closes the editor.
         [Fact]
         public void UnitTrustQuoteTakesFundsAndAWithdrawalAndFinaliseNowClosesTheEditor()
         {
@@ -743,6 +745,9 @@ namespace Start.Tests
                 container.Resolve<IIntermediaryService>().SaveChanges(adviser);
                 Assert.True(program.Main.Login(adviser));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
+                // The Messages panel's reasons about the annual income.
+                Func<IEnumerable<string>> income = () => messages.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).Where(t => t.Contains("Annual Income")).ToList();
                 IPresenter editor = null;
                 TreeView tree = null;
                 Func<string, TreeNode> node = text => Nodes(tree.Nodes).First(n => n.Text == text);
@@ -842,9 +847,25 @@ namespace Start.Tests
                         .Step("the reopened quote", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null,
                             () => ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1")))
                         .Step("the withdrawal's tab again", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
-                        .Step("the withdrawal again", () => shown("cbeMode") != null, () => summary.AddRange(boxes.Select(chosen)))
-                        .Step("Finalise now", () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").Enabled,
-                            () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").PerformClick())
+                        .Step("the withdrawal again", () => shown("cbeMode") != null, () =>
+                        {
+                            summary.AddRange(boxes.Select(chosen));
+                            // An annual income above the most allowed: the program brings it back and says why.
+                            Type((DevExpress.XtraEditors.TextEdit)shown("edtPercentage"), 20m);
+                        })
+                        // The percentage shown and the Messages panel's reason, then one in range typed, which passes.
+                        .Step("brought back", () => messages.Visible, () =>
+                        {
+                            summary.Add(shown("edtPercentage").Text);
+                            summary.AddRange(income());
+                            Type((DevExpress.XtraEditors.TextEdit)shown("edtPercentage"), 7.5m);
+                        })
+                        .Step("Finalise now", () => StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").Enabled, () =>
+                        {
+                            summary.Add(shown("edtPercentage").Text);
+                            summary.AddRange(income());
+                            StartTests.Ribbon(container, "bbiFinalisorSaveAndOpen").PerformClick();
+                        })
                         .Step("exported", () => Dialog<Form>() != main, () =>
                         {
                             summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
@@ -860,7 +881,8 @@ namespace Start.Tests
                     "The Lump sum must be at least R10,000.00.", "Multi-asset funds", "Balanced", "Namibia Balanced Fund", "Money market funds",
                     "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Half-yearly", "Monthly", "Quarterly", "Yearly",
                     "From one or more funds", "Proportionate disinvestment across all funds", "Arrear", "Advance", "Quarterly", "From one or more funds",
-                    "Advance", "Quarterly", "From one or more funds", "Exported to the Finalisor." }, summary);
+                    "Advance", "Quarterly", "From one or more funds", "17.50 %", "The Annual Income % must be at least 2.50000% and the Annual Income % at most 17.50000%.",
+                    "7.50 %", "Exported to the Finalisor." }, summary);
                 var lumpSum = quote.Contracts[0].Products[0].Agreements[0];
                 Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
                 // The quotes the Finalisor keeps (one a contract): their client, products, funds and commission.

@@ -358,6 +358,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
         [Rule("StartDate")]
         public virtual void RuleValidWithdrawalDate(Withdrawal sender, Rule e)
         {
+            e.Status = Status.Valid;
             var parentProd = this.GetParent<InvestmentProduct>();
             if (parentProd == null)
                 return;
@@ -373,20 +374,17 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
 
 
                 // An excluded withdrawal gets no message but its date is still pulled into the
-                // allowed window.
+                // allowed window. The date brought back runs this rule again and clears its
+                // status, so the message is set after it.
                 if ((StartDate < minDate) || (StartDate > maxDate))
                 {
+                    StartDate = StartDate < minDate ? minDate : maxDate;
                     if (Included)
                     {
                         e.Message = string.Format(Properties.Resources.withdrawal_ValidDateOfFirstPayment, minDate, maxDate);
                         e.Status = Status.Critical;
                     }
                 }
-
-                if (StartDate < minDate)
-                    StartDate = minDate;
-                else if (StartDate > maxDate)
-                    StartDate = maxDate;
             }
         }
         
@@ -426,6 +424,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
         [Rule("Amount", "AllocationType", "WithdrawalFrequency")]
         public virtual void RuleValidAmount(Withdrawal sender, Rule e)
         {
+            e.Status = Status.Valid;
             //Only bother to check for withdrawals that require a monetary amount
             if (AllocationType == AllocationTypes.AmountPerFrequency || AllocationType == AllocationTypes.AnnualIncomeAmount)
             {
@@ -440,20 +439,17 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
                     decimal? maxAmount = CalcMaxAmount();
 
                     // Comparisons with a null Amount or null limit are false in C#, so a missing
-                    // amount raises no message and is not clamped.
+                    // amount raises no message and is not clamped. The amount brought back runs
+                    // this rule again and clears its status, so the message is set after it.
                     if (Amount < minAmount || Amount > maxAmount)
                     {
+                        Amount = Amount < minAmount ? minAmount : maxAmount;
                         if (Included)
                         {
                             e.Status = Status.Critical;
                             e.Message = string.Format(Properties.Resources.withdrawal_ValidAmount, AllocationTypeText(), minAmount, AllocationTypeText(), maxAmount);
                         }
                     }
-
-                    if (Amount < minAmount)
-                        Amount = minAmount;
-                    else if (Amount > maxAmount)
-                        Amount = maxAmount;
                 }
             }
         }
@@ -461,6 +457,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
         [Rule("Percentage")]
         public virtual void RuleValidPercent(Withdrawal sender, Rule e)
         {
+            e.Status = Status.Valid;
             decimal percentage;
 
             percentage = this.Info.MaxPerc;
@@ -536,18 +533,14 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
                 // percentage is out of range.
                 if (this.Percentage < this.Info.MinPerc || this.Percentage > percentage)
                 {
+                    // The lower bound is tested first, so if the threshold falls below Info.MinPerc
+                    // the percentage is set to MinPerc and the check then fails again on the upper
+                    // bound. The percentage brought back runs this rule again and clears its
+                    // status, so the message is set after it.
+                    this.Percentage = this.Percentage < this.Info.MinPerc ? this.Info.MinPerc : percentage;
                     e.Status = Status.Critical;
                     e.Message = string.Format(Properties.Resources.withdrawal_ValidPercent, AllocationTypeText(), this.Info.MinPerc, AllocationTypeText(), percentage);
                 }
-
-
-                // The lower bound is tested first, so if the threshold falls below Info.MinPerc
-                // the percentage is set to MinPerc and the check then fails again on the upper
-                // bound.
-                if (this.Percentage < this.Info.MinPerc)
-                    this.Percentage = this.Info.MinPerc;
-                else if (this.Percentage > percentage)
-                    this.Percentage = percentage;
             
         }
 
