@@ -41,7 +41,8 @@ namespace Start.Tests
         /// <summary>
         /// The user's steps, one at a time: each waits until the window shows what it needs, then acts after the tick
         /// returns, as a user's click comes from the message loop. A step that waits in vain (GiveUp) or throws ends the
-        /// run with what was open on the screen.
+        /// run with what was open on the screen. Each waits, too, until the program has gone idle since the last step:
+        /// the editor brings its ribbon to the page shown only then (a loaded machine can tick in between).
         /// </summary>
         public sealed class User : IDisposable
         {
@@ -50,6 +51,7 @@ namespace Start.Tests
             private readonly List<Tuple<string, Func<bool>, Action>> _steps = new List<Tuple<string, Func<bool>, Action>>();
             private int _step;
             private bool _busy;
+            private bool _idle;
             private GiveUp _giveUp;
 
             public User(Form main)
@@ -57,6 +59,7 @@ namespace Start.Tests
                 _main = main;
                 _timer.Tick += Tick;
                 Application.ThreadException += Thrown;
+                Application.Idle += Idle;
             }
 
             public string Failure { get; private set; }
@@ -94,7 +97,7 @@ namespace Start.Tests
                 }
                 var step = _steps[_step];
                 bool ready;
-                try { ready = step.Item2(); }
+                try { ready = _idle && step.Item2(); }
                 catch (Exception ex) { Fail(step.Item1 + ": " + ex); return; }
                 if (!ready)
                 {
@@ -105,11 +108,17 @@ namespace Start.Tests
                 _main.BeginInvoke((Action)(() =>
                 {
                     _busy = false;
+                    _idle = false;
                     _step++;
                     _giveUp.Step();
                     try { step.Item3(); }
                     catch (Exception ex) { Fail(step.Item1 + ": " + ex); }
                 }));
+            }
+
+            private void Idle(object sender, EventArgs e)
+            {
+                _idle = true;
             }
 
             private void Thrown(object sender, ThreadExceptionEventArgs e)
@@ -129,6 +138,7 @@ namespace Start.Tests
             {
                 _timer.Dispose();
                 Application.ThreadException -= Thrown;
+                Application.Idle -= Idle;
             }
         }
 
