@@ -2,8 +2,9 @@
 // what the host sets on it; only a person the host knows can be its life covered, and setting one selects it; a
 // selected product is valid with a life covered and a cover amount. Its lists come from RiskLists.xml; it has no
 // rating tables, so it rates no premium (it keeps the one the host gives), and the members that need the tables
-// (ages, premiums) answer NotImplementedException; no life has an individual rating.
+// (cease ages, premiums) answer NotImplementedException; no life has an individual rating, and none is age profiled.
 using System;
+using System.Runtime.CompilerServices;
 using EvvaRex.SalesGear.Domain.Work.Advice.Interfaces;
 using EvvaRex.SalesGear.Interop.Party;
 
@@ -205,9 +206,12 @@ namespace FrontOfficeLibrary
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The engine's own reference to the product: the object's identity.
+        /// </summary>
         public int This
         {
-            get { throw new NotImplementedException(); }
+            get { return RuntimeHelpers.GetHashCode(this); }
         }
 
         public void DeselectProduct()
@@ -267,14 +271,24 @@ namespace FrontOfficeLibrary
             get { return null; }
         }
 
+        /// <summary>
+        /// The life covered's age next birthday at the contract's date of entry; 0 while there is none.
+        /// </summary>
         public int DelphiAgeNext
         {
-            get { throw new NotImplementedException(); }
+            get
+            {
+                var person = _contract.FindParty(_lifeCovered) as IPersonInterop;
+                return person == null ? 0 : person.This.AgeNextBirthday(_contract.DateOfEntry);
+            }
         }
 
+        /// <summary>
+        /// None of the cover styles the stand-in offers (RiskLists.xml) is age profiled: no age reaches its minimum.
+        /// </summary>
         public int Min_AgeProfiled_Age
         {
-            get { throw new NotImplementedException(); }
+            get { return int.MaxValue; }
         }
     }
 }
