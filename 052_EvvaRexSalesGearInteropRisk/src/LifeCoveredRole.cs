@@ -174,9 +174,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
 				// The value is copied from the person on first read and kept from then on. It is
 				// read again only while it stays null. The same lazy copy is used by the
 				// properties below. LifeCoveredPartyAsPerson must be non-null when the field is
-				// null.
+				// null, but for the values a JSON copy reads before its party is set.
 				if (_DateOfBirth == null)
-					_DateOfBirth = LifeCoveredPartyAsPerson.DateOfBirth;
+					_DateOfBirth = LifeCoveredPartyAsPerson?.DateOfBirth;
 				return _DateOfBirth;
 			}
 			set { SetValue(ref _DateOfBirth, value); }
@@ -193,7 +193,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
 			get
 			{
 				if (_Gender == null)
-                    _Gender = LifeCoveredPartyAsPerson.Gender;
+                    _Gender = LifeCoveredPartyAsPerson?.Gender;
 				return _Gender;
 			}
 			set { SetValue(ref _Gender, value); }
@@ -261,7 +261,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
 			get
 			{
 				if (_Education == null)
-					_Education = LifeCoveredPartyAsPerson.Education;
+					_Education = LifeCoveredPartyAsPerson?.Education;
 				return _Education;
 			}
 			set { SetValue(ref _Education, value); }

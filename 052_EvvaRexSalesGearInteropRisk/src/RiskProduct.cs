@@ -443,7 +443,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
         public virtual decimal CoverAmount
         {
             // Most getters read straight from the wrapper and do not check it for null. They
-            // therefore need a wrapper, while the setters work without one.
+            // therefore need a wrapper, while the setters work without one; the getters of the
+            // reference lists' values, which a JSON copy reads while it is being built, read the
+            // stored field while there is none.
             get { return (decimal)this.Wrapper.CoverAmount; }
             set {
                 _CoverAmount = value;
@@ -467,7 +469,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             // A null engine id maps to a null CoverIncrease. Any other id is looked up in
             // CoverIncreases.Items.
-            get { return this.Wrapper.SACIType == null ? null : CoverIncreases.Items[this.Wrapper.SACIType]; }
+            get { return this.Wrapper == null ? _CoverIncrease : this.Wrapper.SACIType == null ? null : CoverIncreases.Items[this.Wrapper.SACIType]; }
             set {
                 _CoverIncrease = value;
                 _requireSynchronization = (Wrapper == null);
@@ -491,7 +493,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         /// </summary>
         public virtual CoverStyle CoverStyle
         {
-            get { return this.Wrapper.CoverTermType == null ? null : CoverStyles.Items[this.Wrapper.CoverTermType]; }
+            get { return this.Wrapper == null ? _CoverStyle : this.Wrapper.CoverTermType == null ? null : CoverStyles.Items[this.Wrapper.CoverTermType]; }
             set
             {
                 _CoverStyle = value;
@@ -560,7 +562,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                 // Unlike CoverIncrease and CoverStyle, this getter has no null check, so the
                 // engine value goes straight into the lookup. The setter writes an empty string,
                 // not null, when the value is null.
-                return WaitingPeriods.Items[this.Wrapper.WaitingPeriodType];
+                return this.Wrapper == null ? _WaitingPeriod : WaitingPeriods.Items[this.Wrapper.WaitingPeriodType];
             }
             set
             {
@@ -585,7 +587,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
             {
                 var npd = ClaimPayments.Na;
 
-                return ClaimPayments.Items[this.Wrapper.BenefitClaimPaymentType];
+                return this.Wrapper == null ? _ClaimPayment : ClaimPayments.Items[this.Wrapper.BenefitClaimPaymentType];
             }
             set
             {
@@ -605,7 +607,8 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             get
             {
-                // Only the premium getter falls back to the stored field when there is no wrapper.
+                // The premium getter falls back to the stored field when there is no wrapper, as the
+                // reference values' getters do.
                 if (this.Wrapper == null)
                     return this._Premium;
 
@@ -649,7 +652,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
             {
                 var npd = ReasonsForCover.Na;
 
-                return ReasonsForCover.Items[this.Wrapper.ReasonForCover];
+                return this.Wrapper == null ? _ReasonForCover : ReasonsForCover.Items[this.Wrapper.ReasonForCover];
             }
             set
             {

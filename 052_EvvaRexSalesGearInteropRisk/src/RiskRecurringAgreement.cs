@@ -228,8 +228,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
         public override PremiumIncrease PremiumIncrease
         {
             // Getters here read straight from the engine through the parent and throw if the
-            // parent or engine is null. The local fields are used only for deferred sync.
-            get { return PremiumIncreases.Items[GetParent<RiskProduct>().Wrapper.APIType]; }
+            // parent or engine is null. The local fields are used only for deferred sync, and by
+            // the getters of the reference values, which a JSON copy reads before it has a parent.
+            get { return Wrapper == null ? _PremiumIncrease : PremiumIncreases.Items[GetParent<RiskProduct>().Wrapper.APIType]; }
             set
             {
                 _PremiumIncrease = value;
@@ -275,7 +276,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             get
             {
-                return Frequencies.Items[GetParent<RiskProduct>().Wrapper.PremiumFrequency];
+                return Wrapper == null ? _Frequency : Frequencies.Items[GetParent<RiskProduct>().Wrapper.PremiumFrequency];
             }
             set
             {

@@ -38,6 +38,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Products.Info
         /// </summary>
         public virtual string Type { get; protected set; }
 
+		// A JSON copy of a product carries its info's code beside the Id: the engine's product of a copy is
+		// made from it as the copy is read (052 RiskProduct.Wrapper).
+		[Newtonsoft.Json.JsonProperty]
 		public virtual ProductCode ProductCode { get; protected set; }
 		public virtual CultureString Name { get; protected set; }
 		public virtual Territory Territory { get; protected set; }
