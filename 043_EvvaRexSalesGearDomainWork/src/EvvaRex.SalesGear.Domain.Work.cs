@@ -544,6 +544,9 @@ namespace EvvaRex.SalesGear.Domain.Work.WorkItems
             set { SetValue(ref _contracts, value); }
         }
 
+        // The first of AdviceCollection, which a JSON copy carries: written again here, the item's collections
+        // would be written as references the reader can't follow.
+        [JsonIgnore]
         public virtual AdviceItem Advice
         {
             get { return _advice != null && _advice.Count > 0 ? _advice[0] : null; }

@@ -168,6 +168,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
         /// Gets or sets the available products.
         /// </summary>
         /// <value>The available products.</value>
+        // Saved, the list is the data layer's bag, which needs its session: a JSON copy names no type for the
+        // list, so the copy reads it back as a plain list.
+        [JsonProperty(TypeNameHandling = TypeNameHandling.Objects)]
         public virtual IList<RecommendationLinkInfo> ProductsAvailable
         {
             get

@@ -28,8 +28,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles
                 // value.
                 _requireOverheads = value;
                 // Raising "Overhead" on the party makes the ChildState handler for Overhead run
-                // again. Throws if no party is set.
-                Party.OnPropertyChanged("Overhead");
+                // again. A JSON copy sets it before its party.
+                Party?.OnPropertyChanged("Overhead");
                 OnPropertyChanged("Party");
             }
         }
@@ -42,7 +42,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Roles
             set
             {
                 _requireValuation = value;
-                Party.OnPropertyChanged("Valuation");
+                Party?.OnPropertyChanged("Valuation");
                 OnPropertyChanged("Party");
             }
         }
