@@ -48,9 +48,20 @@ namespace EvvaRex.SalesGear.Data
         public object ReplaceElements(object original, object target, ICollectionPersister persister, object owner, IDictionary copyCache, ISessionImplementor session)
         {
             var result = (IList<T>)target;
-            result.Clear();
+            var merged = new List<T>();
+            // An element in the same place is merged into the one the list holds (a component's values are copied into
+            // it); a merge that leaves the same elements changes nothing: each change runs the rules of the entity that
+            // holds the list, and of the editor showing it.
             foreach (T item in (IEnumerable)original)
-                result.Add((T)persister.ElementType.Replace(item, null, session, owner, copyCache));
+                merged.Add((T)persister.ElementType.Replace(item, merged.Count < result.Count ? (object)result[merged.Count] : null, session, owner, copyCache));
+            bool same = result.Count == merged.Count;
+            for (int i = 0; same && i < merged.Count; i++)
+                same = ReferenceEquals(result[i], merged[i]);
+            if (same)
+                return result;
+            result.Clear();
+            foreach (var item in merged)
+                result.Add(item);
             return result;
         }
 

@@ -66,11 +66,13 @@ namespace DevExpress.XtraBars
         public BarShortcut ItemShortcut { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
         public int Width { get; set; }
-        public string Caption { get { return _caption; } set { _caption = value; Update(); } }
-        public bool Enabled { get { return _enabled; } set { _enabled = value; Update(); } }
-        public BarItemVisibility Visibility { get { return _visibility; } set { _visibility = value; Update(); } }
-        public int ImageIndex { get { return _imageIndex; } set { _imageIndex = value; Update(); } }
-        public int LargeImageIndex { get { return _largeImageIndex; } set { _largeImageIndex = value; Update(); } }
+        // As DevExpress does, a value set again changes nothing shown (the ribbon sets every item's state on each change
+        // of the work in view).
+        public string Caption { get { return _caption; } set { if (_caption == value) return; _caption = value; Update(); } }
+        public bool Enabled { get { return _enabled; } set { if (_enabled == value) return; _enabled = value; Update(); } }
+        public BarItemVisibility Visibility { get { return _visibility; } set { if (_visibility == value) return; _visibility = value; Update(); } }
+        public int ImageIndex { get { return _imageIndex; } set { if (_imageIndex == value) return; _imageIndex = value; Update(); } }
+        public int LargeImageIndex { get { return _largeImageIndex; } set { if (_largeImageIndex == value) return; _largeImageIndex = value; Update(); } }
         public Image Glyph { get; set; }
 
         /// <summary>Links shown in place of this item (by groups and containers).</summary>
@@ -143,6 +145,7 @@ namespace DevExpress.XtraBars
             get { return _down; }
             set
             {
+                if (_down == value) return;
                 _down = value;
                 if (value && GroupIndex > 0 && Manager != null)
                     foreach (var other in Manager.Items.OfType<BarBaseButtonItem>())
