@@ -16,14 +16,14 @@ namespace Start.Tests
 {
     public partial class StartTests
     {
-        private static Form Modal()
+        internal static Form Modal()
         {
             return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
         }
 
         // The file dialog (Mono's own, a modal form): the places' Personal (the folder it starts in, Desktop, may not
         // exist here), the path typed as the file's name, then Open or Save.
-        private static void ChooseFile(Form dialog, string path, string button)
+        internal static void ChooseFile(Form dialog, string path, string button)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(All(dialog).Single(c => c.Text == "Personal" && c.Visible), new object[] { EventArgs.Empty });
             All(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;

@@ -253,7 +253,7 @@ namespace Start.Tests
         }
 
         // The shown check box of the name.
-        private static DevExpress.XtraEditors.CheckEdit Ticks(Control owner, string name)
+        internal static DevExpress.XtraEditors.CheckEdit Ticks(Control owner, string name)
         {
             return StartTests.All(owner).OfType<DevExpress.XtraEditors.CheckEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
         }
@@ -281,7 +281,7 @@ namespace Start.Tests
         }
 
         // The Greenlight contracts (by their name) with their commission choice, and their included products' lives and covers.
-        private static IEnumerable<string> Covers(IEnumerable<EvvaRex.SalesGear.Domain.Work.Contracts.Contract> contracts)
+        internal static IEnumerable<string> Covers(IEnumerable<EvvaRex.SalesGear.Domain.Work.Contracts.Contract> contracts)
         {
             return contracts.OfType<EvvaRex.SalesGear.Interop.Risk.GreenlightContract>().SelectMany(c => c.Products.OfType<EvvaRex.SalesGear.Interop.Risk.RiskProduct>().Where(p => p.Included)
                 .Select(p => c + " " + c.ChosenCommissionPaymentOption + ": " + p.Roles.Single(r => r.Info.Type == EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.LifeCovered).Party.FullName
@@ -459,6 +459,85 @@ namespace Start.Tests
             }
         }
 
+        // A South African adviser (his commission option his own choice, Intermediary's state for it) logged on, with what
+        // the logon dialog sets (054 LogonIntermediaryCommand) besides the adviser.
+        public static Intermediary SouthAfricanAdviser(ProgramContainer program)
+        {
+            var container = program.Container;
+            var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+            adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+            adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
+            container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+            Assert.True(program.Main.Login(adviser));
+            container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+            return adviser;
+        }
+
+        // New -> Greenlight, Life Cover and Disability Cover, the two clients: the engine's quote in its editor, commission
+        // as and when paid over five years, the client's life cover of 1,000,000 and the spouse's disability cover of
+        // 500,000 calculated. Notes the items, payment methods, page and waiting periods offered.
+        public static User GreenlightQuote(User user, IUnityContainer container, Person client, Person spouse, List<string> shown)
+        {
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            CreateNewWorkView wizard = null;
+            Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
+            Control product = null;
+            return user
+                .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                {
+                    var menu = Field<TreeView>(wizard, "tvMenu");
+                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
+                    Press(wizard, "Next >");
+                })
+                .Step("an item", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                {
+                    var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                    var available = Field<TreeView>(items, "tvAvailable");
+                    shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
+                    foreach (var item in new[] { "Life Cover", "Disability Cover" })
+                    {
+                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == item);
+                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                    }
+                    Press(wizard, "Next >");
+                })
+                .Step("two clients", () => Shows(wizard, "wpSelectParties")
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
+                {
+                    foreach (var person in new[] { client, spouse })
+                        DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
+                    Press(wizard, "Next >");
+                })
+                .Step("Finish", () => Shows(wizard, "wpSummary"), () => Press(wizard, "Finish"))
+                // The engine's quote in the editor, on its contract's pane.
+                .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
+                {
+                    shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                    shown.Add(Page(StartTests.ActiveTab(container)));
+                    Tick(main, "chkAsAndWhen");
+                })
+                // Commission as and when, paid over five years.
+                .Step("paid over", () => Ticks(main, "chkFiveYears") != null, () =>
+                {
+                    Tick(main, "chkFiveYears");
+                    StartTests.Ribbon(container, "bbiNext").PerformClick();
+                })
+                .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
+                {
+                    shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                    // The engine's editor session: its reports are the engine's.
+                    Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
+                    product = Cover(main, client, 1000000m, null);
+                })
+                // The disability cover's on the spouse's life.
+                .Step("the next product", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
+                    () => StartTests.Ribbon(container, "bbiNext").PerformClick())
+                .Step("its cover", () => Page(StartTests.ActiveTab(container)) == "Disability Cover - 1"
+                    && StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Any(v => v.Visible && v != product), () => product = Cover(main, spouse, 500000m, product))
+                .Step("calculated", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled, () => { });
+        }
+
         // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and two clients make a Greenlight quote whose editor
         // opens on the engine's contract and product panes; the life covered ticked, the cover typed and calculated, it is
         // completed (the engine saves it), reopened from My Work, and its report list there offers the engine's report,
@@ -471,78 +550,16 @@ namespace Start.Tests
                 var container = program.Container;
                 var client = NewClient(container, "Maria", "Shikongo");
                 var spouse = NewClient(container, "Selma", "Haufiku");
-                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
-                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
-                // A South African broker's commission option is his own choice (Intermediary's state for it).
-                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
-                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
-                Assert.True(program.Main.Login(adviser));
-                // What the logon dialog sets (054 LogonIntermediaryCommand) besides the adviser.
-                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                SouthAfricanAdviser(program);
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
-                CreateNewWorkView wizard = null;
                 Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
-                Control product = null;
                 var shown = new List<string>();
 
                 using (var user = new User(main))
                 {
-                    user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = Field<TreeView>(wizard, "tvMenu");
-                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
-                            Press(wizard, "Next >");
-                        })
-                        .Step("an item", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
-                        {
-                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                            var available = Field<TreeView>(items, "tvAvailable");
-                            shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
-                            foreach (var item in new[] { "Life Cover", "Disability Cover" })
-                            {
-                                available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == item);
-                                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                            }
-                            Press(wizard, "Next >");
-                        })
-                        .Step("two clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                        {
-                            foreach (var person in new[] { client, spouse })
-                                DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
-                            Press(wizard, "Next >");
-                        })
-                        .Step("Finish", () => Shows(wizard, "wpSummary"), () => Press(wizard, "Finish"))
-                        // The engine's quote in the editor, on its contract's pane.
-                        .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
-                        {
-                            shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            shown.Add(Page(StartTests.ActiveTab(container)));
-                            Tick(main, "chkAsAndWhen");
-                        })
-                        // Commission as and when, paid over five years.
-                        .Step("paid over", () => Ticks(main, "chkFiveYears") != null, () =>
-                        {
-                            Tick(main, "chkFiveYears");
-                            StartTests.Ribbon(container, "bbiNext").PerformClick();
-                        })
-                        .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
-                        {
-                            shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            // The engine's editor session: its reports are the engine's.
-                            Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
-                            product = Cover(main, client, 1000000m, null);
-                        })
-                        // The disability cover's on the spouse's life.
-                        .Step("the next product", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
-                            () => StartTests.Ribbon(container, "bbiNext").PerformClick())
-                        .Step("its cover", () => Page(StartTests.ActiveTab(container)) == "Disability Cover - 1"
-                            && StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Any(v => v.Visible && v != product), () => product = Cover(main, spouse, 500000m, product))
+                    GreenlightQuote(user, container, client, spouse, shown)
                         // Complete: the engine saves its quote (with its report) as its editor closes.
-                        .Step("Complete", () => Dialog<Form>() == main && !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
-                            () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
+                        .Step("Complete", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
                         // My Work lists it; a double-click hands it to the engine, which shows it again.
                         .Step("My Work", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
                             && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
@@ -1123,6 +1140,131 @@ namespace Start.Tests
             }
         }
 
+        // The shown grid of the name's view.
+        private static DevExpress.XtraGrid.Views.Base.ColumnView Grid(Control main, string name)
+        {
+            return (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main).OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
+        }
+
+        // The grid's row of the description.
+        private static int Row(DevExpress.XtraGrid.Views.Base.ColumnView view, string text)
+        {
+            return Enumerable.Range(0, view.DataRowCount).First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
+        }
+
+        // The Proposed Solution's tab clicked.
+        private static void Proposed(Control main)
+        {
+            Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
+        }
+
+        // Three owners (Anna, Ben and Carla Venter, directors, the youngest a child) and their business, Venter Holdings;
+        // New -> Business Risk Advice for them, the business the advice client; Key Person, Buy and Sell and Business Overheads
+        // ticked; Anna's 60% and Ben's 40% of the business (Carla refused); its own valuation of 2,500,000; Recommend, and the
+        // proposed solution's tab. Notes the clients, the needs and the refusal.
+        public static User BusinessAdvice(User user, IUnityContainer container, List<string> summary)
+        {
+            var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
+            var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
+            {
+                var owner = NewClient(container, name, "Venter");
+                owner.DateOfBirth = new DateTime(new[] { 1980, 1975, 2015 }[i], 3, 1);
+                owner.Occupation = director;
+                owner.DailyActivities.SetAnswer(owner.DailyActivities.Info.Questions[0], 100);
+                owner.MonthlyIncome = 40000;
+                container.Resolve<IPartyService>().SaveChanges(owner);
+                return owner;
+            }).ToArray();
+            var business = container.Resolve<IPartyService>().New<Institution>();
+            business.LegalName = "Venter Holdings";
+            container.Resolve<IPartyService>().SaveChanges(business);
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            CreateNewWorkView wizard = null;
+            IPresenter editor = null;
+            TreeView tree = null;
+            EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
+            Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => Grid(main, name);
+            Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
+            Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
+            return user
+                .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                {
+                    var menu = Field<TreeView>(wizard, "tvMenu");
+                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
+                    Press(wizard, "Next >");
+                })
+                .Step("the clients", () => Shows(wizard, "wpSelectParties")
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
+                {
+                    var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                    foreach (var owner in owners)
+                        DoubleClickRow(Field<GridControl>(select, "gcPersons"), r => r is Person && ((Person)r).Id == owner.Id);
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(select, "tcPartySelect");
+                    pages.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(select, "tpInstitutions");
+                })
+                // The business ticked in its list.
+                .Step("the business", () => ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcInstitutions").MainView).DataRowCount > 0, () =>
+                {
+                    var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                    ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
+                    Press(wizard, "Next >");
+                })
+                .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
+                {
+                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
+                    Press(wizard, "Finish");
+                })
+                // The landing page: the business is the advice client, and two needs are ticked.
+                .Step("the needs", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter && grid("grdNeeds") != null, () =>
+                {
+                    tree = Field<TreeView>(editor.View, "tvExplorer");
+                    advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
+                    var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
+                    Type(description, "Venter Holdings");
+                    grid("grdRoles").SetRowCellValue(Row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
+                    foreach (var need in new[] { "Key Person", "Buy and Sell", "Business Overheads" })
+                        grid("grdNeeds").SetRowCellValue(Row(grid("grdNeeds"), need), "Selected", true);
+                    summary.AddRange(advice.Needs.Select(n => n.Info.Description));
+                    ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
+                })
+                // The owners ticked and their shares typed; the child is refused.
+                .Step("the owners", () => grid("grdParticipants") != null, () =>
+                {
+                    var participants = grid("grdParticipants");
+                    foreach (var owner in new[] { "Venter, Mrs A", "Venter, Mrs B" })
+                        participants.SetRowCellValue(Row(participants, owner), "Selected", true);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs A"), "PercentageShare", 60m);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs B"), "PercentageShare", 40m);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs C"), "Selected", true);
+                })
+                .Step("refused", () => Dialog<Form>() != main, () =>
+                {
+                    summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                    Press(Dialog<Form>(), "OK");
+                })
+                .Step("the valuation's tab", () => Dialog<Form>() == main && Tab(main, "Business Valuation") != null,
+                    () => Tab(main, "Business Valuation").Item1.SelectedTabPage = Tab(main, "Business Valuation").Item2)
+                .Step("the valuation", () => shown("ceIncluded") != null, () =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)shown("ceIncluded")).Checked = true;
+                    shown("ceIncluded").DataBindings[0].WriteValue();
+                    // The own valuation's section opened.
+                    foreach (var section in StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Where(g => g.Text == "Own Valuation"))
+                        section.Expanded = true;
+                })
+                .Step("own valuation", () => shown("chkOwnValuation") != null && shown("edtOwnValuation") != null, () =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)shown("chkOwnValuation")).Checked = true;
+                    shown("chkOwnValuation").DataBindings[0].WriteValue();
+                    type("edtOwnValuation", 2500000m);
+                    type("memValuationMethod", "Auditor");
+                    type("txtValuationYear", 2026);
+                })
+                .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
+                .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, () => Proposed(main));
+        }
+
         // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
         // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
         // Recommend proposes the owners' life cover, each contract's grid shown whole; the overheads' key person and the
@@ -1135,40 +1277,11 @@ namespace Start.Tests
             using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
-                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
-                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
-                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
-                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
-                Assert.True(program.Main.Login(adviser));
-                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                var adviser = SouthAfricanAdviser(program);
                 // A quote saved earlier today, and closed.
                 StartTests.NewQuote(container, adviser, "Retirement").Close();
-                var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
-                var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
-                {
-                    var owner = NewClient(container, name, "Venter");
-                    owner.DateOfBirth = new DateTime(new[] { 1980, 1975, 2015 }[i], 3, 1);
-                    owner.Occupation = director;
-                    owner.DailyActivities.SetAnswer(owner.DailyActivities.Info.Questions[0], 100);
-                    owner.MonthlyIncome = 40000;
-                    container.Resolve<IPartyService>().SaveChanges(owner);
-                    return owner;
-                }).ToArray();
-                var business = container.Resolve<IPartyService>().New<Institution>();
-                business.LegalName = "Venter Holdings";
-                container.Resolve<IPartyService>().SaveChanges(business);
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
-                CreateNewWorkView wizard = null;
                 IPresenter editor = null;
-                TreeView tree = null;
-                EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
-                Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main)
-                    .OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
-                Func<DevExpress.XtraGrid.Views.Base.ColumnView, string, int> row = (view, text) => Enumerable.Range(0, view.DataRowCount)
-                    .First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
-                Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
-                Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
-                Action proposed = () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
                 // The rows with a cover of the contracts shown (the grid groups them under their life covered), by their contracting party.
                 Func<IEnumerable<string>> covers = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible).SelectMany(contract =>
                 {
@@ -1189,87 +1302,12 @@ namespace Start.Tests
 
                 using (var user = new User(main))
                 {
-                    user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = Field<TreeView>(wizard, "tvMenu");
-                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
-                            Press(wizard, "Next >");
-                        })
-                        .Step("the clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                        {
-                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
-                            foreach (var owner in owners)
-                                DoubleClickRow(Field<GridControl>(select, "gcPersons"), r => r is Person && ((Person)r).Id == owner.Id);
-                            var pages = Field<DevExpress.XtraTab.XtraTabControl>(select, "tcPartySelect");
-                            pages.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(select, "tpInstitutions");
-                        })
-                        // The business ticked in its list.
-                        .Step("the business", () => ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcInstitutions").MainView).DataRowCount > 0, () =>
-                        {
-                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
-                            ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
-                            Press(wizard, "Next >");
-                        })
-                        .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
-                        {
-                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
-                            Press(wizard, "Finish");
-                        })
-                        // The landing page: the business is the advice client, and two needs are ticked.
-                        .Step("the needs", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter && grid("grdNeeds") != null, () =>
-                        {
-                            tree = Field<TreeView>(editor.View, "tvExplorer");
-                            advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
-                            var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
-                            Type(description, "Venter Holdings");
-                            grid("grdRoles").SetRowCellValue(row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
-                            foreach (var need in new[] { "Key Person", "Buy and Sell", "Business Overheads" })
-                                grid("grdNeeds").SetRowCellValue(row(grid("grdNeeds"), need), "Selected", true);
-                            summary.AddRange(advice.Needs.Select(n => n.Info.Description));
-                            ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
-                        })
-                        // The owners ticked and their shares typed; the child is refused.
-                        .Step("the owners", () => grid("grdParticipants") != null, () =>
-                        {
-                            var participants = grid("grdParticipants");
-                            foreach (var owner in new[] { "Venter, Mrs A", "Venter, Mrs B" })
-                                participants.SetRowCellValue(row(participants, owner), "Selected", true);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs A"), "PercentageShare", 60m);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs B"), "PercentageShare", 40m);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs C"), "Selected", true);
-                        })
-                        .Step("refused", () => Dialog<Form>() != main, () =>
-                        {
-                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
-                            Press(Dialog<Form>(), "OK");
-                        })
-                        .Step("the valuation's tab", () => Dialog<Form>() == main && Tab(main, "Business Valuation") != null,
-                            () => Tab(main, "Business Valuation").Item1.SelectedTabPage = Tab(main, "Business Valuation").Item2)
-                        .Step("the valuation", () => shown("ceIncluded") != null, () =>
-                        {
-                            ((DevExpress.XtraEditors.CheckEdit)shown("ceIncluded")).Checked = true;
-                            shown("ceIncluded").DataBindings[0].WriteValue();
-                            // The own valuation's section opened.
-                            foreach (var section in StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Where(g => g.Text == "Own Valuation"))
-                                section.Expanded = true;
-                        })
-                        .Step("own valuation", () => shown("chkOwnValuation") != null && shown("edtOwnValuation") != null, () =>
-                        {
-                            ((DevExpress.XtraEditors.CheckEdit)shown("chkOwnValuation")).Checked = true;
-                            shown("chkOwnValuation").DataBindings[0].WriteValue();
-                            type("edtOwnValuation", 2500000m);
-                            type("memValuationMethod", "Auditor");
-                            type("txtValuationYear", 2026);
-                        })
-                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                        .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, proposed)
+                    BusinessAdvice(user, container, summary)
                         // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
                         // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
                         .Step("the cover", () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
                         {
+                            editor = StartTests.ActiveTab(container);
                             summary.AddRange(covers());
                             StartTests.Ribbon(container, "bbiReports").PerformClick();
                         })
@@ -1288,26 +1326,29 @@ namespace Start.Tests
                             summary.Add(text.Contains("BUY AND SELL").ToString());
                             StartTests.Ribbon(container, "bbiClose").PerformClick();
                         })
-                        .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor,
-                            () => ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads")))
-                        // Anna is the overheads' key person with a 40% share; the business's overheads are 30,000 and 20,000.
-                        .Step("the key person", () => Tab(main, "Business Overheads") != null && grid("grdParticipants") != null, () =>
+                        .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor, () =>
                         {
-                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "Selected", true);
-                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "PercentageShare", 40m);
+                            var tree = Field<TreeView>(editor.View, "tvExplorer");
+                            ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads"));
+                        })
+                        // Anna is the overheads' key person with a 40% share; the business's overheads are 30,000 and 20,000.
+                        .Step("the key person", () => Tab(main, "Business Overheads") != null && Grid(main, "grdParticipants") != null, () =>
+                        {
+                            Grid(main, "grdParticipants").SetRowCellValue(Row(Grid(main, "grdParticipants"), "Venter, Mrs A"), "Selected", true);
+                            Grid(main, "grdParticipants").SetRowCellValue(Row(Grid(main, "grdParticipants"), "Venter, Mrs A"), "PercentageShare", 40m);
                             Tab(main, "Business Overheads").Item1.SelectedTabPage = Tab(main, "Business Overheads").Item2;
                         })
                         // Included, as the need asks, and typed.
-                        .Step("the overheads", () => grid("exOverheads") != null, () =>
+                        .Step("the overheads", () => Grid(main, "exOverheads") != null, () =>
                         {
                             var overheads = StartTests.All(main).OfType<OverheadView>().Single(v => v.Visible);
                             Raise(StartTests.All(overheads.Controls.Find("ceIncluded", true).Single()).OfType<CheckBox>().Single(), "OnClick", EventArgs.Empty);
                             Type((DevExpress.XtraEditors.BaseEdit)overheads.Controls.Find("edtValuationYear", true).Single(), 2026);
-                            grid("exOverheads").SetRowCellValue(0, "Amount", 30000m);
-                            grid("exOverheads").SetRowCellValue(1, "Amount", 20000m);
+                            Grid(main, "exOverheads").SetRowCellValue(0, "Amount", 30000m);
+                            Grid(main, "exOverheads").SetRowCellValue(1, "Amount", 20000m);
                         })
                         .Step("Recommend the overheads", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                        .Step("its proposed solution", () => Tab(main, "Proposed Solution") != null, proposed)
+                        .Step("its proposed solution", () => Tab(main, "Proposed Solution") != null, () => Proposed(main))
                         // The business's income cover on Anna's life: 40% of the 50,000 overheads, less no existing cover = 20,000
                         // (014 RequiredCoverBusinessOverheads.CalcIncomeCover).
                         // (The buy and sell's contracts stay on the page, under the overheads' need.)
