@@ -1125,10 +1125,10 @@ namespace Start.Tests
 
         // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
         // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
-        // Recommend proposes the owners' life cover, each contract's grid shown whole; the overheads' key person and the
-        // business's overheads typed, Recommend proposes the business's income cover; the business risk needs report previewed
-        // while the buy and sell is still bound in the editor; saved, grouped in My Work with a quote saved today and sorted
-        // there, reopened with what was entered, and again after a restart.
+        // the business risk needs report previewed; Recommend proposes the owners' life cover, each contract's grid shown whole,
+        // and the report previewed again while the buy and sell is still bound in the editor; the overheads' key person and the
+        // business's overheads typed, Recommend proposes the business's income cover; saved, grouped in My Work with a quote
+        // saved today and sorted there, reopened with what was entered, and again after a restart.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
@@ -1186,6 +1186,22 @@ namespace Start.Tests
                         .Concat(new[] { owner + (whole ? " shown whole" : " hidden") }).ToList();
                 });
                 var summary = new List<string>();
+                // Its report list (Reports pressed) offers the business risk needs report (051), previewed with the business and its needs.
+                Action<User> preview = user => user
+                    .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                    {
+                        var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                        summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                        box.SetItemChecked(0, true);
+                        StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                    })
+                    .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                        && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
+                    {
+                        var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
+                        summary.Add(text.Contains("BUY AND SELL").ToString());
+                        StartTests.Ribbon(container, "bbiClose").PerformClick();
+                    });
 
                 using (var user = new User(main))
                 {
@@ -1263,8 +1279,13 @@ namespace Start.Tests
                             type("edtOwnValuation", 2500000m);
                             type("memValuationMethod", "Auditor");
                             type("txtValuationYear", 2026);
-                        })
-                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
+                            StartTests.Ribbon(container, "bbiReports").PerformClick();
+                        });
+                    // Previewed before Recommend, the buy and sell's page visited.
+                    preview(user);
+                    user
+                        .Step("Recommend", () => StartTests.ActiveTab(container) == editor && StartTests.Ribbon(container, "bbiProceed").Enabled,
+                            () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
                         .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, proposed)
                         // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
                         // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
@@ -1272,22 +1293,9 @@ namespace Start.Tests
                         {
                             summary.AddRange(covers());
                             StartTests.Ribbon(container, "bbiReports").PerformClick();
-                        })
-                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
-                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
-                        {
-                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
-                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
-                            box.SetItemChecked(0, true);
-                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
-                        })
-                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
-                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
-                        {
-                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
-                            summary.Add(text.Contains("BUY AND SELL").ToString());
-                            StartTests.Ribbon(container, "bbiClose").PerformClick();
-                        })
+                        });
+                    preview(user);
+                    user
                         .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor,
                             () => ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads")))
                         // Anna is the overheads' key person with a 40% share; the business's overheads are 30,000 and 20,000.
@@ -1356,7 +1364,7 @@ namespace Start.Tests
                 }
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
-                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
+                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Business risk needs", "True", "Mrs B Venter (100.00%): Life Cover R1,500,000",
                     "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
                     "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",

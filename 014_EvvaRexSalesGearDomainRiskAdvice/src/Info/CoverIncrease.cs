@@ -17,10 +17,10 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
             : base(refId)
 		{}
         /// <summary>
-        /// Throws KeyNotFoundException when the current culture is neither the invariant one nor
-        /// af-ZA.
+        /// A culture other than the invariant one and af-ZA (en-ZA among them) gets the invariant
+        /// ("") name.
         /// </summary>
-        public String Name { get { return _Name[System.Threading.Thread.CurrentThread.CurrentCulture.Name]; } }
+        public String Name { get { string name; return _Name.TryGetValue(System.Threading.Thread.CurrentThread.CurrentCulture.Name, out name) ? name : _Name[""]; } }
 	    
         [Translatable(), LocalizableValue()]
         public IDictionary<string, string> _Name = new Dictionary<string, string>();		

@@ -19,10 +19,10 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
         {}
 
         /// <summary>
-        /// Looks up the current culture's name in _Name; a culture with no entry throws
-        /// KeyNotFoundException, as only "" and "af-ZA" are added below.
+        /// A culture missing from _Name (en-ZA among them) gets the invariant ("") name;
+        /// only "" and "af-ZA" are added below.
         /// </summary>
-        public String Name { get { return _Name[System.Threading.Thread.CurrentThread.CurrentCulture.Name]; } }
+        public String Name { get { string name; return _Name.TryGetValue(System.Threading.Thread.CurrentThread.CurrentCulture.Name, out name) ? name : _Name[""]; } }
 	    
         [Translatable(), LocalizableValue()]
         public IDictionary<string, string> _Name = new Dictionary<string, string>();		

@@ -16,9 +16,9 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
     {
         public GuaranteedTermPreference(string refId): base(refId) { }
         /// <summary>
-        /// Throws for any culture without an entry; only invariant and af-ZA are present.
+        /// A culture without an entry gets the invariant ("") name; only invariant and af-ZA are present.
         /// </summary>
-        public String Name { get { return _Name[System.Threading.Thread.CurrentThread.CurrentCulture.Name]; } }
+        public String Name { get { string name; return _Name.TryGetValue(System.Threading.Thread.CurrentThread.CurrentCulture.Name, out name) ? name : _Name[""]; } }
 	    
         [Translatable(), LocalizableValue()]
         public IDictionary<string, string> _Name = new Dictionary<string, string>();		

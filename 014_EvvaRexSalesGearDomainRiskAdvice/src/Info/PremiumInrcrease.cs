@@ -21,9 +21,9 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice.Info
             : base(refId)
 		{}
         /// <summary>
-        /// Throws KeyNotFoundException under any culture other than invariant or af-ZA.
+        /// Any culture other than invariant or af-ZA (en-ZA among them) gets the invariant ("") name.
         /// </summary>
-        public String Name { get { return _Name[System.Threading.Thread.CurrentThread.CurrentCulture.Name]; } }
+        public String Name { get { string name; return _Name.TryGetValue(System.Threading.Thread.CurrentThread.CurrentCulture.Name, out name) ? name : _Name[""]; } }
 	    
         [Translatable(), LocalizableValue()]
         public IDictionary<string, string> _Name = new Dictionary<string, string>();		
