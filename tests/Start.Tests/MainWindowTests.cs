@@ -460,9 +460,9 @@ namespace Start.Tests
         }
 
         // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and two clients make a Greenlight quote whose editor
-        // opens on the engine's contract and product panes; the life covered ticked, the cover typed and calculated, it is
-        // completed (the engine saves it), reopened from My Work, and its report list there offers the engine's report,
-        // which names the life covered.
+        // opens on the engine's contract and product panes, the Messages panel asking for its contracting party; the life
+        // covered ticked, the cover typed and calculated, it is completed (the engine saves it), reopened from My Work, and
+        // its report list there offers the engine's report, which names the life covered.
         [Fact]
         public void NewGreenlightQuoteOpensOnTheEnginesContractAndProduct()
         {
@@ -484,6 +484,7 @@ namespace Start.Tests
                 Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
                 Control product = null;
                 var shown = new List<string>();
+                var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
 
                 using (var user = new User(main))
                 {
@@ -520,6 +521,7 @@ namespace Start.Tests
                         {
                             shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
                             shown.Add(Page(StartTests.ActiveTab(container)));
+                            shown.AddRange(messages.Items.Cast<ListViewItem>().Where(i => messages.Visible).Select(i => i.SubItems[1].Text).Where(t => t.EndsWith("is required.")));
                             Tick(main, "chkAsAndWhen");
                         })
                         // Commission as and when, paid over five years.
@@ -570,7 +572,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Na", "1 Month", "3 Months", "6 Months",
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Contracting party is required.", "Na", "1 Month", "3 Months", "6 Months",
                     "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
 
                 // Started again, the engine shows it again from My Work, with its commission choice, lives and covers.
