@@ -596,8 +596,8 @@ namespace Start.Tests
         }
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
-        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client,
-        // and it reopens from there.
+        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client
+        // and its status, and it reopens from there.
         [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
@@ -683,13 +683,13 @@ namespace Start.Tests
                         // The engine shows the quote it saved; Complete closes it.
                         .Step("the quote", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter,
                             () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
-                        // My Work lists it with its client; a double-click hands it to the engine, which shows it again.
+                        // My Work lists it with its client and status; a double-click hands it to the engine, which shows it again.
                         .Step("My Work", () => StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
                             && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
                         {
                             var list = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             shown.AddRange(StartTests.All(list).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => r.Cells["colCategory"].FormattedValue as string != "")
-                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue));
+                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue + " " + r.Cells["colState"].FormattedValue));
                             DoubleClickRow(list, row => row is BaseWorkItem);
                         })
                         .Step("reopened", () => StartTests.ActiveTab(container) is EditorPresenter, () =>
@@ -704,7 +704,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)",
-                    "Packages: Smith, Mr JP" }, shown);
+                    "Packages: Smith, Mr JP Quotation" }, shown);
                 // The quote reopened: the scenario with the item chosen.
                 Assert.Contains("<Scenario Description=\"Cover needs\"", quote.Xml);
             }

@@ -113,6 +113,8 @@ namespace FrontOfficeLibrary
             work.SetCategory(_category.Id);
             _host.WorkService.SetIntermediary(work, _intermediary.Code);
             var quotation = (IQuotationInterop)work;
+            // A quote, as the program's own builders set it (015 WorkItemBuilder) and My Work's Status shows it.
+            quotation.This.State = ItemStates.id_Quotation;
             quotation.This.Xml = new XElement("Quote", new XAttribute("Category", _category.Id),
                 _items.Select(i => new XElement("Item", new XAttribute("Group", i.Group), new XAttribute("Description", i.Description))),
                 _scenario == null ? null : new XElement("Scenario", new XAttribute("Description", _scenario.Description ?? ""),
