@@ -5,7 +5,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
@@ -117,9 +119,26 @@ namespace DevExpress.XtraBars
             item.Enabled = _enabled;
             item.Visible = IsShown;
             item.Image = Glyph ?? GetImage(large ? _largeImageIndex : _imageIndex, large) ?? (large ? GetImage(_imageIndex, false) : null);
+            // An item shown by its image alone shows its caption instead where the image is blank (the art's placeholders).
             item.DisplayStyle = item.Image == null || PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text
-                : RibbonStyle == RibbonItemStyles.SmallWithoutText || PaintStyle == BarItemPaintStyle.Standard && !large && !(item is ToolStripMenuItem) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+                : RibbonStyle == RibbonItemStyles.SmallWithoutText || PaintStyle == BarItemPaintStyle.Standard && !large && RibbonStyle != RibbonItemStyles.SmallWithText && !(item is ToolStripMenuItem)
+                    ? IsBlank(item.Image) ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
             item.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+        }
+
+        private static bool IsBlank(Image image)
+        {
+            var bitmap = image as Bitmap;
+            if (bitmap == null) return false;
+            var data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            try
+            {
+                var pixels = new byte[data.Stride * data.Height];
+                Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+                for (var i = 3; i < pixels.Length; i += 4) if (pixels[i] != 0) return false;
+                return true;
+            }
+            finally { bitmap.UnlockBits(data); }
         }
 
         private Image GetImage(int index, bool large)
