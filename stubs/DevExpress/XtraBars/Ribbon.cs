@@ -157,9 +157,11 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonControl : Control, DevExpress.Utils.Menu.IDXMenuManager, ISupportInitialize
     {
         private readonly ToolStrip _headers = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
-        private readonly ToolStrip _groups = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ImageScalingSize = new Size(32, 32), Height = 70 };
+        // The groups flow onto another row where the window is too narrow for them all, the ribbon growing to show it (the
+        // library narrows its groups instead): no command is left in the strip's overflow.
+        private readonly ToolStrip _groups = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ImageScalingSize = new Size(32, 32), Height = 70, LayoutStyle = ToolStripLayoutStyle.Flow };
         private RibbonPage _selectedPage;
-        private int _initCount;
+        private int _initCount, _givenHeight = 100;
 
         public RibbonControl()
         {
@@ -174,6 +176,7 @@ namespace DevExpress.XtraBars.Ribbon
             Height = 100;
             Controls.Add(_groups);
             Controls.Add(_headers);
+            _groups.SizeChanged += (s, e) => { if (_initCount == 0) Height = Math.Max(_givenHeight, _headers.Height + _groups.Height); };
         }
 
         public event EventHandler SelectedPageChanged;
@@ -214,7 +217,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public void BeginInit() { _initCount++; }
-        public void EndInit() { if (--_initCount == 0) Rebuild(); }
+        public void EndInit() { if (--_initCount == 0) { _givenHeight = Height; Rebuild(); } }
 
         internal void Rebuild()
         {
