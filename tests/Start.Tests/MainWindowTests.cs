@@ -796,7 +796,7 @@ namespace Start.Tests
                         })
                         .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
                         })
                         // The preservation fund's lump sum typed and in the same funds, and its contract's contracting party the client too.
@@ -810,7 +810,7 @@ namespace Start.Tests
                         .Step("the same funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), TakeFunds)
                         .Step("split equally", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation"));
                         })
                         .Step("its contract", () => contract() != null, () =>
@@ -1264,8 +1264,15 @@ namespace Start.Tests
                             type("memValuationMethod", "Auditor");
                             type("txtValuationYear", 2026);
                         })
-                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
+                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => RibbonTests.Click(container, "Recommend"))
                         .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, proposed)
+                        // On the accepted solution the user may change the contracts; Calculate has the engine price them again.
+                        .Step("the accepted solution's tab", () => Tab(main, "Accepted Solution") != null, () => Tab(main, "Accepted Solution").Item1.SelectedTabPage = Tab(main, "Accepted Solution").Item2)
+                        .Step("Calculate", () => StartTests.Ribbon(container, "bbiCalculate").Enabled, () =>
+                        {
+                            RibbonTests.Click(container, "Calculate");
+                            proposed();
+                        })
                         // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
                         // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
                         .Step("the cover", () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
