@@ -88,6 +88,14 @@ namespace EvvaRex.SalesGear.Windows.Core
             // cannot resize the client area directly.
             base.SetClientSizeCore(ViewInfo.ClientRect.Width, ViewInfo.ClientRect.Height);
         }
+
+        // It only shows the state of what it is bound to and is never edited, so its binding writes nothing back as the
+        // focus leaves it. .NET's fails to parse an entity list back (CulturePropertyDescriptor reports it as a List<T>) and
+        // leaves the source as it is; Mono's wrote null, and the client's addresses, numbers or e-mail addresses were
+        // replaced by an empty list that their grid didn't show.
+        protected override void OnValidating(CancelEventArgs e)
+        {
+        }
     }
 
     internal class StateIndicatorDesigner : ParentControlDesigner
