@@ -115,12 +115,7 @@ namespace DevExpress.XtraEditors
         /// through the ParseEditValue handlers first, as the library's does.</summary>
         protected bool SetEditValue(object value, bool byUser)
         {
-            if (!byUser)
-            {
-                var parse = new ConvertEditValueEventArgs(value);
-                if (ParseEditValue != null) ParseEditValue(this, parse);
-                if (parse.Handled || Properties.RaiseParse(parse)) value = parse.Value;
-            }
+            if (!byUser) value = Parse(value);
             // An empty value is empty whether null or DBNull (a binding gives DBNull for null).
             if (Equals(value, _editValue) || (value == null || value is DBNull) && (_editValue == null || _editValue is DBNull)) return true;
             if (byUser)
@@ -135,6 +130,14 @@ namespace DevExpress.XtraEditors
             ShowEditValue();
             OnEditValueChanged();
             return true;
+        }
+
+        /// <summary>The value through the ParseEditValue handlers, as the library passes a value set in code or an item picked.</summary>
+        protected object Parse(object value)
+        {
+            var parse = new ConvertEditValueEventArgs(value);
+            if (ParseEditValue != null) ParseEditValue(this, parse);
+            return parse.Handled || Properties.RaiseParse(parse) ? parse.Value : value;
         }
 
         protected virtual void OnEditValueChanged()

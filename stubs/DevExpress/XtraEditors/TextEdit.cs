@@ -186,7 +186,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Picks its value from the Items of its settings in a drop-down list.</summary>
+    /// <summary>Picks its value from the Items of its settings in a drop-down list; the item picked goes through ParseEditValue.</summary>
     public class ComboBoxEdit : ButtonEdit
     {
         public event EventHandler SelectedIndexChanged;
@@ -218,8 +218,8 @@ namespace DevExpress.XtraEditors
         {
             base.OnKeyDown(e);
             if (Properties.ReadOnly || Properties.Items.Count == 0) return;
-            if (e.KeyCode == Keys.Down && !e.Alt) SetEditValue(Properties.Items[Math.Min(SelectedIndex + 1, Properties.Items.Count - 1)], true);
-            else if (e.KeyCode == Keys.Up && SelectedIndex > 0) SetEditValue(Properties.Items[SelectedIndex - 1], true);
+            if (e.KeyCode == Keys.Down && !e.Alt) SetEditValue(Parse(Properties.Items[Math.Min(SelectedIndex + 1, Properties.Items.Count - 1)]), true);
+            else if (e.KeyCode == Keys.Up && SelectedIndex > 0) SetEditValue(Parse(Properties.Items[SelectedIndex - 1]), true);
             else if (e.KeyCode == Keys.Down && e.Alt) ShowPopup();
         }
 
@@ -231,7 +231,7 @@ namespace DevExpress.XtraEditors
             list.Height = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
             list.SelectedIndex = SelectedIndex;
             var dropDown = PopupHost.ShowBelow(this, list);
-            list.Click += (s, e) => { if (list.SelectedIndex >= 0) SetEditValue(Properties.Items[list.SelectedIndex], true); dropDown.Close(); };
+            list.Click += (s, e) => { if (list.SelectedIndex >= 0) SetEditValue(Parse(Properties.Items[list.SelectedIndex]), true); dropDown.Close(); };
         }
     }
 
