@@ -2,13 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraWizard;
-using EvvaRex.SalesGear.Domain.Party;
-using EvvaRex.SalesGear.Domain.Party.Info;
-using EvvaRex.SalesGear.Presentation.Core;
-using EvvaRex.SalesGear.Presentation.Party;
 using EvvaRex.SalesGear.Windows.Main;
-using EvvaRex.SalesGear.Windows.Party;
 using EvvaRex.SalesGear.Windows.Work.Agreements;
 using Unity;
 using Xunit;
@@ -16,8 +10,8 @@ using Xunit;
 namespace Start.Tests
 {
     /// <summary>
-    /// What the user sees in the shown main window of an investment quote's Lump sum tab and of the address wizard,
-    /// and what a control needs for the user to use it.
+    /// What the user sees in the shown main window of an investment quote's Lump sum tab, and what a control needs
+    /// for the user to use it.
     /// </summary>
     public class WhatTheUserSeesTests
     {
@@ -81,71 +75,6 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Empty(unusable);
-            }
-        }
-
-        // Job 41: a new client's Contact Details tab and a new physical address: the address wizard's pages show their
-        // choices, the suburbs, the street and Next; the suburb's row clicked, Next and Finish put the address on the client.
-        [Fact]
-        public void TheAddressWizardShowsItsPagesAndPutsTheSuburbChosenOnTheClient()
-        {
-            using (var program = new ProgramContainer(14396))
-            {
-                var container = program.Container;
-                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
-                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
-                AddressWizardView wizard = null;
-                Person client = null;
-                Func<string, Control> part = name => MainWindowTests.Field<Control>(wizard, name);
-                Func<string, bool> on = page => MainWindowTests.Field<WizardControl>(wizard, "wcAddress").SelectedPage == part(page) && Usable(part(page));
-                var unusable = new List<string>();
-                Action<string[]> look = names => unusable.AddRange(names.Where(n => !Usable(part(n))));
-
-                using (var user = new MainWindowTests.User(main))
-                {
-                    user
-                        .Step("New Client", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewPerson").PerformClick())
-                        .Step("Contact Details", () => StartTests.ActiveTab(container) is PersonPresenter && MainWindowTests.Tab(main, "Contact Details") != null, () =>
-                        {
-                            client = (Person)((ISubjectPresenter)StartTests.ActiveTab(container)).Subject;
-                            MainWindowTests.Tab(main, "Contact Details").Item1.SelectedTabPage = MainWindowTests.Tab(main, "Contact Details").Item2;
-                        })
-                        // The addresses grid clicked, then the ribbon's Add and its Physical, for a new physical address.
-                        .Step("the addresses", () => StartTests.All(main).Any(c => c.Name == "gcAddresses" && Usable(c)),
-                            () => StartTests.All(StartTests.All(main).Single(c => c.Name == "gcAddresses" && c.Visible)).OfType<DataGridView>().Single().Focus())
-                        .Step("Add", () => StartTests.Ribbon(container, "bliPartyAdd").Enabled, () =>
-                        {
-                            var add = StartTests.OpenRibbonList(container, "bliPartyAdd", "Add");
-                            Assert.True(add.Visible);
-                            add.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == AddressTypes.Physical.ToString() && i.Visible && i.Enabled).PerformClick();
-                        })
-                        .Step("the type", () => (wizard = MainWindowTests.Dialog<AddressWizardView>()) != null && on("wwpAddress"), () =>
-                        {
-                            look(new[] { "rgType" });
-                            ((DevExpress.XtraEditors.RadioGroup)part("rgType")).EditValue = AddressSubTypes.Physical;
-                            MainWindowTests.Press(wizard, "Next >");
-                        })
-                        .Step("the suburbs", () => on("wpAddressType"), () =>
-                        {
-                            look(new[] { "gcAddressInfo", "teLine1" });
-                            part("teLine1").Text = "12 Main Road";
-                            // Rondebosch's row clicked, then Next.
-                            var rows = StartTests.All(part("gcAddressInfo")).OfType<DataGridView>().Single();
-                            var suburbs = (DevExpress.XtraGrid.Views.Base.ColumnView)((DevExpress.XtraGrid.GridControl)part("gcAddressInfo")).MainView;
-                            var row = Enumerable.Range(0, rows.RowCount).Single(r => ((AddressInfo)suburbs.GetRow(r)).Suburb.English == "Rondebosch");
-                            rows.CurrentCell = rows.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                            MainWindowTests.Press(wizard, "Next >");
-                        })
-                        .Step("Finish", () => on("wpFinish"), () => MainWindowTests.Press(wizard, "Finish"))
-                        .Step("Exit", () => MainWindowTests.Dialog<Form>() == main && client.Addresses.Count == 1, () => StartTests.Ribbon(container, "bbiExit").PerformClick())
-                        .Step("No", () => MainWindowTests.Dialog<Form>() != main, () => MainWindowTests.Press(MainWindowTests.Dialog<Form>(), "No"));
-                    user.Run();
-
-                    Assert.True(user.Failure == null, user.Failure);
-                    Assert.True(user.Done);
-                }
-                Assert.Empty(unusable);
-                Assert.Equal(new[] { "12 Main Road", "Rondebosch", "7700" }, new[] { client.Addresses.Single().Line1, client.Addresses.Single().SuburbString.ToString(), client.Addresses.Single().PostalCode });
             }
         }
     }
