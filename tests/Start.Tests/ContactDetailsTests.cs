@@ -57,7 +57,7 @@ namespace Start.Tests
                 r.Cells.Cast<DataGridViewCell>().Where(c => rows.GetCellDisplayRectangle(c.ColumnIndex, r.Index, true).Width >= 16).Select(c => c.FormattedValue)));
         }
 
-        // The grid clicked, then the ribbon's Add and its item of the text.
+        // The grid clicked, then the ribbon's Add and its item.
         private static void Add(IUnityContainer container, Control main, string grid, object item)
         {
             Rows(main, grid).Focus();
