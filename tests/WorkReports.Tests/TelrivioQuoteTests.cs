@@ -74,10 +74,19 @@ namespace WorkReports.Tests
                         })
                         .Step("its payment", () => payment() != null, () => Shown.Type(payment(), 30000m))
                         .Step("Finalise later", () => idle() && program.Item("bbiFinalisorSave").Enabled, () => program.Click("bbiFinalisorSave"))
-                        // Refused with its reasons in the Messages panel, the editor open and nothing exported.
+                        // Refused with its reasons in the Messages panel, the editor open and nothing exported. The splits' and the
+                        // party's rows, scrolled to as with the list's scroll bar, lie whole inside the panel and each control it is in.
                         .Step("refused", () => idle() && (refused = messages.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).FirstOrDefault(t => t.Contains(Environment.NewLine))) != null, () =>
                         {
                             summary.Add((program.ActiveTab is EditorPresenter) + " " + (saved.Count == exported));
+                            summary.AddRange(messages.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text == "The fund splits must add up to 100%." || i.SubItems[1].Text == "Contracting party is required.").Select(i =>
+                            {
+                                i.EnsureVisible();
+                                var row = messages.RectangleToScreen(messages.GetItemRect(i.Index));
+                                var seen = true;
+                                for (Control c = messages; c != null; c = c.Parent) seen &= c.RectangleToScreen(c.ClientRectangle).Contains(row);
+                                return i.SubItems[1].Text + (seen ? " in view" : " out of view");
+                            }));
                             parties().SetRowCellValue(0, "Selected", true);
                             funds().SetRowCellValue(1, "Split", 50m);
                         })
@@ -106,7 +115,8 @@ namespace WorkReports.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Dube, Mrs L", "Flexible Plan", "Tax Free Plan", "TELRIVIO []", "True True", "The work item was saved.", "Investment" }, summary);
+                Assert.Equal(new[] { "Dube, Mrs L", "Flexible Plan", "Tax Free Plan", "TELRIVIO []", "True True",
+                    "Contracting party is required. in view", "The fund splits must add up to 100%. in view", "The work item was saved.", "Investment" }, summary);
                 Assert.Contains("The fund splits must add up to 100%.", refused);
                 Assert.Contains("Contracting party is required.", refused);
                 Assert.Contains("40 000.00", preview);

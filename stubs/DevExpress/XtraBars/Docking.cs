@@ -52,7 +52,11 @@ namespace DevExpress.XtraBars.Docking
         }
     }
 
-    public class ControlContainer : Panel { }
+    /// <summary>The panel's controls: it fills its panel under the caption, whatever size the designer gave it.</summary>
+    public class ControlContainer : Panel
+    {
+        public ControlContainer() { Dock = DockStyle.Fill; }
+    }
 
     /// <summary>A captioned panel docked at a side of its form.</summary>
     public class DockPanel : Panel
