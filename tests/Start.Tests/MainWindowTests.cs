@@ -1169,6 +1169,30 @@ namespace Start.Tests
                 Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
                 Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
                 Action proposed = () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
+                // A group row's text, the grid rendered, drawn whole: the ink of its colour spans as far as the text's drawn alone.
+                Func<DataGridView, DataGridViewRow, string> drawn = (rows, r) =>
+                {
+                    var text = (string)r.Cells.Cast<DataGridViewCell>().First(c => c is DataGridViewTextBoxCell).FormattedValue;
+                    Func<Bitmap, Rectangle, Color, int> ink = (picture, band, colour) =>
+                    {
+                        var xs = Enumerable.Range(band.Left, band.Width).Where(x => Enumerable.Range(band.Top, band.Height).Select(y => picture.GetPixel(x, y))
+                            .Any(p => Math.Abs(p.R - colour.R) + Math.Abs(p.G - colour.G) + Math.Abs(p.B - colour.B) < 60)).ToList();
+                        return xs.Count == 0 ? 0 : xs.Max() - xs.Min();
+                    };
+                    using (var painted = new Bitmap(rows.Width, rows.Height))
+                    using (var alone = new Bitmap(rows.Width, rows.Height))
+                    using (var bold = new Font(rows.Font, FontStyle.Bold))
+                    {
+                        rows.DrawToBitmap(painted, new Rectangle(Point.Empty, rows.Size));
+                        using (var graphics = Graphics.FromImage(alone))
+                        {
+                            graphics.Clear(Color.White);
+                            TextRenderer.DrawText(graphics, text, bold, Point.Empty, Color.Black);
+                        }
+                        var colour = r.Selected ? rows.DefaultCellStyle.SelectionForeColor : rows.DefaultCellStyle.ForeColor;
+                        return text + (ink(painted, Rectangle.Inflate(rows.GetRowDisplayRectangle(r.Index, false), -2, 0), colour) >= ink(alone, new Rectangle(Point.Empty, alone.Size), Color.Black) - 2 ? "" : " cut");
+                    }
+                };
                 // The rows with a cover of the contracts shown (the grid groups them under their life covered), by their contracting party.
                 Func<IEnumerable<string>> covers = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible).SelectMany(contract =>
                 {
@@ -1180,9 +1204,10 @@ namespace Start.Tests
                     var whole = rows.Visible && contract.Parent.DisplayRectangle.Contains(contract.Bounds)
                         && rows.Height >= rows.ColumnHeadersHeight + rows.Rows.Cast<DataGridViewRow>().Sum(r => r.Height)
                         && !contract.Parent.Controls.Cast<Control>().Any(c => c != contract && c.Visible && c.Bounds.IntersectsWith(contract.Bounds));
-                    // The rows with a cover (the grid groups them under their life covered).
-                    return rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
-                        .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue)
+                    // The rows with a cover under their group rows, the life covered, as drawn.
+                    Func<DataGridViewRow, bool> group = r => (r.Cells[product].FormattedValue as string ?? "").StartsWith("\u25BE");
+                    return Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i]).Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string) || group(r))
+                        .Select(r => owner + ": " + (group(r) ? drawn(rows, r) : r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue))
                         .Concat(new[] { owner + (whole ? " shown whole" : " hidden") }).ToList();
                 });
                 var summary = new List<string>();
@@ -1328,7 +1353,8 @@ namespace Start.Tests
                         {
                             var items = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             var rows = StartTests.All(items).OfType<DataGridView>().Single();
-                            Func<string> order = () => string.Join(" / ", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colWorkNumber"].FormattedValue));
+                            Func<string> order = () => string.Join(" / ", Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i])
+                                .Select(r => ((string)r.Cells["colWorkNumber"].FormattedValue).StartsWith("\u25BE") ? drawn(rows, r) : r.Cells["colWorkNumber"].FormattedValue));
                             summary.Add(order());
                             rows.CurrentCell = rows.Rows[1].Cells["colWorkNumber"];
                             foreach (var sort in new[] { "bbiSortAscending", "bbiSortDescending" })
@@ -1356,9 +1382,10 @@ namespace Start.Tests
                 }
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
-                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
-                    "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
+                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).",
+                    "Mrs B Venter (100.00%): \u25BE Life Covered: Venter, Mrs A", "Mrs B Venter (100.00%): Life Cover R1,500,000", "Mrs B Venter (100.00%) shown whole",
+                    "Mrs A Venter (100.00%): \u25BE Life Covered: Venter, Mrs B", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
+                    "Venter Holdings: \u25BE Life Covered: Venter, Mrs A", "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
                     "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
 

@@ -821,8 +821,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
             if (entry.Handle < 0)
             {
-                // The group's text in the first text column (an image or check column can't show it); an image column shows a blank
-                // image (with none, the grid's image cell paints its missing-image cross).
+                // The group's text is the first text column's value (an image or check column can't hold it; the row paints it across
+                // its cells: OnRowPostPaint); an image column holds a blank image (with none, the grid's image cell paints its missing-image cross).
                 e.Value = _dgv.Columns[e.ColumnIndex] == _dgv.Columns.OfType<DataGridViewTextBoxColumn>().FirstOrDefault() ? (object)GroupText(entry)
                     : _dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn ? Blank : null;
                 return;
@@ -944,9 +944,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= _shown.Count || CustomDrawCell == null) return;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= _shown.Count) return;
             var entry = _shown[e.RowIndex];
-            if (entry.Handle < 0) return;
+            if (entry.Handle < 0)
+            {
+                // A group row is one band, as the library draws it: its cells paint their background alone.
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
+                e.Handled = true;
+                return;
+            }
+            if (CustomDrawCell == null) return;
             var column = (GridColumn)_dgv.Columns[e.ColumnIndex].Tag;
             var args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, new AppearanceObject(), entry.Handle, column, GetRowCellValue(entry.Handle, column), Convert.ToString(e.FormattedValue));
             CustomDrawCell(this, args);
@@ -957,7 +964,20 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.RowIndex >= _shown.Count) return;
             var entry = _shown[e.RowIndex];
-            if (entry.Handle >= 0) OnRowPainted(e.Graphics, entry.Handle, e.RowBounds);
+            if (entry.Handle >= 0) { OnRowPainted(e.Graphics, entry.Handle, e.RowBounds); return; }
+            // The group's text across the row's cells (the library draws it across the row, not in the first column), with the row's line.
+            var start = e.RowBounds.Left + (_dgv.RowHeadersVisible ? _dgv.RowHeadersWidth : 0);
+            var left = start - _dgv.HorizontalScrollingOffset;
+            var right = Math.Min(left + _dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width), e.RowBounds.Right);
+            var band = Rectangle.FromLTRB(left, e.RowBounds.Top, right, e.RowBounds.Bottom);
+            var state = e.Graphics.Save();
+            e.Graphics.SetClip(Rectangle.FromLTRB(start, band.Top, right, band.Bottom));
+            var selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            TextRenderer.DrawText(e.Graphics, GroupText(entry), _boldFont ?? (_boldFont = new Font(_dgv.Font, FontStyle.Bold)), band,
+                selected ? _dgv.DefaultCellStyle.SelectionForeColor : _dgv.DefaultCellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
+            if (_dgv.CellBorderStyle == DataGridViewCellBorderStyle.Single || _dgv.CellBorderStyle == DataGridViewCellBorderStyle.SingleHorizontal)
+                using (var pen = new Pen(_dgv.GridColor)) e.Graphics.DrawLine(pen, start, band.Bottom - 1, right - 1, band.Bottom - 1);
+            e.Graphics.Restore(state);
         }
 
         internal virtual void OnRowPainted(Graphics graphics, int rowHandle, Rectangle bounds) { }
