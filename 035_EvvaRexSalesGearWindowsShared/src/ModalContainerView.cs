@@ -92,6 +92,16 @@ namespace EvvaRex.SalesGear.Windows.Shared
             return result;
         }
 
+        /// <summary>
+        /// Docks the view, the Messages panel and the buttons: Mono's Form lays out no control of an AutoSize form
+        /// whose size its own measure leaves as it is.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            LayoutEngine.Layout(this, levent);
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (AcceptAction== null || AcceptAction())

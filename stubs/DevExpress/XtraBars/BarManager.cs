@@ -202,6 +202,7 @@ namespace DevExpress.XtraBars
 
         public void BeginInit() { _initCount++; }
         public void EndInit() { if (--_initCount == 0) ShowBars(); }
+        internal bool Initializing { get { return _initCount > 0; } }
 
         private void ShowBars() { if (_initCount == 0) foreach (var bar in Bars) bar.Show(); }
     }
@@ -247,9 +248,11 @@ namespace DevExpress.XtraBars
 
         Control Utils.IDockableObject.BarControl { get { return (Control)_floating ?? _strip; } }
 
-        /// <summary>Shows (or hides) the bar where its dock style puts it.</summary>
+        /// <summary>Shows (or hides) the bar where its dock style puts it, once its manager is initialized (a bar docked
+        /// while the designer adds the form's controls would lie over the control that fills the form).</summary>
         internal void Show()
         {
+            if (Manager != null && Manager.Initializing) return;
             BarItemLinkCollection.Clear(_strip.Items);
             ItemLinks.Render(_strip.Items, false, false);
             _strip.Visible = _visible;

@@ -48,7 +48,7 @@ namespace DevExpress.XtraBars.Docking
                 panel.BringToFront();
             }
             foreach (Control control in _form.Controls)
-                if (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType.FullName)) control.SendToBack();
+                if (!(control is DockPanel) && (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType.FullName))) control.SendToBack();
         }
     }
 

@@ -130,7 +130,7 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Where the items with a place of their own sit in the group: at their location, moved down by what
-        /// the items above them have grown.</summary>
+        /// the items above them have grown, no taller than their custom constraints let them be.</summary>
         private List<Tuple<BaseLayoutItem, Rectangle>> Places()
         {
             var places = new List<Tuple<BaseLayoutItem, Rectangle>>();
@@ -140,7 +140,7 @@ namespace DevExpress.XtraLayout
                 foreach (var above in places.Where(p => p.Item1.Location.Y + p.Item1.Size.Height <= item.Location.Y
                     && p.Item1.Location.X < item.Location.X + item.Size.Width && item.Location.X < p.Item1.Location.X + p.Item1.Size.Width))
                     top = Math.Max(top, above.Item2.Bottom + item.Location.Y - above.Item1.Location.Y - above.Item1.Size.Height);
-                places.Add(Tuple.Create(item, new Rectangle(item.Location.X, top, item.Size.Width, item.PlacedHeight)));
+                places.Add(Tuple.Create(item, new Rectangle(item.Location.X, top, item.Size.Width, item.Constrain(new Size(item.Size.Width, item.PlacedHeight)).Height)));
             }
             return places;
         }
