@@ -66,7 +66,7 @@ namespace Start.Tests
         }
 
         // The grid's cell in view clicked, the keys typed (text, or a combo box's Down to its first item), and Enter.
-        private static void Type(Control main, string grid, int row, string field, string text)
+        internal static void Type(Control main, string grid, int row, string field, string text)
         {
             var rows = Rows(main, grid);
             var cell = rows.Rows[row].Cells.Cast<DataGridViewCell>().Single(c => ((DevExpress.XtraGrid.Columns.GridColumn)rows.Columns[c.ColumnIndex].Tag).FieldName == field);

@@ -98,34 +98,69 @@ namespace Start.Tests
             return timer;
         }
 
-        // The person dialog (the intermediary's or the sales manager's): name, staff code, a cell number and an
-        // e-mail address, then OK.
+        // The grid's Add, beside it, and its item of the text, as the user opens its list.
+        private static void Add(Control dialog, string strip, object item)
+        {
+            var bar = All(Find<Control>(dialog, strip)).OfType<ToolStrip>().Single();
+            var add = bar.Items.OfType<ToolStripDropDownItem>().Single(i => i.Text == "Add");
+            Assert.True(WhatTheUserSeesTests.Usable(bar) && add.Visible && add.Enabled && bar.ClientRectangle.Contains(add.Bounds), strip + "'s Add can't be used");
+            add.ShowDropDown();
+            add.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item.ToString() && i.Enabled).PerformClick();
+        }
+
+        // The person dialog (the intermediary's or the sales manager's): name, identity number or staff code, a cell
+        // number and an e-mail address added and typed in their grids, then OK.
         private static bool PersonDialog(Form dialog, string surname, string code)
         {
             if (!All(dialog).OfType<IntermediaryPersonView>().Any())
                 return false;
+            Assert.Empty(new[] { "teFirstNames", "teSurname", "deDOB", "gcContactNumbers", "gcEmailAddresses" }.Where(n => !WhatTheUserSeesTests.Usable(Find<Control>(dialog, n))));
             Type(dialog, "teFirstNames", "Ndapewa");
             Type(dialog, "teSurname", surname);
             Type(dialog, "deDOB", new DateTime(1970, 1, 1));
-            Type(dialog, "teIDNumber", "70010100" + code);
-            Type(dialog, "teOMStaffCode", code);
-            var contacts = All(dialog).OfType<ContactDetailsView>().Single();
-            contacts.NewContactNumber(ContactNumberTypes.Cellular);
-            contacts.NewEmailAddress(EmailAddressTypes.Work);
-            var numbers = (GridView)Find<GridControl>(contacts, "gcContactNumbers").MainView;
-            numbers.SetRowCellValue(0, "DialingCode", "264");
-            numbers.SetRowCellValue(0, "Number", "081123" + code);
-            ((GridView)Find<GridControl>(contacts, "gcEmailAddresses").MainView).SetRowCellValue(0, "Address", code + "@example.com");
+            // The identity number, or the staff code, as the dialog asks.
+            foreach (var box in new[] { Tuple.Create("teIDNumber", "70010100" + code), Tuple.Create("teOMStaffCode", code) }.Where(b => WhatTheUserSeesTests.Usable(Find<Control>(dialog, b.Item1))))
+                Type(dialog, box.Item1, box.Item2);
+            Add(dialog, "sbdcContactNumbers", ContactNumberTypes.Cellular);
+            ContactDetailsTests.Type(dialog, "gcContactNumbers", 0, "DialingCode", null);
+            ContactDetailsTests.Type(dialog, "gcContactNumbers", 0, "Number", "081123" + code);
+            Add(dialog, "sbdcEmailAddresses", EmailAddressTypes.Work);
+            ContactDetailsTests.Type(dialog, "gcEmailAddresses", 0, "Address", code + "@example.com");
             Find<Button>(dialog, "btnOK").PerformClick();
             return true;
         }
 
-        // The New Intermediary dialog: the code, the person made in its dialog, the channel and centre code, then the
-        // sales office chosen (the new one, the only one listed) and its region, branch and broker type, then OK.
-        private static bool NewIntermediaryDialog(Form dialog, List<string> names)
+        // The reasons the dialog's Messages panel shows whole: each row's description inside the part of the list in view,
+        // and as wide as its text.
+        private static IEnumerable<string> Reasons(Form dialog)
+        {
+            var list = Find<System.Windows.Forms.ListView>(dialog, "lvMessages");
+            var seen = list.RectangleToScreen(list.ClientRectangle);
+            for (var parent = list.Parent; parent != null; parent = parent.Parent)
+                seen.Intersect(parent.RectangleToScreen(parent.ClientRectangle));
+            return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1]).Where(d => seen.Contains(list.RectangleToScreen(d.Bounds))
+                && TextRenderer.MeasureText(d.Text, list.Font).Width <= d.Bounds.Width).Select(d => d.Text).ToList();
+        }
+
+        // A refused OK's warning, answered with its OK.
+        private static bool Warning(Form dialog)
+        {
+            var ok = All(dialog).OfType<Button>().SingleOrDefault(b => b.Text == "OK");
+            if (ok == null)
+                return false;
+            ok.PerformClick();
+            return true;
+        }
+
+        // The New Intermediary dialog: OK refused, then the code, the person made in its dialog, the channel and centre
+        // code, then the sales office chosen (the new one, the only one listed) and its region, branch and broker type, then OK.
+        private static bool NewIntermediaryDialog(Form dialog, List<string> names, List<string> reasons)
         {
             if (!All(dialog).OfType<IntermediaryView>().Any())
                 return false;
+            // OK on the empty dialog is refused: its warning answered, the reasons are read in its Messages panel.
+            Find<Button>(dialog, "btnOK").PerformClick();
+            reasons.AddRange(Reasons(dialog));
             Type(dialog, "teIMedCode", "5120");
             Press(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName"), ButtonPredefines.Ellipsis);
             names.Add(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName").Text);
@@ -160,11 +195,12 @@ namespace Start.Tests
             {
                 var unexpected = new List<string>();
                 var names = new List<string>();
+                var reasons = new List<string>();
                 var loggedOn = false;
                 // In the shown main window, where the start logs on (MainPresenter.PostActivate).
                 var main = (Form)program.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 using (var user = new MainWindowTests.User(main))
-                using (Answer(unexpected, d => PersonDialog(d, "Nghipandulwa", "5120"), d => NewIntermediaryDialog(d, names), LogonDialog))
+                using (Answer(unexpected, d => PersonDialog(d, "Nghipandulwa", "5120"), d => NewIntermediaryDialog(d, names, reasons), LogonDialog, Warning))
                 {
                     user
                         .Step("log on", () => main.Visible, () => loggedOn = program.Main.Login(true))
@@ -182,6 +218,10 @@ namespace Start.Tests
                 Assert.Equal("Windhoek", adviser.SalesOffice.BranchName);
                 // The Intermediary Name box shows the person made in its dialog.
                 Assert.Contains("Nghipandulwa", names.Single());
+                Assert.Equal(new[] { "Sales Centre Code is required.", "Channel is required.", "Submitter is required.", "Sub-Office Code is required.",
+                    "Region is required.", "Branch Name is required.", "Code is required.", "Person is required." }, reasons);
+                Assert.Equal("081123" + "5120", adviser.Person.ContactNumbers.Single().Number);
+                Assert.Equal("5120@example.com", adviser.Person.EmailAddresses.Single().Address);
             }
         }
 

@@ -232,6 +232,19 @@ namespace Start.Tests
             return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page) && WhatTheUserSeesTests.Usable(Field<BaseWizardPage>(wizard, page));
         }
 
+        // The item's node clicked where the user sees it in the selection's tree (not under the strip of Add and Remove),
+        // then the strip's Add.
+        public static void Pick(SelectItemsView items, TreeNode node)
+        {
+            var tree = Field<TreeView>(items, "tvAvailable");
+            var strip = StartTests.All(items).OfType<ToolStrip>().Single();
+            var add = strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Add");
+            Assert.True(tree.ClientRectangle.Contains(node.Bounds) && !strip.RectangleToScreen(strip.ClientRectangle).IntersectsWith(tree.RectangleToScreen(node.Bounds)), node.Text + " is not in view");
+            ClickNode(tree, node);
+            Assert.True(WhatTheUserSeesTests.Usable(strip) && add.Visible && add.Enabled && strip.ClientRectangle.Contains(add.Bounds), "Add can't be used");
+            add.PerformClick();
+        }
+
         // The funds the Select funds dialog offers, all taken.
         public static void TakeFunds()
         {
@@ -329,13 +342,8 @@ namespace Start.Tests
                 .Step("the products", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
                 {
                     var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                    var available = Field<TreeView>(items, "tvAvailable");
-                    Assert.True(WhatTheUserSeesTests.Usable(available), "The products can't be used");
                     foreach (var product in products)
-                    {
-                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == product);
-                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                    }
+                        Pick(items, Nodes(Field<TreeView>(items, "tvAvailable").Nodes).Single(n => n.Text == product));
                     Press(wizard, "Next >");
                 })
                 // The client list laid out, so that the pointer can be put on its rows.

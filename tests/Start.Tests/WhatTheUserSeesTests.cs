@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EvvaRex.SalesGear.Windows.Main;
+using EvvaRex.SalesGear.Windows.Shared;
 using EvvaRex.SalesGear.Windows.Work.Agreements;
 using Unity;
 using Xunit;
@@ -29,8 +30,9 @@ namespace Start.Tests
             return shown.Width >= 16 && shown.Height >= 12;
         }
 
-        // Jobs 18, 19 and 21: a Namibian adviser's Galaxy and unit trust quotes. The Lump sum tab picked shows the
-        // payment's boxes and the funds grid, Select funds is offered, and the fee tab shows its boxes.
+        // Jobs 12, 18, 19 and 21: a Namibian adviser's Galaxy and unit trust quotes, their product (Galaxy's the first
+        // listed) seen and picked in the new-work wizard. The Lump sum tab picked shows the payment's boxes and the funds grid, Select
+        // funds takes two funds from its tree, and the fee tab shows its boxes.
         [Theory]
         [InlineData("Galaxy", "F Cash")]
         [InlineData("Unit Trusts", "Unit Trust Investment")]
@@ -46,6 +48,7 @@ namespace Start.Tests
                 Func<string, bool> shown = name => StartTests.All(main).Any(c => c.Name == name && c.Visible);
                 Action<string> pick = caption => MainWindowTests.Tab(main, caption).Item1.SelectedTabPage = MainWindowTests.Tab(main, caption).Item2;
                 var unusable = new List<string>();
+                var funds = 0;
                 // The view's boxes of those fields, and the shown controls of those names.
                 Action<Control, string[]> look = (view, fields) => unusable.AddRange(fields.Where(n => !Usable(MainWindowTests.Field<Control>(view, n))));
                 Action<string[]> lookFor = names => unusable.AddRange(names.Where(n => !StartTests.All(main).Any(c => c.Name == n && Usable(c))));
@@ -56,11 +59,23 @@ namespace Start.Tests
                         .Step("the product", () => (tree = MainWindowTests.Field<TreeView>(StartTests.ActiveTab(container).View, "tvExplorer")).SelectedNode != null,
                             () => MainWindowTests.ClickNode(tree, MainWindowTests.Nodes(tree.Nodes).First(n => n.Text == product + " - 1")))
                         .Step("the lump sum", () => MainWindowTests.Tab(main, "Lump sum") != null, () => pick("Lump sum"))
-                        // Its funds tab in view: Select funds offered.
+                        // Its funds tab in view: Select funds offered, whose dialog takes two funds from its tree.
                         .Step("its payment and funds", () => shown("gcFunds") && StartTests.Ribbon(container, "bbiFundSelect").Enabled, () =>
                         {
                             look(StartTests.All(main).OfType<InvestmentAgreementView>().Single(v => v.Visible), new[] { "tePayment", "cbePaymentMethod", "deDateOfEntry", "cbePhaseIn" });
                             lookFor(new[] { "gcFunds" });
+                            StartTests.Ribbon(container, "bbiFundSelect").PerformClick();
+                        })
+                        .Step("two funds", () => MainWindowTests.Dialog<Form>() != main && StartTests.All(MainWindowTests.Dialog<Form>()).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(MainWindowTests.Dialog<Form>()).OfType<SelectItemsView>().Single();
+                            foreach (var fund in MainWindowTests.Nodes(MainWindowTests.Field<TreeView>(items, "tvAvailable").Nodes).Where(n => n.Nodes.Count == 0).Take(2).ToList())
+                                MainWindowTests.Pick(items, fund);
+                            MainWindowTests.Press(MainWindowTests.Dialog<Form>(), "&OK");
+                        })
+                        .Step("the funds taken", () => MainWindowTests.Dialog<Form>() == main, () =>
+                        {
+                            funds = ((DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main).OfType<DevExpress.XtraGrid.GridControl>().Single(g => g.Name == "gcFunds" && g.Visible).MainView).DataRowCount;
                             pick("Adviser fees");
                         })
                         .Step("its fees", () => shown("edtUpfront"), () =>
@@ -75,6 +90,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Empty(unusable);
+                Assert.Equal(2, funds);
             }
         }
     }
