@@ -839,8 +839,34 @@ namespace Start.Tests
                             container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<BaseWorkItem, Guid>>().Evict(quote);
                             StartTests.Ribbon(container, "bbiClose").PerformClick();
                         })
-                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
-                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem))
+                        // My Work's list of its saved reports, with no language to choose, closed (the report settings saved); the settings
+                        // read again as the next start reads them, it is reopened and its report previews in the language they keep.
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible
+                            && StartTests.Ribbon(container, "bbiReports").Enabled, () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("its saved reports", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            Assert.False(Field<Control>(Dialog<ReportListView>(), "cbeLanguage").Visible);
+                            Press(Dialog<ReportListView>(), "&Close");
+                        })
+                        .Step("reopened", () => Dialog<Form>() == main, () =>
+                        {
+                            ((System.Configuration.ApplicationSettingsBase)typeof(ReportListView).Assembly.GetType("EvvaRex.SalesGear.Windows.Shared.Properties.Settings")
+                                .GetProperty("Default").GetValue(null, null)).Reload();
+                            DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem);
+                        })
+                        .Step("its reports", () => StartTests.ActiveTab(container) is EditorPresenter && StartTests.Ribbon(container, "bbiReports").Enabled,
+                            () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("Preview", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().SetItemChecked(0, true);
+                            Press(Dialog<ReportListView>(), "Pre&view");
+                        })
+                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible), () =>
+                        {
+                            Assert.Contains("Dube", StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible).Text);
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                        })
                         .Step("the reopened quote", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null,
                             () => ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1")))
                         .Step("the withdrawal's tab again", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)

@@ -12,6 +12,8 @@ namespace EvvaRex.SalesGear.Core
     /// saves no other part reads. Under Mono this one saves the user's values in the group's section of the same file.
     /// Mono's provider ignores the SettingsKey too, which .NET Framework's adds to the section's name (group.key) so that
     /// instances of one class (the codes' CodeSettings) keep their own values: under Mono this one adds it.
+    /// Mono's provider saves a value never set as empty, which is then read instead of its default: this one saves only the
+    /// values set, as .NET Framework's does, and 035's Settings name it for that.
     /// </summary>
     public sealed class GroupSettingsProvider : LocalFileSettingsProvider
     {
@@ -41,7 +43,8 @@ namespace EvvaRex.SalesGear.Core
                 userSettings.Sections.Add((string)context["GroupName"], section = new ClientSettingsSection());
             foreach (SettingsPropertyValue value in values)
             {
-                if (!value.Property.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
+                // A value never set keeps its default.
+                if (!value.Property.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)) || value.UsingDefaultValue)
                     continue;
                 var element = section.Settings.Get(value.Name);
                 if (element == null)
