@@ -232,6 +232,19 @@ namespace Start.Tests
             return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page) && WhatTheUserSeesTests.Usable(Field<BaseWizardPage>(wizard, page));
         }
 
+        // The item's node clicked where the user sees it in the selection's tree (not under the strip of Add and Remove),
+        // then the strip's Add.
+        public static void Pick(SelectItemsView items, TreeNode node)
+        {
+            var tree = Field<TreeView>(items, "tvAvailable");
+            var strip = StartTests.All(items).OfType<ToolStrip>().Single();
+            var add = strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Add");
+            Assert.True(tree.ClientRectangle.Contains(node.Bounds) && !strip.RectangleToScreen(strip.ClientRectangle).IntersectsWith(tree.RectangleToScreen(node.Bounds)), node.Text + " is not in view");
+            ClickNode(tree, node);
+            Assert.True(WhatTheUserSeesTests.Usable(strip) && add.Visible && add.Enabled && strip.ClientRectangle.Contains(add.Bounds), "Add can't be used");
+            add.PerformClick();
+        }
+
         // The funds the Select funds dialog offers, all taken.
         public static void TakeFunds()
         {
@@ -329,13 +342,8 @@ namespace Start.Tests
                 .Step("the products", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
                 {
                     var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                    var available = Field<TreeView>(items, "tvAvailable");
-                    Assert.True(WhatTheUserSeesTests.Usable(available), "The products can't be used");
                     foreach (var product in products)
-                    {
-                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == product);
-                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                    }
+                        Pick(items, Nodes(Field<TreeView>(items, "tvAvailable").Nodes).Single(n => n.Text == product));
                     Press(wizard, "Next >");
                 })
                 // The client list laid out, so that the pointer can be put on its rows.
@@ -475,13 +483,15 @@ namespace Start.Tests
 
         // New -> Greenlight, Life Cover and Disability Cover, the two clients: the engine's quote in its editor, commission
         // as and when paid over five years, the client's life cover of 1,000,000 and the spouse's disability cover of
-        // 500,000 calculated. Notes the items, payment methods, page and waiting periods offered.
+        // 500,000 calculated. Notes the items, payment methods and page offered, what the Messages panel asks for on the
+        // contract's pane, and the waiting periods offered.
         public static User GreenlightQuote(User user, IUnityContainer container, Person client, Person spouse, List<string> shown)
         {
             var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
             CreateNewWorkView wizard = null;
             Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
             Control product = null;
+            var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
             return user
                 .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
                 .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
@@ -515,6 +525,7 @@ namespace Start.Tests
                 {
                     shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
                     shown.Add(Page(StartTests.ActiveTab(container)));
+                    shown.AddRange(messages.Items.Cast<ListViewItem>().Where(i => messages.Visible).Select(i => i.SubItems[1].Text).Where(t => t.EndsWith("is required.")));
                     Tick(main, "chkAsAndWhen");
                 })
                 // Commission as and when, paid over five years.
@@ -539,9 +550,9 @@ namespace Start.Tests
         }
 
         // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and two clients make a Greenlight quote whose editor
-        // opens on the engine's contract and product panes; the life covered ticked, the cover typed and calculated, it is
-        // completed (the engine saves it), reopened from My Work, and its report list there offers the engine's report,
-        // which names the life covered.
+        // opens on the engine's contract and product panes, the Messages panel asking for its contracting party; the life
+        // covered ticked, the cover typed and calculated, it is completed (the engine saves it), reopened from My Work, and
+        // its report list there offers the engine's report, which names the life covered.
         [Fact]
         public void NewGreenlightQuoteOpensOnTheEnginesContractAndProduct()
         {
@@ -587,7 +598,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Na", "1 Month", "3 Months", "6 Months",
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Contracting party is required.", "Na", "1 Month", "3 Months", "6 Months",
                     "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
 
                 // Started again, the engine shows it again from My Work, with its commission choice, lives and covers.
@@ -611,8 +622,8 @@ namespace Start.Tests
         }
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
-        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client,
-        // and it reopens from there.
+        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client
+        // and its status, and it reopens from there.
         [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
@@ -698,13 +709,13 @@ namespace Start.Tests
                         // The engine shows the quote it saved; Complete closes it.
                         .Step("the quote", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter,
                             () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
-                        // My Work lists it with its client; a double-click hands it to the engine, which shows it again.
+                        // My Work lists it with its client and status; a double-click hands it to the engine, which shows it again.
                         .Step("My Work", () => StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
                             && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
                         {
                             var list = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             shown.AddRange(StartTests.All(list).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => r.Cells["colCategory"].FormattedValue as string != "")
-                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue));
+                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue + " " + r.Cells["colState"].FormattedValue));
                             DoubleClickRow(list, row => row is BaseWorkItem);
                         })
                         .Step("reopened", () => StartTests.ActiveTab(container) is EditorPresenter, () =>
@@ -719,7 +730,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)",
-                    "Packages: Smith, Mr JP" }, shown);
+                    "Packages: Smith, Mr JP Quotation" }, shown);
                 // The quote reopened: the scenario with the item chosen.
                 Assert.Contains("<Scenario Description=\"Cover needs\"", quote.Xml);
             }
@@ -813,7 +824,7 @@ namespace Start.Tests
                         })
                         .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
                         })
                         // The preservation fund's lump sum typed and in the same funds, and its contract's contracting party the client too.
@@ -827,7 +838,7 @@ namespace Start.Tests
                         .Step("the same funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), TakeFunds)
                         .Step("split equally", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation"));
                         })
                         .Step("its contract", () => contract() != null, () =>
@@ -854,8 +865,34 @@ namespace Start.Tests
                             container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<BaseWorkItem, Guid>>().Evict(quote);
                             StartTests.Ribbon(container, "bbiClose").PerformClick();
                         })
-                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
-                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem))
+                        // My Work's list of its saved reports, with no language to choose, closed (the report settings saved); the settings
+                        // read again as the next start reads them, it is reopened and its report previews in the language they keep.
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible
+                            && StartTests.Ribbon(container, "bbiReports").Enabled, () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("its saved reports", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            Assert.False(Field<Control>(Dialog<ReportListView>(), "cbeLanguage").Visible);
+                            Press(Dialog<ReportListView>(), "&Close");
+                        })
+                        .Step("reopened", () => Dialog<Form>() == main, () =>
+                        {
+                            ((System.Configuration.ApplicationSettingsBase)typeof(ReportListView).Assembly.GetType("EvvaRex.SalesGear.Windows.Shared.Properties.Settings")
+                                .GetProperty("Default").GetValue(null, null)).Reload();
+                            DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem);
+                        })
+                        .Step("its reports", () => StartTests.ActiveTab(container) is EditorPresenter && StartTests.Ribbon(container, "bbiReports").Enabled,
+                            () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("Preview", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().SetItemChecked(0, true);
+                            Press(Dialog<ReportListView>(), "Pre&view");
+                        })
+                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible), () =>
+                        {
+                            Assert.Contains("Dube", StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible).Text);
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                        })
                         .Step("the reopened quote", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null,
                             () => ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1")))
                         .Step("the withdrawal's tab again", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
@@ -1158,10 +1195,33 @@ namespace Start.Tests
             Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
         }
 
+        // The business risk advice's report list (Reports pressed) offers the business risk needs report (051), previewed with
+        // the business and its needs. Notes the reports and whether the preview shows the buy and sell.
+        private static User Preview(User user, IUnityContainer container, List<string> summary)
+        {
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            return user
+                .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                {
+                    var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                    summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                    box.SetItemChecked(0, true);
+                    StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                })
+                .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                    && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
+                {
+                    var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
+                    summary.Add(text.Contains("BUY AND SELL").ToString());
+                    StartTests.Ribbon(container, "bbiClose").PerformClick();
+                });
+        }
+
         // Three owners (Anna, Ben and Carla Venter, directors, the youngest a child) and their business, Venter Holdings;
         // New -> Business Risk Advice for them, the business the advice client; Key Person, Buy and Sell and Business Overheads
-        // ticked; Anna's 60% and Ben's 40% of the business (Carla refused); its own valuation of 2,500,000; Recommend, and the
-        // proposed solution's tab. Notes the clients, the needs and the refusal.
+        // ticked; Anna's 60% and Ben's 40% of the business (Carla refused); its own valuation of 2,500,000; the business risk
+        // needs report previewed; Recommend, the accepted solution calculated, and the proposed solution's tab. Notes the
+        // clients, the needs, the refusal and the preview.
         public static User BusinessAdvice(User user, IUnityContainer container, List<string> summary)
         {
             var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
@@ -1186,7 +1246,7 @@ namespace Start.Tests
             Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => Grid(main, name);
             Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
             Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
-            return user
+            user
                 .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
                 .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
                 {
@@ -1260,17 +1320,28 @@ namespace Start.Tests
                     type("edtOwnValuation", 2500000m);
                     type("memValuationMethod", "Auditor");
                     type("txtValuationYear", 2026);
-                })
-                .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, () => Proposed(main));
+                    StartTests.Ribbon(container, "bbiReports").PerformClick();
+                });
+            // Previewed before Recommend, the buy and sell's page visited.
+            return Preview(user, container, summary)
+                .Step("Recommend", () => StartTests.ActiveTab(container) == editor && StartTests.Ribbon(container, "bbiProceed").Enabled,
+                    () => RibbonTests.Click(container, "Recommend"))
+                .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, () => Proposed(main))
+                // On the accepted solution the user may change the contracts; Calculate has the engine price them again.
+                .Step("the accepted solution's tab", () => Tab(main, "Accepted Solution") != null, () => Tab(main, "Accepted Solution").Item1.SelectedTabPage = Tab(main, "Accepted Solution").Item2)
+                .Step("Calculate", () => StartTests.Ribbon(container, "bbiCalculate").Enabled, () =>
+                {
+                    RibbonTests.Click(container, "Calculate");
+                    Proposed(main);
+                });
         }
 
         // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
         // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
-        // Recommend proposes the owners' life cover, each contract's grid shown whole; the overheads' key person and the
-        // business's overheads typed, Recommend proposes the business's income cover; the business risk needs report previewed
-        // while the buy and sell is still bound in the editor; saved, grouped in My Work with a quote saved today and sorted
-        // there, reopened with what was entered, and again after a restart.
+        // the business risk needs report previewed; Recommend proposes the owners' life cover, each contract's grid shown whole,
+        // and the report previewed again while the buy and sell is still bound in the editor; the overheads' key person and the
+        // business's overheads typed, Recommend proposes the business's income cover; saved, grouped in My Work with a quote
+        // saved today and sorted there, reopened with what was entered, and again after a restart.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
@@ -1282,6 +1353,30 @@ namespace Start.Tests
                 StartTests.NewQuote(container, adviser, "Retirement").Close();
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 IPresenter editor = null;
+                // A group row's text, the grid rendered, drawn whole: the ink of its colour spans as far as the text's drawn alone.
+                Func<DataGridView, DataGridViewRow, string> drawn = (rows, r) =>
+                {
+                    var text = (string)r.Cells.Cast<DataGridViewCell>().First(c => c is DataGridViewTextBoxCell).FormattedValue;
+                    Func<Bitmap, Rectangle, Color, int> ink = (picture, band, colour) =>
+                    {
+                        var xs = Enumerable.Range(band.Left, band.Width).Where(x => Enumerable.Range(band.Top, band.Height).Select(y => picture.GetPixel(x, y))
+                            .Any(p => Math.Abs(p.R - colour.R) + Math.Abs(p.G - colour.G) + Math.Abs(p.B - colour.B) < 60)).ToList();
+                        return xs.Count == 0 ? 0 : xs.Max() - xs.Min();
+                    };
+                    using (var painted = new Bitmap(rows.Width, rows.Height))
+                    using (var alone = new Bitmap(rows.Width, rows.Height))
+                    using (var bold = new Font(rows.Font, FontStyle.Bold))
+                    {
+                        rows.DrawToBitmap(painted, new Rectangle(Point.Empty, rows.Size));
+                        using (var graphics = Graphics.FromImage(alone))
+                        {
+                            graphics.Clear(Color.White);
+                            TextRenderer.DrawText(graphics, text, bold, Point.Empty, Color.Black);
+                        }
+                        var colour = r.Selected ? rows.DefaultCellStyle.SelectionForeColor : rows.DefaultCellStyle.ForeColor;
+                        return text + (ink(painted, Rectangle.Inflate(rows.GetRowDisplayRectangle(r.Index, false), -2, 0), colour) >= ink(alone, new Rectangle(Point.Empty, alone.Size), Color.Black) - 2 ? "" : " cut");
+                    }
+                };
                 // The rows with a cover of the contracts shown (the grid groups them under their life covered), by their contracting party.
                 Func<IEnumerable<string>> covers = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible).SelectMany(contract =>
                 {
@@ -1293,9 +1388,10 @@ namespace Start.Tests
                     var whole = rows.Visible && contract.Parent.DisplayRectangle.Contains(contract.Bounds)
                         && rows.Height >= rows.ColumnHeadersHeight + rows.Rows.Cast<DataGridViewRow>().Sum(r => r.Height)
                         && !contract.Parent.Controls.Cast<Control>().Any(c => c != contract && c.Visible && c.Bounds.IntersectsWith(contract.Bounds));
-                    // The rows with a cover (the grid groups them under their life covered).
-                    return rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
-                        .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue)
+                    // The rows with a cover under their group rows, the life covered, as drawn.
+                    Func<DataGridViewRow, bool> group = r => (r.Cells[product].FormattedValue as string ?? "").StartsWith("\u25BE");
+                    return Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i]).Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string) || group(r))
+                        .Select(r => owner + ": " + (group(r) ? drawn(rows, r) : r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue))
                         .Concat(new[] { owner + (whole ? " shown whole" : " hidden") }).ToList();
                 });
                 var summary = new List<string>();
@@ -1310,22 +1406,8 @@ namespace Start.Tests
                             editor = StartTests.ActiveTab(container);
                             summary.AddRange(covers());
                             StartTests.Ribbon(container, "bbiReports").PerformClick();
-                        })
-                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
-                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
-                        {
-                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
-                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
-                            box.SetItemChecked(0, true);
-                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
-                        })
-                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
-                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
-                        {
-                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
-                            summary.Add(text.Contains("BUY AND SELL").ToString());
-                            StartTests.Ribbon(container, "bbiClose").PerformClick();
-                        })
+                        });
+                    Preview(user, container, summary)
                         .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor, () =>
                         {
                             var tree = Field<TreeView>(editor.View, "tvExplorer");
@@ -1369,7 +1451,8 @@ namespace Start.Tests
                         {
                             var items = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             var rows = StartTests.All(items).OfType<DataGridView>().Single();
-                            Func<string> order = () => string.Join(" / ", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colWorkNumber"].FormattedValue));
+                            Func<string> order = () => string.Join(" / ", Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i])
+                                .Select(r => ((string)r.Cells["colWorkNumber"].FormattedValue).StartsWith("\u25BE") ? drawn(rows, r) : r.Cells["colWorkNumber"].FormattedValue));
                             summary.Add(order());
                             rows.CurrentCell = rows.Rows[1].Cells["colWorkNumber"];
                             foreach (var sort in new[] { "bbiSortAscending", "bbiSortDescending" })
@@ -1397,9 +1480,10 @@ namespace Start.Tests
                 }
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
-                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
-                    "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
+                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Business risk needs", "True",
+                    "Mrs B Venter (100.00%): \u25BE Life Covered: Venter, Mrs A", "Mrs B Venter (100.00%): Life Cover R1,500,000", "Mrs B Venter (100.00%) shown whole",
+                    "Mrs A Venter (100.00%): \u25BE Life Covered: Venter, Mrs B", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
+                    "Venter Holdings: \u25BE Life Covered: Venter, Mrs A", "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
                     "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
 
