@@ -242,6 +242,19 @@ namespace Start.Tests
             return Field<WizardControl>(wizard, "wcNewWork").SelectedPage == Field<BaseWizardPage>(wizard, page) && WhatTheUserSeesTests.Usable(Field<BaseWizardPage>(wizard, page));
         }
 
+        // The item's node clicked where the user sees it in the selection's tree (not under the strip of Add and Remove),
+        // then the strip's Add.
+        public static void Pick(SelectItemsView items, TreeNode node)
+        {
+            var tree = Field<TreeView>(items, "tvAvailable");
+            var strip = StartTests.All(items).OfType<ToolStrip>().Single();
+            var add = strip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Add");
+            Assert.True(tree.ClientRectangle.Contains(node.Bounds) && !strip.RectangleToScreen(strip.ClientRectangle).IntersectsWith(tree.RectangleToScreen(node.Bounds)), node.Text + " is not in view");
+            ClickNode(tree, node);
+            Assert.True(WhatTheUserSeesTests.Usable(strip) && add.Visible && add.Enabled && strip.ClientRectangle.Contains(add.Bounds), "Add can't be used");
+            add.PerformClick();
+        }
+
         // The funds the Select funds dialog offers, all taken.
         public static void TakeFunds()
         {
@@ -263,7 +276,7 @@ namespace Start.Tests
         }
 
         // The shown check box of the name.
-        private static DevExpress.XtraEditors.CheckEdit Ticks(Control owner, string name)
+        internal static DevExpress.XtraEditors.CheckEdit Ticks(Control owner, string name)
         {
             return StartTests.All(owner).OfType<DevExpress.XtraEditors.CheckEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
         }
@@ -291,7 +304,7 @@ namespace Start.Tests
         }
 
         // The Greenlight contracts (by their name) with their commission choice, and their included products' lives and covers.
-        private static IEnumerable<string> Covers(IEnumerable<EvvaRex.SalesGear.Domain.Work.Contracts.Contract> contracts)
+        internal static IEnumerable<string> Covers(IEnumerable<EvvaRex.SalesGear.Domain.Work.Contracts.Contract> contracts)
         {
             return contracts.OfType<EvvaRex.SalesGear.Interop.Risk.GreenlightContract>().SelectMany(c => c.Products.OfType<EvvaRex.SalesGear.Interop.Risk.RiskProduct>().Where(p => p.Included)
                 .Select(p => c + " " + c.ChosenCommissionPaymentOption + ": " + p.Roles.Single(r => r.Info.Type == EvvaRex.SalesGear.Domain.Work.Roles.Info.RoleType.LifeCovered).Party.FullName
@@ -339,13 +352,8 @@ namespace Start.Tests
                 .Step("the products", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
                 {
                     var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                    var available = Field<TreeView>(items, "tvAvailable");
-                    Assert.True(WhatTheUserSeesTests.Usable(available), "The products can't be used");
                     foreach (var product in products)
-                    {
-                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == product);
-                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                    }
+                        Pick(items, Nodes(Field<TreeView>(items, "tvAvailable").Nodes).Single(n => n.Text == product));
                     Press(wizard, "Next >");
                 })
                 // The client list laid out, so that the pointer can be put on its rows.
@@ -469,10 +477,92 @@ namespace Start.Tests
             }
         }
 
+        // A South African adviser (his commission option his own choice, Intermediary's state for it) logged on, with what
+        // the logon dialog sets (054 LogonIntermediaryCommand) besides the adviser.
+        public static Intermediary SouthAfricanAdviser(ProgramContainer program)
+        {
+            var container = program.Container;
+            var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+            adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+            adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
+            container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+            Assert.True(program.Main.Login(adviser));
+            container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+            return adviser;
+        }
+
+        // New -> Greenlight, Life Cover and Disability Cover, the two clients: the engine's quote in its editor, commission
+        // as and when paid over five years, the client's life cover of 1,000,000 and the spouse's disability cover of
+        // 500,000 calculated. Notes the items, payment methods and page offered, what the Messages panel asks for on the
+        // contract's pane, and the waiting periods offered.
+        public static User GreenlightQuote(User user, IUnityContainer container, Person client, Person spouse, List<string> shown)
+        {
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            CreateNewWorkView wizard = null;
+            Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
+            Control product = null;
+            var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
+            return user
+                .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                {
+                    var menu = Field<TreeView>(wizard, "tvMenu");
+                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
+                    Press(wizard, "Next >");
+                })
+                .Step("an item", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                {
+                    var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                    var available = Field<TreeView>(items, "tvAvailable");
+                    shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
+                    foreach (var item in new[] { "Life Cover", "Disability Cover" })
+                    {
+                        available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == item);
+                        Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
+                    }
+                    Press(wizard, "Next >");
+                })
+                .Step("two clients", () => Shows(wizard, "wpSelectParties")
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
+                {
+                    foreach (var person in new[] { client, spouse })
+                        DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
+                    Press(wizard, "Next >");
+                })
+                .Step("Finish", () => Shows(wizard, "wpSummary"), () => Press(wizard, "Finish"))
+                // The engine's quote in the editor, on its contract's pane.
+                .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
+                {
+                    shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                    shown.Add(Page(StartTests.ActiveTab(container)));
+                    shown.AddRange(messages.Items.Cast<ListViewItem>().Where(i => messages.Visible).Select(i => i.SubItems[1].Text).Where(t => t.EndsWith("is required.")));
+                    Tick(main, "chkAsAndWhen");
+                })
+                // Commission as and when, paid over five years.
+                .Step("paid over", () => Ticks(main, "chkFiveYears") != null, () =>
+                {
+                    Tick(main, "chkFiveYears");
+                    StartTests.Ribbon(container, "bbiNext").PerformClick();
+                })
+                .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
+                {
+                    shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
+                    // The engine's editor session: its reports are the engine's.
+                    Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
+                    product = Cover(main, client, 1000000m, null);
+                })
+                // The disability cover's on the spouse's life.
+                .Step("the next product", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
+                    () => StartTests.Ribbon(container, "bbiNext").PerformClick())
+                .Step("its cover", () => Page(StartTests.ActiveTab(container)) == "Disability Cover - 1"
+                    && StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Any(v => v.Visible && v != product), () => product = Cover(main, spouse, 500000m, product))
+                .Step("calculated", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled, () => { });
+        }
+
         // Jobs 12, 37 and 59: New -> Greenlight, an item the engine offers and two clients make a Greenlight quote whose editor
-        // opens on the engine's contract and product panes; the life covered ticked, the cover typed and calculated, it is
-        // completed (the engine saves it), reopened from My Work, and its report list there offers the engine's report,
-        // which names the life covered.
+        // opens on the engine's contract and product panes, the Messages panel asking for its contracting party; the life
+        // covered ticked, the cover typed and calculated, it is completed (the engine saves it), reopened from My Work, and
+        // its report list there offers the engine's report, which names the life covered.
         [Fact]
         public void NewGreenlightQuoteOpensOnTheEnginesContractAndProduct()
         {
@@ -481,78 +571,16 @@ namespace Start.Tests
                 var container = program.Container;
                 var client = NewClient(container, "Maria", "Shikongo");
                 var spouse = NewClient(container, "Selma", "Haufiku");
-                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
-                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
-                // A South African broker's commission option is his own choice (Intermediary's state for it).
-                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
-                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
-                Assert.True(program.Main.Login(adviser));
-                // What the logon dialog sets (054 LogonIntermediaryCommand) besides the adviser.
-                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                SouthAfricanAdviser(program);
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
-                CreateNewWorkView wizard = null;
                 Func<string, DevExpress.XtraEditors.ComboBoxEdit> combo = name => StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().SingleOrDefault(c => c.Name == name && c.Visible);
-                Control product = null;
                 var shown = new List<string>();
 
                 using (var user = new User(main))
                 {
-                    user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Greenlight", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = Field<TreeView>(wizard, "tvMenu");
-                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Greenlight"));
-                            Press(wizard, "Next >");
-                        })
-                        .Step("an item", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
-                        {
-                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                            var available = Field<TreeView>(items, "tvAvailable");
-                            shown.AddRange(Nodes(available.Nodes).Select(n => n.Text));
-                            foreach (var item in new[] { "Life Cover", "Disability Cover" })
-                            {
-                                available.SelectedNode = Nodes(available.Nodes).Single(n => n.Text == item);
-                                Field<DevExpress.XtraBars.BarItem>(items, "bbiAdd").PerformClick();
-                            }
-                            Press(wizard, "Next >");
-                        })
-                        .Step("two clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                        {
-                            foreach (var person in new[] { client, spouse })
-                                DoubleClickRow(Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons"), row => row is Person && ((Person)row).Id == person.Id);
-                            Press(wizard, "Next >");
-                        })
-                        .Step("Finish", () => Shows(wizard, "wpSummary"), () => Press(wizard, "Finish"))
-                        // The engine's quote in the editor, on its contract's pane.
-                        .Step("the contract", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter && combo("cbPaymentMethod") != null, () =>
-                        {
-                            shown.AddRange(combo("cbPaymentMethod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            shown.Add(Page(StartTests.ActiveTab(container)));
-                            Tick(main, "chkAsAndWhen");
-                        })
-                        // Commission as and when, paid over five years.
-                        .Step("paid over", () => Ticks(main, "chkFiveYears") != null, () =>
-                        {
-                            Tick(main, "chkFiveYears");
-                            StartTests.Ribbon(container, "bbiNext").PerformClick();
-                        })
-                        .Step("the product", () => combo("cbWaitingPeriod") != null, () =>
-                        {
-                            shown.AddRange(combo("cbWaitingPeriod").Properties.Items.Cast<object>().Select(i => i.ToString()));
-                            // The engine's editor session: its reports are the engine's.
-                            Assert.False(StartTests.Ribbon(container, "bbiReports").Enabled);
-                            product = Cover(main, client, 1000000m, null);
-                        })
-                        // The disability cover's on the spouse's life.
-                        .Step("the next product", () => !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
-                            () => StartTests.Ribbon(container, "bbiNext").PerformClick())
-                        .Step("its cover", () => Page(StartTests.ActiveTab(container)) == "Disability Cover - 1"
-                            && StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Risk.RiskProductView>().Any(v => v.Visible && v != product), () => product = Cover(main, spouse, 500000m, product))
+                    GreenlightQuote(user, container, client, spouse, shown)
                         // Complete: the engine saves its quote (with its report) as its editor closes.
-                        .Step("Complete", () => Dialog<Form>() == main && !Field<DevExpress.XtraEditors.SimpleButton>(product, "btnCalculate").Enabled,
-                            () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
+                        .Step("Complete", () => Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
                         // My Work lists it; a double-click hands it to the engine, which shows it again.
                         .Step("My Work", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
                             && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
@@ -580,7 +608,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Na", "1 Month", "3 Months", "6 Months",
+                Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Contracting party is required.", "Na", "1 Month", "3 Months", "6 Months",
                     "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
 
                 // Started again, the engine shows it again from My Work, with its commission choice, lives and covers.
@@ -604,8 +632,8 @@ namespace Start.Tests
         }
 
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
-        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client,
-        // and it reopens from there.
+        // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client
+        // and its status, and it reopens from there.
         [Fact]
         public void AnXPlanClientsScenarioChosenInTheNewWorkWizardIsOnTheEnginesPackageQuote()
         {
@@ -691,13 +719,13 @@ namespace Start.Tests
                         // The engine shows the quote it saved; Complete closes it.
                         .Step("the quote", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EditorPresenter,
                             () => StartTests.Ribbon(container, "bbiComplete").PerformClick())
-                        // My Work lists it with its client; a double-click hands it to the engine, which shows it again.
+                        // My Work lists it with its client and status; a double-click hands it to the engine, which shows it again.
                         .Step("My Work", () => StartTests.ActiveTab(container) is WorkListPresenter && StartTests.Ribbon(container, "biLoad").Enabled
                             && StartTests.All(main).OfType<WorkListView>().Single().Visible, () =>
                         {
                             var list = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             shown.AddRange(StartTests.All(list).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => r.Cells["colCategory"].FormattedValue as string != "")
-                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue));
+                                .Select(r => r.Cells["colCategory"].FormattedValue + ": " + r.Cells["colPrimaryParty"].FormattedValue + " " + r.Cells["colState"].FormattedValue));
                             DoubleClickRow(list, row => row is BaseWorkItem);
                         })
                         .Step("reopened", () => StartTests.ActiveTab(container) is EditorPresenter, () =>
@@ -712,7 +740,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Equal(new[] { "Smith, Mr JP: Risk Cover needs", "Smith, Mrs M: None No scenarios available", "E.R.N.I. (XPlan Scenario: Cover needs)",
-                    "Packages: Smith, Mr JP" }, shown);
+                    "Packages: Smith, Mr JP Quotation" }, shown);
                 // The quote reopened: the scenario with the item chosen.
                 Assert.Contains("<Scenario Description=\"Cover needs\"", quote.Xml);
             }
@@ -811,7 +839,7 @@ namespace Start.Tests
                         })
                         .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
                         })
                         // The preservation fund's lump sum typed and in the same funds, and its contract's contracting party the client too.
@@ -825,7 +853,7 @@ namespace Start.Tests
                         .Step("the same funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), TakeFunds)
                         .Step("split equally", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            StartTests.Ribbon(container, "bbiFundSplitEqual").PerformClick();
+                            RibbonTests.Click(container, "Split Equal");
                             ClickNode(tree, node("Unit Trust Preservation"));
                         })
                         .Step("its contract", () => contract() != null, () =>
@@ -852,8 +880,34 @@ namespace Start.Tests
                             container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<BaseWorkItem, Guid>>().Evict(quote);
                             StartTests.Ribbon(container, "bbiClose").PerformClick();
                         })
-                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible,
-                            () => DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem))
+                        // My Work's list of its saved reports, with no language to choose, closed (the report settings saved); the settings
+                        // read again as the next start reads them, it is reopened and its report previews in the language they keep.
+                        .Step("My Work", () => editor.IsDisposed && StartTests.ActiveTab(container) is WorkListPresenter && StartTests.All(main).OfType<WorkListView>().Single().Visible
+                            && StartTests.Ribbon(container, "bbiReports").Enabled, () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("its saved reports", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            Assert.False(Field<Control>(Dialog<ReportListView>(), "cbeLanguage").Visible);
+                            Press(Dialog<ReportListView>(), "&Close");
+                        })
+                        .Step("reopened", () => Dialog<Form>() == main, () =>
+                        {
+                            ((System.Configuration.ApplicationSettingsBase)typeof(ReportListView).Assembly.GetType("EvvaRex.SalesGear.Windows.Shared.Properties.Settings")
+                                .GetProperty("Default").GetValue(null, null)).Reload();
+                            DoubleClickRow(Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems"), row => row is BaseWorkItem);
+                        })
+                        .Step("its reports", () => StartTests.ActiveTab(container) is EditorPresenter && StartTests.Ribbon(container, "bbiReports").Enabled,
+                            () => StartTests.Ribbon(container, "bbiReports").PerformClick())
+                        .Step("Preview", () => Dialog<ReportListView>() != null, () =>
+                        {
+                            StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single().SetItemChecked(0, true);
+                            Press(Dialog<ReportListView>(), "Pre&view");
+                        })
+                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible), () =>
+                        {
+                            Assert.Contains("Dube", StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible).Text);
+                            StartTests.Ribbon(container, "bbiClose").PerformClick();
+                        })
                         .Step("the reopened quote", () => (editor = StartTests.ActiveTab(container)) is EditorPresenter && (tree = Field<TreeView>(editor.View, "tvExplorer")).SelectedNode != null,
                             () => ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1")))
                         .Step("the withdrawal's tab again", () => Tab(main, "Withdrawal") != null, () => Tab(main, "Withdrawal").Item1.SelectedTabPage = Tab(main, "Withdrawal").Item2)
@@ -1155,52 +1209,206 @@ namespace Start.Tests
             }
         }
 
+        // The shown grid of the name's view.
+        private static DevExpress.XtraGrid.Views.Base.ColumnView Grid(Control main, string name)
+        {
+            return (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main).OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
+        }
+
+        // The grid's row of the description.
+        private static int Row(DevExpress.XtraGrid.Views.Base.ColumnView view, string text)
+        {
+            return Enumerable.Range(0, view.DataRowCount).First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
+        }
+
+        // The Proposed Solution's tab clicked.
+        private static void Proposed(Control main)
+        {
+            Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
+        }
+
+        // The business risk advice's report list (Reports pressed) offers the business risk needs report (051), previewed with
+        // the business and its needs. Notes the reports and whether the preview shows the buy and sell.
+        private static User Preview(User user, IUnityContainer container, List<string> summary)
+        {
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            return user
+                .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                {
+                    var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
+                    summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
+                    box.SetItemChecked(0, true);
+                    StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                })
+                .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
+                    && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
+                {
+                    var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
+                    summary.Add(text.Contains("BUY AND SELL").ToString());
+                    StartTests.Ribbon(container, "bbiClose").PerformClick();
+                });
+        }
+
+        // Three owners (Anna, Ben and Carla Venter, directors, the youngest a child) and their business, Venter Holdings;
+        // New -> Business Risk Advice for them, the business the advice client; Key Person, Buy and Sell and Business Overheads
+        // ticked; Anna's 60% and Ben's 40% of the business (Carla refused); its own valuation of 2,500,000; the business risk
+        // needs report previewed; Recommend, the accepted solution calculated, and the proposed solution's tab. Notes the
+        // clients, the needs, the refusal and the preview.
+        public static User BusinessAdvice(User user, IUnityContainer container, List<string> summary)
+        {
+            var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
+            var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
+            {
+                var owner = NewClient(container, name, "Venter");
+                owner.DateOfBirth = new DateTime(new[] { 1980, 1975, 2015 }[i], 3, 1);
+                owner.Occupation = director;
+                owner.DailyActivities.SetAnswer(owner.DailyActivities.Info.Questions[0], 100);
+                owner.MonthlyIncome = 40000;
+                container.Resolve<IPartyService>().SaveChanges(owner);
+                return owner;
+            }).ToArray();
+            var business = container.Resolve<IPartyService>().New<Institution>();
+            business.LegalName = "Venter Holdings";
+            container.Resolve<IPartyService>().SaveChanges(business);
+            var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+            CreateNewWorkView wizard = null;
+            IPresenter editor = null;
+            TreeView tree = null;
+            EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
+            Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => Grid(main, name);
+            Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
+            Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
+            user
+                .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                {
+                    var menu = Field<TreeView>(wizard, "tvMenu");
+                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
+                    Press(wizard, "Next >");
+                })
+                .Step("the clients", () => Shows(wizard, "wpSelectParties")
+                    && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
+                {
+                    var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                    foreach (var owner in owners)
+                        DoubleClickRow(Field<GridControl>(select, "gcPersons"), r => r is Person && ((Person)r).Id == owner.Id);
+                    var pages = Field<DevExpress.XtraTab.XtraTabControl>(select, "tcPartySelect");
+                    pages.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(select, "tpInstitutions");
+                })
+                // The business ticked in its list.
+                .Step("the business", () => ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcInstitutions").MainView).DataRowCount > 0, () =>
+                {
+                    var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
+                    ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
+                    Press(wizard, "Next >");
+                })
+                .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
+                {
+                    summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
+                    Press(wizard, "Finish");
+                })
+                // The landing page: the business is the advice client, and two needs are ticked.
+                .Step("the needs", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter && grid("grdNeeds") != null, () =>
+                {
+                    tree = Field<TreeView>(editor.View, "tvExplorer");
+                    advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
+                    var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
+                    Type(description, "Venter Holdings");
+                    grid("grdRoles").SetRowCellValue(Row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
+                    foreach (var need in new[] { "Key Person", "Buy and Sell", "Business Overheads" })
+                        grid("grdNeeds").SetRowCellValue(Row(grid("grdNeeds"), need), "Selected", true);
+                    summary.AddRange(advice.Needs.Select(n => n.Info.Description));
+                    ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
+                })
+                // The owners ticked and their shares typed; the child is refused.
+                .Step("the owners", () => grid("grdParticipants") != null, () =>
+                {
+                    var participants = grid("grdParticipants");
+                    foreach (var owner in new[] { "Venter, Mrs A", "Venter, Mrs B" })
+                        participants.SetRowCellValue(Row(participants, owner), "Selected", true);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs A"), "PercentageShare", 60m);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs B"), "PercentageShare", 40m);
+                    participants.SetRowCellValue(Row(participants, "Venter, Mrs C"), "Selected", true);
+                })
+                .Step("refused", () => Dialog<Form>() != main, () =>
+                {
+                    summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
+                    Press(Dialog<Form>(), "OK");
+                })
+                .Step("the valuation's tab", () => Dialog<Form>() == main && Tab(main, "Business Valuation") != null,
+                    () => Tab(main, "Business Valuation").Item1.SelectedTabPage = Tab(main, "Business Valuation").Item2)
+                .Step("the valuation", () => shown("ceIncluded") != null, () =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)shown("ceIncluded")).Checked = true;
+                    shown("ceIncluded").DataBindings[0].WriteValue();
+                    // The own valuation's section opened.
+                    foreach (var section in StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Where(g => g.Text == "Own Valuation"))
+                        section.Expanded = true;
+                })
+                .Step("own valuation", () => shown("chkOwnValuation") != null && shown("edtOwnValuation") != null, () =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)shown("chkOwnValuation")).Checked = true;
+                    shown("chkOwnValuation").DataBindings[0].WriteValue();
+                    type("edtOwnValuation", 2500000m);
+                    type("memValuationMethod", "Auditor");
+                    type("txtValuationYear", 2026);
+                    StartTests.Ribbon(container, "bbiReports").PerformClick();
+                });
+            // Previewed before Recommend, the buy and sell's page visited.
+            return Preview(user, container, summary)
+                .Step("Recommend", () => StartTests.ActiveTab(container) == editor && StartTests.Ribbon(container, "bbiProceed").Enabled,
+                    () => RibbonTests.Click(container, "Recommend"))
+                .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, () => Proposed(main))
+                // On the accepted solution the user may change the contracts; Calculate has the engine price them again.
+                .Step("the accepted solution's tab", () => Tab(main, "Accepted Solution") != null, () => Tab(main, "Accepted Solution").Item1.SelectedTabPage = Tab(main, "Accepted Solution").Item2)
+                .Step("Calculate", () => StartTests.Ribbon(container, "bbiCalculate").Enabled, () =>
+                {
+                    RibbonTests.Click(container, "Calculate");
+                    Proposed(main);
+                });
+        }
+
         // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
         // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
-        // Recommend proposes the owners' life cover, each contract's grid shown whole; the overheads' key person and the
-        // business's overheads typed, Recommend proposes the business's income cover; the business risk needs report previewed
-        // while the buy and sell is still bound in the editor; saved, grouped in My Work with a quote saved today and sorted
-        // there, reopened with what was entered, and again after a restart.
+        // the business risk needs report previewed; Recommend proposes the owners' life cover, each contract's grid shown whole,
+        // and the report previewed again while the buy and sell is still bound in the editor; the overheads' key person and the
+        // business's overheads typed, Recommend proposes the business's income cover; saved, grouped in My Work with a quote
+        // saved today and sorted there, reopened with what was entered, and again after a restart.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
             using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
-                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
-                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
-                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
-                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
-                Assert.True(program.Main.Login(adviser));
-                container.Resolve<EvvaRex.SalesGear.Core.IUIContext>().SetContext(EvvaRex.SalesGear.Core.UserModes._1);
+                var adviser = SouthAfricanAdviser(program);
                 // A quote saved earlier today, and closed.
                 StartTests.NewQuote(container, adviser, "Retirement").Close();
-                var director = container.Resolve<EvvaRex.SalesGear.Core.Data.IRepository<OccupationInfo, string>>().GetById("DIRECTOR");
-                var owners = new[] { "Anna", "Ben", "Carla" }.Select((name, i) =>
-                {
-                    var owner = NewClient(container, name, "Venter");
-                    owner.DateOfBirth = new DateTime(new[] { 1980, 1975, 2015 }[i], 3, 1);
-                    owner.Occupation = director;
-                    owner.DailyActivities.SetAnswer(owner.DailyActivities.Info.Questions[0], 100);
-                    owner.MonthlyIncome = 40000;
-                    container.Resolve<IPartyService>().SaveChanges(owner);
-                    return owner;
-                }).ToArray();
-                var business = container.Resolve<IPartyService>().New<Institution>();
-                business.LegalName = "Venter Holdings";
-                container.Resolve<IPartyService>().SaveChanges(business);
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
-                CreateNewWorkView wizard = null;
                 IPresenter editor = null;
-                TreeView tree = null;
-                EvvaRex.SalesGear.Domain.Work.Advice.AdviceItem advice = null;
-                Func<string, DevExpress.XtraGrid.Views.Base.ColumnView> grid = name => (DevExpress.XtraGrid.Views.Base.ColumnView)StartTests.All(main)
-                    .OfType<GridControl>().SingleOrDefault(g => g.Name == name && g.Visible)?.MainView;
-                Func<DevExpress.XtraGrid.Views.Base.ColumnView, string, int> row = (view, text) => Enumerable.Range(0, view.DataRowCount)
-                    .First(i => text.Equals(System.ComponentModel.TypeDescriptor.GetProperties(view.GetRow(i))["Description"].GetValue(view.GetRow(i))));
-                Func<string, Control> shown = name => StartTests.All(main).SingleOrDefault(c => c.Name == name && c.Visible);
-                Action<string, object> type = (name, value) => Type((DevExpress.XtraEditors.BaseEdit)shown(name), value);
-                Action proposed = () => Tab(main, "Proposed Solution").Item1.SelectedTabPage = Tab(main, "Proposed Solution").Item2;
+                // A group row's text, the grid rendered, drawn whole: the ink of its colour spans as far as the text's drawn alone.
+                Func<DataGridView, DataGridViewRow, string> drawn = (rows, r) =>
+                {
+                    var text = (string)r.Cells.Cast<DataGridViewCell>().First(c => c is DataGridViewTextBoxCell).FormattedValue;
+                    Func<Bitmap, Rectangle, Color, int> ink = (picture, band, colour) =>
+                    {
+                        var xs = Enumerable.Range(band.Left, band.Width).Where(x => Enumerable.Range(band.Top, band.Height).Select(y => picture.GetPixel(x, y))
+                            .Any(p => Math.Abs(p.R - colour.R) + Math.Abs(p.G - colour.G) + Math.Abs(p.B - colour.B) < 60)).ToList();
+                        return xs.Count == 0 ? 0 : xs.Max() - xs.Min();
+                    };
+                    using (var painted = new Bitmap(rows.Width, rows.Height))
+                    using (var alone = new Bitmap(rows.Width, rows.Height))
+                    using (var bold = new Font(rows.Font, FontStyle.Bold))
+                    {
+                        rows.DrawToBitmap(painted, new Rectangle(Point.Empty, rows.Size));
+                        using (var graphics = Graphics.FromImage(alone))
+                        {
+                            graphics.Clear(Color.White);
+                            TextRenderer.DrawText(graphics, text, bold, Point.Empty, Color.Black);
+                        }
+                        var colour = r.Selected ? rows.DefaultCellStyle.SelectionForeColor : rows.DefaultCellStyle.ForeColor;
+                        return text + (ink(painted, Rectangle.Inflate(rows.GetRowDisplayRectangle(r.Index, false), -2, 0), colour) >= ink(alone, new Rectangle(Point.Empty, alone.Size), Color.Black) - 2 ? "" : " cut");
+                    }
+                };
                 // The rows with a cover of the contracts shown (the grid groups them under their life covered), by their contracting party.
                 Func<IEnumerable<string>> covers = () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible).SelectMany(contract =>
                 {
@@ -1212,134 +1420,49 @@ namespace Start.Tests
                     var whole = rows.Visible && contract.Parent.DisplayRectangle.Contains(contract.Bounds)
                         && rows.Height >= rows.ColumnHeadersHeight + rows.Rows.Cast<DataGridViewRow>().Sum(r => r.Height)
                         && !contract.Parent.Controls.Cast<Control>().Any(c => c != contract && c.Visible && c.Bounds.IntersectsWith(contract.Bounds));
-                    // The rows with a cover (the grid groups them under their life covered).
-                    return rows.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string))
-                        .Select(r => owner + ": " + r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue)
+                    // The rows with a cover under their group rows, the life covered, as drawn.
+                    Func<DataGridViewRow, bool> group = r => (r.Cells[product].FormattedValue as string ?? "").StartsWith("\u25BE");
+                    return Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i]).Where(r => !string.IsNullOrEmpty(r.Cells[cover].FormattedValue as string) || group(r))
+                        .Select(r => owner + ": " + (group(r) ? drawn(rows, r) : r.Cells[product].FormattedValue + " " + r.Cells[cover].FormattedValue))
                         .Concat(new[] { owner + (whole ? " shown whole" : " hidden") }).ToList();
                 });
                 var summary = new List<string>();
 
                 using (var user = new User(main))
                 {
-                    user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Business Risk Advice", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = Field<TreeView>(wizard, "tvMenu");
-                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Business Risk Advice"));
-                            Press(wizard, "Next >");
-                        })
-                        .Step("the clients", () => Shows(wizard, "wpSelectParties")
-                            && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                        {
-                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
-                            foreach (var owner in owners)
-                                DoubleClickRow(Field<GridControl>(select, "gcPersons"), r => r is Person && ((Person)r).Id == owner.Id);
-                            var pages = Field<DevExpress.XtraTab.XtraTabControl>(select, "tcPartySelect");
-                            pages.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(select, "tpInstitutions");
-                        })
-                        // The business ticked in its list.
-                        .Step("the business", () => ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcInstitutions").MainView).DataRowCount > 0, () =>
-                        {
-                            var select = StartTests.All(wizard).OfType<PartySelectView>().Single();
-                            ((DevExpress.XtraGrid.Views.Base.ColumnView)Field<GridControl>(select, "gcInstitutions").MainView).SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(select, "gcISelected"), true);
-                            Press(wizard, "Next >");
-                        })
-                        .Step("Finish", () => Shows(wizard, "wpSummary"), () =>
-                        {
-                            summary.AddRange(Field<DevExpress.XtraEditors.ImageListBoxControl>(wizard, "lbParties").Items.Select(i => i.ToString()));
-                            Press(wizard, "Finish");
-                        })
-                        // The landing page: the business is the advice client, and two needs are ticked.
-                        .Step("the needs", () => Dialog<Form>() == main && (editor = StartTests.ActiveTab(container)) is EditorPresenter && grid("grdNeeds") != null, () =>
-                        {
-                            tree = Field<TreeView>(editor.View, "tvExplorer");
-                            advice = ((EditorPresenter)editor).Subject.WorkItem.Advice;
-                            var description = StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Advice.LandingView>().Single().Controls.Find("textEdit1", true).Cast<DevExpress.XtraEditors.TextEdit>().Single();
-                            Type(description, "Venter Holdings");
-                            grid("grdRoles").SetRowCellValue(row(grid("grdRoles"), "Venter Holdings"), "Selected", true);
-                            foreach (var need in new[] { "Key Person", "Buy and Sell", "Business Overheads" })
-                                grid("grdNeeds").SetRowCellValue(row(grid("grdNeeds"), need), "Selected", true);
-                            summary.AddRange(advice.Needs.Select(n => n.Info.Description));
-                            ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
-                        })
-                        // The owners ticked and their shares typed; the child is refused.
-                        .Step("the owners", () => grid("grdParticipants") != null, () =>
-                        {
-                            var participants = grid("grdParticipants");
-                            foreach (var owner in new[] { "Venter, Mrs A", "Venter, Mrs B" })
-                                participants.SetRowCellValue(row(participants, owner), "Selected", true);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs A"), "PercentageShare", 60m);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs B"), "PercentageShare", 40m);
-                            participants.SetRowCellValue(row(participants, "Venter, Mrs C"), "Selected", true);
-                        })
-                        .Step("refused", () => Dialog<Form>() != main, () =>
-                        {
-                            summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text);
-                            Press(Dialog<Form>(), "OK");
-                        })
-                        .Step("the valuation's tab", () => Dialog<Form>() == main && Tab(main, "Business Valuation") != null,
-                            () => Tab(main, "Business Valuation").Item1.SelectedTabPage = Tab(main, "Business Valuation").Item2)
-                        .Step("the valuation", () => shown("ceIncluded") != null, () =>
-                        {
-                            ((DevExpress.XtraEditors.CheckEdit)shown("ceIncluded")).Checked = true;
-                            shown("ceIncluded").DataBindings[0].WriteValue();
-                            // The own valuation's section opened.
-                            foreach (var section in StartTests.All(main).OfType<DevExpress.XtraLayout.LayoutControl>().SelectMany(l => l.Items.OfType<DevExpress.XtraLayout.LayoutControlGroup>()).Where(g => g.Text == "Own Valuation"))
-                                section.Expanded = true;
-                        })
-                        .Step("own valuation", () => shown("chkOwnValuation") != null && shown("edtOwnValuation") != null, () =>
-                        {
-                            ((DevExpress.XtraEditors.CheckEdit)shown("chkOwnValuation")).Checked = true;
-                            shown("chkOwnValuation").DataBindings[0].WriteValue();
-                            type("edtOwnValuation", 2500000m);
-                            type("memValuationMethod", "Auditor");
-                            type("txtValuationYear", 2026);
-                        })
-                        .Step("Recommend", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                        .Step("the proposed solution's tab", () => Tab(main, "Proposed Solution") != null, proposed)
+                    BusinessAdvice(user, container, summary)
                         // Each owner buys the other's share on the other's life, a contract each (shown by its contracting party): Ben, with
                         // 40% of the 40% left when Anna dies, buys all her 60% of the valuation: 2,500,000 x 60% = 1,500,000 (014 RequiredCoverBuySell).
                         .Step("the cover", () => StartTests.All(main).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
                         {
+                            editor = StartTests.ActiveTab(container);
                             summary.AddRange(covers());
                             StartTests.Ribbon(container, "bbiReports").PerformClick();
-                        })
-                        // Its report list offers the business risk needs report (051), previewed with the business and its needs.
-                        .Step("the report list", () => Dialog<ReportListView>() != null, () =>
+                        });
+                    Preview(user, container, summary)
+                        .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor, () =>
                         {
-                            var box = StartTests.All(Dialog<ReportListView>()).OfType<CheckedListBox>().Single();
-                            summary.AddRange(box.Items.Cast<EvvaRex.SalesGear.Core.IReport>().Select(r => r.Description));
-                            box.SetItemChecked(0, true);
-                            StartTests.All(Dialog<ReportListView>()).OfType<Button>().Single(b => b.Name == "btnPreview").PerformClick();
+                            var tree = Field<TreeView>(editor.View, "tvExplorer");
+                            ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads"));
                         })
-                        .Step("the preview", () => Dialog<Form>() == main && StartTests.ActiveTab(container) is EvvaRex.SalesGear.Presentation.Shared.RtfPreviewPresenter
-                            && StartTests.All(main).OfType<RichTextBox>().Any(r => r.Visible && r.Text.Contains("Venter Holdings")), () =>
-                        {
-                            var text = StartTests.All(main).OfType<RichTextBox>().First(r => r.Visible && r.Text.Contains("Venter Holdings")).Text;
-                            summary.Add(text.Contains("BUY AND SELL").ToString());
-                            StartTests.Ribbon(container, "bbiClose").PerformClick();
-                        })
-                        .Step("the overheads' need", () => StartTests.ActiveTab(container) == editor,
-                            () => ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Business Overheads")))
                         // Anna is the overheads' key person with a 40% share; the business's overheads are 30,000 and 20,000.
-                        .Step("the key person", () => Tab(main, "Business Overheads") != null && grid("grdParticipants") != null, () =>
+                        .Step("the key person", () => Tab(main, "Business Overheads") != null && Grid(main, "grdParticipants") != null, () =>
                         {
-                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "Selected", true);
-                            grid("grdParticipants").SetRowCellValue(row(grid("grdParticipants"), "Venter, Mrs A"), "PercentageShare", 40m);
+                            Grid(main, "grdParticipants").SetRowCellValue(Row(Grid(main, "grdParticipants"), "Venter, Mrs A"), "Selected", true);
+                            Grid(main, "grdParticipants").SetRowCellValue(Row(Grid(main, "grdParticipants"), "Venter, Mrs A"), "PercentageShare", 40m);
                             Tab(main, "Business Overheads").Item1.SelectedTabPage = Tab(main, "Business Overheads").Item2;
                         })
                         // Included, as the need asks, and typed.
-                        .Step("the overheads", () => grid("exOverheads") != null, () =>
+                        .Step("the overheads", () => Grid(main, "exOverheads") != null, () =>
                         {
                             var overheads = StartTests.All(main).OfType<OverheadView>().Single(v => v.Visible);
                             Raise(StartTests.All(overheads.Controls.Find("ceIncluded", true).Single()).OfType<CheckBox>().Single(), "OnClick", EventArgs.Empty);
                             Type((DevExpress.XtraEditors.BaseEdit)overheads.Controls.Find("edtValuationYear", true).Single(), 2026);
-                            grid("exOverheads").SetRowCellValue(0, "Amount", 30000m);
-                            grid("exOverheads").SetRowCellValue(1, "Amount", 20000m);
+                            Grid(main, "exOverheads").SetRowCellValue(0, "Amount", 30000m);
+                            Grid(main, "exOverheads").SetRowCellValue(1, "Amount", 20000m);
                         })
                         .Step("Recommend the overheads", () => StartTests.Ribbon(container, "bbiProceed").Enabled, () => StartTests.Ribbon(container, "bbiProceed").PerformClick())
-                        .Step("its proposed solution", () => Tab(main, "Proposed Solution") != null, proposed)
+                        .Step("its proposed solution", () => Tab(main, "Proposed Solution") != null, () => Proposed(main))
                         // The business's income cover on Anna's life: 40% of the 50,000 overheads, less no existing cover = 20,000
                         // (014 RequiredCoverBusinessOverheads.CalcIncomeCover).
                         // (The buy and sell's contracts stay on the page, under the overheads' need.)
@@ -1360,7 +1483,8 @@ namespace Start.Tests
                         {
                             var items = Field<GridControl>(StartTests.All(main).OfType<WorkListView>().Single(), "gcWorkItems");
                             var rows = StartTests.All(items).OfType<DataGridView>().Single();
-                            Func<string> order = () => string.Join(" / ", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colWorkNumber"].FormattedValue));
+                            Func<string> order = () => string.Join(" / ", Enumerable.Range(0, rows.RowCount).Select(i => rows.Rows[i])
+                                .Select(r => ((string)r.Cells["colWorkNumber"].FormattedValue).StartsWith("\u25BE") ? drawn(rows, r) : r.Cells["colWorkNumber"].FormattedValue));
                             summary.Add(order());
                             rows.CurrentCell = rows.Rows[1].Cells["colWorkNumber"];
                             foreach (var sort in new[] { "bbiSortAscending", "bbiSortDescending" })
@@ -1388,9 +1512,10 @@ namespace Start.Tests
                 }
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
-                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Mrs B Venter (100.00%): Life Cover R1,500,000",
-                    "Mrs B Venter (100.00%) shown whole", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
-                    "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
+                    "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Business risk needs", "True",
+                    "Mrs B Venter (100.00%): \u25BE Life Covered: Venter, Mrs A", "Mrs B Venter (100.00%): Life Cover R1,500,000", "Mrs B Venter (100.00%) shown whole",
+                    "Mrs A Venter (100.00%): \u25BE Life Covered: Venter, Mrs B", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
+                    "Venter Holdings: \u25BE Life Covered: Venter, Mrs A", "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
                     "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
 

@@ -5,7 +5,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
@@ -66,11 +68,13 @@ namespace DevExpress.XtraBars
         public BarShortcut ItemShortcut { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
         public int Width { get; set; }
-        public string Caption { get { return _caption; } set { _caption = value; Update(); } }
-        public bool Enabled { get { return _enabled; } set { _enabled = value; Update(); } }
-        public BarItemVisibility Visibility { get { return _visibility; } set { _visibility = value; Update(); } }
-        public int ImageIndex { get { return _imageIndex; } set { _imageIndex = value; Update(); } }
-        public int LargeImageIndex { get { return _largeImageIndex; } set { _largeImageIndex = value; Update(); } }
+        // As DevExpress does, a value set again changes nothing shown (the ribbon sets every item's state on each change
+        // of the work in view).
+        public string Caption { get { return _caption; } set { if (_caption == value) return; _caption = value; Update(); } }
+        public bool Enabled { get { return _enabled; } set { if (_enabled == value) return; _enabled = value; Update(); } }
+        public BarItemVisibility Visibility { get { return _visibility; } set { if (_visibility == value) return; _visibility = value; Update(); } }
+        public int ImageIndex { get { return _imageIndex; } set { if (_imageIndex == value) return; _imageIndex = value; Update(); } }
+        public int LargeImageIndex { get { return _largeImageIndex; } set { if (_largeImageIndex == value) return; _largeImageIndex = value; Update(); } }
         public Image Glyph { get; set; }
 
         /// <summary>Links shown in place of this item (by groups and containers).</summary>
@@ -117,9 +121,26 @@ namespace DevExpress.XtraBars
             item.Enabled = _enabled;
             item.Visible = IsShown;
             item.Image = Glyph ?? GetImage(large ? _largeImageIndex : _imageIndex, large) ?? (large ? GetImage(_imageIndex, false) : null);
+            // An item shown by its image alone shows its caption instead where the image is blank (the art's placeholders).
             item.DisplayStyle = item.Image == null || PaintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text
-                : RibbonStyle == RibbonItemStyles.SmallWithoutText || PaintStyle == BarItemPaintStyle.Standard && !large && !(item is ToolStripMenuItem) ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+                : RibbonStyle == RibbonItemStyles.SmallWithoutText || PaintStyle == BarItemPaintStyle.Standard && !large && RibbonStyle != RibbonItemStyles.SmallWithText && !(item is ToolStripMenuItem)
+                    ? IsBlank(item.Image) ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
             item.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+        }
+
+        private static bool IsBlank(Image image)
+        {
+            var bitmap = image as Bitmap;
+            if (bitmap == null) return false;
+            var data = bitmap.LockBits(new Rectangle(Point.Empty, bitmap.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            try
+            {
+                var pixels = new byte[data.Stride * data.Height];
+                Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+                for (var i = 3; i < pixels.Length; i += 4) if (pixels[i] != 0) return false;
+                return true;
+            }
+            finally { bitmap.UnlockBits(data); }
         }
 
         private Image GetImage(int index, bool large)
@@ -143,6 +164,7 @@ namespace DevExpress.XtraBars
             get { return _down; }
             set
             {
+                if (_down == value) return;
                 _down = value;
                 if (value && GroupIndex > 0 && Manager != null)
                     foreach (var other in Manager.Items.OfType<BarBaseButtonItem>())

@@ -48,11 +48,15 @@ namespace DevExpress.XtraBars.Docking
                 panel.BringToFront();
             }
             foreach (Control control in _form.Controls)
-                if (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType.FullName)) control.SendToBack();
+                if (!(control is DockPanel) && (TopZIndexControls.Contains(control.GetType().FullName) || TopZIndexControls.Contains(control.GetType().BaseType.FullName))) control.SendToBack();
         }
     }
 
-    public class ControlContainer : Panel { }
+    /// <summary>The panel's controls: it fills its panel under the caption, whatever size the designer gave it.</summary>
+    public class ControlContainer : Panel
+    {
+        public ControlContainer() { Dock = DockStyle.Fill; }
+    }
 
     /// <summary>A captioned panel docked at a side of its form.</summary>
     public class DockPanel : Panel
