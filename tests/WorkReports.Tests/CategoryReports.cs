@@ -29,8 +29,9 @@ namespace WorkReports.Tests
         // The flexible plan alone: the report's tax-free sections stay out.
         [InlineData("TELRIVIO_SA", "SouthAfrica", "Flexible Plan", "Investment", "Mrs M Shikongo,Flexible Investment Plan")]
         [InlineData("UT_QUOTE_SA", "SouthAfrica", "Unit Trust Preservation Pension Fund", "Preservation", "Mrs M Shikongo,50 000.00")]
-        // With the unit trust investment too: the preservation report is the preservation fund's (its contract's).
-        [InlineData("UT_QUOTE_SA", "SouthAfrica", "Unit Trust Investment,Unit Trust Preservation Pension Fund", "Preservation", "Mrs M Shikongo,Preservation Pension Plan,50 000.00")]
+        // With the unit trust investment too: the preservation report is the preservation fund's (its contract's), each
+        // fund at its split (60% balanced, 40% money market).
+        [InlineData("UT_QUOTE_SA", "SouthAfrica", "Unit Trust Investment,Unit Trust Preservation Pension Fund", "Preservation", "Mrs M Shikongo,Preservation Pension Plan,50 000.00,\t60.00%\t,\t40.00%\t")]
         public void ReportListOfTheCategoryPreviewsEachOfItsReports(string category, string territory, string product, string reports, string shown)
         {
             using (var program = new ProgramQuote(50000, category, territory, product))
