@@ -453,9 +453,11 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             get
             {
-                // Parsing is case-insensitive. A null or unknown string from the wrapper makes
-                // Enum.Parse throw rather than return null.
-                return (CommissionPaymentOptionType)Enum.Parse(typeof(CommissionPaymentOptionType), Wrapper.ChosenCommissionPaymentOption, true);
+                // A null or empty wrapper value (the setter writes null as "") maps to null. Any other
+                // value is parsed case-insensitively.
+                return !string.IsNullOrEmpty(Wrapper.ChosenCommissionPaymentOption)
+                    ? (CommissionPaymentOptionType?)Enum.Parse(typeof(CommissionPaymentOptionType), Wrapper.ChosenCommissionPaymentOption, true)
+                    : null;
             }
             set
             {
