@@ -149,6 +149,9 @@ namespace DevExpress.XtraEditors
         /// <summary>Shows the current value in the editor's parts.</summary>
         protected virtual void ShowEditValue() { Invalidate(); }
 
+        /// <summary>Takes the key typed in a grid's cell that opened the editor.</summary>
+        internal virtual void TypeKey(char key) { Text = key.ToString(); }
+
         /// <summary>Applies the settings to the editor's parts.</summary>
         protected virtual void OnPropertiesChanged()
         {

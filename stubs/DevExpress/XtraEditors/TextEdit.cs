@@ -22,7 +22,7 @@ namespace DevExpress.XtraEditors
         public TextEdit()
         {
             Controls.Add(_box);
-            _box.TextChanged += (s, e) => { if (!_showing) { _typed = true; OnTextChanged(e); } };
+            _box.TextChanged += (s, e) => { if (!_showing) { _typed = true; IsModified = true; OnTextChanged(e); } };
             _box.Validating += (s, e) => CommitText();
             _box.KeyPress += (s, e) => OnKeyPress(e);
             _box.KeyDown += (s, e) => OnKeyDown(e);
@@ -52,6 +52,12 @@ namespace DevExpress.XtraEditors
             if (_typed && TryParse(_box.Text, out value)) SetEditValue(value, true);
             else ShowEditValue();
         }
+
+        /// <summary>The key is the text typed so far, the caret after it; a read-only box takes none.</summary>
+        internal override void TypeKey(char key) { if (!_box.ReadOnly) { _box.Text = key.ToString(); _box.SelectionStart = 1; } }
+
+        /// <summary>The typed text made the value, as the grid asks before it posts the value.</summary>
+        public override bool DoValidate() { CommitText(); return base.DoValidate(); }
 
         protected override void ShowEditValue()
         {
@@ -195,10 +201,19 @@ namespace DevExpress.XtraEditors
 
         protected override EditorButton[] DefaultButtons { get { return new[] { new EditorButton(ButtonPredefines.Combo) }; } }
 
+        private int _picked = -1;
+
+        /// <summary>The item the value came from: the item last picked while the value is still what ParseEditValue made of it
+        /// (items may share a value), else the first item that ParseEditValue makes the value (an item itself where none parses).</summary>
         public int SelectedIndex
         {
-            get { return Properties.Items.IndexOf(EditValue); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
+            get
+            {
+                if (_picked >= 0 && _picked < Properties.Items.Count && Equals(Parse(Properties.Items[_picked]), EditValue)) return _picked;
+                for (var i = 0; i < Properties.Items.Count; i++) if (Equals(Parse(Properties.Items[i]), EditValue)) return i;
+                return -1;
+            }
+            set { _picked = value; EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
         }
 
         public object SelectedItem { get { return SelectedIndex >= 0 ? EditValue : null; } set { EditValue = value; } }
@@ -218,8 +233,8 @@ namespace DevExpress.XtraEditors
         {
             base.OnKeyDown(e);
             if (Properties.ReadOnly || Properties.Items.Count == 0) return;
-            if (e.KeyCode == Keys.Down && !e.Alt) SetEditValue(Parse(Properties.Items[Math.Min(SelectedIndex + 1, Properties.Items.Count - 1)]), true);
-            else if (e.KeyCode == Keys.Up && SelectedIndex > 0) SetEditValue(Parse(Properties.Items[SelectedIndex - 1]), true);
+            if (e.KeyCode == Keys.Down && !e.Alt) Pick(Math.Min(SelectedIndex + 1, Properties.Items.Count - 1));
+            else if (e.KeyCode == Keys.Up && SelectedIndex > 0) Pick(SelectedIndex - 1);
             else if (e.KeyCode == Keys.Down && e.Alt) ShowPopup();
         }
 
@@ -231,7 +246,13 @@ namespace DevExpress.XtraEditors
             list.Height = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
             list.SelectedIndex = SelectedIndex;
             var dropDown = PopupHost.ShowBelow(this, list);
-            list.Click += (s, e) => { if (list.SelectedIndex >= 0) SetEditValue(Parse(Properties.Items[list.SelectedIndex]), true); dropDown.Close(); };
+            list.Click += (s, e) => { if (list.SelectedIndex >= 0) Pick(list.SelectedIndex); dropDown.Close(); };
+        }
+
+        private void Pick(int index)
+        {
+            _picked = index;
+            SetEditValue(Parse(Properties.Items[index]), true);
         }
     }
 

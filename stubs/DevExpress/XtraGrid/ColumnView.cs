@@ -280,7 +280,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _dgv.Click += (s, e) => { if (Click != null) Click(this, e); };
             _dgv.MouseDown += (s, e) => OnGridMouseDown(e);
             _dgv.KeyDown += OnDgvKeyDown;
-            _dgv.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar) && ShowEditor()) { ActiveEditor.Text = e.KeyChar.ToString(); e.Handled = true; } };
+            _dgv.KeyPress += (s, e) => { if (!char.IsControl(e.KeyChar) && ShowEditor()) { ActiveEditor.TypeKey(e.KeyChar); e.Handled = true; } };
             _dgv.Scroll += (s, e) => CloseEditor();
             _dgv.DataError += (s, e) => e.ThrowException = false;
             _dgv.Paint += (s, e) => { if (_footerPending) ShowFooter(); };
@@ -771,6 +771,8 @@ namespace DevExpress.XtraGrid.Views.Base
             editor.EditValue = GetRowCellValue(_focusedRowHandle, _focusedColumn);
             editor.IsModified = false;
             editor.KeyDown += OnEditorKeyDown;
+            // Enter and Escape typed in the editor's parts are its keys, not the form's dialog keys (OnEditorKeyDown).
+            foreach (var part in editor.Controls.Cast<Control>().Concat(new[] { editor })) part.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
             editor.Leave += (s, e) => CloseEditor();
             ActiveEditor = editor;
             _dgv.Controls.Add(editor);
@@ -783,11 +785,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void RaiseShownEditor() { }
 
-        /// <summary>Writes the active editor's value to the focused cell.</summary>
+        /// <summary>Writes the active editor's value (its typed text validated) to the focused cell.</summary>
         public bool PostEditor()
         {
             if (ActiveEditor == null) return false;
-            if (ActiveEditor.IsModified) SetRowCellValue(_focusedRowHandle, _focusedColumn, ActiveEditor.EditValue);
+            if (ActiveEditor.DoValidate() && ActiveEditor.IsModified) SetRowCellValue(_focusedRowHandle, _focusedColumn, ActiveEditor.EditValue);
             return true;
         }
 
