@@ -50,7 +50,7 @@ namespace Start.Tests
         }
 
         // The grid's rows in view, each as the text of its cells in view.
-        private static IEnumerable<string> Seen(Control main, string grid)
+        internal static IEnumerable<string> Seen(Control main, string grid)
         {
             var rows = Rows(main, grid);
             return rows.Rows.Cast<DataGridViewRow>().Where(r => rows.GetRowDisplayRectangle(r.Index, true).Height >= 12).Select(r => string.Join(" ",
@@ -65,32 +65,37 @@ namespace Start.Tests
             add.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == item.ToString() && i.Visible && i.Enabled).PerformClick();
         }
 
-        // The grid's cell in view clicked, the keys typed (text, or a combo box's Down to its first item), and Enter.
-        internal static void Type(Control main, string grid, int row, string field, string text)
+        // The grid's cell in view clicked, the keys typed into it (text, or keys such as F2 and a combo box's Down; none given,
+        // F2 and Down to a combo box's first item), and Enter.
+        internal static void Type(Control main, string grid, int row, string field, params object[] keys)
         {
             var rows = Rows(main, grid);
             var cell = rows.Rows[row].Cells.Cast<DataGridViewCell>().Single(c => ((DevExpress.XtraGrid.Columns.GridColumn)rows.Columns[c.ColumnIndex].Tag).FieldName == field);
             Assert.True(rows.GetCellDisplayRectangle(cell.ColumnIndex, row, true).Width >= 16, field + " is not in view");
             rows.Focus();
             rows.CurrentCell = cell;
-            var view = (GridView)((GridControl)Shown(main, grid)).MainView;
-            if (text == null)
-            {
-                MainWindowTests.Raise(rows, "OnKeyDown", new KeyEventArgs(Keys.F2));
-                MainWindowTests.Raise(view.ActiveEditor, "OnKeyDown", new KeyEventArgs(Keys.Down));
-            }
-            else
-            {
-                MainWindowTests.Raise(rows, "OnKeyPress", new KeyPressEventArgs(text[0]));
-                view.ActiveEditor.Text = text;
-            }
-            MainWindowTests.Raise(view.ActiveEditor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Press(rows.FindForm(), (keys ?? new object[] { Keys.F2, Keys.Down }).Concat(new object[] { Keys.Enter }).ToArray());
+        }
+
+        // The keys as the message loop hands them to the focused control: a key's down and up, a character's WM_CHAR, each
+        // through the control's pre-processing (where dialog keys are taken) and then its window procedure.
+        private static void Press(Form form, params object[] keys)
+        {
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            foreach (var key in keys.SelectMany(k => k is string ? ((string)k).Cast<object>() : new[] { k }))
+                foreach (var message in key is char ? new[] { 0x102 } : new[] { 0x100, 0x101 })
+                {
+                    var focused = StartTests.All(form).Single(c => c.Focused);
+                    var m = Message.Create(focused.Handle, message, key is char ? (IntPtr)(char)key : (IntPtr)(Keys)key, IntPtr.Zero);
+                    if (focused.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) wndProc.Invoke(focused, new object[] { m });
+                }
         }
 
         // Jobs 38, 39 and 41: a client opened from My Clients, its Contact Details tab and a new physical address: the
         // address wizard's pages show their choices, the suburbs, the street and Next; the suburb's row clicked, Next and
         // Finish put the address in the addresses grid. Add, Cellular and Add, Home, each number's dialling code picked
-        // and number typed, and a work e-mail address typed, then Save. Started again, the client shows them all.
+        // with the Down key (Namibia's, the second country, for the cell number) and number typed, and a work e-mail address
+        // typed, each ended with Enter, then Save. Started again, the client shows them all.
         [Fact]
         public void TheContactDetailsShowTheAddressMadeInTheWizardAndTheNumbersAndEMailTypedSavedAndReopened()
         {
@@ -136,13 +141,13 @@ namespace Start.Tests
                         })
                         .Step("the cell number", () => MainWindowTests.Dialog<Form>() == main, () =>
                         {
-                            Type(main, "gcContactNumbers", 0, "DialingCode", null);
-                            Type(main, "gcContactNumbers", 0, "Number", "0821235120");
+                            Type(main, "gcContactNumbers", 0, "DialingCode", Keys.F2, Keys.Down, Keys.Down);
+                            Type(main, "gcContactNumbers", 0, "Number", "0811235120");
                             Add(container, main, "gcContactNumbers", ContactNumberTypes.Home);
                         })
                         .Step("the home number", () => MainWindowTests.Dialog<Form>() == main, () =>
                         {
-                            Type(main, "gcContactNumbers", 1, "DialingCode", null);
+                            Type(main, "gcContactNumbers", 1, "DialingCode", Keys.F2, Keys.Down);
                             Type(main, "gcContactNumbers", 1, "Number", "0216851234");
                             Add(container, main, "gcEmailAddresses", EmailAddressTypes.Work);
                         })
@@ -184,7 +189,7 @@ namespace Start.Tests
                     }
                 }
                 const string address = "Physical 12 Main Road   Rondebosch Cape Town 7700";
-                Assert.Equal(new[] { address, address, "Cellular 27 0821235120", "Home 27 0216851234", "Work selma@example.com" }, seen);
+                Assert.Equal(new[] { address, address, "Cellular 264 0811235120", "Home 27 0216851234", "Work selma@example.com" }, seen);
             }
         }
     }

@@ -747,13 +747,13 @@ namespace Start.Tests
         }
     
         // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
-        // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
-        // its minimum is named in the message; the preservation fund's lump sum takes the same funds and its contract the
-        // client; the preservation fund's withdrawal pane offers its modes, frequencies and fund allocations and takes a
-        // quarterly withdrawal (so in advance) from the funds chosen, which the quote saved and reopened from My Work shows
-        // again; an annual income of 20% is brought back to the most allowed with the reason in the Messages panel, and
-        // 7.5% typed then passes: Finalise now leaves the quote (valid, its adviser as the logon asks) in the Finalisor
-        // stand-in and closes the editor.
+        // Select funds lists the shipped funds by marketing category, both are taken and each one's split typed in its cell
+        // and ended with Enter; a lump sum below its minimum is named in the message; the preservation fund's lump sum takes
+        // the same funds, split equally, and its contract the client; the preservation fund's withdrawal pane offers its
+        // modes, frequencies and fund allocations and takes a quarterly withdrawal (so in advance) from the funds chosen,
+        // which the quote saved and reopened from My Work shows again; an annual income of 20% is brought back to the most
+        // allowed with the reason in the Messages panel, and 7.5% typed then passes: Finalise now leaves the quote (valid,
+        // its adviser as the logon asks, the funds' splits) in the Finalisor stand-in and closes the editor.
         [Fact]
         public void UnitTrustQuoteTakesFundsAndAWithdrawalAndFinaliseNowClosesTheEditor()
         {
@@ -829,7 +829,7 @@ namespace Start.Tests
                         .Step("the minimum", () => Dialog<Form>() != main, () => summary.Add(StartTests.All(Dialog<Form>()).OfType<Label>().First().Text))
                         .Step("a lump sum above it", () => Dialog<Form>() == main || Close(Dialog<Form>()), () =>
                         {
-                            Type(payment(), 20000m);
+                            Type(payment(), 30000m);
                         })
                         .Step("Select funds", () => StartTests.Ribbon(container, "bbiFundSelect").Enabled, () => StartTests.Ribbon(container, "bbiFundSelect").PerformClick())
                         .Step("two funds", () => Dialog<Form>() != main && StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Any(), () =>
@@ -837,9 +837,12 @@ namespace Start.Tests
                             summary.AddRange(Nodes(Field<TreeView>(StartTests.All(Dialog<Form>()).OfType<SelectItemsView>().Single(), "tvAvailable").Nodes).Select(n => n.Text));
                             TakeFunds();
                         })
-                        .Step("Split Equal", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
+                        // Each fund's split typed in its cell, and the rows as they show then.
+                        .Step("the splits", () => Dialog<Form>() == main && StartTests.Ribbon(container, "bbiFundSplitEqual").Enabled, () =>
                         {
-                            RibbonTests.Click(container, "Split Equal");
+                            ContactDetailsTests.Type(main, "gcFunds", 0, "Split", "60");
+                            ContactDetailsTests.Type(main, "gcFunds", 1, "Split", "40");
+                            summary.AddRange(ContactDetailsTests.Seen(main, "gcFunds"));
                             ClickNode(tree, node("Unit Trust Preservation Pension Fund - 1"));
                         })
                         // The preservation fund's lump sum typed and in the same funds, and its contract's contracting party the client too.
@@ -943,12 +946,12 @@ namespace Start.Tests
                 }
                 Assert.Equal(new[] { "Dube, Mrs L", "Unit Trust Investment", "Unit Trust Preservation Pension Fund", "Unit Trusts South Africa []", "Unit Trusts",
                     "The Lump sum must be at least R10,000.00.", "Multi-asset funds", "Balanced", "Namibia Balanced Fund", "Money market funds",
-                    "Money market", "Namibia Money Market Fund", "Advance", "Arrear", "Half-yearly", "Monthly", "Quarterly", "Yearly",
+                    "Money market", "Namibia Money Market Fund", "Namibia Balanced Fund 60.00 %", "Namibia Money Market Fund 40.00 %", "Advance", "Arrear", "Half-yearly", "Monthly", "Quarterly", "Yearly",
                     "From one or more funds", "Proportionate disinvestment across all funds", "Arrear", "Advance", "Quarterly", "From one or more funds",
                     "Advance", "Quarterly", "From one or more funds", "17.50 %", "The Annual Income % must be at least 2.50000% and the Annual Income % at most 17.50000%.",
                     "7.50 %", "Exported to the Finalisor." }, summary);
                 var lumpSum = quote.Contracts[0].Products[0].Agreements[0];
-                Assert.Equal(new decimal?[] { 50, 50 }, lumpSum.Funds.Select(f => f.Split));
+                Assert.Equal(new decimal?[] { 60, 40 }, lumpSum.Funds.Select(f => f.Split));
                 // The quotes the Finalisor keeps (one a contract): their client, products, funds and commission.
                 var saved = ((System.Collections.Generic.IDictionary<Guid, F4QuoteServer.QuoteData>)typeof(F4QuoteServer.QuoteServerClass)
                     .GetField("_saved", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values
@@ -956,7 +959,7 @@ namespace Start.Tests
                 var benefits = saved.Select(q => q.Product as F4QuoteServer.IQuoteProduct2).Where(p => p != null && p.Benefits != null)
                     .SelectMany(p => p.Benefits.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.IQuoteBaseFinBenefitWithSubBenefits>()
                     .Where(b => b.BenefitList != null).SelectMany(b => b.BenefitList.Cast<F4QuoteServer.IBaseBenefit>()).OfType<F4QuoteServer.QuoteUTSingleInvClass>().ToList();
-                Assert.Equal(new[] { "Namibia Balanced Fund", "Namibia Money Market Fund" }, benefits.SelectMany(b => b.Portfolios.Cast<F4QuoteServer.QuotePortfolio>()).Select(p => p.FundDescr).Distinct());
+                Assert.Equal(new[] { "Namibia Balanced Fund 60", "Namibia Money Market Fund 40" }, benefits.SelectMany(b => b.Portfolios.Cast<F4QuoteServer.QuotePortfolio>()).Select(p => p.FundDescr + " " + p.LsiPercent.ToString("0.##")).Distinct());
                 Assert.Contains("INIT_ADV_FEE", benefits.SelectMany(b => b.CommissionLst.Cast<F4QuoteServer.ICommissionItem>()).Select(c => c.CommissionCode));
             }
         }
