@@ -93,9 +93,10 @@ namespace EvvaRex.SalesGear.Presentation.Work
                 case SaveOption.Submit:
                 case SaveOption.SubmitOpen:
                     // The export reads the work item as valid (each contract's first role, its funds): an
-                    // invalid one is refused with the reasons its rules give, as the Messages panel lists them.
+                    // invalid one is refused with the reasons its rules give, on the one line of its row in the
+                    // Messages panel.
                     if (!_workItem.IsValid())
-                        return new Response(Status.Error, string.Join(Environment.NewLine, _workItem.Errors().Select(message => message.Description).Distinct()));
+                        return new Response(Status.Error, string.Join(" ", _workItem.Errors().Select(message => message.Description).Distinct()));
                     var export = _iocContainer.Resolve<IExportToFinalisorCommand>();
                     export.WorkItem = _workItem;
                     var exported = export.Execute();

@@ -92,8 +92,14 @@ namespace EvvaRex.SalesGear.Presentation.Core
                 return;
             }
 
-            // Errors and warnings are logged, Close removes its message, and every other type goes
-            // to the wrapped service.
+            // A command's response stands until the next command's, so the response logged before leaves.
+            if (message is Response)
+                foreach (var response in _loggedMessages.OfType<Response>().ToList())
+                    _loggedMessages.Remove(response);
+
+            // Errors and warnings are logged, newest first so that the reason just given is in view, Close
+            // removes its message, and every other type (a rule's message once its rule is met) leaves the
+            // list and goes to the wrapped service.
             switch (message.MessageType)
             {
                 case MessageType.Error:
@@ -103,7 +109,7 @@ namespace EvvaRex.SalesGear.Presentation.Core
                     var index = _loggedMessages.IndexOf(message);
                     if (index == -1)
                     {
-                        _loggedMessages.Add(message);
+                        _loggedMessages.Insert(0, message);
                     }
                     else
                     {
@@ -123,6 +129,7 @@ namespace EvvaRex.SalesGear.Presentation.Core
                     RemoveMessage(message);
                     return;
                 default:
+                    RemoveMessage(message);
                     _internalService.ProcessMessage(message);
                     break;
             }

@@ -140,6 +140,14 @@ namespace EvvaRex.SalesGear.Windows.Shared
                 ActivateMessage(message, control != null);
         }
 
+        /// <summary>
+        /// The description takes the width the title leaves, so that a long message shows whole.
+        /// </summary>
+        private void lvMessages_Resize(object sender, EventArgs e)
+        {
+            colDescription.Width = Math.Max(400, lvMessages.ClientSize.Width - colTitle.Width);
+        }
+
         private void InitializeComponent()
         {
             this.lvMessages = new System.Windows.Forms.ListView();
@@ -163,6 +171,7 @@ namespace EvvaRex.SalesGear.Windows.Shared
             this.lvMessages.ShowItemToolTips = true;
             this.lvMessages.View = View.Details;
             this.lvMessages.DoubleClick += new EventHandler(this.lvMessages_DoubleClick);
+            this.lvMessages.Resize += new EventHandler(this.lvMessages_Resize);
             // 
             // MessageView
             // 

@@ -132,7 +132,7 @@ namespace Start.Tests
 
         // The reasons the dialog's Messages panel shows whole: each row's description inside the part of the list in view,
         // and as wide as its text.
-        private static IEnumerable<string> Reasons(Form dialog)
+        internal static IEnumerable<string> Reasons(Form dialog)
         {
             var list = Find<System.Windows.Forms.ListView>(dialog, "lvMessages");
             var seen = list.RectangleToScreen(list.ClientRectangle);
@@ -218,8 +218,8 @@ namespace Start.Tests
                 Assert.Equal("Windhoek", adviser.SalesOffice.BranchName);
                 // The Intermediary Name box shows the person made in its dialog.
                 Assert.Contains("Nghipandulwa", names.Single());
-                Assert.Equal(new[] { "Sales Centre Code is required.", "Channel is required.", "Submitter is required.", "Sub-Office Code is required.",
-                    "Region is required.", "Branch Name is required.", "Code is required.", "Person is required." }, reasons);
+                Assert.Equal(new[] { "Person is required.", "Code is required.", "Branch Name is required.", "Region is required.",
+                    "Sub-Office Code is required.", "Submitter is required.", "Channel is required.", "Sales Centre Code is required." }, reasons);
                 Assert.Equal("081123" + "5120", adviser.Person.ContactNumbers.Single().Number);
                 Assert.Equal("5120@example.com", adviser.Person.EmailAddresses.Single().Address);
             }

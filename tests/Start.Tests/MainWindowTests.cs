@@ -746,6 +746,32 @@ namespace Start.Tests
             }
         }
     
+        // A South African adviser (5120) who submits electronically, valid as the logon asks.
+        public static Intermediary ElectronicAdviser(IUnityContainer container)
+        {
+            var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
+            // An adviser outside the BD and AFD channels submits electronically.
+            adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
+            adviser.SalesOffice.Channel = EvvaRex.SalesGear.Reference.Shared.Channels.PFA;
+            adviser.SalesOffice.Region = Regions.Items[Regions.id_PFA_A];
+            // What the logon asks besides of such an adviser (a valid one): the office's submitter and sales manager,
+            // and his commission option.
+            Func<string, Person> staff = name =>
+            {
+                var person = NewClient(container, name, "Nel");
+                person.StaffCode = name;
+                person.AddContactNumber(ContactNumberTypes.Cellular, "27", "0821235120");
+                person.AddEmailAddress(EmailAddressTypes.Work, name + "@example.com");
+                return person;
+            };
+            adviser.SalesOffice.Submitter = staff("Sipho");
+            adviser.SalesOffice.SubmitterBranchName = "Durban";
+            adviser.SalesOffice.SalesManager = staff("Thandi");
+            adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
+            container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+            return adviser;
+        }
+
         // Jobs 18-20, 28: a South African adviser's unit trust quote of both products. The contract's node has its name;
         // Select funds lists the shipped funds by marketing category, both are taken and split equally; a lump sum below
         // its minimum is named in the message; the preservation fund's lump sum takes the same funds and its contract the
@@ -761,26 +787,7 @@ namespace Start.Tests
             {
                 var container = program.Container;
                 var client = NewClient(container, "Lerato", "Dube");
-                var adviser = StartTests.NewAdviser(container, "5120", "Nghipandulwa");
-                // An adviser outside the BD and AFD channels submits electronically.
-                adviser.SalesOffice.Territory = EvvaRex.SalesGear.Reference.Shared.Territories.SouthAfrica;
-                adviser.SalesOffice.Channel = EvvaRex.SalesGear.Reference.Shared.Channels.PFA;
-                adviser.SalesOffice.Region = Regions.Items[Regions.id_PFA_A];
-                // What the logon asks besides of such an adviser (a valid one): the office's submitter and sales manager,
-                // and his commission option.
-                Func<string, Person> staff = name =>
-                {
-                    var person = NewClient(container, name, "Nel");
-                    person.StaffCode = name;
-                    person.AddContactNumber(ContactNumberTypes.Cellular, "27", "0821235120");
-                    person.AddEmailAddress(EmailAddressTypes.Work, name + "@example.com");
-                    return person;
-                };
-                adviser.SalesOffice.Submitter = staff("Sipho");
-                adviser.SalesOffice.SubmitterBranchName = "Durban";
-                adviser.SalesOffice.SalesManager = staff("Thandi");
-                adviser.CommissionPaymentOption.ChosenCommissionPaymentOption = CommissionPaymentOptionType.upfrontCommission;
-                container.Resolve<IIntermediaryService>().SaveChanges(adviser);
+                var adviser = ElectronicAdviser(container);
                 Assert.True(program.Main.Login(adviser));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");

@@ -76,7 +76,7 @@ namespace WorkReports.Tests
                         .Step("Finalise later", () => idle() && program.Item("bbiFinalisorSave").Enabled, () => program.Click("bbiFinalisorSave"))
                         // Refused with its reasons in the Messages panel, the editor open and nothing exported. The splits' and the
                         // party's rows, scrolled to as with the list's scroll bar, lie whole inside the panel and each control it is in.
-                        .Step("refused", () => idle() && (refused = messages.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).FirstOrDefault(t => t.Contains(Environment.NewLine))) != null, () =>
+                        .Step("refused", () => idle() && (refused = messages.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).FirstOrDefault(t => t.Contains("100%. ") || t.Contains(" The fund splits"))) != null, () =>
                         {
                             summary.Add((program.ActiveTab is EditorPresenter) + " " + (saved.Count == exported));
                             summary.AddRange(messages.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text == "The fund splits must add up to 100%." || i.SubItems[1].Text == "Contracting party is required.").Select(i =>
@@ -116,7 +116,7 @@ namespace WorkReports.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Equal(new[] { "Dube, Mrs L", "Flexible Plan", "Tax Free Plan", "TELRIVIO []", "True True",
-                    "Contracting party is required. in view", "The fund splits must add up to 100%. in view", "The work item was saved.", "Investment" }, summary);
+                    "The fund splits must add up to 100%. in view", "Contracting party is required. in view", "The work item was saved.", "Investment" }, summary);
                 Assert.Contains("The fund splits must add up to 100%.", refused);
                 Assert.Contains("Contracting party is required.", refused);
                 Assert.Contains("40 000.00", preview);
