@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
 using EvvaRex.SalesGear.Interop.Main;
 using EvvaRex.SalesGear.Interop.Work;
 using EvvaRex.SalesGear.Presentation.Work;
@@ -23,14 +25,26 @@ namespace Start.Tests
             return StartTests.Modal() == null ? StartTests.ActiveTab(container) as EditorPresenter : null;
         }
 
-        // E-Mail from the ribbon: the work is saved and mailed; what the mail holds is noted, and the saved message closed.
+        // E-Mail from the application menu the ribbon's application button opens: the work is saved and mailed to the mail
+        // stand-in's folder; what the mail holds is noted, and the saved message closed.
         private static MainWindowTests.User Mail(MainWindowTests.User user, IUnityContainer container, List<string> seen)
         {
-            var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mail");
+            var mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.OpenExeConfiguration(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SendMail.exe")).AppSettings.Settings["MailFolder"].Value);
             Directory.CreateDirectory(mail);
             var mailed = Directory.GetDirectories(mail);
+            var ribbon = container.Resolve<RibbonControl>("Controls.Ribbon");
+            // The menu's E-Mail as the open menu shows it.
+            Func<ToolStripItem> email = () => MainWindowTests.Field<List<ToolStripItem>>(StartTests.Ribbon(container, "bbiEmail"), "_shown").SingleOrDefault(i =>
+                i.Owner is ContextMenuStrip && WhatTheUserSeesTests.Usable(i.Owner) && i.Visible && i.Enabled && i.Owner.ClientRectangle.Contains(i.Bounds));
             return user
-                .Step("E-Mail", () => InView(container) != null, () => StartTests.Ribbon(container, "bbiEmail").PerformClick())
+                .Step("the application menu", () => InView(container) != null, () =>
+                {
+                    var button = StartTests.All(ribbon).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).Single(i => i.Text == ribbon.ApplicationCaption);
+                    Assert.True(WhatTheUserSeesTests.Usable(button.Owner) && button.Visible && button.Enabled && button.Owner.ClientRectangle.Contains(button.Bounds));
+                    button.PerformClick();
+                })
+                .Step("E-Mail", () => email() != null, () => email().PerformClick())
                 .Step("mailed", () => Directory.GetDirectories(mail).Except(mailed).Any() && StartTests.Modal() != null, () =>
                 {
                     seen.AddRange(Directory.GetFiles(Directory.GetDirectories(mail).Except(mailed).Single()).Select(Path.GetFileName).OrderBy(f => f));
@@ -56,9 +70,10 @@ namespace Start.Tests
                 .Step("ended", () => StartTests.Modal() != null || main.IsDisposed, () => { if (StartTests.Modal() != null) MainWindowTests.Press(StartTests.Modal(), "No"); });
         }
 
-        // Jobs 24-26 and 37: the Greenlight quote of two lives, calculated in the engine's session, is e-mailed from the ribbon;
-        // saved as a new item and as a file as the engine asks the host (its session offers no Save As), its copy shows the
-        // lives, covers and commission choice, and so does the file loaded back.
+        // Jobs 24-26 and 37: the Greenlight quote of two lives, calculated in the engine's session, is e-mailed from the
+        // application menu, attached under the name the engine gave it (its client's); saved as a new item and as a file as
+        // the engine asks the host (its session offers no Save As), its copy shows the lives, covers and commission choice,
+        // and so does the file loaded back.
         [Fact]
         public void AGreenlightQuoteWithTwoLivesIsMailedCopiedSavedAsAFileAndLoadedBack()
         {
@@ -82,11 +97,9 @@ namespace Start.Tests
                 {
                     using (var user = new MainWindowTests.User(main))
                     {
-                        // Named in the engine's session, as its mail's attachment is named.
-                        MainWindowTests.GreenlightQuote(user, container, client, spouse, new List<string>())
-                            .Step("named", () => (work = InView(container)) != null, () => ((IQuotationInterop)engines(work)).This.Description = "Shikongo");
+                        MainWindowTests.GreenlightQuote(user, container, client, spouse, new List<string>());
                         Mail(user, container, seen)
-                            .Step("Save As New Item", () => InView(container) == work, () => host.WorkService.SaveNewWork(engines(work)))
+                            .Step("Save As New Item", () => (work = InView(container)) != null, () => host.WorkService.SaveNewWork(engines(work)))
                             .Step("copy saved", () => StartTests.Modal() != null, () => MainWindowTests.Press(StartTests.Modal(), "OK"))
                             .Step("the copy", () => InView(container) != null && InView(container) != work && shows(InView(container)) != null, () =>
                             {
@@ -107,7 +120,7 @@ namespace Start.Tests
                 }
                 var covers = new[] { "True True", "Greenlight asAndWhenCommission: Shikongo, Mrs M Life Cover - 1 1000000",
                     "Greenlight asAndWhenCommission: Haufiku, Mrs S Disability Cover - 1 500000" };
-                Assert.Equal(new[] { "message.txt", "Shikongo.fo" }.Concat(covers).Concat(covers), seen);
+                Assert.Equal(new[] { "message.txt", "Shikongo, Mrs M.fo" }.Concat(covers).Concat(covers), seen);
             }
         }
 

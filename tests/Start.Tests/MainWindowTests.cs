@@ -609,7 +609,7 @@ namespace Start.Tests
                     Assert.True(user.Done);
                 }
                 Assert.Equal(new[] { "Greenlight", "Life Cover", "Disability Cover", "Debit order", "Stop Order", "Greenlight", "Contracting party is required.", "Na", "1 Month", "3 Months", "6 Months",
-                    "Greenlight []", "Risk quote", "Shikongo, Mrs M" }, shown);
+                    "Greenlight [Shikongo, Mrs M]", "Risk quote", "Shikongo, Mrs M" }, shown);
 
                 // Started again, the engine shows it again from My Work, with its commission choice, lives and covers.
                 using (var again = program.Restart())

@@ -128,9 +128,13 @@ namespace FrontOfficeLibrary
                 foreach (var item in products)
                     workItem.AddProduct(brand, brand.GetProductInfo(ProductCodes.Items[item.ProductCode]));
             }
-            // The quote's first client is its primary party, as My Work shows it.
+            // The quote's first client is its primary party, as My Work shows it, and names the quote (its Description,
+            // after which the host's E-Mail and Save As File name the file).
             if (_parties.Count > 0)
+            {
                 _host.WorkService.SetPrimaryParty(work, _parties[0].ToString());
+                quotation.This.Description = workItem.PrimaryParty.FullName;
+            }
             // The engine saves the quote it built (the host's work service keeps it among the open items until its
             // editor closes) and shows it (the program opens no interop item itself: 024
             // CreateNewWorkCommand): once the wizard is done, the program's editor opens on it in an integrated
