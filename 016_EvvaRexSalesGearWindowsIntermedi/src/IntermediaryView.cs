@@ -842,7 +842,6 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
             // 
             // edtXPlanPwd
             // 
-            edtXPlanPwd.DataBindings.Add(new Binding("EditValue", obsView, "XPlanPwd", true, DataSourceUpdateMode.OnPropertyChanged));
             edtXPlanPwd.Location = new System.Drawing.Point(378, 70);
             edtXPlanPwd.Name = "edtXPlanPwd";
             edtXPlanPwd.Properties.PasswordChar = '●';
