@@ -79,7 +79,7 @@ namespace Start.Tests
 
         // The keys as the message loop hands them to the focused control: a key's down and up, a character's WM_CHAR, each
         // through the control's pre-processing (where dialog keys are taken) and then its window procedure.
-        private static void Press(Form form, params object[] keys)
+        internal static void Press(Form form, params object[] keys)
         {
             var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             foreach (var key in keys.SelectMany(k => k is string ? ((string)k).Cast<object>() : new[] { k }))

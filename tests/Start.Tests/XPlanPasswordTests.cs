@@ -23,15 +23,6 @@ namespace Start.Tests
     /// </summary>
     public class XPlanPasswordTests
     {
-        // The keys as the keyboard hands them to the program: each a message in its queue for the control with the focus,
-        // which the message loop pre-processes (Tab moves the focus on) and hands on, a character to the box it is typed in.
-        private static void Keys(Control main, string keys)
-        {
-            var focused = StartTests.All(main).Single(c => c.Focused);
-            foreach (var key in keys)
-                Post(focused, key == '\t' ? 0x0100 : 0x0102, key == '\t' ? (int)System.Windows.Forms.Keys.Tab : key, 0);
-        }
-
         // The left button pressed and let go over the middle of the editor's text, as the mouse's messages reach it.
         private static void Click(TextEdit box)
         {
@@ -75,7 +66,7 @@ namespace Start.Tests
 
                 using (var user = new MainWindowTests.User(main))
                 {
-                    user
+                    MainWindowTests.FetchFromXPlan(user
                         .Step("Intermediaries", () => main.Visible, () => StartTests.Ribbon(container, "bbiIntermediaries").PerformClick())
                         .Step("the adviser", () => WhatTheUserSeesTests.Usable(list), () =>
                         {
@@ -87,32 +78,13 @@ namespace Start.Tests
                         // The URL box clicked, the URL, user name and password typed, each box left with Tab; the password box
                         // clicked and left with Tab again, then Save.
                         .Step("the XPlan logon", () => WhatTheUserSeesTests.Usable(box("edtXPlanPwd")), () => Click(box("edtXPlanURL")))
-                        .Step("the URL", () => box("edtXPlanURL").ContainsFocus, () => Keys(main, "http://127.0.0.1:14380/\t"))
-                        .Step("the user name", () => box("edtXPlanUser").ContainsFocus, () => Keys(main, "adviser\t"))
-                        .Step("the password", () => box("edtXPlanPwd").ContainsFocus, () => Keys(main, "secret\t"))
+                        .Step("the URL", () => box("edtXPlanURL").ContainsFocus, () => ContactDetailsTests.Press(main, "http://127.0.0.1:14380/", Keys.Tab))
+                        .Step("the user name", () => box("edtXPlanUser").ContainsFocus, () => ContactDetailsTests.Press(main, "adviser", Keys.Tab))
+                        .Step("the password", () => box("edtXPlanPwd").ContainsFocus, () => ContactDetailsTests.Press(main, "secret", Keys.Tab))
                         .Step("the password again", () => !box("edtXPlanPwd").ContainsFocus, () => Click(box("edtXPlanPwd")))
-                        .Step("left again", () => box("edtXPlanPwd").ContainsFocus, () => Keys(main, "\t"))
+                        .Step("left again", () => box("edtXPlanPwd").ContainsFocus, () => ContactDetailsTests.Press(main, Keys.Tab))
                         .Step("Save", () => !box("edtXPlanPwd").ContainsFocus, () => StartTests.Ribbon(container, "bbiSave").PerformClick())
-                        .Step("New", () => MainWindowTests.Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
-                        .Step("Packages", () => (wizard = MainWindowTests.Dialog<CreateNewWorkView>()) != null, () =>
-                        {
-                            var menu = MainWindowTests.Field<TreeView>(wizard, "tvMenu");
-                            MainWindowTests.ClickNode(menu, MainWindowTests.Nodes(menu.Nodes).Single(n => n.Text == "Packages"));
-                            MainWindowTests.Press(wizard, "Next >");
-                        })
-                        .Step("E.R.N.I.", () => StartTests.All(wizard).OfType<SelectItemsView>().Any(WhatTheUserSeesTests.Usable), () =>
-                        {
-                            var available = MainWindowTests.Field<TreeView>(StartTests.All(wizard).OfType<SelectItemsView>().Single(), "tvAvailable");
-                            MainWindowTests.ClickNode(available, MainWindowTests.Nodes(available.Nodes).Single(n => n.Text == "E.R.N.I."));
-                            MainWindowTests.Press(wizard, "Next >");
-                        })
-                        .Step("Fetch XPlan", () => StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                        {
-                            var fetch = StartTests.All(StartTests.All(wizard).OfType<PartySelectView>().Single()).OfType<ToolStrip>()
-                                .SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Fetch");
-                            fetch.ShowDropDown();
-                            fetch.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "XPlan").PerformClick();
-                        })
+                        .Step("New", () => MainWindowTests.Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiNew").PerformClick()), found => wizard = found)
                         // His clients listed, or the program's message of why not.
                         .Step("fetched", () => fetched().Any() || MainWindowTests.Dialog<Form>() != wizard, () =>
                         {
