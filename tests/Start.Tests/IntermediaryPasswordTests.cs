@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Windows.Main;
@@ -19,9 +20,9 @@ using Xunit;
 namespace Start.Tests
 {
     /// <summary>
-    /// The adviser's XPlan logon as the user types it in his intermediary tab (jobs 47 and 66), used by Fetch > XPlan.
+    /// The adviser's XPlan logon as the user types it in his intermediary tab (job 47), which Fetch > XPlan logs on with (job 66).
     /// </summary>
-    public class XPlanPasswordTests
+    public class IntermediaryPasswordTests
     {
         // The left button pressed and let go over the middle of the editor's text, as the mouse's messages reach it.
         private static void Click(TextEdit box)
@@ -41,16 +42,12 @@ namespace Start.Tests
                 .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)wParam, (IntPtr)lParam });
         }
 
-        // Jobs 47 and 66: the adviser opened from the Intermediaries side bar, on its External Interfaces tab the XPlan URL
-        // (the stand-in's), user name and password typed with the keys, the password box left with Tab, clicked into and
-        // left again, then Save. New -> Packages -> E.R.N.I.: Fetch > XPlan logs on with what was saved and lists his
-        // XPlan clients.
+        // Job 47: the adviser opened from the Intermediaries side bar, on its External Interfaces tab the XPlan URL (the
+        // stand-in's), user name and password typed with the keys, the password box left with Tab, clicked into and left
+        // again, then Save, Exit. Started again, the stored password is the one typed, as Fetch > XPlan logs on with it.
         [Fact]
-        public void APasswordBoxEnteredAndLeftTwiceThenSavedStillLogsOnToXPlan()
+        public void APasswordBoxEnteredAndLeftTwiceThenSavedKeepsThePasswordTyped()
         {
-            // As the XPlan test in MainWindowTests: Mono's System.Web encoder given its default in xunit's domain.
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-            using (var xplan = EvvaRex.XPlanApiStandin.Program.Start(14380, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json")))
             using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
@@ -58,15 +55,10 @@ namespace Start.Tests
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
                 var list = StartTests.All((Control)container.Resolve<IntermediaryListPresenter>().View).OfType<GridControl>().Single();
                 Func<string, TextEdit> box = name => StartTests.All(main).OfType<TextEdit>().Single(e => e.Name == name);
-                CreateNewWorkView wizard = null;
-                Func<GridView> persons = () => (GridView)MainWindowTests.Field<GridControl>(StartTests.All(wizard).OfType<PartySelectView>().Single(), "gcPersons").MainView;
-                Func<IEnumerable<string>> fetched = () => Enumerable.Range(0, persons().DataRowCount).Select(i => persons().GetRow(i)).OfType<Person>()
-                    .Where(p => p.ExternalSystem == "XPlan").Select(p => p.ExternalId);
-                var shown = new List<string>();
 
                 using (var user = new MainWindowTests.User(main))
                 {
-                    MainWindowTests.FetchFromXPlan(user
+                    user
                         .Step("Intermediaries", () => main.Visible, () => StartTests.Ribbon(container, "bbiIntermediaries").PerformClick())
                         .Step("the adviser", () => WhatTheUserSeesTests.Usable(list), () =>
                         {
@@ -84,26 +76,18 @@ namespace Start.Tests
                         .Step("the password again", () => !box("edtXPlanPwd").ContainsFocus, () => Click(box("edtXPlanPwd")))
                         .Step("left again", () => box("edtXPlanPwd").ContainsFocus, () => ContactDetailsTests.Press(main, Keys.Tab))
                         .Step("Save", () => !box("edtXPlanPwd").ContainsFocus, () => StartTests.Ribbon(container, "bbiSave").PerformClick())
-                        .Step("New", () => MainWindowTests.Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiNew").PerformClick()), found => wizard = found)
-                        // His clients listed, or the program's message of why not.
-                        .Step("fetched", () => fetched().Any() || MainWindowTests.Dialog<Form>() != wizard, () =>
-                        {
-                            shown.AddRange(fetched().OrderBy(n => n));
-                            var message = MainWindowTests.Dialog<Form>();
-                            if (message != wizard)
-                            {
-                                shown.Add(string.Join(" / ", StartTests.All(message).Select(c => c.Text).Where(t => t != "")));
-                                message.Close();
-                            }
-                        })
-                        .Step("Cancel", () => MainWindowTests.Dialog<Form>() == wizard, () => MainWindowTests.Press(wizard, "Cancel"))
-                        .Step("Exit", () => MainWindowTests.Dialog<Form>() == main, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                        .Step("Exit", () => MainWindowTests.Dialog<Form>() == main && !StartTests.Ribbon(container, "bbiSave").Enabled,
+                            () => StartTests.Ribbon(container, "bbiExit").PerformClick());
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
-                Assert.Equal(new[] { "2001", "2002", "2003" }, shown);
+                using (var again = program.Restart())
+                {
+                    var stored = again.Container.Resolve<IIntermediaryService>().GetByCode("005120");
+                    Assert.Equal("http://127.0.0.1:14380/ adviser secret", stored.XPlanURL + " " + stored.XPlanUserName + " " + EvvaRex.SalesGear.Core.Utils.Security.DecryptString(stored.XPlanPwd));
+                }
             }
         }
     }
