@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using EvvaRex.SalesGear.Presentation.Party;
@@ -27,6 +28,10 @@ namespace Start.Tests
             using (var program = new ProgramContainer(14396))
             {
                 var container = program.Container;
+                // The calculators keep one connection for the process (CalcDatabase.Instance), on the user database of the program
+                // that first calculates: dropped, so that this program calculates on its own, and again after, for the next one.
+                var calculations = typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+                calculations.SetValue(null, null);
                 var client = MainWindowTests.NewClient(container, "Lerato", "Dube");
                 Assert.True(program.Main.Login(MainWindowTests.ElectronicAdviser(container)));
                 var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
@@ -112,6 +117,7 @@ namespace Start.Tests
                             main.Dispose();
                         });
                     user.Run();
+                    calculations.SetValue(null, null);
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);

@@ -51,9 +51,6 @@ namespace Start.Tests
             // provider doesn't read from a test assembly's config: the same connection, as FrontOffice.exe.config sets it.
             ((System.Configuration.ApplicationSettingsBase)typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).Assembly
                 .GetType("EvvaRex.SalesGear.Calculators.Properties.Settings").GetProperty("Default").GetValue(null, null))["CalcDB"] = setting.InnerText;
-            // The calculators keep one connection for the process (CalcDatabase.Instance), on the user database of the program that
-            // first calculated: dropped, so that this program calculates on its own.
-            typeof(EvvaRex.SalesGear.Calculators.CalcDatabase).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             if (dataPath != null)
                 AppDomain.CurrentDomain.SetData("DataDirectory", dataPath);
             else
