@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,12 +6,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using EvvaRex.SalesGear.Domain.Intermediary;
-using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Presentation.Intermediary;
 using EvvaRex.SalesGear.Windows.Main;
-using EvvaRex.SalesGear.Windows.Party;
-using EvvaRex.SalesGear.Windows.Shared;
-using EvvaRex.SalesGear.Windows.Work;
 using Unity;
 using Xunit;
 

@@ -631,37 +631,6 @@ namespace Start.Tests
             }
         }
 
-        // Job 66 as the new-work wizard starts it: Packages, E.R.N.I., and the parties page's Fetch > XPlan; the wizard handed
-        // on as it opens.
-        internal static User FetchFromXPlan(User user, Action<CreateNewWorkView> opened)
-        {
-            CreateNewWorkView wizard = null;
-            Func<PartySelectView> parties = () => StartTests.All(wizard).OfType<PartySelectView>().Single();
-            return user
-                .Step("Packages", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
-                {
-                    opened(wizard);
-                    var menu = Field<TreeView>(wizard, "tvMenu");
-                    ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Packages"));
-                    Press(wizard, "Next >");
-                })
-                .Step("E.R.N.I.", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
-                {
-                    var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
-                    var available = Field<TreeView>(items, "tvAvailable");
-                    // One item of the category: the click on it chooses it.
-                    ClickNode(available, Nodes(available.Nodes).Single(n => n.Text == "E.R.N.I."));
-                    Press(wizard, "Next >");
-                })
-                // The clients fetched from XPlan (the list's Fetch menu).
-                .Step("Fetch XPlan", () => Shows(wizard, "wpSelectParties") && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
-                {
-                    var fetch = StartTests.All(parties()).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Fetch");
-                    fetch.ShowDropDown();
-                    fetch.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "XPlan").PerformClick();
-                });
-        }
-
         // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
         // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client
         // and its status, and it reopens from there.
@@ -693,8 +662,29 @@ namespace Start.Tests
 
                 using (var user = new User(main))
                 {
-                    FetchFromXPlan(user
-                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick()), found => wizard = found)
+                    user
+                        .Step("New", () => main.Visible, () => StartTests.Ribbon(container, "bbiNew").PerformClick())
+                        .Step("Packages", () => (wizard = Dialog<CreateNewWorkView>()) != null, () =>
+                        {
+                            var menu = Field<TreeView>(wizard, "tvMenu");
+                            ClickNode(menu, Nodes(menu.Nodes).Single(n => n.Text == "Packages"));
+                            Press(wizard, "Next >");
+                        })
+                        .Step("E.R.N.I.", () => Shows(wizard, "wpSelectItems") && StartTests.All(wizard).OfType<SelectItemsView>().Any(), () =>
+                        {
+                            var items = StartTests.All(wizard).OfType<SelectItemsView>().Single();
+                            var available = Field<TreeView>(items, "tvAvailable");
+                            // One item of the category: the click on it chooses it.
+                            ClickNode(available, Nodes(available.Nodes).Single(n => n.Text == "E.R.N.I."));
+                            Press(wizard, "Next >");
+                        })
+                        // The clients fetched from XPlan (the list's Fetch menu), then John's row double-clicked.
+                        .Step("Fetch XPlan", () => Shows(wizard, "wpSelectParties") && StartTests.All(wizard).OfType<PartySelectView>().Any(v => WhatTheUserSeesTests.Usable(StartTests.All(v).OfType<DataGridView>().First())), () =>
+                        {
+                            var fetch = StartTests.All(parties()).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single(i => i.Text == "Fetch");
+                            fetch.ShowDropDown();
+                            fetch.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "XPlan").PerformClick();
+                        })
                         .Step("John", () => Enumerable.Range(0, persons().DataRowCount).Any(i => ((Person)persons().GetRow(i)).ExternalId == "2001"), () =>
                         {
                             // The list groups the clients by their source, each group closed: the XPlan group double-clicked open.
