@@ -18,11 +18,13 @@ namespace WorkReports.Tests
     {
         private static readonly NumberFormatInfo RtfNumbers = new NumberFormatInfo { NumberGroupSeparator = " ", NumberDecimalSeparator = "." };
 
+        // Each report's own rates and dates too: F Cash's trail remuneration fee (0.1%), the bond guarantee's date and the
+        // client's marginal tax rate (45%).
         [Theory]
-        [InlineData("FCashReport", "SA_LISP_ICA01_STANDALONE", "FCash Money Market Account")]
-        [InlineData("InvRAPFReport", "SA_LISP_INV02_STANDALONE", "Investment Plan")]
-        [InlineData("ULAReport", "SA_LISP_ULA01_ANNUITY", "Retirement Income Plan")]
-        public void GalaxyQuoteShowsTheClientAndTheNettInvestment(string reportClass, string productCode, string productName)
+        [InlineData("FCashReport", "SA_LISP_ICA01_STANDALONE", "FCash Money Market Account", @"F cash trail remuneration fee: 0\.10%\\par")]
+        [InlineData("InvRAPFReport", "SA_LISP_INV02_STANDALONE", "Investment Plan", @"Date requirement met: \d\d/\d\d/\d{4}\\par")]
+        [InlineData("ULAReport", "SA_LISP_ULA01_ANNUITY", "Retirement Income Plan", @"Tax rate: 45\.00%\\par")]
+        public void GalaxyQuoteShowsTheClientAndTheNettInvestment(string reportClass, string productCode, string productName, string shown)
         {
             using (var fixture = new WorkItemFixture())
             {
@@ -50,6 +52,13 @@ namespace WorkReports.Tests
                 Assert.Contains("Gross invest amt: 250 000.00", rtf);
                 Assert.Contains("Nett investment amt sp: " + nett.ToString("N2", RtfNumbers), rtf);
                 Assert.Contains("Fund names: Balanced Fund", rtf);
+                // Rates as percentages (the adviser fee of 3%, the fund's management fee of 1.25%, its whole split), the
+                // transaction date without a time.
+                Assert.Contains(@"Upfront remuneration perc sp: 3.00%\par", rtf);
+                Assert.Contains(@"Amf perc: 1.25%\par", rtf);
+                Assert.Contains(@"Fund alloc perc sp: 100.00%\par", rtf);
+                Assert.Contains(@"Transaction date sp: " + single.DateOfEntry.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + @"\par", rtf);
+                Assert.Matches(shown, rtf);
                 // No recurring premium and no contract number: their sections stay out.
                 Assert.DoesNotContain("When recurring premium", rtf);
                 Assert.DoesNotContain("Contract num value", rtf);

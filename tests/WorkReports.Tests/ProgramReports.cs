@@ -239,7 +239,8 @@ namespace WorkReports.Tests
         }
 
         // Jobs 49 and 51: a saved Namibian Galaxy quote, opened in the editor of the shown main window; its report list
-        // previews F Cash in a tab (no exception reaches the loop), whose ribbon moves to the next page and zooms; saved
+        // previews F Cash in a tab (no exception reaches the loop) that reads its fees and splits as percentages and its date
+        // without a time, whose ribbon moves to the next page and zooms; saved
         // as PDF, its first page (rendered) is filled across the page with the quote's own figures (the client's name, the
         // gross amount, the fees and the nett amount); e-mailed, the mail program gets the PDF.
         [Fact]
@@ -266,6 +267,13 @@ namespace WorkReports.Tests
                     ("the preview", () => (preview = program.ActiveTab as RtfPreviewPresenter) != null && ProgramQuote.All((Control)preview.View).OfType<RichTextBox>().Single().Visible, () =>
                     {
                         Assert.Equal("Report - F Cash", preview.Text);
+                        // What the user reads: the fees and the funds' splits (60/40) as percentages, the date without a time.
+                        string shown = ProgramQuote.All((Control)preview.View).OfType<RichTextBox>().Single().Text;
+                        Assert.Contains("Upfront admin fee perc sp: 1.00%\n", shown);
+                        Assert.Contains("Upfront remuneration perc sp: 3.00%\n", shown);
+                        Assert.Contains("Fund alloc perc sp: 60.00%\n", shown);
+                        Assert.Contains("Fund alloc perc sp: 40.00%\n", shown);
+                        Assert.Contains("Transaction date sp: " + program.LumpSum.DateOfEntry.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "\n", shown);
                         var view = (RtfPreview)preview.View;
                         Assert.Equal(0, view.CurrentPage);
                         Assert.True(view.PageCount > 1);
