@@ -30,14 +30,23 @@ namespace WorkReports.Tests
                 Assert.Contains("Tax-Free Investment Plan", rtf);
                 Assert.Contains("Member name: Ms L Dube", rtf);
                 Assert.Contains("Member gender: Female", rtf);
+                // Each date as the day alone, no time after it.
+                Assert.Contains(@"Member dob: 14/03/1970\par", rtf);
+                Assert.Matches(@"Quote date: \d\d/\d\d/\d{4}\\par", rtf);
+                Assert.Matches(@"Commencement date: \d\d/\d\d/\d{4}\\par", rtf);
                 Assert.Contains("Agreement type: Once-off", rtf);
                 Assert.Contains("Investment amt: 36 000.00", rtf);
                 // No as-and-when remuneration: nothing comes off the payment.
                 Assert.Contains("Nett investment amt: 36 000.00", rtf);
                 Assert.Contains("Fund name: Balanced Fund", rtf);
-                // The asset management fee of 1.5% and the life admin charge of 0.800% as fractions.
-                Assert.Contains("Amf perc: 0.015", rtf);
-                Assert.Contains("Net admin charge perc life: 0.008", rtf);
+                // The methods give the fund's split, its asset management fee of 1.5%, the life admin charge of 0.800% and
+                // the admin refund of 33% as fractions, the reduction in yield of 0.9999% as the percentage itself: each
+                // reads as a percentage.
+                Assert.Contains(@"Fund alloc perc: 100.00%\par", rtf);
+                Assert.Contains(@"Amf perc: 1.50%\par", rtf);
+                Assert.Contains(@"Net admin charge perc life: 0.80%\par", rtf);
+                Assert.Contains(@"Refund admin perc: 33.00%\par", rtf);
+                Assert.Contains(@"Riy with capital and guarantee fees: 1.00%\par", rtf);
                 Assert.DoesNotContain("With contract no", rtf);
             }
         }

@@ -20,8 +20,9 @@ namespace WorkReports.Tests
     {
         // Job 52 and the Finalisor's export: New -> TELRIVIO with the Flexible Plan and the Tax Free Plan (whose rules read
         // both its payments) and a client -> Finish; a lump sum on each plan, the Flexible Plan's split over its funds to
-        // 90% and no contracting party ticked: Finalise later refuses it with those reasons, nothing exported. The party
-        // ticked and the split mended, it is saved, and its report list previews the EldaLix report with both plans' amounts.
+        // 90%, the Tax Free Plan's split equally, and no contracting party ticked: Finalise later refuses it with those
+        // reasons, nothing exported. The party ticked and the split mended, it is saved, and its report list previews the
+        // EldaLix report with both plans' amounts and the Tax Free Plan's funds, their split and fees as percentages.
         [Fact]
         public void TelrivioQuoteOfBothPlansIsRefusedAtFinaliseUntilValidAndPreviewsBothPlansInItsReport()
         {
@@ -47,6 +48,7 @@ namespace WorkReports.Tests
                 var exported = saved.Count;
                 string refused = null, preview = null;
                 ReportListView list = null;
+                ColumnView flexibleFunds = null;
                 var summary = new List<string>();
                 using (var user = new Shown.User(main))
                 {
@@ -58,10 +60,11 @@ namespace WorkReports.Tests
                         .Step("Select funds", () => idle() && program.Item("bbiFundSelect").Enabled, () => program.Click("bbiFundSelect"))
                         .Step("the funds", () => !idle() && ProgramQuote.All(Shown.Dialog<Form>()).OfType<SelectItemsView>().Any(), Shown.TakeFunds)
                         .Step("Split Equal", () => idle() && program.Item("bbiFundSplitEqual").Enabled, () => program.Click("bbiFundSplitEqual"))
-                        // The second fund's split typed down to 40%: 90% in all.
+                        // The second fund's split typed down to 40%: 90% in all. These funds are kept: the Tax Free Plan's, taken
+                        // next, lie in the view beside them.
                         .Step("a split of 90%", () => funds() != null, () =>
                         {
-                            funds().SetRowCellValue(1, "Split", 40m);
+                            (flexibleFunds = funds()).SetRowCellValue(1, "Split", 40m);
                             Shown.ClickNode(tree, node("Tax Free Plan - 1"));
                         })
                         // The Tax Free Plan taken into the quote, its lump sum typed.
@@ -73,6 +76,9 @@ namespace WorkReports.Tests
                             Shown.Tab(main, "Lump sum").Item1.SelectedTabPage = Shown.Tab(main, "Lump sum").Item2;
                         })
                         .Step("its payment", () => payment() != null, () => Shown.Type(payment(), 30000m))
+                        .Step("Select funds", () => idle() && program.Item("bbiFundSelect").Enabled, () => program.Click("bbiFundSelect"))
+                        .Step("the funds", () => !idle() && ProgramQuote.All(Shown.Dialog<Form>()).OfType<SelectItemsView>().Any(), Shown.TakeFunds)
+                        .Step("Split Equal", () => idle() && program.Item("bbiFundSplitEqual").Enabled, () => program.Click("bbiFundSplitEqual"))
                         .Step("Finalise later", () => idle() && program.Item("bbiFinalisorSave").Enabled, () => program.Click("bbiFinalisorSave"))
                         // Refused with its reasons in the Messages panel, the editor open and nothing exported. The splits' and the
                         // party's rows, scrolled to as with the list's scroll bar, lie whole inside the panel and each control it is in.
@@ -88,7 +94,7 @@ namespace WorkReports.Tests
                                 return i.SubItems[1].Text + (seen ? " in view" : " out of view");
                             }));
                             parties().SetRowCellValue(0, "Selected", true);
-                            funds().SetRowCellValue(1, "Split", 50m);
+                            flexibleFunds.SetRowCellValue(1, "Split", 50m);
                         })
                         .Step("Save", () => idle() && program.Item("bbiSave").Enabled, () => program.Click("bbiSave"))
                         .Step("saved", () => !idle(), () =>
@@ -121,6 +127,9 @@ namespace WorkReports.Tests
                 Assert.Contains("Contracting party is required.", refused);
                 Assert.Contains("40 000.00", preview);
                 Assert.Contains("30 000.00", preview);
+                Assert.Contains("Fund alloc perc: 50.00%\n", preview);
+                Assert.Contains("Amf perc: 1.25%\n", preview);
+                Assert.Matches(@"Commencement date: \d\d/\d\d/\d{4}\n", preview);
             }
         }
     }
