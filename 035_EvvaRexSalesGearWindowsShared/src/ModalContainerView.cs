@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 using Unity;
+using Unity.Lifetime;
 using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.Shared.Properties;
 using IMessageService = EvvaRex.SalesGear.Core.IMessagingService;
@@ -33,8 +34,9 @@ namespace EvvaRex.SalesGear.Windows.Shared
         {
             InitializeComponent();
             // Registered before the message presenter runs, so anything resolved during that run
-            // can obtain the panel.
-            iocContainer.RegisterInstance("Sites.Messages", dpMessages);
+            // can obtain the panel; not owned by the container, which would dispose it once a dialog
+            // opened from this one registers its own.
+            iocContainer.RegisterInstance("Sites.Messages", dpMessages, new ExternallyControlledLifetimeManager());
             _messagePresenter = appController.Run<MessagePresenter>();
         }
         public Func<bool> AcceptAction { get; set; }

@@ -152,24 +152,31 @@ namespace Start.Tests
             return true;
         }
 
-        // The New Intermediary dialog: OK refused, then the code, the person made in its dialog, the channel and centre
+        // The New Intermediary dialog: OK refused, then the person made in its dialog, the code, the channel and centre
         // code, then the sales office chosen (the new one, the only one listed) and its region, branch and broker type, then OK.
+        // Its Messages panel is read after the refusal, the person dialog, and the code, channel, region and branch.
         private static bool NewIntermediaryDialog(Form dialog, List<string> names, List<string> reasons)
         {
             if (!All(dialog).OfType<IntermediaryView>().Any())
                 return false;
+            Action read = () => reasons.Add(string.Join(" | ", Reasons(dialog)));
             // OK on the empty dialog is refused: its warning answered, the reasons are read in its Messages panel.
             Find<Button>(dialog, "btnOK").PerformClick();
-            reasons.AddRange(Reasons(dialog));
-            Type(dialog, "teIMedCode", "5120");
+            read();
             Press(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName"), ButtonPredefines.Ellipsis);
             names.Add(Find<ButtonEdit>(dialog, "edtSelectIntermediaryName").Text);
+            read();
+            Type(dialog, "teIMedCode", "5120");
+            read();
             Choose(dialog, "cbeChannel", Channels.BD, "teSalesCentreCode");
+            read();
             Type(dialog, "teSalesCentreCode", "0101");
             ShowTab(dialog, "Sales / Submission Office");
             Choose(dialog, "cbeSalesOffice", Find<ComboBoxEdit>(dialog, "cbeSalesOffice").Properties.Items.Cast<SalesOffice>().Single(), "teBranchName");
             Choose(dialog, "cbeRegion", Find<ComboBoxEdit>(dialog, "cbeRegion").Properties.Items.Cast<Region>().First(r => r.Channel == Channels.BD), "teBranchName");
+            read();
             Type(dialog, "teBranchName", "Windhoek");
+            read();
             Type(dialog, "cbeBrokerType", BrokerTypes.Independant);
             Find<Button>(dialog, "btnOK").PerformClick();
             return true;
@@ -218,8 +225,16 @@ namespace Start.Tests
                 Assert.Equal("Windhoek", adviser.SalesOffice.BranchName);
                 // The Intermediary Name box shows the person made in its dialog.
                 Assert.Contains("Nghipandulwa", names.Single());
-                Assert.Equal(new[] { "Person is required.", "Code is required.", "Branch Name is required.", "Region is required.",
-                    "Sub-Office Code is required.", "Submitter is required.", "Channel is required.", "Sales Centre Code is required." }, reasons);
+                // The refused OK's reasons, still listed once the person dialog closed, each leaving as its field is filled:
+                // the BD channel needs no sub-office code and no submitter, but a broker type.
+                Assert.Equal(new[] { "Person is required. | Code is required. | Branch Name is required. | Region is required. | "
+                    + "Sub-Office Code is required. | Submitter is required. | Channel is required. | Sales Centre Code is required.",
+                    "Code is required. | Branch Name is required. | Region is required. | Sub-Office Code is required. | Submitter is required. | "
+                    + "Channel is required. | Sales Centre Code is required.",
+                    "Branch Name is required. | Region is required. | Sub-Office Code is required. | Submitter is required. | Channel is required. | "
+                    + "Sales Centre Code is required.",
+                    "Broker Type is required. | Branch Name is required. | Region is required. | Sales Centre Code is required.",
+                    "Broker Type is required. | Branch Name is required.", "Broker Type is required." }, reasons);
                 Assert.Equal("081123" + "5120", adviser.Person.ContactNumbers.Single().Number);
                 Assert.Equal("5120@example.com", adviser.Person.EmailAddresses.Single().Address);
             }
