@@ -190,11 +190,15 @@ namespace EvvaRex.SalesGear.Core
         }
 
         /// <summary>
-        /// The rule runs, and counts, when one of the properties of an item of the collection changes.
+        /// The rule runs, and counts, when one of the properties of an item of the collection changes,
+        /// also in a collection the entity already holds without having set it (a constructor's).
         /// </summary>
         public void RegisterCollectionRule(Rule rule, string collectionProperty, params string[] properties)
         {
-            GetRules<CollectionPropertyRules>(collectionProperty).RegisterRuleOnProperties(rule, properties, null, null);
+            var rules = GetRules<CollectionPropertyRules>(collectionProperty);
+            if (rules.Collection == null)
+                rules.Collection = (IEntityCollection)MetaDataHelper.GetMetaData(_entity).Properties[collectionProperty].GetValue(_entity);
+            rules.RegisterRuleOnProperties(rule, properties, null, null);
         }
 
         public void UnRegisterCollectionRule(Rule rule, string collectionProperty, params string[] properties)
