@@ -33,7 +33,7 @@ namespace Start.Tests
         }
 
         // The client opened from My Clients, as the user clicks its row, and its Contact Details tab picked.
-        private static MainWindowTests.User Open(MainWindowTests.User user, IUnityContainer container, Person client)
+        internal static MainWindowTests.User Open(MainWindowTests.User user, IUnityContainer container, Person client)
         {
             var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
             var list = StartTests.All((Control)container.Resolve<PartyListPresenter>().View).OfType<GridControl>().Single();

@@ -1036,8 +1036,11 @@ namespace Start.Tests
             }
         }
 
+        // Job 39: a new client refused lists its reasons under the refusal. Its occupation, Sales representative (class B),
+        // picked with the Up key and its working hours typed in their grid: 60 in all shows the allocation's message and no
+        // class; 60 and 40 manual hours give class C (more than 20 manual), 80 and 20 class B, saved and shown after a restart.
         [Fact]
-        public void ANewClientRefusedListsItsReasonsInTheMessagesPanelAndSavesWithTheClassOfTheOccupationPicked()
+        public void ANewClientRefusedListsItsReasonsInTheMessagesPanelAndSavesWithTheClassItsOccupationAndHoursGive()
         {
             using (var program = new ProgramContainer(14396))
             {
@@ -1047,7 +1050,10 @@ namespace Start.Tests
                 var messages = Field<System.Windows.Forms.ListView>(StartTests.All(main).OfType<MessageView>().Single(), "lvMessages");
                 Person client = null;
                 var shown = new List<string>();
-                OccupationClass? picked = null;
+                // The class the client's box holds (hidden for a known occupation), and whether the allocation's message is in view.
+                Func<Form, string> seen = form => StartTests.All(form).Single(c => c.Name == "cbeOccClass").Text + " "
+                    + IntermediaryDialogTests.Reasons(form).Contains("Total % must equal 100.");
+                Func<Form, bool> hours = form => StartTests.All(form).Any(c => c.Name == "gcDailyActivities" && WhatTheUserSeesTests.Usable(c)) && Dialog<Form>() == form;
 
                 using (var user = new User(main))
                 {
@@ -1076,25 +1082,57 @@ namespace Start.Tests
                             client.Gender = Genders.Female;
                             client.Education = EducationStatuses.Grade12;
                             client.MonthlyIncome = 0;
-                            // The occupation picked in its box, then its working hours allocated.
-                            var occupation = StartTests.All((Control)StartTests.ActiveTab(container).View).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(c => c.Name == "leOccupation");
-                            occupation.EditValue = OccupationInfos.Unemployed;
-                            client.DailyActivities.SetAnswer(client.DailyActivities.Info.Questions[0], 100);
-                            picked = client.OccupationClass;
+                            var occupation = StartTests.All(main).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(c => c.Name == "leOccupation" && WhatTheUserSeesTests.Usable(c));
+                            occupation.Focus();
+                            ContactDetailsTests.Press(main, Enumerable.Repeat<object>(Keys.Up, occupation.SelectedIndex
+                                - occupation.Properties.Items.Cast<object>().ToList().FindIndex(o => o.ToString() == "Sales representative")).ToArray());
+                        })
+                        .Step("60", () => hours(main), () => ContactDetailsTests.Type(main, "gcDailyActivities", 0, "Selected", "60"))
+                        .Step("40 manual", () => hours(main), () =>
+                        {
+                            shown.Add(seen(main));
+                            ContactDetailsTests.Type(main, "gcDailyActivities", 1, "Selected", "40");
+                        })
+                        .Step("80 and 20", () => hours(main), () =>
+                        {
+                            shown.Add(seen(main));
+                            ContactDetailsTests.Type(main, "gcDailyActivities", 1, "Selected", "20");
+                            ContactDetailsTests.Type(main, "gcDailyActivities", 0, "Selected", "80");
+                        })
+                        .Step("Save", () => hours(main), () =>
+                        {
+                            shown.Add(seen(main));
                             StartTests.Ribbon(container, "bbiSave").PerformClick();
                         })
-                        .Step("Close", () => Dialog<Form>() == main && !client.IsTransient(), () => StartTests.Ribbon(container, "bbiClose").PerformClick())
-                        .Step("Exit", () => !(StartTests.ActiveTab(container) is PersonPresenter), () => StartTests.Ribbon(container, "bbiExit").PerformClick());
+                        .Step("Exit", () => Dialog<Form>() == main && !client.IsTransient() && !StartTests.Ribbon(container, "bbiSave").Enabled, () => StartTests.Ribbon(container, "bbiExit").PerformClick());
                     user.Run();
 
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
+
+                using (var again = program.Restart())
+                {
+                    Assert.True(again.Main.Login(again.Container.Resolve<IIntermediaryService>().GetByCode("005120")));
+                    var reopened = (MainView)again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                    using (var user = new User(reopened))
+                    {
+                        ContactDetailsTests.Open(user, again.Container, client)
+                            .Step("Details", () => Dialog<Form>() == reopened, () => Tab(reopened, "Details").Item1.SelectedTabPage = Tab(reopened, "Details").Item2)
+                            .Step("Exit", () => hours(reopened), () =>
+                            {
+                                shown.Add(seen(reopened) + " " + string.Join(" ; ", ContactDetailsTests.Seen(reopened, "gcDailyActivities")));
+                                StartTests.Ribbon(again.Container, "bbiExit").PerformClick();
+                            });
+                        user.Run();
+
+                        Assert.True(user.Failure == null, user.Failure);
+                        Assert.True(user.Done);
+                    }
+                }
                 Assert.Equal("Entity not valid.", shown[0]);
                 Assert.Contains("Surname is required.", shown);
-                Assert.Equal(OccupationInfos.Unemployed, client.Occupation);
-                Assert.NotNull(picked);
-                Assert.Equal(picked, client.OccupationClass);
+                Assert.Equal(new[] { " True", "C False", "B False", "B False Administrative and supervisory 80 ; Manual 20 ; Travel 0" }, shown.Skip(shown.Count - 4));
             }
         }
 
