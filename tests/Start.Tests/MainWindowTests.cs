@@ -1419,9 +1419,11 @@ namespace Start.Tests
         // Jobs 33-35, 54: New -> Business Risk Advice, its owners and the business -> Finish; three needs ticked on the landing
         // page; the buy and sell's owners (directors, 60/40) ticked and their shares typed, a child refused; the business valued;
         // the business risk needs report previewed; Recommend proposes the owners' life cover, each contract's grid shown whole,
-        // and the report previewed again while the buy and sell is still bound in the editor; the overheads' key person and the
-        // business's overheads typed, Recommend proposes the business's income cover; saved, grouped in My Work with a quote
-        // saved today and sorted there, reopened with what was entered, and again after a restart.
+        // the Messages panel refusing none of them for its contracting parties, and the report previewed again while the buy
+        // and sell is still bound in the editor; the overheads' key person and the business's overheads typed, Recommend
+        // proposes the business's income cover; saved, grouped in My Work with a quote saved today and sorted there, reopened
+        // with what was entered, and again after a restart: the buy and sell's proposed contracts show their contracting
+        // party, and the Messages panel still refuses none.
         [Fact]
         public void BusinessRiskAdviceRecommendsTheOwnersCoverAndIsReopenedFromMyWork()
         {
@@ -1485,6 +1487,8 @@ namespace Start.Tests
                         {
                             editor = StartTests.ActiveTab(container);
                             summary.AddRange(covers());
+                            // The Messages panel refuses none of them.
+                            summary.Add(string.Join(" | ", IntermediaryDialogTests.Reasons(main)));
                             StartTests.Ribbon(container, "bbiReports").PerformClick();
                         });
                     Preview(user, container, summary)
@@ -1562,19 +1566,33 @@ namespace Start.Tests
                 Assert.Equal(new[] { "Venter, Mrs A", "Venter, Mrs B", "Venter, Mrs C", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads",
                     "Mrs C Venter must be between 18 and 65 years old (age next birthday).", "Business risk needs", "True",
                     "Mrs B Venter (100.00%): \u25BE Life Covered: Venter, Mrs A", "Mrs B Venter (100.00%): Life Cover R1,500,000", "Mrs B Venter (100.00%) shown whole",
-                    "Mrs A Venter (100.00%): \u25BE Life Covered: Venter, Mrs B", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole", "Business risk needs", "True",
+                    "Mrs A Venter (100.00%): \u25BE Life Covered: Venter, Mrs B", "Mrs A Venter (100.00%): Life Cover R1,000,000", "Mrs A Venter (100.00%) shown whole",
+                    "Complete the rationales of the recommendations. | Select the Key persons: at least one Key person is required. | Business overheads are required.", "Business risk needs", "True",
                     "Venter Holdings: \u25BE Life Covered: Venter, Mrs A", "Venter Holdings: Business Overheads Cover R20,000", "Venter Holdings shown whole",
                     "The work item was saved.", "\u25BE Today (2 items) / 00002 / 00001", "\u25BE Today (2 items) / 00001 / 00002",
                     "\u25BE Today (2 items) / 00002 / 00001", "Venter Holdings", "Key Person", "Buy and Sell", "Business Overheads", "Anna 60", "Ben 40" }, summary);
 
                 // Started again, reopened from My Work with its recommended contracts.
+                MainView window = null;
                 using (var again = program.Restart())
                     Assert.Equal(new[] { "Greenlight upfrontCommission: Venter, Mrs A Life Cover - 1 1500000", "Greenlight upfrontCommission: Venter, Mrs B Life Cover - 1 1000000",
-                        "Greenlight upfrontCommission: Venter, Mrs A Business Overheads Cover - 1 20000" },
+                        "Greenlight upfrontCommission: Venter, Mrs A Business Overheads Cover - 1 20000", "Mrs B Venter (100.00%)", "Mrs A Venter (100.00%)",
+                        "Complete the rationales of the recommendations. | Complete the rationales of the recommendations. | Mrs A Venter must have an individual rating of 3 or 4 for this product." },
                         Reopened(again, (user, seen) => user
                             .Step("reopened", () => StartTests.ActiveTab(again.Container) is EditorPresenter && StartTests.Ribbon(again.Container, "bbiExit").Enabled, () =>
                             {
                                 seen.AddRange(Covers(((EditorPresenter)StartTests.ActiveTab(again.Container)).Subject.WorkItem.ProposedContracts));
+                                window = (MainView)again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                                var tree = Field<TreeView>(StartTests.ActiveTab(again.Container).View, "tvExplorer");
+                                ClickNode(tree, Nodes(tree.Nodes).First(n => n.Text == "Buy and Sell"));
+                            })
+                            .Step("its proposed solution", () => Tab(window, "Proposed Solution") != null, () => Proposed(window))
+                            // Each contract's header shows its contracting party, and the Messages panel refuses none of them.
+                            .Step("its contracts", () => StartTests.All(window).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Any(v => v.Visible), () =>
+                            {
+                                seen.AddRange(StartTests.All(window).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible)
+                                    .Select(v => Field<Control>(v, "edtContractHeader").Text));
+                                seen.Add(string.Join(" | ", IntermediaryDialogTests.Reasons(window)));
                                 StartTests.Ribbon(again.Container, "bbiExit").PerformClick();
                             })
                             .Step("No", () => Dialog<Form>() != again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>(), () => Press(Dialog<Form>(), "No"))));

@@ -69,10 +69,10 @@ INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (801, 102);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (802, 102);
 INSERT INTO ProductInfoRole (ProductInfoId, RoleInfoId) VALUES (803, 102);
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, FinalisorCode)
-VALUES (801, 'GreenlightContractInfo', 801, 'SouthAfrica', 'Greenlight', 'Greenlight', 1, 0, 1, 1, 1, 1, 1, 0, 0, 0, 'GLT_SA');
+VALUES (801, 'GreenlightContractInfo', 801, 'SouthAfrica', 'Greenlight', 'Greenlight', 1, 0, 1, 1, 1, 1, 1, 1, 0, 0, 'GLT_SA');
 UPDATE ContractInfo SET DomainNameEnglish = 'Greenlight', DomainNameAfrikaans = 'Greenlight', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 801;
 INSERT INTO ContractInfo (Id, ClassName, BrandId, Territory, Type, Description, DefaultInclude, StateInclude, AllowMultipleProducts, AllowPerson, AllowInstitution, AllowExportToFinalisor, AtLeastOneContractingPartyRequired, AllowMultipleContractingParties, ProductRoleEqualsContractRole, RetirementAgeRuleApplicable, FinalisorCode)
-VALUES (802, 'GreenlightContractInfo', 802, 'Namibia', 'Greenlight', 'Greenlight Namibia', 1, 0, 1, 1, 1, 1, 1, 0, 0, 0, 'GLT_NAM');
+VALUES (802, 'GreenlightContractInfo', 802, 'Namibia', 'Greenlight', 'Greenlight Namibia', 1, 0, 1, 1, 1, 1, 1, 1, 0, 0, 'GLT_NAM');
 UPDATE ContractInfo SET DomainNameEnglish = 'Greenlight Namibia', DomainNameAfrikaans = 'Greenlight Namibia', RoleTextEnglish = 'Contracting party', RoleTextAfrikaans = 'Kontrakterende party' WHERE Id = 802;
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (801, 801);
 INSERT INTO ContractInfoProduct (ContractInfoId, ProductInfoId) VALUES (801, 802);
