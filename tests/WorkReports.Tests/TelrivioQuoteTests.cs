@@ -49,6 +49,17 @@ namespace WorkReports.Tests
                 string refused = null, preview = null;
                 ReportListView list = null;
                 ColumnView flexibleFunds = null;
+                DevExpress.XtraEditors.TextEdit taxFree = null;
+                Func<Tuple<DevExpress.XtraLayout.TabbedControlGroup, DevExpress.XtraLayout.LayoutGroup>> fees = () => Shown.Tab(ProgramQuote.All(main)
+                    .OfType<EvvaRex.SalesGear.Windows.Work.Agreements.AgreementContainerView>().Single(v => ProgramQuote.All(v).Contains(taxFree)), "Adviser fees");
+                // The shown fee box, enabled and whole inside each control it is in.
+                Func<DevExpress.XtraEditors.TextEdit> adviceFee = () => ProgramQuote.All(main).OfType<EvvaRex.SalesGear.Windows.Work.Brand.EldaLix.TELRIVIORemunerationView>().Where(v => v.Visible)
+                    .Select(v => Shown.Field<DevExpress.XtraEditors.TextEdit>(v, "teUpfrontRemunerationPerc")).SingleOrDefault(t =>
+                    {
+                        var seen = t.Visible && t.Enabled && t.Width >= 16;
+                        for (Control c = t; c.Parent != null; c = c.Parent) seen &= c.Parent.RectangleToScreen(c.Parent.ClientRectangle).Contains(t.RectangleToScreen(t.ClientRectangle));
+                        return seen;
+                    });
                 var summary = new List<string>();
                 using (var user = new Shown.User(main))
                 {
@@ -56,7 +67,7 @@ namespace WorkReports.Tests
                         .Step("Flexible Plan", () => program.ActiveTab is EditorPresenter && (tree = Shown.Field<TreeView>(program.ActiveTab.View, "tvExplorer")).SelectedNode != null,
                             () => Shown.ClickNode(tree, node("Flexible Plan - 1")))
                         .Step("its lump sum", () => Shown.Tab(main, "Lump sum") != null, () => Shown.Tab(main, "Lump sum").Item1.SelectedTabPage = Shown.Tab(main, "Lump sum").Item2)
-                        .Step("its payment", () => payment() != null, () => Shown.Type(payment(), 40000m))
+                        .Step("its payment", () => payment() != null, () => Shown.Type(payment(), 30000m))
                         .Step("Select funds", () => idle() && program.Item("bbiFundSelect").Enabled, () => program.Click("bbiFundSelect"))
                         .Step("the funds", () => !idle() && ProgramQuote.All(Shown.Dialog<Form>()).OfType<SelectItemsView>().Any(), Shown.TakeFunds)
                         .Step("Split Equal", () => idle() && program.Item("bbiFundSplitEqual").Enabled, () => program.Click("bbiFundSplitEqual"))
@@ -75,10 +86,13 @@ namespace WorkReports.Tests
                             included.DataBindings[0].WriteValue();
                             Shown.Tab(main, "Lump sum").Item1.SelectedTabPage = Shown.Tab(main, "Lump sum").Item2;
                         })
-                        .Step("its payment", () => payment() != null, () => Shown.Type(payment(), 30000m))
+                        .Step("its payment", () => payment() != null, () => Shown.Type(taxFree = payment(), 40000m))
                         .Step("Select funds", () => idle() && program.Item("bbiFundSelect").Enabled, () => program.Click("bbiFundSelect"))
                         .Step("the funds", () => !idle() && ProgramQuote.All(Shown.Dialog<Form>()).OfType<SelectItemsView>().Any(), Shown.TakeFunds)
                         .Step("Split Equal", () => idle() && program.Item("bbiFundSplitEqual").Enabled, () => program.Click("bbiFundSplitEqual"))
+                        // Its Adviser fees tab beside it picked, and 2.50% typed for its as-and-when advice fee.
+                        .Step("its adviser fees", () => fees() != null, () => fees().Item1.SelectedTabPage = fees().Item2)
+                        .Step("its advice fee", () => adviceFee() != null, () => Shown.Type(adviceFee(), 2.50m))
                         .Step("Finalise later", () => idle() && program.Item("bbiFinalisorSave").Enabled, () => program.Click("bbiFinalisorSave"))
                         // Refused with its reasons in the Messages panel, the editor open and nothing exported. The splits' and the
                         // party's rows, scrolled to as with the list's scroll bar, lie whole inside the panel and each control it is in.
@@ -128,6 +142,10 @@ namespace WorkReports.Tests
                 Assert.Contains("40 000.00", preview);
                 Assert.Contains("30 000.00", preview);
                 Assert.Contains("Fund alloc perc: 50.00%\n", preview);
+                // Job 21: the Tax Free Plan's advice fee as typed, taken off its lump sum of 40 000.
+                Assert.Contains("Advice fee amt: 1 000.00\n", preview);
+                Assert.Contains("Advice fee perc: 2.50%\n", preview);
+                Assert.Contains("Nett investment amt: 39 000.00\n", preview);
                 Assert.Contains("Amf perc: 1.25%\n", preview);
                 Assert.Matches(@"Commencement date: \d\d/\d\d/\d{4}\n", preview);
             }

@@ -4,10 +4,14 @@
 -- products offer the TELRIVIO fee calculator, each payment its TELRIVIO funds and adviser fees; the agreements' start
 -- dates follow the "EldaLix" rules of 026 StrategyConfiguration.
 -- Each brand has its own lump sum and debit order (the limits, decimals and projection rates
--- of the Namibian unit trusts in Work.sql), both over Work.sql's two funds and its initial and annual adviser fees,
--- and the contracting party and life covered roles of Work.sql; the lump sum phases in directly. Products may be
--- joined by each other (Add Products). Ids are the brand's block (brand, contract, products, agreements, funds,
--- reports from its first id). Deleted first (children first), as every reference script runs on each upgrade.
+-- of the Namibian unit trusts in Work.sql), both over Work.sql's two funds, and the contracting party and life covered
+-- roles of Work.sql; the lump sum phases in directly. Its adviser fees are the lines 043's TELRIVIO rules, the
+-- TELRIVIO fee tab (024 TELRIVIORemunerationPresenter) and the EldaLix report read: the as-and-when advice fee
+-- (AsAndWhenRemuneration) on the lump sum and the ongoing one (AssetRemuneration, a trail) on both, with the limits of
+-- Work.sql's initial and annual adviser fees; their calculated percentage is the percentage typed (a base of 100).
+-- Products may be joined by each other (Add Products). Ids are the brand's block (brand, contract, products, agreements,
+-- funds, adviser fees, reports from its first id). Deleted first (children first), as every reference script runs on
+-- each upgrade.
 
 DELETE FROM ContractInfoReport WHERE ContractInfoId = 701;
 DELETE FROM ContractInfoStep WHERE ContractInfoId = 701;
@@ -23,6 +27,8 @@ DELETE FROM AgreementInfoFrequency WHERE AgreementInfoId IN (701, 702);
 DELETE FROM AgreementInfoPaymentMethod WHERE AgreementInfoId IN (701, 702);
 DELETE FROM AgreementInfoRemuneration WHERE AgreementInfoId IN (701, 702);
 DELETE FROM FundAgreementInfo WHERE AgreementInfoId IN (701, 702);
+DELETE FROM RemunerationAgreementInfo WHERE Id IN (701, 702);
+DELETE FROM RemunerationInfo WHERE Id IN (701, 702);
 DELETE FROM ReportInfo WHERE Id IN (701);
 DELETE FROM ContractInfo WHERE Id = 701;
 DELETE FROM ProductInfo WHERE Id IN (701, 702);
@@ -45,9 +51,16 @@ INSERT INTO FundAgreementInfo (Id, ContractGroupFundInfoId, Active, AgreementInf
 INSERT INTO FundAgreementInfo (Id, ContractGroupFundInfoId, Active, AgreementInfoId) VALUES (703, 101, 1, 702);
 INSERT INTO FundAgreementInfo (Id, ContractGroupFundInfoId, Active, AgreementInfoId) VALUES (704, 102, 1, 702);
 
-INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (701, 101);
-INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (701, 102);
-INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (702, 102);
+INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (701, 'AsAndWhenRemuneration', 0, 0, 0, 0);
+INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (702, 'AssetRemuneration', 0, 1, 0, 0);
+INSERT INTO RemunerationAgreementInfo (Id, Description, DefaultPercent, MinimumPercent, MaximumPercent, NumberOfDecimals, VATIncluded, CalculatedPercentageBase, InfoId)
+VALUES (701, 'As-and-when advice fee', 3, 0, 3, 2, 0, 100, 701);
+INSERT INTO RemunerationAgreementInfo (Id, Description, DefaultPercent, MinimumPercent, MaximumPercent, NumberOfDecimals, VATIncluded, CalculatedPercentageBase, InfoId)
+VALUES (702, 'Ongoing advice fee', 0.5, 0, 1, 2, 0, 100, 702);
+
+INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (701, 701);
+INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (701, 702);
+INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (702, 702);
 INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (701, 'Deposit');
 INSERT INTO AgreementInfoPaymentMethod (AgreementInfoId, PaymentMethod) VALUES (702, 'DebitOrder');
 INSERT INTO AgreementInfoFrequency (AgreementInfoId, Frequency) VALUES (702, 1);
