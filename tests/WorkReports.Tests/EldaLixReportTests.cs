@@ -47,6 +47,9 @@ namespace WorkReports.Tests
                 Assert.Contains(@"Net admin charge perc life: 0.80%\par", rtf);
                 Assert.Contains(@"Refund admin perc: 33.00%\par", rtf);
                 Assert.Contains(@"Riy with capital and guarantee fees: 1.00%\par", rtf);
+                // The flexible plan's admin charge and instance go with its own funds: the tax-free plan's funds show neither.
+                Assert.DoesNotContain("Admin charge perc:", rtf);
+                Assert.DoesNotContain("Lisp product instance:", rtf);
                 Assert.DoesNotContain("With contract no", rtf);
             }
         }

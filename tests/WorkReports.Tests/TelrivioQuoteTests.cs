@@ -49,6 +49,7 @@ namespace WorkReports.Tests
                 string refused = null, preview = null;
                 ReportListView list = null;
                 ColumnView flexibleFunds = null;
+                EvvaRex.SalesGear.Domain.Work.Products.Product flexible = null;
                 var summary = new List<string>();
                 using (var user = new Shown.User(main))
                 {
@@ -114,6 +115,8 @@ namespace WorkReports.Tests
                         .Step("the preview", () => list.IsDisposed && idle() && program.ActiveTab is RtfPreviewPresenter && ProgramQuote.All((Control)program.ActiveTab.View).OfType<RichTextBox>().Single().Visible, () =>
                         {
                             preview = ProgramQuote.All((Control)program.ActiveTab.View).OfType<RichTextBox>().Single().Text;
+                            flexible = container.Resolve<EvvaRex.SalesGear.Presentation.Core.IApplicationController>().TabController.FindPresenter<EditorPresenter>()
+                                .Subject.WorkItem.Contracts.SelectMany(c => c.Products).Single(p => p.Included && p.Info.ProductCode == ProductCodes.SA_LISP_TELRIVIO);
                             main.Dispose();
                         });
                     user.Run();
@@ -129,6 +132,9 @@ namespace WorkReports.Tests
                 Assert.Contains("30 000.00", preview);
                 Assert.Contains("Fund alloc perc: 50.00%\n", preview);
                 Assert.Contains("Amf perc: 1.25%\n", preview);
+                // The Flexible Plan's admin charge (a percentage) and instance, as the report's SetProductValues stores them.
+                Assert.Contains("Admin charge perc: " + (EvvaRex.SalesGear.Domain.Work.CalcWrapper.CalcPlanAdminCharge(flexible) / 100).ToString("0.00%", System.Globalization.CultureInfo.InvariantCulture) + "\n", preview);
+                Assert.Contains("Lisp product instance: " + flexible.Instance + "\n", preview);
                 Assert.Matches(@"Commencement date: \d\d/\d\d/\d{4}\n", preview);
             }
         }
