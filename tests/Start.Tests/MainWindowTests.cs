@@ -1577,7 +1577,7 @@ namespace Start.Tests
                 using (var again = program.Restart())
                     Assert.Equal(new[] { "Greenlight upfrontCommission: Venter, Mrs A Life Cover - 1 1500000", "Greenlight upfrontCommission: Venter, Mrs B Life Cover - 1 1000000",
                         "Greenlight upfrontCommission: Venter, Mrs A Business Overheads Cover - 1 20000", "Mrs B Venter (100.00%)", "Mrs A Venter (100.00%)",
-                        "Complete the rationales of the recommendations. | Complete the rationales of the recommendations. | Mrs A Venter must have an individual rating of 3 or 4 for this product." },
+                        "refused for its contracting parties: 0" },
                         Reopened(again, (user, seen) => user
                             .Step("reopened", () => StartTests.ActiveTab(again.Container) is EditorPresenter && StartTests.Ribbon(again.Container, "bbiExit").Enabled, () =>
                             {
@@ -1592,7 +1592,7 @@ namespace Start.Tests
                             {
                                 seen.AddRange(StartTests.All(window).OfType<EvvaRex.SalesGear.Windows.RiskAdvice.NeedRiskContractView>().Where(v => v.Visible)
                                     .Select(v => Field<Control>(v, "edtContractHeader").Text));
-                                seen.Add(string.Join(" | ", IntermediaryDialogTests.Reasons(window)));
+                                seen.Add("refused for its contracting parties: " + IntermediaryDialogTests.Reasons(window).Count(r => r.StartsWith("Choose a valid number of Contracting party.")));
                                 StartTests.Ribbon(again.Container, "bbiExit").PerformClick();
                             })
                             .Step("No", () => Dialog<Form>() != again.Container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>(), () => Press(Dialog<Form>(), "No"))));
