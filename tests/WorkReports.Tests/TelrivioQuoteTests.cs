@@ -20,9 +20,10 @@ namespace WorkReports.Tests
     {
         // Job 52 and the Finalisor's export: New -> TELRIVIO with the Flexible Plan and the Tax Free Plan (whose rules read
         // both its payments) and a client -> Finish; a lump sum on each plan, the Flexible Plan's split over its funds to
-        // 90%, the Tax Free Plan's split equally, and no contracting party ticked: Finalise later refuses it with those
-        // reasons, nothing exported. The party ticked and the split mended, it is saved, and its report list previews the
-        // EldaLix report with both plans' amounts and the Tax Free Plan's funds, their split and fees as percentages.
+        // 90%, the Tax Free Plan's split equally and 2.50% typed for its advice fee (job 21), and no contracting party
+        // ticked: Finalise later refuses it with those reasons, nothing exported. The party ticked and the split mended, it
+        // is saved, and its report list previews the EldaLix report with both plans' amounts, the Tax Free Plan's advice fee
+        // and funds, their split and fees as percentages, and the Flexible Plan's instance and admin charge.
         [Fact]
         public void TelrivioQuoteOfBothPlansIsRefusedAtFinaliseUntilValidAndPreviewsBothPlansInItsReport()
         {
