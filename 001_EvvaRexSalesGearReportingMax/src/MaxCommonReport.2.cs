@@ -152,7 +152,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
                 {
                     // The code test is a case-insensitive substring match on the back-end code, so
                     // any code containing FOCUS qualifies.
-                    if (MaxProduct.Info.ProductCode.BackEndCode.ToUpper().Contains("FOCUS"))
+                    if (curProduct.Info.ProductCode.BackEndCode.ToUpper().Contains("FOCUS"))
                     {
                         foreach (Agreement x in curProduct.Agreements)
                         {
