@@ -33,9 +33,8 @@ namespace EvvaRex.SalesGear.Reporting.Max
             TypedReportingContext<Agreement> agrContext;
             foreach (Agreement agreement in MaxProduct.Agreements)
             {
-                // Unlike the other lists, this one does not check Included, so transfer agreements
-                // that are not included are listed too.
-                if (agreement is TransferAgreement)
+                // Like the other lists, only included transfer agreements are listed.
+                if (agreement is TransferAgreement && agreement.Included)
                 {
                     agrContext = new TypedReportingContext<Agreement>(agreement, context);
                     list.Add(agrContext);
