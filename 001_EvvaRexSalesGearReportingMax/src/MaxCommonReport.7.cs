@@ -61,9 +61,6 @@ namespace EvvaRex.SalesGear.Reporting.Max
                     if (fund.Info.ContractGroupFundInfo.CoreFund.PerformanceData != null)
                     {
                         DetermineFundListContent(check, fundList, agreement, fund, allSingleInstanceOfFunds);
-                        // Stops at the first fund with performance data, so later funds of the
-                        // same agreement are never examined.
-                        break;
                     }
                     
                 }
