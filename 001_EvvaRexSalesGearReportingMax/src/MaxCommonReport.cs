@@ -154,10 +154,9 @@ namespace EvvaRex.SalesGear.Reporting.Max {
 				
                 repoRateSA = IocContainer.Resolve<RepoRateSA>();
 				
-					// ContractingPartyRole comes from FirstOrDefault and is dereferenced here
-					// without a null check, so a contract with no contracting party role throws at
-					// this point.
-					_isInstitution = ContractingPartyRole.Party is Institution;
+					// ContractingPartyRole comes from FirstOrDefault and may be null; a contract with
+					// no contracting party role is then treated as not being an institution.
+					_isInstitution = ContractingPartyRole != null && ContractingPartyRole.Party is Institution;
 					if (_isInstitution)
 					{
 						var party = ContractingPartyRole.Party as Institution;
