@@ -289,7 +289,9 @@ namespace EvvaRex.SalesGear.Presentation.Main
 
         void SwitchIntermediary(int index, Domain.Intermediary.Intermediary item)
         {
-            Logoff();
+            if (!ApplicationController.TabController.CanDispose(false))
+                return;
+            ApplicationController.TabController.DisposeAll(true);
             Login(item);
         }
 
