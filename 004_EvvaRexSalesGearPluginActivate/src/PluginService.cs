@@ -103,7 +103,7 @@ namespace EvvaRex.SalesGear.Plugin.Activate
       if (string.IsNullOrEmpty(number)) return;
 
       if (number.StartsWith("+27"))
-        number = number.Remove(0, 3);
+        number = "0" + number.Remove(0, 3);
 
       party.AddContactNumber(type, null, number);
     }
