@@ -238,7 +238,10 @@ namespace EvvaRex.SalesGear.Windows.Party
             {
                 this.gvAddressInfo.FocusedRowHandle = gridHitInfo.RowHandle;
                 AddressInfo addressInfo = (AddressInfo)this.gvAddressInfo.GetFocusedRow();
-                this.AddressSelected(addressInfo.Suburb, addressInfo.City, addressInfo.BoxCode, addressInfo.StreetCode);
+                if (addressInfo != null && this.AddressSelected != null)
+                {
+                    this.AddressSelected(addressInfo.Suburb, addressInfo.City, addressInfo.BoxCode, addressInfo.StreetCode);
+                }
                 if (addressInfo != null && this.IsValid != null && this.IsValid())
                 {
                     this.wcAddress.SelectedPageIndex++;
