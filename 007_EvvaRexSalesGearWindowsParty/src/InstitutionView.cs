@@ -70,7 +70,7 @@ namespace EvvaRex.SalesGear.Windows.Party
                 // Maps a month name to its 1-based number, so the third name in _monthNames is
                 // stored as 3. Text that matches no name gives FindIndex's -1, which is stored as
                 // 0.
-                e.Value = Array.FindIndex(_monthNames, v => v == (string)e.Value) + 1;
+                e.Value = Array.FindIndex(_monthNames, v => v.Length > 0 && v == (string)e.Value) + 1;
                 e.Handled = true;
             }
         }
