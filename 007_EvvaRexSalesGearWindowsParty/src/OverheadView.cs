@@ -84,8 +84,8 @@ namespace EvvaRex.SalesGear.Windows.Party
         {
             base.DisableAll(disabled);
 
-            eepOverhead.DisableAll = true;
-            eepOverheadItems.DisableAll = true;
+            eepOverhead.DisableAll = disabled;
+            eepOverheadItems.DisableAll = disabled;
         }
 
         /// <summary> 
