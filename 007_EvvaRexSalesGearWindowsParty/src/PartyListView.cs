@@ -74,7 +74,7 @@ namespace EvvaRex.SalesGear.Windows.Party
 		private void gvParty_BeforeLeaveRow(object sender, RowAllowEventArgs e)
 		{
 			// Row changes while unfocused skip the close check.
-			if (!Focused)
+			if (!ContainsFocus)
 				return;
 
 			// A missing DeactivateSubject allows the move; false keeps the current row.
