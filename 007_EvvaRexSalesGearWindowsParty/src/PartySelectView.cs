@@ -171,9 +171,9 @@ namespace EvvaRex.SalesGear.Windows.Party
                     return;
                 _view.UnselectParty(party);
                 _selection.Remove(party);
-                // Related parties are unselected and removed from this grid's list together with
-                // the deleted party, and each is cast to this manager's party type.
-                foreach (PartyCore item in party.Relationships.Select(x => x.RelatedParty))
+                // Related parties of this manager's party type are unselected and removed from
+                // this grid's list together with the deleted party.
+                foreach (PartyCore item in party.Relationships.Select(x => x.RelatedParty).OfType<T>())
                 {
                     var related = (T)item;
                     _view.UnselectParty(related);
@@ -450,6 +450,7 @@ namespace EvvaRex.SalesGear.Windows.Party
             else
             {
                 MessageBox.Show("EDate(End Date) field will be enabled when SDate(Start Date) is selected");
+                this.FromDate = DateTime.MinValue;
                 this.EndDatebarEditItem.Enabled = false;
             }
 
