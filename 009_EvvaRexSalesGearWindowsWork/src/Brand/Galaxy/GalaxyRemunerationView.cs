@@ -959,6 +959,12 @@ namespace EvvaRex.SalesGear.Windows.Work.Brand.Galaxy
                 // There is no special EliteOnly application, so the standard funds is applicable
                 lciEliteFunds.Visibility = LayoutVisibility.Always;
             }
+            else if (EliteAdditional != null && EliteDiscount == null)
+            {
+                edtElite.DataBindings.Remove(edtElite.DataBindings["EditValue"]);
+                edtElite.DataBindings.Add(new Binding("EditValue", obsRemEliteAdditional, "Percentage", true));
+                this.lblEliteName.Text = this._EliteAdditionalName;
+            }
 
             // The all-in fee row appears only when an all-in remuneration is supplied.
             lciAllInLabel.Visibility = (AllInDiscount == null ? LayoutVisibility.Never : LayoutVisibility.Always);
