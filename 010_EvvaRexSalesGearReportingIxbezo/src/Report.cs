@@ -141,7 +141,7 @@ namespace EvvaRex.SalesGear.Reporting.Ixbezo
         {
             if (formatStr == "CAPS")
             {
-                return this.prodNameIxbezo.ToUpper();
+                return (this.prodNameIxbezo ?? "").ToUpper();
             }
             return this.prodNameIxbezo;            
         }
