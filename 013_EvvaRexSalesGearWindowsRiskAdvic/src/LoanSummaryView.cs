@@ -77,7 +77,7 @@ namespace EvvaRex.SalesGear.Windows.RiskAdvice
                 return;
             }
             XtraTabPage removedPage = tcLoans.SelectedTabPage;
-            if (removedPage.TabIndex == tpNew.TabIndex - 1)
+            if (tcLoans.TabPages.IndexOf(removedPage) == tcLoans.TabPages.IndexOf(tpNew) - 1)
             {
                 // Moves the selection one tab left before the page goes.
                 tcLoans.SelectedTabPageIndex -= 1;
