@@ -243,12 +243,6 @@ namespace EvvaRex.SalesGear.Windows.RiskAdvice
 				if (sparse == null || sparse.Entity == null)
 					return;
 
-				// The row being drawn is read by handle, but this lookup uses the focused row; if
-				// no row is focused the cast result is null and reading Entity throws.
-				var participant = ((SparseEntry<Participant, PartyCore>)gvParticipants.GetFocusedRow()).Entity;
-				if (participant == null)
-					return;
-
 				RepositoryItemComboBox editor;
 				if (!_replacementCPs.TryGetValue(sparse.Entity, out editor))
 				{
@@ -257,8 +251,8 @@ namespace EvvaRex.SalesGear.Windows.RiskAdvice
 					editor.Enter += cbeReplacementCP_Enter;
 				}
 
-				// AddItems runs on every call, including for an editor already in the cache, so
-				// the same items are added again each time the cell editor is requested.
+				// AddItems runs on every call, including for an editor already in the cache, and
+				// replaces the editor's list each time.
 				editor.AddItems(sparse.Entity.AllowedReplacementCPs());
 				editor.TextEditStyle = TextEditStyles.DisableTextEditor;
 				e.RepositoryItem = editor;
