@@ -30,11 +30,11 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice {
 
             switch (e.PropertyName) {
                 case "CoverStyle":
-                    // This selects accelerator-specific reasons but passes the product cover style
+                    // This selects accelerator-specific reasons and passes the accelerator cover style
                     // reasons as the set to check against.
                     need.CheckRationale(this, riskProduct.CoverStyle == CoverStyles.WholeLife
     ? RationaleReasons.CoverStyleAcceleratorWholeLife : RationaleReasons.CoverStyleAcceleratorTerm, Agreement,
-    RationaleReasons.CoverStyleProductWholeLife, RationaleReasons.CoverStyleProductTerm);
+    RationaleReasons.CoverStyleAcceleratorWholeLife, RationaleReasons.CoverStyleAcceleratorTerm);
                     break;
             }
         }
