@@ -146,8 +146,8 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
         /// <returns>The new loan item</returns>
         public virtual Loan AddLoanItem()
         {
-            // The next number comes from the alphabetic maximum of the names, so "Loan 9" outranks
-            // "Loan 10". With loans named "Loan 9" and "Loan 10", the new loan is "Loan 10" again.
+            // The next number comes from the largest numeric suffix of the names, so with loans
+            // named "Loan 9" and "Loan 10", the new loan is "Loan 11".
             // With no loans, the first is "Loan 1". A suffix that does not parse counts as 1,
             // giving "Loan 2".
             Loan loan = this.IocContainer.Resolve<Loan>();
@@ -157,17 +157,22 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             int maxCount = 0;
             if (lNumbers.Count() > 0)
             {
-                // find largest number by alphabetical order which be max, so first in list if sorted descending
-                maxLNumber = lNumbers.Max();
-                // find suffix integer
-                int intIndex = maxLNumber.LastIndexOf(' ');
-                try
+                // find largest suffix number among all the names
+                foreach (var lName in lNumbers)
                 {
-                    maxCount = int.Parse(maxLNumber.Substring(intIndex + 1).Trim());
-                }
-                catch
-                {
-                    maxCount = 1;
+                    maxLNumber = lName;
+                    int lCount;
+                    // find suffix integer
+                    try
+                    {
+                        int intIndex = maxLNumber.LastIndexOf(' ');
+                        lCount = int.Parse(maxLNumber.Substring(intIndex + 1).Trim());
+                    }
+                    catch
+                    {
+                        lCount = 1;
+                    }
+                    maxCount = Math.Max(maxCount, lCount);
                 }
             }
 
