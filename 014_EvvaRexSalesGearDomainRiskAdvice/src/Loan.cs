@@ -180,7 +180,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 				{
 					e.Title = need.Info.Description;
 				}
-				e.Message = string.Format(Resources.advice_LoanSuretyMinPerc, this.Name, need.Info.ParticipantPercentageDescription);
+				e.Message = string.Format(Resources.advice_LoanSuretyMinPerc, this.Name, need != null ? need.Info.ParticipantPercentageDescription : null);
 				e.Status = Status.Invalid;
 			}
 		}
