@@ -403,9 +403,9 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 
             participant.ReplaceCP = false;
             e.Status = Status.Fail;
-            // This assumes Party is set. When ReplaceCP is true and CanReplaceCP fails, Party is
-            // dereferenced here.
-            e.Message = string.Format(Resources.replaceCPResetMessage, participant.Party.FullNameByFirstName);
+            // When ReplaceCP is true and CanReplaceCP fails, Party may not be set yet, in which
+            // case the name is left empty.
+            e.Message = string.Format(Resources.replaceCPResetMessage, participant.Party != null ? participant.Party.FullNameByFirstName : string.Empty);
         }
     }
 }
