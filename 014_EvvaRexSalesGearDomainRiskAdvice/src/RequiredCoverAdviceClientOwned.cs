@@ -105,7 +105,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                         var srs = need.SelectedRecommendations.Where(selectedRec => selectedRec.Info.RecommendationType == RecommendationType.DeathRecommendation
                             || selectedRec.Info.RecommendationType == RecommendationType.IncomeRecommendation);
                         var sr = srs.FirstOrDefault();
-                        var death = AddRecommendation(need, lifeCovered, contractingParty, sr, null, lifeCoveredRec);
+                        var death = sr == null ? null : AddRecommendation(need, lifeCovered, contractingParty, sr, null, lifeCoveredRec);
                         // Disability, future and trauma cover are only considered once a death or
                         // income recommendation with cover above zero exists, and the person's row
                         // is added only then.
