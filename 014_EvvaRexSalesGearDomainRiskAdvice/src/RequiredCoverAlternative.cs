@@ -106,7 +106,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                         var sr = srs.FirstOrDefault();
                         // Strategies receive the original participant, so cover is worked out
                         // against cp.Party even when a replacement owns the item.
-                        var death = AddRecommendation(need, lifeCovered, cp, sr, null, lifeCoveredRec);
+                        var death = sr != null ? AddRecommendation(need, lifeCovered, cp, sr, null, lifeCoveredRec) : null;
                         // Other cover is only added once death cover above zero exists for this
                         // life.
                         if (death != null)
