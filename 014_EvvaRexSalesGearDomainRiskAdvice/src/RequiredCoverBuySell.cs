@@ -127,7 +127,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                         decimal ratio = 0.1m;
                         if (buySellNeed.SplitOwnershipEqually == true)
                         {
-                            ratio = (0.1m / (buySellNeed.Participants.Count - 0.1m)) * itim.PercentageShare;
+                            ratio = (1m / (buySellNeed.Participants.Count - 1)) * itim.PercentageShare;
                         }
                         else
                         {
