@@ -34,6 +34,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 			switch (selectedRec.Info.RecommendationType)
 			{
 				case RecommendationType.DeathCover:
+				case RecommendationType.Joint:
 					// Death cover applies estate duty, while the disability and trauma
 					// accelerators call the same calculation without it.
 					recommendation.RequiredCover = CalcLoanDeathCover(businessContingencyNeed, loan, surety, true);
@@ -103,7 +104,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 							// match is used.
 							var selectedDeathCoverRec = need.SelectedRecommendations.Where(
 								selectedRec => (selectedRec.Info.RecommendationType == RecommendationType.DeathCover) || (selectedRec.Info.RecommendationType == RecommendationType.Joint)).FirstOrDefault();
-							var coverRecommendation = AddRecommendation(need, selectedDeathCoverRec, null, surety, loan, lifeCoveredRecommendation);
+							var coverRecommendation = (selectedDeathCoverRec != null) ? AddRecommendation(need, selectedDeathCoverRec, null, surety, loan, lifeCoveredRecommendation) : null;
 							// Accelerators hang off the death cover, so nothing else is added for
 							// this surety when no death cover was kept.
 							if (coverRecommendation != null)
