@@ -36,6 +36,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             switch (selectedRec.Info.RecommendationType)
             {
                 case RecommendationType.DeathPrimary:                                                   
+                case RecommendationType.DeathAccelerator:
                     rec.RequiredCover = CalcStandardDeathCover(riskNeed, lifeCovered);          
                     break;
                 case RecommendationType.DisabilityAccelerator:                                        
@@ -131,10 +132,10 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                     lifeCovered.LifeCovered = p.Party;
 
                     // Only the first death primary or death accelerator selection is used, and if
-                    // there is none AddRecommendation is given null.
+                    // there is none no death recommendation is added.
                     var standardRecommendation = need.SelectedRecommendations.Where(selectedRec => selectedRec.Info.RecommendationType == RecommendationType.DeathPrimary || selectedRec.Info.RecommendationType == RecommendationType.DeathAccelerator).FirstOrDefault();
 
-                    var deathCoverRecommendation = AddRecommendation(need, p, standardRecommendation, null, lifeCovered);
+                    var deathCoverRecommendation = standardRecommendation != null ? AddRecommendation(need, p, standardRecommendation, null, lifeCovered) : null;
 
                     // Disability and trauma hang off the death recommendation as accelerators, so
                     // with no death cover nothing else is added for this person.
@@ -274,7 +275,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 
                         // A life covered record only exists if its death recommendation had cover
                         // above zero, so rec is found for any record added by CreateMatrix.
-                        var rec = lifeCoveredRec.Recommendations.FirstOrDefault(itm => itm.Info.RecommendationType == RecommendationType.DeathPrimary);
+                        var rec = lifeCoveredRec.Recommendations.FirstOrDefault(itm => itm.Info.RecommendationType == RecommendationType.DeathPrimary || itm.Info.RecommendationType == RecommendationType.DeathAccelerator);
 
                         if (rec.RequiredCover > 0)
                         {
