@@ -122,9 +122,9 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             decimal actualTotal = (decimal)0.00;
             // highestShare carries across items, and the strict greater-than keeps the first of
             // equal maxima, so the fix lands on the largest share bought overall.
+            decimal highestPrem = (decimal)0.00;
             foreach (var shareDispositionItem in shareDisposition)
             {
-                decimal highestPrem = (decimal)0.00;
                 foreach (var shareDispositionPartyItem in shareDispositionItem.Parties)
                 {
                     decimal currentPrem = shareDispositionPartyItem.SharePurchased;
@@ -199,9 +199,12 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                                                 ((itm.Party == contractingParty.PartyReplaced) && itm.ReplaceCP && (itm.ReplacementCP == contractingParty.Party)) ||
                                                 (itm.Party == contractingParty.Party));
                                             TotalProdsCoverAmount += agreementProduct.CoverAmount;
-                                            // partyPart is used without a null check, so every
-                                            // contracting party here must match a participant.
-                                            TotalExistingCoverAmount += need.GetExistingCoverAmount(partyPart.Party, part);
+                                            // A contracting party with no matching participant
+                                            // adds no existing cover.
+                                            if (partyPart != null)
+                                            {
+                                                TotalExistingCoverAmount += need.GetExistingCoverAmount(partyPart.Party, part);
+                                            }
                                         }
                                     }
                                 }
