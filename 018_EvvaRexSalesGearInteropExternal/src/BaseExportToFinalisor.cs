@@ -468,7 +468,7 @@ namespace EvvaRex.SalesGear.Interop.External
 		{
 			// "AF" is used only when the application culture equals af-ZA; every other culture
 			// gives "EN".
-			QuoteServer.QuoteData.LangID = ApplicationCulture() == CultureInfo.GetCultureInfo("af-ZA") ? "AF" : "EN";
+			QuoteServer.QuoteData.LangID = CultureInfo.GetCultureInfo("af-ZA").Equals(ApplicationCulture()) ? "AF" : "EN";
 			QuoteServer.QuoteData.QuoteDate = WorkItem.SaveDate ?? DateTime.Today;
 			// Without a validity date the quote expires one day after today.
 			QuoteServer.QuoteData.QuoteExpireDate = WorkItem.ValidityDate ?? DateTime.Today.AddDays(1);
