@@ -93,10 +93,10 @@ namespace EvvaRex.SalesGear.Interop.External
                         }
                         catch (Exception ex)
                         {
-                            // The first failure after a success replaces the success messages with
+                            // The first failure replaces any success messages with
                             // a failure message; each exception text is appended to the long
                             // messages.
-                            if (response.State == Status.Success)
+                            if (response.State == Status.Success || response.Messages.Length == 0)
                             {
                                 response.State = Status.Failure;
                                 response.Messages.Length = 0;
