@@ -195,7 +195,7 @@ namespace EvvaRex.SalesGear.Windows.Core
         public TPresenter RunInTab<TPresenter, TSubject>(TSubject subject, bool childContainer) where TPresenter : IPresenter, ISubjectPresenter<TSubject>
                                                                   where TSubject : class
         {
-            TPresenter presenter = Run<TPresenter, TSubject>(null, subject, RibbonMode.Content);
+            TPresenter presenter = (TPresenter)Run(typeof(TPresenter), null, subject, childContainer, RibbonMode.Content);
             if (!this.Paused) TabController.Activate(presenter);
             return presenter;
         }
@@ -325,7 +325,7 @@ namespace EvvaRex.SalesGear.Windows.Core
             // Select the "cached" presenter.
             if (subject != null && _subjects.TryGetValue(subject, out presenters) &&
                 presenters.TryGetValue(presenterType, out presenter) &&
-                !presenter.IsDisposed && (object)presenter == presenterType)
+                !presenter.IsDisposed && presenterType.IsInstanceOfType(presenter))
             {
 
             }
