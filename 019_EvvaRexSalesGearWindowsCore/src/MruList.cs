@@ -79,8 +79,8 @@ namespace EvvaRex.SalesGear.Windows.Core
 			var data = _settings.MRUList;
 			if (data != null)
 			{
-				foreach (var item in data)
-					Add(item);
+				for (int i = data.Count - 1; i >= 0; i--)
+					Add(data[i]);
 			}
 		}
 		/// <summary>
