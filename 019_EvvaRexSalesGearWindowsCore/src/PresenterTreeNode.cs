@@ -89,7 +89,7 @@ namespace EvvaRex.SalesGear.Windows.Core
 		void ChildRemoved(object sender, PresenterNodeEventArgs e)
 		{
 			// Removals arriving after the tree view is disposed are ignored.
-			if (!TreeView.IsDisposed)
+			if (TreeView == null || !TreeView.IsDisposed)
 			{
 				if (GetChildren().ContainsKey(e.Presenter))
 				{
