@@ -82,7 +82,8 @@ namespace EvvaRex.SalesGear.Windows.Core
             {
                 base.ReadOnly = value;
                 // Read-only turns child grids into display-only mode and disables all other child
-                // controls; OwnerEdit must be set, or this throws.
+                // controls; without an owner editor only the flag is stored.
+                if (OwnerEdit == null) return;
                 foreach (Control ctrl in OwnerEdit.Controls)
                     if (ctrl is ExGridControl)
                     {
