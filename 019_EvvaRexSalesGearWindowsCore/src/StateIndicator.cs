@@ -228,13 +228,13 @@ namespace EvvaRex.SalesGear.Windows.Core
         int DevExpress.XtraEditors.ViewInfo.IHeightAdaptable.CalcHeight(DevExpress.Utils.Drawing.GraphicsCache cache, int width)
         {
             int result = 0;
-            // CustomHeight is applied only while the best fit is measured, then the old value is
-            // restored even if measuring throws.
+            // A positive CustomHeight is returned in place of the measured best fit, then the old
+            // value is restored even if measuring throws.
             int saveCustomHeight = _customHeight;
             _customHeight = Item.CustomHeight;
             try
             {
-                result = base.CalcBestFit(cache.Graphics).Height;
+                result = _customHeight > 0 ? _customHeight : base.CalcBestFit(cache.Graphics).Height;
             }
             finally
             {
