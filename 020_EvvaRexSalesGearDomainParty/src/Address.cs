@@ -140,6 +140,8 @@ namespace EvvaRex.SalesGear.Domain.Party
                 // value.
                 Line1 = Regex.Replace(Line1, "[ ]{2,}", " ");
 
+                if (SubType == null) return Line1.Trim();
+
                 // Line1 takes the first prefix when Line2 has content or the subtype has no second
                 // prefix; otherwise Line1 is standing in for Line2 and takes the second prefix.
                 if (!String.IsNullOrEmpty(Line2) || String.IsNullOrEmpty(SubType.Prefix2))
