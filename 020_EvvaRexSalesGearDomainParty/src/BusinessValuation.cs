@@ -348,10 +348,10 @@ namespace EvvaRex.SalesGear.Domain.Party
                 if (ExpectedAnnIncCapital <= 0)
                     return 0M;
 
-                // The division is applied from left to right: the Pow term is divided by the rate
-                // and then by 100. An SPFairRateOfReturn of 0 makes the double result infinite,
+                // The annuity factor is one minus the Pow term, divided by the rate as a fraction.
+                // An SPFairRateOfReturn of 0 makes the double result not a number,
                 // and the cast to decimal then throws OverflowException.
-                return (decimal)((double)NetAssets + ((double)ExpectedAnnIncCapital - ((double)SPFairRateOfReturn / 100d) * (double)CapitalEmployed) * (1d - Math.Pow(1d + (double)SPFairRateOfReturn/100d, -5d) / (double)SPFairRateOfReturn/100d));
+                return (decimal)((double)NetAssets + ((double)ExpectedAnnIncCapital - ((double)SPFairRateOfReturn / 100d) * (double)CapitalEmployed) * ((1d - Math.Pow(1d + (double)SPFairRateOfReturn/100d, -5d)) / ((double)SPFairRateOfReturn/100d)));
             }
         }
 
