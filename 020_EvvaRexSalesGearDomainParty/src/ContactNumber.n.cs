@@ -75,9 +75,8 @@ namespace EvvaRex.SalesGear.Domain.Party
             // number is written back afterwards.
             if (!_contactValidation.Validate(Type, ref number, ref dialingCode, out msg, _waitingService))
             {
-                // This assumes the validator never leaves a number shorter than two characters;
-                // otherwise Substring throws.
-                string firstTwo = number.Substring(0, 2).ToString();
+                // A number shorter than two characters is taken whole.
+                string firstTwo = number.Length < 2 ? number : number.Substring(0, 2).ToString();
 
                 // A ten-digit number starting with 06, 07 or 08 is accepted in a cellular field
                 // even when the validator reports it as non-cellular. The length check uses the
