@@ -299,6 +299,11 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             // Each block follows the same pattern: create with the key, set the default-culture
             // name under the empty culture key, set the af-ZA name, then add. Adding before both
             // names are set would put an entry in the list with a missing translation.
+            i = new CountryOfDoubleTaxation(id_ZAF);
+            i.set_Value("", "South Africa");
+            i.set_Value("af-ZA", "South Africa");
+            InnerList.Add(i);
+
             i = new CountryOfDoubleTaxation(id_ABW);
             // The empty string is the culture key for the default text, and af-ZA is the Afrikaans
             // text. Here, as in every entry, both texts are the same.
