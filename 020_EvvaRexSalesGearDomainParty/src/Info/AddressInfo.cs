@@ -19,8 +19,8 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
 		/// <summary>
 		/// The setters write into these existing values instead of replacing them.
 		/// </summary>
-		private CultureString _suburb;
-		private CultureString _city;
+		private CultureString _suburb = new CultureString();
+		private CultureString _city = new CultureString();
 
 		/// <summary>
 		/// Gets the inti code.
