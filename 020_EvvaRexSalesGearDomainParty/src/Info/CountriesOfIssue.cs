@@ -823,14 +823,14 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
         }
 
         /// <summary>
-        /// The lookup key here is "DOM". The codes passed to CreateCountry for this name are DOM_1
+        /// The lookup key here is "DOM_1". The codes passed to CreateCountry for this name are DOM_1
         /// to DOM_3.
         /// </summary>
         public static CountryOfIssue DOM
         {
             get
             {
-                return Items["DOM"];
+                return Items["DOM_1"];
             }
         }
 
@@ -1817,14 +1817,14 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
         }
 
         /// <summary>
-        /// The lookup key here is "PRI". The codes passed to CreateCountry for this name are PRI_1
+        /// The lookup key here is "PRI_1". The codes passed to CreateCountry for this name are PRI_1
         /// and PRI_2.
         /// </summary>
         public static CountryOfIssue PRI
         {
             get
             {
-                return Items["PRI"];
+                return Items["PRI_1"];
             }
         }
 
