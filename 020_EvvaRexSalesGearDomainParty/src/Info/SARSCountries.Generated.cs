@@ -815,7 +815,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
 			e = new SARSCountry(id_CIV05_00);
 			e.set_Value(@"", @"Croatia");
 			e.set_Value(@"af-ZA", @"Croatia");
-			e.CountryCode = id_CIV;
+			e.CountryCode = @"HRV";
 			e.Rate = @"05.00";
 		    InnerList.Add(e);
 
