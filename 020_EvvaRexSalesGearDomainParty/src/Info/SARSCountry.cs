@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using EvvaRex.SalesGear.Core;
 
 namespace EvvaRex.SalesGear.Domain.Party.Info
@@ -111,7 +112,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
 				if (rate != "")
 				{
 					var rateDecimal = (decimal)0;
-					rateDecimal = Convert.ToDecimal(rate);
+					rateDecimal = Convert.ToDecimal(rate, CultureInfo.InvariantCulture);
 					ratelistnew.Add(rateDecimal);
 				}
 			}
@@ -153,7 +154,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
                 if (rate != "")
                 {
                     var rateDecimal = (decimal)0;
-                    rateDecimal = Convert.ToDecimal(rate);
+                    rateDecimal = Convert.ToDecimal(rate, CultureInfo.InvariantCulture);
                     ratelistnew.Add(rateDecimal);
                 }
             }
