@@ -96,12 +96,19 @@ namespace EvvaRex.SalesGear.Domain.Party
         }
 
         /// <summary>
-        /// Hash code comes from the base entity while Equals compares RelatedParty and Type, so
-        /// equal relationships may hash differently in sets and dictionaries.
+        /// Hash code comes from RelatedParty and Type, the same members Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            object relatedParty = RelatedParty;
+            object type = Type;
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (relatedParty == null ? 0 : relatedParty.GetHashCode());
+                hash = hash * 31 + (type == null ? 0 : type.GetHashCode());
+                return hash;
+            }
         }
     }
 }
