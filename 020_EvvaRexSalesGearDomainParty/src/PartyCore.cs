@@ -249,7 +249,7 @@ namespace EvvaRex.SalesGear.Domain.Party
         [State("Language")]
         public virtual void LanguageRequired(PartyCore sender, PropertyState e)
         {
-            e.State = State.NotEditableNullable;
+            e.State = State.Required;
         }
 
         #endregion State
