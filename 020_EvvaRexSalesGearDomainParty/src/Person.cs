@@ -892,6 +892,13 @@ namespace EvvaRex.SalesGear.Domain.Party
                     return;
                 }
 
+                if (IDNumber.Substring(0, 12).Any(c => c < '0' || c > '9'))
+                {
+                    e.Status = Status.Broken;
+                    e.Message = Resources.IDNumberInvalid;
+                    return;
+                }
+
                 var a = GetRsaIdCheckDigit(this.IDNumber);
                 var b = (byte)char.GetNumericValue(IDNumber[12]);
                 if (a != b)
