@@ -341,8 +341,8 @@ namespace EvvaRex.SalesGear.Domain.Party
         public bool IncomeTaxNumberValid(string IncomeTaxNumber) {
             int sumE = 0, n = 0, v1 = 0, v2 = 0, checkDigit = 0;
 
-            // The loop stops before the last character so the check digit is not summed.
-            for (int i = 1; i < IncomeTaxNumber.Length; i++)
+            // The loop stops before the tenth character so the check digit is not summed.
+            for (int i = 1; i < 10; i++)
             {
                 int V1 = (int)Char.GetNumericValue(IncomeTaxNumber[(i - 1)]);
 
