@@ -85,7 +85,9 @@ namespace EvvaRex.SalesGear.Core
       var disposable = item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      ((INotifyPropertyChanged) item).PropertyChanged -= ChildPropertyChanged;
+      var notifier = item as INotifyPropertyChanged;
+      if (notifier != null)
+        notifier.PropertyChanged -= ChildPropertyChanged;
     }
 
     protected override void RemoveItem(int index)
