@@ -261,6 +261,8 @@ namespace EvvaRex.SalesGear.Core
                         break;
                     case PropertyType.Collection:
                         var list = (IList) propertyDescriptor.GetValue(this);
+                        if (list == null)
+                            break;
                         for (var i = list.Count - 1; i >= 0; i--)
                         {
                             var listEntity = list[i] as EntityCore;
