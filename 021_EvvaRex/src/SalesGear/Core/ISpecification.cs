@@ -98,7 +98,7 @@ namespace EvvaRex.SalesGear.Core
 
         public static bool operator true(Specification<T> specification)
         {
-            return true;
+            return false;
         }
 
         public static bool operator false(Specification<T> specification)
