@@ -6,7 +6,6 @@ namespace EvvaRex.SalesGear.Core
     public class Response : IMessage
     {
         static Response _success;
-        static Response _exception;
         static Response _error;
         static Response _none;
 
@@ -29,10 +28,7 @@ namespace EvvaRex.SalesGear.Core
 
         public static Response Exception(Exception exception, string message)
         {
-            if (_exception == null)
-            {
-                _exception = new Response { State = Status.Error };
-            }
+            var _exception = new Response { State = Status.Error };
 
             _exception.Messages.Length = 0;
             _exception.LongMessages.Length = 0;
