@@ -9,12 +9,12 @@ namespace EvvaRex.SalesGear.Core.Types
         {
             var guaranteedAnnuityType = new GuaranteedAnnuityType(id_SingleLife);
             guaranteedAnnuityType.set_Name("", "Single Life");
-            guaranteedAnnuityType.set_Name("af-ZA", "");
+            guaranteedAnnuityType.set_Name("af-ZA", "Single Life");
             InnerList.Add(guaranteedAnnuityType);
 
             guaranteedAnnuityType = new GuaranteedAnnuityType(id_JointLife);
             guaranteedAnnuityType.set_Name("", "Joint Life");
-            guaranteedAnnuityType.set_Name("af-ZA", "");
+            guaranteedAnnuityType.set_Name("af-ZA", "Joint Life");
             InnerList.Add(guaranteedAnnuityType);
         }
 
