@@ -29,12 +29,12 @@ namespace EvvaRex.SalesGear.Core.Utils
                 date2 = temp;
             }
             days = date2.Day;
-            // Borrows a month. With date1 on the 20th and date2 on the 5th, days = 5 +
-            // DaysInMonth(date1.Year, date2.Month) - 20, and date2 moves back one month.
+            // Borrows a month. With date1 on the 20th and date2 on the 5th, date2 moves back one
+            // month and days = 5 + the length of that previous month - 20.
             if (date2.Day < date1.Day)
             {
-                days = (days + DateTime.DaysInMonth(date1.Year, date2.Month));
                 date2 = date2.AddMonths(-1);
+                days = (days + DateTime.DaysInMonth(date2.Year, date2.Month));
             }
             days = days - date1.Day;
 
