@@ -66,16 +66,16 @@ namespace EvvaRex.SalesGear.Core.Utils
         void IStream.CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten)
         {
             int chunkSize = 1024;
-            int totalBytesRead = 0;
+            long totalBytesRead = 0;
             byte[] buffer = new byte[chunkSize];
             int n;
             do
             {
-                n = _stream.Read(buffer, 0, buffer.Length);
+                n = _stream.Read(buffer, 0, (int)Math.Min((ulong)chunkSize, (ulong)(cb - totalBytesRead)));
                 pstm.Write(buffer, n, IntPtr.Zero);
                 totalBytesRead += n;
             }
-            while (n == chunkSize);
+            while (n > 0 && (ulong)totalBytesRead < (ulong)cb);
             TrySetIntPtr(pcbRead, totalBytesRead);
             TrySetIntPtr(pcbWritten, totalBytesRead);
         }
