@@ -79,9 +79,9 @@ namespace EvvaRex.SalesGear.Interop.Main
 
 		public string ActiveModule
 		{
-			// Reads the active tab's text. A tab controller with no active presenter is not
-			// covered by the null check.
-			get { return _controller.TabController == null ? string.Empty : _controller.TabController.ActivePresenter.Text; }
+			// Reads the active tab's text. A tab controller with no active presenter gives an
+			// empty string.
+			get { return _controller.TabController == null || _controller.TabController.ActivePresenter == null ? string.Empty : _controller.TabController.ActivePresenter.Text; }
 		}
 
 		/// <summary>
