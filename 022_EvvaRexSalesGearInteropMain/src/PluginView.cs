@@ -73,7 +73,7 @@ namespace EvvaRex.SalesGear.Interop.Main
         protected override bool ProcessDialogKey(Keys keyData)
         {
 			// Ctrl and Alt combinations go to the base handling untouched.
-			if (_plugin.Visible && (keyData & (Keys.Control | Keys.Alt)) == 0)
+			if (_plugin != null && _plugin.Visible && (keyData & (Keys.Control | Keys.Alt)) == 0)
 			{
             	var keyCode = keyData & Keys.KeyCode;
             	switch (keyCode)
