@@ -265,9 +265,8 @@ namespace EvvaRex.SalesGear.Presentation.Work.Advice
                     if (parties != null)
                     {
                         bool includeValuation = false, includeOverHeads = false;
-                        // businessEntity is dereferenced here, so reaching this point assumes the
-                        // first role was an AdviceRole.
-                        var party = parties.FirstOrDefault(prt => prt == businessEntity.Party);
+                        // When the first role was not an AdviceRole no party is matched here.
+                        var party = businessEntity == null ? null : parties.FirstOrDefault(prt => prt == businessEntity.Party);
                         if (party != null)
                         {
                             includeValuation = party.Valuation.IncludeValuation;
