@@ -197,6 +197,13 @@ namespace EvvaRex.SalesGear.Presentation.Work
                         GetItemSelectView();
                         if (_builder.AvailableItems == null || _category.SkipParties)
                         {
+                            if (!_category.SkipParties && _skipParties)
+                            {
+                                GetPartySelectView();
+                                _selectPartiesPresenter.SelectParty(_preParty);
+                                if (ValidParties())
+                                    return SelectedPage.Summary;
+                            }
                             return !_category.SkipParties ? SelectedPage.SelectParties : SelectedPage.Summary;
                         }
                         return SelectedPage.SelectItems;
