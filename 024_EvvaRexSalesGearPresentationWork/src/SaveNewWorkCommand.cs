@@ -38,7 +38,8 @@ namespace EvvaRex.SalesGear.Presentation.Work
             response.Messages.Append(Resources.SaveSuccessful);
 
             var viewPresenter = IocContainer.Resolve<CategoryWorkPresenter>();
-            viewPresenter.WorkListPresenter.RefreshList();
+            if (viewPresenter.WorkListPresenter != null)
+                viewPresenter.WorkListPresenter.RefreshList();
 
             // The list is refreshed before loading so the new copy already appears in it.
             ExecuteHelper(() => new LoadWorkCommand(newItem), IocContainer);
