@@ -50,7 +50,7 @@ namespace EvvaRex.SalesGear.Presentation.Work.Withdrawals
 
             
             //Is not compulsary if it is not a compulsary work type
-            bool mustLoadCommision = !(product.SourceOfMoney == SourceOfMonies.Voluntary);
+            bool mustLoadCommision = product != null && !(product.SourceOfMoney == SourceOfMonies.Voluntary);
 
             View.IsCompulsory = mustLoadCommision;
 
