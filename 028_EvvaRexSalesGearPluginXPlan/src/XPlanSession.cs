@@ -36,6 +36,9 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
                 IXPlan.Proxy.Credentials = CredentialCache.DefaultNetworkCredentials;
             }
             
+            // Set TLS v1.2
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+
             // Convert password from secure string to plain string
             IntPtr pPassword = Marshal.SecureStringToBSTR(password);
 
