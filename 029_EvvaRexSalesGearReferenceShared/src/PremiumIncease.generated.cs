@@ -137,9 +137,8 @@ namespace EvvaRex.SalesGear.Reference.Shared
 		
 
         /// <summary>
-        /// Only "Other", "CPI" and "EduInflation" are recognised, matched exactly and
-        /// case-sensitively against the ids. "Level", "5Perc", "10Perc", "Progressive" and display
-        /// names such as "5%" return null. A null text throws at text.Equals.
+        /// Every id in the list is recognised, matched exactly and case-sensitively against the
+        /// ids. Display names such as "5%" return null. A null text throws at text.Equals.
         /// </summary>
         public static PremiumIncrease Parse(string text)
         {
@@ -150,6 +149,14 @@ namespace EvvaRex.SalesGear.Reference.Shared
                 return CPI;
 			if (text.Equals(id_EduInflation))
                 return EduInflation;
+            if (text.Equals(id_Level))
+                return Level;
+            if (text.Equals(id__5Perc))
+                return _5Perc;
+            if (text.Equals(id__10Perc))
+                return _10Perc;
+            if (text.Equals(id_Progressive))
+                return Progressive;
             
             return null;
         }
