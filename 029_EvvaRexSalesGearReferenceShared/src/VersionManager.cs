@@ -59,7 +59,8 @@ namespace EvvaRex.SalesGear.Reference.Shared
                     dr.Read();
                     
                     versionNo = (long)dr["VersionNo"];
-                    lastModified = (DateTime)dr["LastModifiedOn"];
+                    if (dr["LastModifiedOn"] != DBNull.Value)
+                        lastModified = (DateTime)dr["LastModifiedOn"];
                 }
                 SqlConnection.ClearPool(cn);
             }
