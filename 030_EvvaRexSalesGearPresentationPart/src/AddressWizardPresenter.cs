@@ -86,15 +86,11 @@ namespace EvvaRex.SalesGear.Presentation.Party
                 // shown in it.
                 if (result.Party.Language == Languages.AFR)
                 {
-                    // prevCulture is overwritten here, so the finally block leaves the party's
-                    // culture in place rather than the caller's.
-                    prevCulture = new CultureInfo("af-ZA");
-                    Thread.CurrentThread.CurrentUICulture = prevCulture;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("af-ZA");
                 }
                 if (result.Party.Language == Languages.ENG)
                 {
-                    prevCulture = new CultureInfo("en-ZA");
-                    Thread.CurrentThread.CurrentUICulture = prevCulture;
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-ZA");
                 }
                 Activate(result);
                 _party = result.Party;
