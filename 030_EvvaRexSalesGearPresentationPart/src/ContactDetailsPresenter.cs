@@ -72,12 +72,19 @@ namespace EvvaRex.SalesGear.Presentation.Party
             // Commits any pending grid edit before the wizard reads or changes the address.
             View.PostCurrentEditor();
             DisableRefresh(true);
-            var param = new AddressParameters(address, Subject);
-            // The wizard returns false when cancelled; NewAddress relies on this to discard the
-            // unsaved address.
-            var result = ApplicationController.RunModal<AddressWizardPresenter, AddressParameters>(ref param, true);
-            SelectionChanged(PartySelection.Addresses);
-            return result;
+            try
+            {
+                var param = new AddressParameters(address, Subject);
+                // The wizard returns false when cancelled; NewAddress relies on this to discard the
+                // unsaved address.
+                var result = ApplicationController.RunModal<AddressWizardPresenter, AddressParameters>(ref param, true);
+                SelectionChanged(PartySelection.Addresses);
+                return result;
+            }
+            finally
+            {
+                DisableRefresh(false);
+            }
         }
 
         /// <summary>
@@ -165,21 +172,17 @@ namespace EvvaRex.SalesGear.Presentation.Party
 
         private void EMailAddressSelected(EmailAddress email)
         {
-            // Null selections are ignored, so the last selected item stays current and the
-            // commands stay enabled.
-            if (email == null) return;
+            // A null selection clears the current item and disables the commands.
             ItemSelected(email, ref _currentEmail, "Commands.Party.Remove", "Commands.Party.Copy");
         }
 
         private void ContactNumberSelected(ContactNumber contactNumber)
         {
-            if (contactNumber == null) return;
             ItemSelected(contactNumber, ref _currentContactNumber, "Commands.Party.Remove", "Commands.Party.Copy");
         }
 
         private void AddressSelected(Address address)
         {
-            if (address == null) return;
             ItemSelected(address, ref _currentAddress, "Commands.Party.Remove", "Commands.Party.Copy");
         }
 
