@@ -15,9 +15,9 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 	public class PersonPresenter : PartyCorePresenter<IPersonView, Person> {
 		public PersonPresenter(IPersonView view, IPartyService<Person> service)
 			: base(view, service) {
-			// Titles marked English-only are dropped under en-ZA; Afrikaans-only titles are
+			// Titles marked English-only are dropped under af-ZA; Afrikaans-only titles are
 			// dropped under every other UI culture.
-			view.Titles = Thread.CurrentThread.CurrentUICulture.Name == "en-ZA" ? Titles.Items.Where(ttl => !ttl.EngOnly) : Titles.Items.Where(ttl => !ttl.AfrOnly);
+			view.Titles = Thread.CurrentThread.CurrentUICulture.Name == "af-ZA" ? Titles.Items.Where(ttl => !ttl.EngOnly) : Titles.Items.Where(ttl => !ttl.AfrOnly);
 		}
 
 		public override void Activate(Person subject) {
