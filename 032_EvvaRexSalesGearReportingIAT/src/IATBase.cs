@@ -122,17 +122,18 @@ namespace EvvaRex.SalesGear.Reporting.IAT
                 rationaleOptionsAdapter = new RationaleOptionTableAdapter();
                 rationaleOptionsAdapter.Connection.ConnectionString = connection;
 
-                // The finally block closes only the rationale adapter's connection. If Fill
-                // throws, dsNIT is already assigned, so later constructors skip loading and work
-                // with a partly filled dataset.
+                // The finally block closes only the rationale adapter's connection. dsNIT is
+                // assigned only after both fills succeed, so a failed load is retried by the
+                // next constructor.
                 try
                 {
                     // set data
-                    dsNIT = new NITDataSet();
+                    NITDataSet ds = new NITDataSet();
 
                     // fill guidelines
-                    rationaleAdapter.Fill(dsNIT.Rationale);
-                    rationaleOptionsAdapter.Fill(dsNIT.RationaleOption);
+                    rationaleAdapter.Fill(ds.Rationale);
+                    rationaleOptionsAdapter.Fill(ds.RationaleOption);
+                    dsNIT = ds;
                 }
                 finally
                 {
