@@ -130,7 +130,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             // to include this section.
             if (IncludesVoluntary == "True" ||
                 (goal == "5" || goal == "6") &&
-                GuaranteedReturn == "True")
+                GuaranteedReturn != "True")
             {
                 ret.Add(context);
             }
