@@ -135,10 +135,9 @@ namespace EvvaRex.SalesGear.Reporting.IAT
 
 					var fundsUtil = GetFundsUtility(riskProfile, attribFundSettingId, hasFundNodes, period1, cpiValue);
 
-					// Funds are matched by SellType only, not by UniqueID as the settings above
-					// are, so two products sharing a SellType both pick up every fund under that
-					// SellType. Only funds with a Split above zero are loaded.
-					var fundNodes = ReportUtils.GetNodes(this.XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product[@SellType='" + attribSellType + "']/Funds/Fund[Split > 0]");
+					// Funds are matched by UniqueID and SellType, as the settings above are.
+					// Only funds with a Split above zero are loaded.
+					var fundNodes = ReportUtils.GetNodes(this.XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product[UniqueID='" + attribProductUniqueID + "' and @SellType='" + attribSellType + "']/Funds/Fund[Split > 0]");
 
 					while (fundNodes.MoveNext())
 					{
