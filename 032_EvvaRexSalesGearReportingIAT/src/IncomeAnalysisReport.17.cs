@@ -293,7 +293,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             itemTY.Type = SeriesType.StepArea;
             itemFY.Type = SeriesType.StepArea;
 
-            if (context.Entity.ActualBenchmarks != null)
+            if (context.Entity.ActualMultipleBenchmarks != null)
             {
                 foreach (MultipleChartPoint returns in context.Entity.ActualMultipleBenchmarks)
                 {
