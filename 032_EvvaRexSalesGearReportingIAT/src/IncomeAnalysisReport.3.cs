@@ -396,7 +396,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
-            if (PensionRequirementActive && RARequirementActive && DrawDownEqual == "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
+            if (PensionRequirementActive && RARequirementActive && DrawDownEqual != "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
@@ -441,7 +441,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             IList<XmlReportingContext> iteratorList = new List<XmlReportingContext>();
 
-            if (PensionRequirementActive && RARequirementActive)
+            if (RARequirementActive && !PensionRequirementActive)
             {
                 iteratorList.Add(context);
             }
