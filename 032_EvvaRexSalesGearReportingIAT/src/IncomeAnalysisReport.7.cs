@@ -520,7 +520,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
 
             // The rows here are FundInfo nodes, not Fund nodes, so fields under them are read
             // relative to FundInfo.
-            string xpath = "Funds/Fund/FundInfo[Split > 0]";
+            string xpath = "Funds/Fund[Split > 0]/FundInfo";
             XPathExpression invExpr = context.XPath.Compile(xpath);
             XPathNodeIterator invNodes;
             invNodes = context.XPath.Select(invExpr);
