@@ -388,7 +388,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         }
         public string SAMoneyMarket_data(XmlReportingContext context, string formatStr)
         {
-            return ReportUtils.GetXMLStringValue(context.XPath, "sum(//Funds/Fund[Split > 0]/FundInfo/Mandates/FundMandate[InvestmentType = 'MoneyMarket' " +
+            return ReportUtils.GetXMLStringValue(context.XPath, "sum(Funds/Fund[Split > 0]/FundInfo/Mandates/FundMandate[InvestmentType = 'MoneyMarket' " +
                                                                 "and Location = 'Onshore']/Split)", formatStr);
         }
 
@@ -541,7 +541,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         }
         public string OnshoreEquity_data(XmlReportingContext context, string formatStr)
         {
-            return ReportUtils.GetXMLStringValue(context.XPath, "sum(//Funds/Fund[Split > 0]/FundInfo/Mandates/FundMandate[InvestmentType = 'Equity' " +
+            return ReportUtils.GetXMLStringValue(context.XPath, "sum(Funds/Fund[Split > 0]/FundInfo/Mandates/FundMandate[InvestmentType = 'Equity' " +
                                                                 "and Location = 'Onshore']/Split)", formatStr);
         }
 
