@@ -495,7 +495,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
                 // The lookup text carries "%s" markers that are replaced by the escalation rate.
                 // Every marker gets the same value because only one argument is passed.
                 case "12": // Income in arrears
-                    string newFormat = SetFormats(description, "%s");
+                    string newFormat = description.Replace("%s", "{0}");
                     return String.Format(newFormat, homeLoanRate);
                 case "17": // Income for life
                     return prodName + ", " + ReportResources.IncomeForLife;
