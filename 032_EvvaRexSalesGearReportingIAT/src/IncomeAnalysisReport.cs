@@ -521,9 +521,8 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             List<XmlReportingContext> ret = new List<XmlReportingContext>();
             string prevTaxFree = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/PreviousTaxFree", "");
-            // The element must hold whole-number text. Empty, missing or decimal text makes
-            // Convert.ToInt64 throw instead of hiding the text.
-            long prevTax = Convert.ToInt64(prevTaxFree);
+            // Empty or missing text reads as 0 and hides the text; decimal amounts are accepted.
+            double prevTax = ReportUtils.GetXMLDoubleValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/PreviousTaxFree") ?? 0;
             if (prevTax > 0)
             {
                 ret.Add(context);
@@ -535,8 +534,8 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             List<XmlReportingContext> disAllowLump = new List<XmlReportingContext>();
             string disAllow = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/DisallowLumpSum", "");
-            // Same precondition as PreviousTaxFreeText: the value must parse as a whole number.
-            long disAllowLumpSum = Convert.ToInt64(disAllow);
+            // Same reading as PreviousTaxFreeText: empty or missing text reads as 0.
+            double disAllowLumpSum = ReportUtils.GetXMLDoubleValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/DisallowLumpSum") ?? 0;
             if (disAllowLumpSum > 0)
             {
                  disAllowLump.Add(context);
