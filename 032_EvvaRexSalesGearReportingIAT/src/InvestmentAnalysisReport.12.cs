@@ -412,9 +412,8 @@ namespace EvvaRex.SalesGear.Reporting.IAT
 
         private void GetSectorSplitValues(ChartSeries series, TypedReportingContext<FundsUtilityCore> context)
         {
-            // The label carries over between iterations. A sector whose name matches none of the
-            // categories below takes the label of the previous item, or the empty string if it is
-            // first.
+            // The label is reset for each item. A sector whose name matches none of the
+            // categories below is labelled with its own name.
             var temp = "";
             if (context.Entity.PortfolioSectors != null)
             {
@@ -424,6 +423,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
                     // This is set on every iteration, but the value never changes. A null or empty
                     // sector list leaves the label type at its default.
                     series.YLabelType = SeriesLabelType.Percentage;
+                    temp = item.Name;
                                        
                     
                     // At most one category can match, because each comparison checks the item's
