@@ -304,7 +304,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             seriesThreeYear.Type = SeriesType.Bar;
             seriesFiveYear.Type = SeriesType.Bar;
 
-            if (context.Entity.ActualBenchmarks != null)
+            if (context.Entity.ActualMultipleBenchmarks != null)
             {
                 foreach (var item in context.Entity.ActualMultipleBenchmarks)
                 {
