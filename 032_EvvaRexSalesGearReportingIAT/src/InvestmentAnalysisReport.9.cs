@@ -534,7 +534,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             // The "???" default makes a missing rationale text visible in the finished document
             // instead of leaving a silent gap.
-            string fullText = ReportUtils.GetXMLStringValue(context.XPath, "../../Rationales/Rationale/FullText", "???");
+            string fullText = ReportUtils.GetXMLStringValue(context.XPath, "FullText", "???");
             return fullText.ToString();
         }
 
