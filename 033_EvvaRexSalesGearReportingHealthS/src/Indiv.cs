@@ -679,12 +679,13 @@ namespace EvvaRex.SalesGear.Reporting.HealthSolutions
 				// "7.5%" with "P1".
 				perc = new double?(percentage.GetValueOrDefault() / 100);
 			}
-			return perc.Value.ToString(fmtString);
+			return perc.HasValue ? perc.Value.ToString(fmtString) : string.Empty;
 		}
 
 		public string CommAmount(XmlReportingContext context, string fmtString)
 		{
-			return ReportUtils.GetXMLDoubleValue(XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product/Commissions/Commission/Amount").Value.ToString(fmtString);
+			double? amount = ReportUtils.GetXMLDoubleValue(XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product/Commissions/Commission/Amount");
+			return amount.HasValue ? amount.Value.ToString(fmtString) : string.Empty;
 		}
 
 		public string LJPPremium(XmlReportingContext context, string fmtString)
