@@ -161,10 +161,10 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
             foreach (Contract comp in contractSource)
             {
                 AllaNorContract = comp;
-                // The first product that has any agreements is taken. The next line reads its Info
-                // before the null check, so a contract with no such product fails there.
+                // The first product that has any agreements is taken. If there is no such product,
+                // CMA details are treated as not applicable.
                 AllaNorProduct = (InvestmentProduct)AllaNorContract.Products.FirstOrDefault(n=>n.Agreements.Count>0);
-                cmaDetailsApplicable = AllaNorProduct.Info.CMADetailsApplicable;
+                cmaDetailsApplicable = AllaNorProduct != null && AllaNorProduct.Info.CMADetailsApplicable;
 
                 if (AllaNorProduct != null)
                 {
