@@ -80,7 +80,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
             RetirementProduct product = AllaNorProduct as RetirementProduct;
             // Both preservation plan codes get the annual service fee caption. Any other product
             // gets asset management fees.
-            if (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV)
+            if ((Entity<Guid>)product != null && (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV))
                 return ReportingResources.AnnualServiceFee;             
             else
                 return ReportingResources.AssetManagementFees;
@@ -90,7 +90,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
         {
             RetirementProduct product = AllaNorProduct as RetirementProduct;
             // Preservation plans show adviser fees. Other products show commission.
-            if (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV)
+            if ((Entity<Guid>)product != null && (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV))
                 return ReportingResources.AdvisorFees;
             else
                 return ReportingResources.Commission;
@@ -101,7 +101,7 @@ namespace EvvaRex.SalesGear.Reporting.AllaNor
             RetirementProduct product = AllaNorProduct as RetirementProduct;
             // Preservation plans show capital adviser fees. Other products show capital
             // commission.
-            if (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV)
+            if ((Entity<Guid>)product != null && (product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPEN || product.Info.ProductCode == ProductCodes.SA_LISP_UT_PRESPROV))
                 return ReportingResources.CapitalAdviserFees;
             else
                 return ReportingResources.CapitalCommission;
