@@ -135,8 +135,12 @@ namespace EvvaRex.SalesGear.Windows.Shared
             if (presenter == null || e.CloseReason != CloseReason.UserClosing) return;
             // Cancel is tried first when allowed; if it refuses, Accept is tried, and the window
             // stays open only if both refuse.
-            var result = (presenter.AllowCancel && presenter.Cancel() || presenter.Accept());
+            var cancelled = presenter.AllowCancel && presenter.Cancel();
+            var result = (cancelled || presenter.Accept());
             e.Cancel = !result;
+            if (!result) return;
+            _presenter.Deactivate();
+            if (!cancelled) DialogResult = DialogResult.OK;
         }
         protected override void Dispose(bool disposing)
         {
