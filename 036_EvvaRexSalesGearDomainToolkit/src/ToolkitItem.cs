@@ -118,6 +118,7 @@ namespace EvvaRex.SalesGear.Domain.Toolkit
 
         private void DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null || !File.Exists(FullLocalPath)) return;
             File.SetLastWriteTime(FullLocalPath, FtpDateTime);
         }
 
