@@ -1656,12 +1656,14 @@ namespace EvvaRex.SalesGear.Domain.FundsUtility
 
         /// <summary>
         /// Looks up the recommended allocation by the profile Id. A null InvestmentObjectiveProfile
-        /// throws a NullReferenceException here.
+        /// gives null.
         /// </summary>
         public virtual RecommendedAssetAllocation RecommendedAssetAllocation
         {
             get
             {
+                if (this.InvestmentObjectiveProfile == null)
+                    return null;
                 return RecommendedAssetAllocations.Items[this.InvestmentObjectiveProfile.Id];
             }
         }
