@@ -406,14 +406,16 @@ namespace EvvaRex.SalesGear.Reporting.Builder
             }
             else
             {
-                // For "\\'" the two hex digits that follow are kept as a second text part.
-                if (element.Text == "\'")
+                // For "\\'" the two hex digits that follow are kept as a second text part; the
+                // character after them takes no delimiter role and is read again as text.
+                if (element.Text == "\\'")
                 {
                     text.Append(ch);
                     ch = GetNextRTFChar(RTF, ref index);
                     text.Append(ch);
                     ch = GetNextRTFChar(RTF, ref index);
                     element.AddString(text.ToString());
+                    return index - 1;
                 }
             }
             // A character that is not a group or control start is the delimiter and is consumed.
@@ -613,6 +615,10 @@ namespace EvvaRex.SalesGear.Reporting.Builder
             {
                 sb.Append(element.Paramater.ToString());
             }
+            if (element.HasDelimiter)
+            {
+                sb.Append(element.Delimiter);
+            }
             foreach (RTFElement e in element.Children)
             {
                 string txt = GetElementText(e);
@@ -776,9 +782,9 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                     Elements.Remove(iter);
                 }
             }
-            iter = iter.Next;
+            iter = iter != null ? iter.Next : null;
 
-            if (iter.Parent != null)
+            if (iter != null && iter.Parent != null)
             {
                 // The elements after the body, up to the group's close, are moved under curr so
                 // that they still sit in a group after the split.
@@ -889,7 +895,11 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                 {
                     if (rtfElements[i].Equals(InsertAt))
                     {
+                        RTFElement oldNext = InsertAt.Next;
                         RTFElement newNode = CloneElementTree(null, InsertAt, element);
+                        newNode.GetLastElement().Next = oldNext;
+                        if (oldNext != null)
+                            oldNext.Previous = newNode.GetLastElement();
                         rtfElements.Insert(i + 1, newNode);
                         InsertAt = newNode;
                         break;
@@ -908,7 +918,11 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                 {
                     if (InsertAt.Parent.Children[i].Equals(InsertAt))
                     {
+                        RTFElement oldNext = InsertAt.Next;
                         RTFElement newNode = CloneElementTree(InsertAt.Parent, InsertAt, element);
+                        newNode.GetLastElement().Next = oldNext;
+                        if (oldNext != null)
+                            oldNext.Previous = newNode.GetLastElement();
                         InsertAt.Parent.Children.Insert(i + 1, newNode);
                         InsertAt = newNode;
                         break;
