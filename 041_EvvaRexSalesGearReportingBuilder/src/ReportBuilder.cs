@@ -241,7 +241,7 @@ namespace EvvaRex.SalesGear.Reporting.Builder {
             // Creating the directory first lets callers save to a fresh output path;
             // FileMode.Create then truncates any existing file.
             string directory = Path.GetDirectoryName(path);
-            if (!Directory.Exists(directory)) {
+            if (!String.IsNullOrEmpty(directory) && !Directory.Exists(directory)) {
                 System.IO.Directory.CreateDirectory(directory);
             }
             using (Stream out1 = new FileStream(path, FileMode.Create, FileAccess.Write)) {
