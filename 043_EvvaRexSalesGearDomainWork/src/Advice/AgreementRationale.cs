@@ -42,8 +42,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
         {
             get
             {
-                // Throws when Agreement is null.
-                return Agreement.GetParent<Product>();
+                // Null when Agreement is null.
+                return Agreement != null ? Agreement.GetParent<Product>() : null;
             }
         }
     }
