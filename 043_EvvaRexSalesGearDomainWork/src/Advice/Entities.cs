@@ -228,7 +228,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
             }
 
             // Clearing flags here also clears them when other needs still need them; RefreshNeeds
-            // can set them again from the remaining needs.
+            // below sets them again from the remaining needs.
             var existingRole = Roles[0] as AdviceRole;
             if (existingRole != null)
                 CheckBusinessEntityOnNeed(existingRole, info, false);
@@ -242,6 +242,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
                 }
                 Needs.Remove(need);
             }
+
+            if (existingRole != null)
+                RefreshNeeds();
         }
 
         [JsonIgnore]
