@@ -895,7 +895,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Contracts
                     }
 
                     if (agreement is TransferAgreement)
-                        return;
+                        continue;
 
                     if (agreement is SingleAgreement)
                     {
@@ -1020,7 +1020,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Contracts
                     {
                         AnnuityProduct annuityProd = prod as AnnuityProduct;
                         if (annuityProd == null)
-                            break;
+                            continue;
                         foreach (Withdrawal with in annuityProd.Withdrawals)
                         {
                             InvestmentWithdrawal invWith = with as InvestmentWithdrawal;
