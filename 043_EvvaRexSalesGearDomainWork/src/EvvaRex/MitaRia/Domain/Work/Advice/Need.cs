@@ -283,11 +283,6 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
                 if (recommendation.Agreement == null)
                     continue;
                 Contract sourceContract = recommendation.Agreement.GetParent<Contract>();
-                // This collects source contracts, not targets, so PostContractDefaults below runs
-                // on the original contracts. In ResetContracts the list holds targets instead.
-                if (!contractsCloned.Contains(sourceContract))
-                    contractsCloned.Add(sourceContract);
-
                 Contract targetContract = null;
 
                 // Check if there is already a target contract that can be used for this product
@@ -296,6 +291,11 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
                 // If we didn't locate an existing contract, create a new one and add it to the
                 // targetContracts list
                 targetContract = targetContract ?? sourceContract.CloneContract(workItem.ProposedContracts, ProductCloned, false);
+
+                // This collects target contracts, as in ResetContracts, so PostContractDefaults
+                // below runs on the proposed contracts.
+                if (!contractsCloned.Contains(targetContract))
+                    contractsCloned.Add(targetContract);
 
                 CloneProducts(recommendation, sourceContract, targetContract, ProductCloned, true);
             }
