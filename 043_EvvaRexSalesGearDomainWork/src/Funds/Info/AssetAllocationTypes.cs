@@ -34,9 +34,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             }
 
             _Name.TryGetValue(culture, out name);
-            // Only a missing entry falls back; a culture stored as an empty string returns empty,
-            // which is what every af-ZA entry below holds.
-            if (name == null)
+            // A missing entry or a culture stored as an empty string falls back to the default,
+            // which covers every af-ZA entry below.
+            if (string.IsNullOrEmpty(name))
             {
                 _Name.TryGetValue("", out name);
             }
@@ -76,7 +76,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             info = new AssetAllocationType(id_MoneyMarket);
             
             info.set_Name("", "Money Market");
-            // Stored as empty, so af-ZA users get a blank name rather than the English one.
+            // Stored as empty, so af-ZA users get the English name.
             info.set_Name("af-ZA", "");
             InnerList.Add(info);
 
