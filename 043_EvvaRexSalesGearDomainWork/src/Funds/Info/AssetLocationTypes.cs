@@ -32,8 +32,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             }
 
             _Name.TryGetValue(culture, out name);
-            // An empty af-ZA string counts as found and is returned as is.
-            if (name == null)
+            // A missing or empty culture-specific name falls back to the default name.
+            if (string.IsNullOrEmpty(name))
             {
                 _Name.TryGetValue("", out name);
             }
@@ -69,7 +69,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             info = new AssetLocationType(id_OnShore);
             
             info.set_Name("", "OnShore");
-            // af-ZA name is empty, so Name is blank under that culture.
+            // af-ZA name is empty, so Name falls back to the default under that culture.
             info.set_Name("af-ZA", "");
             InnerList.Add(info);
 
