@@ -100,8 +100,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 
         private IDictionary<string, string> _Name = new Dictionary<string, string>();
         /// <summary>
-        /// en-ZA reads the neutral entry. Other cultures fall back to it only when their own key is
-        /// missing. Null is returned if neither key exists.
+        /// en-ZA reads the neutral entry. Other cultures fall back to it when their own key is
+        /// missing or empty. Null is returned if neither key exists.
         /// </summary>
         public string get_Name(string culture)
         {
@@ -114,7 +114,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             else
             {
                 this._Name.TryGetValue(culture, out s);
-                if (s == null)
+                if (string.IsNullOrEmpty(s))
                     this._Name.TryGetValue("", out s);
                 return s;
             }
