@@ -205,7 +205,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Products.Info
 		public virtual LinkType Type { get; protected set; }
 		/// <summary>
 		/// Must hold only integer ids separated by commas, for example "3,7,12". Spaces around ids
-		/// are accepted, but an empty entry such as "3,,7" or an empty string fails to parse.
+		/// are accepted, but an empty entry such as "3,,7" fails to parse. A null or empty string
+		/// means nothing is excluded.
 		/// </summary>
 		public virtual string ExcludedProducts { get; protected set; }
 		public virtual int DisplayOrder { get; protected set; }
@@ -229,20 +230,25 @@ namespace EvvaRex.SalesGear.Domain.Work.Products.Info
 				#region GetExcludedProducts
 
 		/// <summary>
-		/// Lazy parse. A null ExcludedProducts throws on Split, and a non-numeric entry throws
-		/// FormatException from int.Parse. Both surface on the first IsExcluded call.
+		/// Lazy parse. A null or empty ExcludedProducts gives an empty list, and a non-numeric entry
+		/// throws FormatException from int.Parse, which surfaces on the first IsExcluded call.
 		/// </summary>
 		private System.Collections.Generic.List<int> GetExcludedProducts()
 		{
 			if (_excludedProducts == null)
 			{
-				_excludedProducts = new System.Collections.Generic.List<int>();
+				System.Collections.Generic.List<int> excludedProducts = new System.Collections.Generic.List<int>();
 
-				string[] productIds = ExcludedProducts.Split( ',' );
-				foreach (string productId in productIds)
+				if (!string.IsNullOrEmpty( ExcludedProducts ) && ExcludedProducts.Trim().Length > 0)
 				{
-					_excludedProducts.Add( int.Parse( productId ) );
+					string[] productIds = ExcludedProducts.Split( ',' );
+					foreach (string productId in productIds)
+					{
+						excludedProducts.Add( int.Parse( productId ) );
+					}
 				}
+
+				_excludedProducts = excludedProducts;
 			}
 
 			return _excludedProducts;
