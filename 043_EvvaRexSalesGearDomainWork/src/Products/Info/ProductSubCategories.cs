@@ -100,9 +100,9 @@ namespace EvvaRex.SalesGear.Domain.Work.Products.Info
             //ProductSubCategory
             _ProductSubCategory = new ProductSubCategory(id_MaxTransfers);
             _ProductSubCategory.set_Name("", "LIFE: Transfers");
-            // The Afrikaans text here matches FutureCover's, not the English "LIFE: Transfers"; a
-            // change to either name should check both.
-            _ProductSubCategory.set_Name("af-ZA", "Toekomstige Dekking");
+            // The Afrikaans text here follows the English "LIFE: Transfers"; a change to either
+            // name should check both.
+            _ProductSubCategory.set_Name("af-ZA", "LIFE: Oordragte");
             _ProductSubCategory.DisplayOrder = 1;
             
             InnerList.Add(_ProductSubCategory);
