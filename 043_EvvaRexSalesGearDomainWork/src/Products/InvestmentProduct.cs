@@ -36,7 +36,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
             base.OnParentInitialized();
 
             var workItem = GetParent<WorkItem>();
-            if (workItem != null)
+            if (workItem != null && workItem.PrimaryIntermediary != null)
             {
                 foreach (var agreement in Agreements.Where(agreement => agreement.Funds != null))
                 {
@@ -721,7 +721,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
                         nxtYear = 0;
                     }
 
-                    SchPayment = Math.Min(SchPayment, Math.Min(m_SchAPI, new decimal(3833.33)));
+                    SchPayment = Math.Min(SchPayment, new decimal(3833.33));
 
                     // Grosses the net limit up for the as-and-when charge. With 46000 and a charge
                     // of 0.02 this gives 46000 / 0.98 = 46938.78.
@@ -746,7 +746,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
                         // With the fee on the premium, the first payment is treated separately
                         // from the other noPays - 1 payments, and the smaller of the two bounds is
                         // used.
-                        frmLsPayment = Math.Min((taxFreeComp / (noPays - 1) * (1 - m_LS_AAW)), ((taxFreeComp + SchPayment) / ((noPays - 1) * (1 - m_LS_AAW)) + 1));
+                        frmLsPayment = Math.Min((taxFreeComp / ((noPays - 1) * (1 - m_LS_AAW))), ((taxFreeComp + SchPayment) / (((noPays - 1) * (1 - m_LS_AAW)) + 1)));
                     }
 
                     // MaxoutOnSchedule fixes the schedule amount and gives the lump sum what is
