@@ -220,7 +220,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Remunerations
                          // These three products use fixed resource labels for the two span codes
                          // instead of the code heading. Any other code on these products leaves
                          // the label empty.
-                         if (investmentProduct.Info.ProductCode == ProductCodes.SA_LISP_TELRIVIO || investmentProduct.Info.ProductCode == ProductCodes.SA_LIFE_TELRIVIO || investmentProduct.Info.ProductCode == ProductCodes.SA_LIFE_TELRIVIO_TRF)
+                         if (investmentProduct != null && (investmentProduct.Info.ProductCode == ProductCodes.SA_LISP_TELRIVIO || investmentProduct.Info.ProductCode == ProductCodes.SA_LIFE_TELRIVIO || investmentProduct.Info.ProductCode == ProductCodes.SA_LIFE_TELRIVIO_TRF))
                          {
                              if (RemunerationAgreementInfo.Info.Code.Id == "AsAndWhenRemuneration")
                              {
