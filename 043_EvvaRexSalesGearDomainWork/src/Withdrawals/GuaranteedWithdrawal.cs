@@ -125,7 +125,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
 
             InvestmentProduct product = GetParent<InvestmentProduct>();
 
-            if (product.Info.ProductCode == ProductCodes.SA_LISP_ISP01_ANNUITY)
+            if (product != null && product.Info.ProductCode == ProductCodes.SA_LISP_ISP01_ANNUITY)
             {
                 InvestmentWithdrawal inv_wd = null;
 
