@@ -139,10 +139,11 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
             var parentContract = this.GetParent<Contract>();
             var parentProduct = this.GetParent<InvestmentProduct>();
 
-            // The safe income replaces Info.MinPerc before it is used, so the assignment above has
-            // no effect; for non-DER products the safe income is 0 and the minimum percentage is
-            // 0.
-            percentage = CalculateSafeIncome();
+            // The safe income replaces Info.MinPerc when one is found; otherwise Info.MinPerc
+            // stays the minimum percentage.
+            decimal safeIncome = CalculateSafeIncome();
+            if (safeIncome > 0)
+                percentage = safeIncome;
             if(parentProduct != null && parentProduct.SourceOfMoney != SourceOfMonies.Voluntary)
             {
                 Agreements.Agreement parentAgreement = parentProduct.Agreements.FirstOrDefault(pmt=>pmt.Info.Type == AgreementType.Withdrawal);
@@ -176,7 +177,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
             Gender gender = null;
 
             //DER
-            if (parentProduct.Info.ProductCode == Reference.Shared.ProductCodes.SA_LISP_ISP01_ANNUITY && parentContract != null)
+            if (parentProduct != null && parentProduct.Info.ProductCode == Reference.Shared.ProductCodes.SA_LISP_ISP01_ANNUITY && parentContract != null)
             {
                 // Age is measured at the first product's first agreement entry date, falling back
                 // to today when that date is absent.
@@ -235,7 +236,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
             var parentProduct = this.GetParent<InvestmentProduct>();
 
             //DER
-            if (parentProduct.Info.ProductCode == Reference.Shared.ProductCodes.SA_LISP_ISP01_ANNUITY && parentContract != null)
+            if (parentProduct != null && parentProduct.Info.ProductCode == Reference.Shared.ProductCodes.SA_LISP_ISP01_ANNUITY && parentContract != null)
             {
                 var startDate = parentContract.Products[0].Agreements[0].DateOfEntry ?? DateTime.Now;
                 var Ins1 = parentContract.Roles.FirstOrDefault(rle => rle.Info.Type == RoleType.CP);
@@ -291,7 +292,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Withdrawals
             }
 
             //No source of money withdrawals
-            parentAgreement = parentProduct.Agreements.FirstOrDefault(pmt => pmt.Info.Type == AgreementType.Payment);
+            parentAgreement = parentProduct == null ? null : parentProduct.Agreements.FirstOrDefault(pmt => pmt.Info.Type == AgreementType.Payment);
             // With no withdrawal source of money, the maximum per period is the payment on the
             // product spread by the frequency multiplier; with no payment agreement there is no
             // effective cap.
