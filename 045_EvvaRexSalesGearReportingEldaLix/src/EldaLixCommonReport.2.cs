@@ -322,9 +322,10 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
                 if ((ag.DateOfEntry?? DateTime.MaxValue) < earliest)
                     earliest = ag.DateOfEntry?? DateTime.MaxValue;
             }
-            // When there is no contracting party the age starts at 0. The cast assumes the party
-            // is a Person, so an Institution as contracting party throws here.
-            int ANB = role == null ? 0 : ((Person)role.Party).AgeNextBirthday(earliest);
+            // When there is no contracting party the age starts at 0. A contracting party that is
+            // not a Person, such as an Institution, also starts at 0.
+            Person rolePerson = role == null ? null : role.Party as Person;
+            int ANB = rolePerson == null ? 0 : rolePerson.AgeNextBirthday(earliest);
             //get calc values
             IList<InvestmentAndFees> HighValues = CalcWrapper.CalcIllustrativeValues(EntityRootContext.Entity.PrimaryIntermediary, TELRIVIOProduct, 10);
             IList<InvestmentAndFees> LowValues = CalcWrapper.CalcIllustrativeValues(EntityRootContext.Entity.PrimaryIntermediary, TELRIVIOProduct, 4);
