@@ -27,10 +27,10 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
 		public XPlanAPIDate DOB { get; set; }
 
 		/// <summary>
-		/// Declared Int32, so a non-numeric or null value from the server fails deserialisation of
-		/// the whole dependant list.
+		/// Declared Int32; a null or empty value from the server is skipped and leaves it at zero, while
+		/// a non-numeric value fails deserialisation of the whole dependant list.
 		/// </summary>
-		[JsonProperty("dep_id_type")]
+		[JsonProperty("dep_id_type", NullValueHandling = NullValueHandling.Ignore)]
 		public Int32 IdType { get; set; }
 
 		[JsonProperty("dep_id")]
