@@ -79,7 +79,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                 XplanAPILogger.Log(this, "~XPlanAPIPluginService() Enter");
                 try
                 {
-                    Logout();
+                    if (_xplanAPI != null) Logout();
                 }
                 catch (LoginException) { }
             }
@@ -333,7 +333,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                                                     collection.Add(item);
                                                 }  
                                             }
-                                            else if (_FromDate != DateTime.MinValue && _ToDate == DateTime.MinValue)
+                                            else if (_FromDate != DateTime.MinValue && _ToDate == DateTime.MinValue && dtClientDate >= _FromDate)
                                             {
                                                 if (_ClientsurName != string.Empty)
                                                 {
@@ -1226,9 +1226,8 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
 
                 foreach (var dependant in dependants)
                 {
-                    // A related party with a null ExternalId throws here. The exception propagates
-                    // to Refresh's retry loop.
-                    var relationship = person.Relationships.Where(x => x.RelatedParty != null && x.RelatedParty.ExternalId.Equals(dependant.Fields.Id, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
+                    // A related party with a null ExternalId does not match any dependant.
+                    var relationship = person.Relationships.Where(x => x.RelatedParty != null && string.Equals(x.RelatedParty.ExternalId, dependant.Fields.Id, StringComparison.InvariantCultureIgnoreCase)).FirstOrDefault();
                     if (relationship != null)
                     {
                         PopulateDependant(relationship, dependant);
