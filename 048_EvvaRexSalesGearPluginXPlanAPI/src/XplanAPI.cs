@@ -63,7 +63,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
 		#region Request Helper Methods
 
 		/// <summary>
-		/// The body is read as ASCII, so any non-ASCII characters in the response are not
+		/// The body is read as UTF-8, so non-ASCII characters in the response are
 		/// preserved.
 		/// </summary>
 		private string ReadResponseText(HttpWebResponse response)
@@ -72,7 +72,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
 			{
 				XplanAPILogger.Log(this, "ReadResponseText() Enter");
 
-				using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream(), Encoding.ASCII))
+				using (System.IO.StreamReader reader = new System.IO.StreamReader(response.GetResponseStream(), Encoding.UTF8))
 				{
 					return reader.ReadToEnd();
 				}
@@ -119,6 +119,8 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                     try
                     {
                         message = JsonConvert.DeserializeObject<FailedRequestMessage>(response1);
+                        if (message == null)
+                            throw new JsonException("Empty error response body");
                     }
                     catch
                     {
@@ -219,6 +221,7 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
 
 				try
 				{
+					ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 					string url = HttpUtility.HtmlEncode(String.Format("{0}/resourceful/site", _url));
 					HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
 					request.Method = "GET";
