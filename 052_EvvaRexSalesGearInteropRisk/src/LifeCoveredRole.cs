@@ -93,6 +93,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
 			// OnParentInitialized.
 			if (value != null && Wrapper != null && parent != null)
 			{
+				_requireSynchronization = false;
 				if (parent.Included)
 					parent.Select(true);
 				else
