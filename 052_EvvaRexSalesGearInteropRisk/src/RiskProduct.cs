@@ -753,6 +753,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
             product.ConformingPolicy = this.ConformingPolicy;
             product.Tapered = this.Tapered;
             product.WaitingPeriod = this.WaitingPeriod;
+            product.CeaseAgeInput = this.CeaseAgeInput;
+            product.HealthLoading = this.HealthLoading;
+            product.CoverLoading = this.CoverLoading;
         }
     }
 }
