@@ -605,7 +605,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
 
             GetPIFundInvestSplitValues(series);
 
-            return null;
+            return chart;
         }
 
         private void GetPIFundInvestSplitValues(ChartSeries series)
