@@ -260,14 +260,14 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
 
 
         /// <summary>
-        /// Same scaling rule as the reduction in yield figures: only positive values are divided by
-        /// 100.
+        /// Unlike the reduction in yield figures, negative values are also divided by 100, since
+        /// returns after expenses can be negative.
         /// </summary>
         public string LowReturnAfterExpenses(ReportingContext context, string formatStr)
         {
             decimal retStrVal = LowRIYResult.ReturnAfterExpenses ?? 0;
 
-            if (retStrVal > 0)
+            if (retStrVal != 0)
                 retStrVal = (retStrVal / 100);
 
             return retStrVal.ToString(formatStr);
@@ -277,7 +277,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         {
             decimal retStrVal = HighRIYResult.ReturnAfterExpenses ?? 0;
 
-            if (retStrVal > 0)
+            if (retStrVal != 0)
                 retStrVal = (retStrVal / 100);
 
             return retStrVal.ToString(formatStr);
@@ -696,8 +696,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         }
 
         /// <summary>
-        /// Adds the fund withdrawal once for every included investment withdrawal on the product.
-        /// With two such withdrawals the same entry is added twice.
+        /// Adds the fund withdrawal once when the product has an included investment withdrawal.
         /// </summary>
         private static void DetermineFundListContentForWithdrawals(List<FundWithdrawal> fundList, InvestmentProduct product, FundWithdrawal fund)
         {
@@ -711,6 +710,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                     {
                         fundList.Add(fund);
                     }
+                    break;
                 }
             }
         }
