@@ -220,9 +220,9 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                 // The product is the first one on the contract that carries at least one
                 // agreement, cast to InvestmentProduct.
                 GalaxyProduct = (InvestmentProduct)GalaxyContract.Products.FirstOrDefault(n => n.Agreements.Count > 0);
-                // GalaxyProduct is dereferenced here before the null checks below, so a contract
-                // with no product holding agreements stops initialization at this line.
-                cmaDetailsApplicable = GalaxyProduct.Info.CMADetailsApplicable;
+                // A contract with no product holding agreements leaves GalaxyProduct null, and
+                // then the CMA details are treated as not applicable.
+                cmaDetailsApplicable = GalaxyProduct != null && GalaxyProduct.Info.CMADetailsApplicable;
                 if (GalaxyProduct != null)
                 {
                     // Only agreements marked Included count; the first included single agreement
@@ -249,6 +249,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                 }
                 // If several included investment withdrawals exist, the last one in the list sets
                 // the frequency.
+                if (GalaxyProduct != null)
                 foreach (Withdrawal withdrawal in GalaxyProduct.Withdrawals)
                 {
                     if ((withdrawal is InvestmentWithdrawal) && (withdrawal != null) && (withdrawal.Included))
