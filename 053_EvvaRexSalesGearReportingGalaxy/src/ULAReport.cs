@@ -582,7 +582,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         /// </summary>
         public string JointLifeOption(ReportingContext context, string formatStr)
         {
-            switch (_annuityType.Id)
+            switch (_annuityType != null ? _annuityType.Id : null)
             {
                 case "SingleLife" :
                     return ReportingResources.SingleLife;
@@ -912,6 +912,14 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                 {
                     Frequency = withdrawal.WithdrawalFrequency;
                     Income = withdrawal.Percentage ?? 0;
+                    if (withdrawal.Percentage == null && withdrawal.Amount != null)
+                    {
+                        decimal _nettInvestmentAmount = GetNettInvestmentAmount(GalaxySinglePaymentAgreement);
+                        if (_nettInvestmentAmount > 0)
+                        {
+                            Income = withdrawal.Amount.Value * 100 / _nettInvestmentAmount;
+                        }
+                    }
                 }
             }
 
