@@ -35,6 +35,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
         protected FrontOfficeReport(string culture, Territory territory)
         {
             _culture = culture;
+            SetChartColors();
             if (territory != null)
             {
                 _currencySymbol = territory.Symbol;
