@@ -117,7 +117,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 // Quotes from any source other than OMUQUOTE carry their own client data, so a
                 // person is found or created from the XML. OMUQUOTE quotes use the clients already
                 // moved by MigratePersons and MigrateInstitutions.
-                if (source.InnerText != "OMUQUOTE")
+                if (source != null && source.InnerText != "OMUQUOTE")
                 {
                     Person person;
                     PopulatePersonFromXml(out person, client, true);
@@ -127,7 +127,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     _partyService.SaveChanges(person);
                     // The alternate id node now holds the new party Guid in braced upper case, for
                     // example {0A1B...}.
-                    client.SelectSingleNode("AltClientID|@alt_client_id").InnerText = person.Id.ToString("B").ToUpper();
+                    var altNode = client.SelectSingleNode("AltClientID|@alt_client_id");
+                    if (altNode != null) altNode.InnerText = person.Id.ToString("B").ToUpper();
                     hashCode = person.Id.GetHashCode();
                     workItem.Parties.Add(person);
                 }
@@ -174,7 +175,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 
                 foreach (XmlNode clientIdNode in xmlIds)
                 {
-                    var legacyClientId = int.Parse(clientIdNode.InnerText);
+                    int legacyClientId;
+                    if (!int.TryParse(clientIdNode.InnerText, out legacyClientId)) continue;
                     var quoteClientId = 0;
                     if (conversionTable.TryGetValue(legacyClientId, out quoteClientId))
                     {
