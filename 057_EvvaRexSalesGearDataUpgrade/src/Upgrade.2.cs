@@ -256,11 +256,11 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     {
                         docXml.LoadXml(xmlData);
                         // SelectSingleNode returns null when the path is absent, so a case whose
-                        // XML lacks Need, Goal or SourceOfMoney makes InnerText throw here, and
-                        // the catch below turns that into the step's failure message.
-                        var need = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Need").InnerText.Trim();
-                        var goal = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Goal").InnerText.Trim();
-                        var sourceOfMoney = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/ProductSelector/SourceOfMoney").InnerText.Trim();
+                        // XML lacks Need, Goal or SourceOfMoney gets a null value here and stays
+                        // loadable.
+                        var need = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Need") != null ? docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Need").InnerText.Trim() : null;
+                        var goal = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Goal") != null ? docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/Goal").InnerText.Trim() : null;
+                        var sourceOfMoney = docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/ProductSelector/SourceOfMoney") != null ? docXml.SelectSingleNode("//Quote/Advice/AdviceRecord/ProductSelector/SourceOfMoney").InnerText.Trim() : null;
 
                         // All three codes must match together; a case with any other Need, Goal or
                         // SourceOfMoney stays loadable.
