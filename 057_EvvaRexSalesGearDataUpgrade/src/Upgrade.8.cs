@@ -39,7 +39,10 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 {
                     string item = w.Data.AsString;
                     XmlDocument doc = new XmlDocument();
-                    // Any item whose data is not well-formed XML raises here, and the catch below
+                    // Items with empty data are skipped and stay loadable.
+                    if (string.IsNullOrEmpty(item))
+                        continue;
+                    // Any other item whose data is not well-formed XML raises here, and the catch below
                     // turns that into the support message.
                     doc.LoadXml(item);
 
