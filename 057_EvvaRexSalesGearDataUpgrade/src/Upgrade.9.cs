@@ -353,7 +353,7 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                                     // Each script is sent in chunks of up to 5000 lines, and each
                                     // chunk is one SqlCommand. A 12000-line file runs as 5000,
                                     // 5000 and 2000 lines. A file of exactly 5000 lines is
-                                    // followed by one empty chunk, which is still executed.
+                                    // followed by one empty chunk, which is not executed.
                                     while (lineCount++ < BatchSize)
                                     {
                                         line = reader.ReadLine();
@@ -366,7 +366,10 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                                     }
 
                                     _waitingService.ShowStatusMessage("Executing script:" + file);
-                                    Execute(commandBuilder.ToString());
+                                    if (commandBuilder.Length > 0)
+                                    {
+                                        Execute(commandBuilder.ToString());
+                                    }
                                     busyWaiting.Step();
                                 } while (line != null);
                             }
