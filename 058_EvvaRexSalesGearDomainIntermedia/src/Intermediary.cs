@@ -165,7 +165,7 @@ namespace EvvaRex.SalesGear.Domain.Intermediary
         public virtual void RuleRMMBrokerCode(EntityCore sender, Rule e)
         {
             e.Status = Status.OK;
-            if (SalesOffice.Channel == Channels.OMGSBR)
+            if (SalesOffice != null && SalesOffice.Channel == Channels.OMGSBR)
             {
                 if (string.IsNullOrEmpty(RMMBrokerCode) || RMMBrokerCode.Trim().Length != 6)
                 {
