@@ -119,15 +119,18 @@ namespace EvvaRex.SalesGear.Calculators
         {
             _applicableFunds.Clear();
             ScheduledInvestmentInputParameters scheduledInputs = null;
+            decimal totalAmount = 0;
 
             foreach (CalcAgreementDetails agreement in _agreementList)
             {
                 scheduledInputs = agreement.InputParameters as ScheduledInvestmentInputParameters;
                 if (scheduledInputs != null)
                 { 
+                    totalAmount += agreement.InputParameters.InvestmentAmount;
                     LoopThroughFundsAndAddApplicable(agreement, fundGroup);
                 }
             }
+            ConvertApplicableFundsToPercentages(totalAmount);
         }
 
         /// <summary>
@@ -139,15 +142,18 @@ namespace EvvaRex.SalesGear.Calculators
             _applicableFunds.Clear();
             ScheduledInvestmentInputParameters scheduledInputs = null;
             TransferInvestmentInputParameters transferInputs = null;
+            decimal totalAmount = 0;
             foreach (CalcAgreementDetails agreement in _agreementList)
             {
                 scheduledInputs = agreement.InputParameters as ScheduledInvestmentInputParameters;
                 transferInputs = agreement.InputParameters as TransferInvestmentInputParameters;
                 if(scheduledInputs == null && transferInputs == null)
                 { 
+                    totalAmount += agreement.InputParameters.InvestmentAmount;
                     LoopThroughFundsAndAddApplicable(agreement, fundGroup);
                 }
             }
+            ConvertApplicableFundsToPercentages(totalAmount);
         }
 
         /// <summary>
@@ -157,13 +163,29 @@ namespace EvvaRex.SalesGear.Calculators
         {
             _applicableFunds.Clear();
             TransferInvestmentInputParameters transferInputs = null;
+            decimal totalAmount = 0;
             foreach (CalcAgreementDetails agreement in _agreementList)
             {
                 transferInputs = agreement.InputParameters as TransferInvestmentInputParameters;
                 if (transferInputs != null)
                 {
+                    totalAmount += agreement.InputParameters.InvestmentAmount;
                     LoopThroughFundsAndAddApplicable(agreement, fundGroup);
                 }
+            }
+            ConvertApplicableFundsToPercentages(totalAmount);
+        }
+
+        /// <summary>
+        /// Converts the amount-weighted splits in the dictionary to percentages of the total amount
+        /// </summary>
+        private void ConvertApplicableFundsToPercentages(decimal totalAmount)
+        {
+            if (totalAmount == 0)
+                return;
+            foreach (IFund fund in new List<IFund>(_applicableFunds.Keys))
+            {
+                _applicableFunds[fund] = (_applicableFunds[fund] / totalAmount) * 100;
             }
         }
 
@@ -172,13 +194,18 @@ namespace EvvaRex.SalesGear.Calculators
         /// </summary>
         private void LoopThroughFundsAndAddApplicable(CalcAgreementDetails agreement, FundGroups fundGroup)
         {
+            IFund listedFund;
             foreach (IFund fund in agreement.InputParameters.Funds)
             {
                 if (IsFundApplicable(fund, fundGroup))
                 {
-                    // Raw fund splits are added with no weighting by amount; Add throws if the
-                    // same fund object appears twice across agreements.
-                    _applicableFunds.Add(fund, fund.FundSplit.Split.Value);
+                    // Fund splits are weighted by the agreement amount and merged by Fund ID.
+                    listedFund = FundInList(_applicableFunds, fund.CoreFundInfo.Id);
+                    decimal weightedSplit = ((agreement.InputParameters.InvestmentAmount * (fund.FundSplit.Split / 100)) ?? 0);
+                    if (listedFund == null)
+                        _applicableFunds.Add(fund, weightedSplit);
+                    else
+                        _applicableFunds[listedFund] += weightedSplit;
                 }
             }
         }
