@@ -5,6 +5,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using System.IO;
+using System.Globalization;
 using EvvaRex.SalesGear.Reference.Shared;
 using EvvaRex.SalesGear.Reference.Work;
 using EvvaRex.SalesGear.Core;
@@ -225,7 +226,7 @@ namespace EvvaRex.SalesGear.Calculators
                         // Lower bound exclusive, upper inclusive. With tiers 0–10000 and
                         // 10000–50000, an amount of 15000 selects the second tier and exactly
                         // 10000 selects the first.
-                        string filter = string.Format(CheckRange, investmentAmount, investmentAmount);
+                        string filter = string.Format(CultureInfo.InvariantCulture, CheckRange, investmentAmount, investmentAmount);
 
                         selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                     }
@@ -233,7 +234,7 @@ namespace EvvaRex.SalesGear.Calculators
                     {
                         // All tiers starting below the amount, e.g. 15000 returns both tiers
                         // 0–10000 and 10000–50000.
-                        string filter = string.Format("LowerLimit < {0:F2}", investmentAmount);
+                        string filter = string.Format(CultureInfo.InvariantCulture, "LowerLimit < {0:F2}", investmentAmount);
                         selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                     }
                 }
@@ -267,13 +268,13 @@ namespace EvvaRex.SalesGear.Calculators
                 {
                     if (rollupAction != null)
                     {
-                        string filter = string.Format(CheckRange, investmentAmount, investmentAmount);
+                        string filter = string.Format(CultureInfo.InvariantCulture, CheckRange, investmentAmount, investmentAmount);
 
                         selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                     }
                     else
                     {
-                        string filter = string.Format("LowerLimit < {0:F2}", investmentAmount);
+                        string filter = string.Format(CultureInfo.InvariantCulture, "LowerLimit < {0:F2}", investmentAmount);
                         selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                     }
                 }
@@ -303,13 +304,13 @@ namespace EvvaRex.SalesGear.Calculators
                     {
                         if (rollupAction != null)
                         {
-                            string filter = string.Format(CheckRange, investmentAmount, investmentAmount);
+                            string filter = string.Format(CultureInfo.InvariantCulture, CheckRange, investmentAmount, investmentAmount);
 
                             selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                         }
                         else
                         {
-                            string filter = string.Format("LowerLimit < {0:F2}", investmentAmount);
+                            string filter = string.Format(CultureInfo.InvariantCulture, "LowerLimit < {0:F2}", investmentAmount);
                             selectedRows = datasetSQL.Tables[namePrefix].Select(filter);
                         }
                     }
@@ -346,8 +347,8 @@ namespace EvvaRex.SalesGear.Calculators
 
         /// <summary>
         /// Same product, brand, territory fallback for integer unit tiers, filtered by LimitUnit.
-        /// unitName is in the query but not in the cache key, so the first unitName used for a calc
-        /// name and level is the one cached.
+        /// unitName is in both the query and the cache key, so each unitName is cached separately
+        /// for a calc name and level.
         /// </summary>
         public List<Limit<int>> GetLimitsBasedOnUnit(string calcName, IProductCode productCode, string brandCode, int unitValue, string unitName, bool rollupCalculation)
         {
@@ -367,7 +368,7 @@ namespace EvvaRex.SalesGear.Calculators
             string namePrefix = "";
             if (productCode != null)
             {
-                namePrefix = (productCode.Id + "_" + calcName + "_UnitLimitsPerProduct").ToUpper();
+                namePrefix = (productCode.Id + "_" + calcName + "_" + unitName + "_UnitLimitsPerProduct").ToUpper();
                 if (rollupCalculation)
                     rollupAction = new Action<DataRowCollection>(ProcessIntegerLimits);
 
@@ -395,7 +396,7 @@ namespace EvvaRex.SalesGear.Calculators
             {
                 if (productCode != null && brandCode != string.Empty)
                 {
-                    namePrefix = (brandCode + "_" + productCode.Territory.Id + "_" + calcName + "_UnitLimitsPerBrand").ToUpper();
+                    namePrefix = (brandCode + "_" + productCode.Territory.Id + "_" + calcName + "_" + unitName + "_UnitLimitsPerBrand").ToUpper();
                     if (rollupCalculation)
                         rollupAction = new Action<DataRowCollection>(ProcessIntegerLimits);
 
@@ -424,7 +425,7 @@ namespace EvvaRex.SalesGear.Calculators
             {
                 if (productCode != null)
                 {
-                    namePrefix = (productCode.Territory.Id + "_" + calcName + "_UnitLimitsPerTerritory").ToUpper();
+                    namePrefix = (productCode.Territory.Id + "_" + calcName + "_" + unitName + "_UnitLimitsPerTerritory").ToUpper();
                     if (rollupCalculation)
                         rollupAction = new Action<DataRowCollection>(ProcessIntegerLimits);
 
