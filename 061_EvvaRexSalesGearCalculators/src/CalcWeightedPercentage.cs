@@ -49,8 +49,8 @@ namespace EvvaRex.SalesGear.Calculators
             foreach (KeyValuePair<IFund, decimal> fund in fundsForSingle)
             {
                 totalSumPercSingle += fund.Value;
-                totalSplitPercentageToBeCalc = getPercentageAccordingToSplit(typeToBeWeighted, fund);
-                totalSplitInvestmentPercSingle += totalSplitInvestmentPercSingle + ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
+                totalSplitPercentageToBeCalc += getPercentageAccordingToSplit(typeToBeWeighted, fund);
+                totalSplitInvestmentPercSingle += ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
             }
             totalSplitPercentageToBeCalc /= totalSumPercSingle;
             decimal amountSingle = totalSplitInvestmentPercSingle * totalSplitPercentageToBeCalc;
@@ -60,8 +60,8 @@ namespace EvvaRex.SalesGear.Calculators
             foreach (KeyValuePair<IFund, decimal> fund in fundsForScheduled)
             {
                 totalSumPercScheduled += fund.Value;
-                totalSplitPercentageToBeCalc = getPercentageAccordingToSplit(typeToBeWeighted, fund);
-                totalSplitInvestmentPercScheduled += totalSplitInvestmentPercScheduled + ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
+                totalSplitPercentageToBeCalc += getPercentageAccordingToSplit(typeToBeWeighted, fund);
+                totalSplitInvestmentPercScheduled += ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
             }
             totalSplitPercentageToBeCalc /= totalSumPercScheduled;
             totalSplitInvestmentPercScheduled = totalSplitInvestmentPercScheduled * scheduledFrequency * lumpSumPercentage;
@@ -72,8 +72,8 @@ namespace EvvaRex.SalesGear.Calculators
             foreach (KeyValuePair<IFund, decimal> fund in fundsForTransfer)
             {
                 totalSumPercTransfers += fund.Value;
-                totalSplitPercentageToBeCalc = getPercentageAccordingToSplit(typeToBeWeighted, fund);
-                totalSplitInvestmentPercTransfer += totalSplitInvestmentPercTransfer += ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
+                totalSplitPercentageToBeCalc += getPercentageAccordingToSplit(typeToBeWeighted, fund);
+                totalSplitInvestmentPercTransfer += ((ICoreFund)fund.Key).FundSplit.Amount ?? 0;
 
             }
             totalSplitPercentageToBeCalc /= totalSumPercTransfers;
