@@ -40,9 +40,8 @@ namespace EvvaRex.SalesGear.Calculators
         }
 
         /// <summary>
-        /// The source must not be null. This copies the fees, codes, identity, term, guarantee
-        /// type, risk category, transaction cost, rebate and expense ratio. Territory is not
-        /// assigned here, so the new object keeps the enum's default value. A property added later
+        /// The source must not be null. This copies the fees, codes, identity, territory, term, guarantee
+        /// type, risk category, transaction cost, rebate and expense ratio. A property added later
         /// needs its own line here to carry over.
         /// </summary>
         public CoreFundInfo(ICoreFundInfo fundInfo)
@@ -54,6 +53,7 @@ namespace EvvaRex.SalesGear.Calculators
             ILBDCode = fundInfo.ILBDCode;
             JSECode = fundInfo.JSECode;
             Name = fundInfo.Name;
+            Territory = fundInfo.Territory;
             Term = fundInfo.Term;
             GuaranteedType = fundInfo.GuaranteedType;
             RiskCategory = fundInfo.RiskCategory;
