@@ -465,10 +465,9 @@ namespace EvvaRex.SalesGear.Calculators
                     limits = CalcDatabase.Instance.GetLimitsBasedOnAmount("AverageTaxForCompanies", productCode, marketSegmentCode, grossMonthlyIncomeAmountAnual, true);
                     avgTaxCalcResult = ExpenseCharges.CalculateTotalCharge(grossMonthlyIncomeAmountAnual, limits, 0);
 
-                    // The tax total is compared with the bracket's income limit. The company
-                    // branch returns a fraction without multiplying by 100, unlike the
-                    // natural-person branch.
-                    return (avgTaxCalcResult <= limit.UpperLimit) ? limit.PercentageToApply : (avgTaxCalcResult / grossMonthlyIncomeAmountAnual);
+                    // As in the natural-person branch, the rate is never below the lowest
+                    // bracket's percentage.
+                    return Math.Max((avgTaxCalcResult / grossMonthlyIncomeAmountAnual) * 100, limit.PercentageToApply);
                 }
             }
             else
