@@ -113,9 +113,8 @@ namespace EvvaRex.SalesGear.Calculators
             {
                 transferInput = calcAgreement.InputParameters as TransferInvestmentInputParameters;
                 
-                // Despite the method name, this adds every agreement that is not a transfer, and
-                // only in month 1.
-                if (transferInput == null && month == 1)
+                // Only transfer agreements count, and only in month 1.
+                if (transferInput != null && month == 1)
                 {
                     grossInvestmentAmount += calcAgreement.InputParameters.InvestmentAmount;
                 }
@@ -161,9 +160,9 @@ namespace EvvaRex.SalesGear.Calculators
 
                 if (investmentInput == null)
                 {
-                    // The single input is taken only while no scheduled input has been found, so
-                    // it stays null if a scheduled agreement comes first.
-                    investmentInput = scheduledInput == null ? calcAgreement.InputParameters : null;
+                    // The single input is the first agreement that is neither scheduled nor transfer.
+                    investmentInput = calcAgreement.InputParameters is ScheduledInvestmentInputParameters ||
+                                      calcAgreement.InputParameters is TransferInvestmentInputParameters ? null : calcAgreement.InputParameters;
                 }               
             }
 
@@ -365,10 +364,10 @@ namespace EvvaRex.SalesGear.Calculators
                     scheduledInput = calcAgreement.InputParameters as ScheduledInvestmentInputParameters;
                 }
 
-                if (investmentInput == null)
+                if (investmentInput == null && !(calcAgreement.InputParameters is ScheduledInvestmentInputParameters) &&
+                    !(calcAgreement.InputParameters is TransferInvestmentInputParameters))
                 {
-                    // This takes the first agreement of any kind, so it may itself be the
-                    // scheduled or transfer input, and its amount is then added again in month 1.
+                    // This takes the first agreement that is neither scheduled nor transfer.
                     investmentInput = calcAgreement.InputParameters;
                 }
                 if (transferInput == null)
@@ -405,8 +404,7 @@ namespace EvvaRex.SalesGear.Calculators
                 grossInvestmentAmount += investmentInput.InvestmentAmount * percentage;
             }
 
-            // A transfer found here may also be investmentInput, and in that case it is counted
-            // under both the single and the transfer percentages.
+            // A transfer found here is counted under the transfer percentage.
             if (transferInput != null && month == 1)
             {
                 percentage = _applicableFunds.GetApplicablePercentageForTransfer(_fundGroup) / 100;
