@@ -47,8 +47,9 @@ namespace EvvaRex.SalesGear.Calculators
         }
 
         /// <summary>
-        /// This overload leaves the single, schedule and transfer fund sets unset, and it stores
-        /// prodCode and brandCode nowhere.
+        /// This overload weights the given funds as the single fund set. They fill the schedule and
+        /// transfer fund sets too, which leaves the blend unchanged, as the schedule frequency stays
+        /// zero; it stores prodCode and brandCode nowhere.
         /// </summary>
         public GuaranteeFee(FundGroups fundGroup,
                             IDictionary<IFund, decimal> applicableFunds,
@@ -56,6 +57,9 @@ namespace EvvaRex.SalesGear.Calculators
         {
             _fundGroup = fundGroup;
             _applicableFunds = applicableFunds;
+            _applicableFundsForSingle = applicableFunds;
+            _applicableFundsForSchedule = applicableFunds;
+            _applicableFundsForTransfer = applicableFunds;
             CalcWeightedGuaranteeFeePerc();
         }
 
