@@ -38,10 +38,9 @@ namespace EvvaRex.SalesGear.Calculators
 
             // add extra single
             if (extraSingle != null)
-                for (var i = 0; i < extraSingle.Length - 1; i++)
+                for (var i = 0; i < extraSingle.Length; i++)
                 {
-                    // The loop stops before the last element, so the final extra single is never
-                    // added. extraFund must line up by index with extraSingle.
+                    // extraFund must line up by index with extraSingle.
                     var item = extraSingle[i];
 
                     if (item.Included)
@@ -57,8 +56,8 @@ namespace EvvaRex.SalesGear.Calculators
             {
                 // calculate schedule start month
                 var scheduleStartMonth = 0;
-                // singleAgreement is dereferenced here without a null check.
-                if (singleAgreement.Included)
+                // The start month is offset from the single agreement's entry date when it is included.
+                if (singleAgreement != null && singleAgreement.Included)
                     scheduleStartMonth = (int) (((DateTime)recurringAgreement.DateOfEntry - (DateTime)singleAgreement.DateOfEntry).Days/30);
 
                 // calculate api month
@@ -138,9 +137,9 @@ namespace EvvaRex.SalesGear.Calculators
                     if (extra != null)
                         guaranteed += extra.Item1 * percentage;
 
-                    // The guaranteed value grows monthly by growth/12, while the accumulated value
-                    // grows by growth divided by the frequency multiplier.
-                    guaranteed *= (growth(initial) / 12) + 1;
+                    // The guaranteed value grows like the accumulated value, by growth divided by
+                    // the frequency multiplier.
+                    guaranteed *= (growth(initial) / ((decimal)frequency.Multiplier * 1) + 1);
                 }
 
                 // add value only at interval
