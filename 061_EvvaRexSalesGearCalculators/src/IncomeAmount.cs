@@ -95,7 +95,7 @@ namespace EvvaRex.SalesGear.Calculators
             decimal incomeAmount = 0;
 
             // If we have a value, determine the income amount in the manner where a direct new figure is provided.
-            if (this._useWithdrawalAmount)
+            if (this._useWithdrawalAmount && _incomeFrequency != null)
             {
                 // A fixed withdrawal amount overrides the percentage calculation only in months
                 // when payment is due. In other months the code falls through to the percentage
