@@ -116,7 +116,7 @@ namespace EvvaRex.SalesGear.Calculators
         {
             // The stored percentage is annual and the result is divided by 12 to give a monthly
             // amount.
-            return fundValue * _openArchitectureFeePercentage / 12;
+            return fundValue * (_openArchitectureFeePercentage / 100) / 12;
         }
 
         /// <summary>
