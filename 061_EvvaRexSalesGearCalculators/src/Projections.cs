@@ -208,6 +208,7 @@ namespace EvvaRex.SalesGear.Calculators
             {
 
                 apiMonth = 0;
+                singleInvestmentAmount = scheduledInputDetails.InvestmentAmount;
                 decimal projectedAmount = 0;
 
                 if (scheduledVar > 0)
@@ -271,6 +272,8 @@ namespace EvvaRex.SalesGear.Calculators
 
                     // only for testing
                     //print to file for testing
+                    try
+                    {
                     string dir = @"C:\ToDelete\CalcTests\Projections";
                     if (!System.IO.Directory.Exists(dir))
                         System.IO.Directory.CreateDirectory(dir);
@@ -296,6 +299,13 @@ namespace EvvaRex.SalesGear.Calculators
                         }
 
                         file.Close();
+                    }
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
                     }
                     //only for testing
 
