@@ -173,6 +173,8 @@ namespace EvvaRex.SalesGear.Calculators
 			_eliteFundsRIYTargetAmount = 0;
 			_standardFundsRIYCalculationOutputList.Clear();
 			_eliteFundsRIYCalculationOutputList.Clear();
+			_standardFundsUpfrontRIYCalculationOutputList.Clear();
+			_eliteFundsUpfrontRIYCalculationOutputList.Clear();
 
             var scheduledInvestmentInputParameters = (ScheduledInvestmentInputParameters) null;
 
