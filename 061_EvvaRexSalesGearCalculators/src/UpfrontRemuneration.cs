@@ -28,13 +28,11 @@ namespace EvvaRex.SalesGear.Calculators
         {
             ScheduledInvestmentInputParameters scheduledInputs = null;
 
-            // An agreement is taken as single when its inputs are not scheduled; a transfer
-            // agreement also passes this test, so the first non-scheduled agreement is used
-            // whichever kind it is.
+            // An agreement is taken as single when its inputs are neither scheduled nor transfer.
             foreach (CalcAgreementDetails agreement in _listOfAgreements)
             {
                 scheduledInputs = agreement.InputParameters as ScheduledInvestmentInputParameters;
-                if (scheduledInputs == null)
+                if (scheduledInputs == null && !(agreement.InputParameters is TransferInvestmentInputParameters))
                 {
                     return GetUpfrontRemunerationPercentage(agreement.InputParameters.Remunerations);
                 }
@@ -122,10 +120,9 @@ namespace EvvaRex.SalesGear.Calculators
                 grossScheduledAmount = grossinvestment.CalculateGrossInvestmentAmountForScheduledInvestment(month);
                 decimal singleUpfrontRemunerationPerc = this.ExtractRemunerationPercentageForSingleInvestment() / 100;
                 decimal transferUpfrontRemunerationPerc = this.ExtractRemunerationPercentageForTransferInvestment() / 100;
-                // Each type's base is the total less one other type's amount, so each base is only
-                // that type's own money when exactly the two other types are present and the third
-                // is zero.
-                return ((grossInvestmentAmount - grossScheduledAmount) * singleUpfrontRemunerationPerc) + ((grossInvestmentAmount - grossInvestmentSingle) * scheduledUpfrontRemunerationPerc) + ((grossInvestmentAmount - grossInvestmentTransfer) * transferUpfrontRemunerationPerc); 
+                // Each type's base is the total less the other two types' amounts, so each base is
+                // only that type's own money.
+                return ((grossInvestmentAmount - grossScheduledAmount - grossInvestmentTransfer) * singleUpfrontRemunerationPerc) + ((grossInvestmentAmount - grossInvestmentSingle - grossInvestmentTransfer) * scheduledUpfrontRemunerationPerc) + ((grossInvestmentAmount - grossInvestmentSingle - grossScheduledAmount) * transferUpfrontRemunerationPerc); 
             }
             else
             {
