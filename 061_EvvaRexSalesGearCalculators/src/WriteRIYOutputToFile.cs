@@ -2,6 +2,7 @@ namespace EvvaRex.SalesGear.Calculators
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
 
     using EvvaRex.SalesGear.Core;
@@ -116,11 +117,11 @@ namespace EvvaRex.SalesGear.Calculators
 
         protected virtual void GetOnceOffRow(IList<string> onceOffRow)
         {
-            onceOffRow.Add(this._singleApplicableAmount.ToString());
-            onceOffRow.Add(this._scheduledApplicableAmount.ToString());
-            onceOffRow.Add(this._startGrossAnnualGrowthRatePercent.ToString());
-            onceOffRow.Add(this._grossMonthlyPercent.ToString());
-            onceOffRow.Add(this._riyTargetAmount.ToString());
+            onceOffRow.Add(this._singleApplicableAmount.ToString(CultureInfo.InvariantCulture));
+            onceOffRow.Add(this._scheduledApplicableAmount.ToString(CultureInfo.InvariantCulture));
+            onceOffRow.Add(this._startGrossAnnualGrowthRatePercent.ToString(CultureInfo.InvariantCulture));
+            onceOffRow.Add(this._grossMonthlyPercent.ToString(CultureInfo.InvariantCulture));
+            onceOffRow.Add(this._riyTargetAmount.ToString(CultureInfo.InvariantCulture));
         }
 
         private string GenerateRepeatedHeader()
@@ -244,13 +245,13 @@ namespace EvvaRex.SalesGear.Calculators
                 Directory.CreateDirectory(this._filePath);
             }
 
-            // Any other extension is replaced with ".csv"; since the name has no extension, a
-            // decimal point in the start percent is treated as one and replaced.
+            // Otherwise ".csv" is appended, so a decimal point in the start percent stays part of
+            // the name.
             var extension = Path.GetExtension(this._fileName);
 
             if (extension != ".csv")
             {
-                this._fileName = Path.ChangeExtension(this._fileName, ".csv");
+                this._fileName = this._fileName + ".csv";
             }
 
             string fileNameAndPath = Path.Combine(this._filePath, this._fileName);
