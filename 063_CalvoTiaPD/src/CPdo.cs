@@ -258,9 +258,8 @@ namespace CalvoTia.PD
                         else
                         {
                             WritePdfText(pdf, "(", false);
-                            // Plain literals are written without escaping, so parentheses or
-                            // backslashes in pVal pass through unchanged.
-                            WritePdfText(pdf, pVal, false);
+                            // Plain literals have backslashes and parentheses escaped.
+                            WritePdfText(pdf, pVal.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)"), false);
                             WritePdfText(pdf, ")", false);
                         }
                     }
@@ -509,7 +508,8 @@ namespace CalvoTia.PD
             {
                 // StreamType 0 or any other value sends the line straight to the file or output
                 // buffer.
-                PdfOut(pdf, pdf.text, pdf.TextLen);
+                if (!PdfOut(pdf, pdf.text, pdf.TextLen))
+                    return false;
             }
             pdf.TextLen = 0;
             pdf.SpacePending = false;
