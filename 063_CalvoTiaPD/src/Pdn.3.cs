@@ -569,6 +569,8 @@ namespace CalvoTia.PD
 				WriteColor(color, false);
 			}
 
+			int lineX = posX;
+			int lineY = posY;
 			if (angle != 0)
 			{
 				float sin = (float)Math.Sin(angle * PI / 180.0);
@@ -695,12 +697,12 @@ namespace CalvoTia.PD
 			WritePdfText(pdf, "ET ", false);
 			if (logFont.lfUnderline != 0)
 			{
-				DoLineTo2(posX, posY, posX + textWidth, posY, tm.tmAscent / 20, color, 0);
+				DoLineTo2(lineX, lineY, lineX + textWidth, lineY, tm.tmAscent / 20, color, 0);
 			}
 			if (logFont.lfStrikeOut != 0)
 			{
-				int strikeY = posY - tm.tmAscent / 4;
-				DoLineTo2(posX, strikeY, posX + textWidth, strikeY, tm.tmAscent / 20, color, 0);
+				int strikeY = lineY - tm.tmAscent / 4;
+				DoLineTo2(lineX, strikeY, lineX + textWidth, strikeY, tm.tmAscent / 20, color, 0);
 			}
 			// The expand and font overrides apply to one text record only and are cleared after
 			// each record.
@@ -873,6 +875,14 @@ namespace CalvoTia.PD
 					{
 						WritePdfText(pdf, "S ", false);
 					}
+				}
+				else if (_PenNull)
+				{
+					WritePdfText(pdf, "n ", false);
+				}
+				else if (type == System.Drawing.Imaging.EmfPlusRecordType.EmfPolygon)
+				{
+					WritePdfText(pdf, "h B ", false);
 				}
 				else
 				{
