@@ -255,7 +255,7 @@ namespace CalvoTia.PD
                                 FontFile[i].FontDataSize,
                                 str,
                                 StrSize,
-                                FontFile[i].LowGlyphs) != false)
+                                null) != false)
                             {
                                 return i;
                             }
