@@ -549,7 +549,7 @@ namespace CalvoTia.PD
             // Entry 0 is the head of the free list. The loop below writes one ten-digit,
             // zero-padded offset per object in creation order, so pObjectLoc must hold exactly
             // TotalObjects entries.
-            WritePdfText(pOut, "0000000000 65536 f", true);
+            WritePdfText(pOut, "0000000000 65535 f", true);
             i = 0;
             for (; i < pOut.TotalObjects; i++)
             {
