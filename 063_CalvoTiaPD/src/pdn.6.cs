@@ -45,8 +45,6 @@ public partial class Pdn : COp
 							else			//--- anchor not defined ---
 								str = string.Format ("/Dest [{0} /XYZ {1} {2} null ] ", PdfLnk[i].page, PdfLnk[i].x, PdfLnk[i].y);
 							WritePdfText (pPdf, str, true);
-							str = "/A <</S /GoTo >> ";
-							WritePdfText (pPdf, str, true);
 						}
 						else
 						{	str = "/A <</S /URI /URI(" + EscapePdfString (PdfLnk[i].url) + ") >> ";
@@ -370,7 +368,7 @@ public partial class Pdn : COp
 	{	char[] face = new char[33];
 		hMetaDC = GetMetaDC ();
 		int len = COp.Win32.GetTextFace (hMetaDC, 33, face);
-		return new string (face, 0, len);
+		return new string (face, 0, len).TrimEnd ('\0');
 	}
 	internal IntPtr GetMetaDC ()
 	{	if (False (hMetaDC))
