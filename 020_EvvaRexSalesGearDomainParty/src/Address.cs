@@ -173,6 +173,8 @@ namespace EvvaRex.SalesGear.Domain.Party
             {
                 if (Line2 == null) return string.Empty;
 
+                if (SubType == null) return Line2.Trim();
+
                 var value = RemovePrefix(Line2, SubType.get_Prefix2(""));
                 value = RemovePrefix(value, SubType.get_Prefix2("af-ZA"));
 
