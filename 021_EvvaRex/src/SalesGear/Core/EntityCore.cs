@@ -288,7 +288,7 @@ namespace EvvaRex.SalesGear.Core
         public virtual IEnumerable<IMessage> Errors()
         {
             var children = MetaDataHelper.GetMetaData(this).Properties.Values.Where(prop => prop.SkipIsValid == false).SelectMany(prop =>
-                prop.Type == PropertyType.Entity ? new[] { prop.GetValue(this) } : prop.Type == PropertyType.Collection ? ((IList)prop.GetValue(this)).Cast<object>() : new object[0]);
+                prop.Type == PropertyType.Entity ? new[] { prop.GetValue(this) } : prop.Type == PropertyType.Collection ? ((IList)prop.GetValue(this) ?? new object[0]).Cast<object>() : new object[0]);
             return children.OfType<EntityCore>().SelectMany(child => child.Errors()).Concat(Rules.Errors());
         }
 
