@@ -13,6 +13,7 @@ namespace Core.Tests
         [InlineData("2019-07-20", "2020-08-05", 1, 0, 16)]
         [InlineData("2020-08-05", "2019-07-20", 1, 0, 16)]
         [InlineData("2020-11-10", "2021-02-10", 0, 3, 0)]
+        [InlineData("2019-01-20", "2019-03-05", 0, 1, 13)]
         [InlineData("2020-02-29", "2020-02-29", 0, 0, 0)]
         public void DateDiffBorrowsMonthsAndYears(string from, string to, int years, int months, int days)
         {
