@@ -61,6 +61,11 @@ namespace Domain.Tests
                 Assert.False(person.IsValid());
                 Assert.True(info.State.HasFlag(State.Required));
                 Assert.Equal("This field is required.", info.Message);
+
+                // The language is required and stays editable.
+                var language = new PropertyStateInfo();
+                ((IPropertyStateInfo)person).GetInfo("Language", language);
+                Assert.Equal(State.Required, language.State);
             }
         }
 
