@@ -28,32 +28,32 @@ namespace EvvaRex.SalesGear.Core
 
         public static Response Exception(Exception exception, string message)
         {
-            var _exception = new Response { State = Status.Error };
+            var response = new Response { State = Status.Error };
 
-            _exception.Messages.Length = 0;
-            _exception.LongMessages.Length = 0;
-            _exception.State = Status.Error;
+            response.Messages.Length = 0;
+            response.LongMessages.Length = 0;
+            response.State = Status.Error;
 
             Exception ex;
 
             if (!string.IsNullOrEmpty(message))
             {
-                _exception.Messages.AppendLine(message);
+                response.Messages.AppendLine(message);
                 ex = exception;
             }
             else
             {
-                _exception.Messages.AppendLine(exception.Message);
+                response.Messages.AppendLine(exception.Message);
                 ex = exception.InnerException;
             }
 
             while (ex != null)
             {
-                _exception.LongMessages.Append(ex.Message);
+                response.LongMessages.Append(ex.Message);
                 ex = ex.InnerException;
             }
 
-            return _exception;
+            return response;
         }
 
         public static Response None
