@@ -630,11 +630,11 @@ namespace EvvaRex.SalesGear.Reporting.HealthSolutions
         /// <returns></returns>
         public string CommAmountYear1( XmlReportingContext context, string fmtString )
         {
-            // Takes the first product's year-1 commission amount. A missing amount makes .Value
-            // throw.
+            // Takes the first product's year-1 commission amount. A missing amount gives an
+            // empty string.
             double? amount = ReportUtils.GetXMLDoubleValue( XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product/Commissions/Commission[CommName='HEALTHSOLUTION_YEAR_1']/Amount" );
 
-            return amount.Value.ToString( fmtString );
+            return amount.HasValue ? amount.Value.ToString( fmtString ) : string.Empty;
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace EvvaRex.SalesGear.Reporting.HealthSolutions
             // Same rules as the year-1 amount, but for the HEALTHSOLUTION_YEAR_2 entry.
             double? amount = ReportUtils.GetXMLDoubleValue( XMLRootContext.XPath, "/Quote/Contracts/Contract/Products/Product/Commissions/Commission[CommName='HEALTHSOLUTION_YEAR_2']/Amount" );
 
-            return amount.Value.ToString( fmtString );
+            return amount.HasValue ? amount.Value.ToString( fmtString ) : string.Empty;
         }
         #endregion
         #endregion
