@@ -97,6 +97,10 @@ namespace Reports.Tests
             Assert.Contains(@"1.\tab GP visits\tab R4 500 a family", rtf);
             Assert.Contains("(95.40)", rtf);
             Assert.DoesNotContain("The quote includes no spouse.", rtf);
+
+            // A quote without commission leaves the commission blank.
+            rtf = new Indiv(xml.Replace("<Commissions><Commission><Percentage>3.5</Percentage><Amount>95.4</Amount></Commission></Commissions>", ""), Culture).RunReport();
+            Assert.Contains("Commission:  ()", rtf);
         }
 
         [Fact]

@@ -118,6 +118,19 @@ namespace XmlReports.Tests
         }
 
         [Fact]
+        public void IncomeAnalysisShowsThePreviousTaxFreeNoteForAnAmountWithCents()
+        {
+            // The quote holds no disallowed lump sum, so its note stays out.
+            string rtf = RunIat("<Quote>" + IatParties + @"<Advice><AdviceRecord><Goal>6</Goal><Need>5</Need>
+    <AdviceClients><AdviceClient><ClientID>1</ClientID></AdviceClient></AdviceClients>
+    <ProductSelector><CompulsoryCapital><PreviousTaxFree>1500.50</PreviousTaxFree></CompulsoryCapital></ProductSelector>
+  </AdviceRecord></Advice></Quote>");
+
+            Assert.Contains("Previous Tax Free Text", rtf);
+            Assert.DoesNotContain("Disallow Lump Sum Text", rtf);
+        }
+
+        [Fact]
         public void InvestmentAnalysisShowsClientGoalAndTaxableIncome()
         {
             string rtf = RunIat("<Quote>" + IatParties.Replace("Mr</TitleText><Initials>J", "Mrs</TitleText><Initials>E") + @"<Advice><AdviceRecord><Goal>1</Goal><Need>1</Need>
