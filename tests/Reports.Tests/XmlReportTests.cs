@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using EvvaRex.SalesGear.Reporting.HealthSolutions;
 using EvvaRex.SalesGear.Reporting.Ixbezo;
 using Xunit;
@@ -131,6 +132,10 @@ namespace Reports.Tests
             Assert.Contains("(compulsory cover increase)", rtf);
             Assert.Contains("Year 2: 25.50", rtf);
             Assert.DoesNotContain("voluntary cover increase", rtf);
+
+            // A quote without commission leaves the amounts blank.
+            rtf = new GapAndCashback(Regex.Replace(xml, "<Commissions>.*?</Commissions>", "", RegexOptions.Singleline), Culture).RunReport();
+            Assert.Contains(@"Year 2: \par", rtf);
         }
     }
 }
