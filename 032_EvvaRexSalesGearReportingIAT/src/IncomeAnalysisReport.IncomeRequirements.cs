@@ -323,12 +323,12 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             // Each XPath here is a boolean expression, so the string read back is "True" or
             // "False" rather than a node value. The comparisons below depend on that exact casing.
             string DrawDownEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown = //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
             // The line shows only when both sources are active and funded by investment, and both
             // use the same drawdown rate. That lets one shared rate be shown.
-            if (PensionRequirementActive && RARequirementActive && DrawDownEqual == "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
+            if (PensionRequirementActive && RARequirementActive && DrawDownEqual == "True" && cInvestmentFunded == "True" && vInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
@@ -341,12 +341,12 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             IList<XmlReportingContext> iteratorList = new List<XmlReportingContext>();
 
             string DrawDownEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown = //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
             // This section shows for a pension-only quote whose pension source is funded by
             // investment.
-            if (PensionRequirementActive && !RARequirementActive && celdaLixmentFunded == "True")
+            if (PensionRequirementActive && !RARequirementActive && cInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
@@ -359,7 +359,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             IList<XmlReportingContext> iteratorList = new List<XmlReportingContext>();
 
             string DrawDownEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown = //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
             // The line shows only for an RA-only quote whose RA source is funded by investment.
@@ -376,12 +376,12 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             IList<XmlReportingContext> iteratorList = new List<XmlReportingContext>();
 
             string DrawDownEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown = //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
             // This is the counterpart of the equal-rate section. The rates differ, so each
             // source's rate has to be stated separately.
-            if (PensionRequirementActive && RARequirementActive && DrawDownEqual != "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
+            if (PensionRequirementActive && RARequirementActive && DrawDownEqual != "True" && cInvestmentFunded == "True" && vInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
@@ -393,10 +393,10 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             IList<XmlReportingContext> iteratorList = new List<XmlReportingContext>();
             string DrawDownEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown = //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation > 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
-            if (PensionRequirementActive && RARequirementActive && DrawDownEqual != "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
+            if (PensionRequirementActive && RARequirementActive && DrawDownEqual != "True" && cInvestmentFunded == "True" && vInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
@@ -413,10 +413,10 @@ namespace EvvaRex.SalesGear.Reporting.IAT
             string DrawDownNotEqual = ReportUtils.GetXMLStringValue(context.XPath, "//Advice/AdviceRecord/ProductSelector/PensionRequirement/DrawDown != //Advice/AdviceRecord/ProductSelector/RARequirement/DrawDown", "");
             // Unlike the sibling sections, this one requires the pension investment-funded
             // allocation to be exactly 0 while the RA allocation is above 0.
-            string celdaLixmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation = 0", "");
+            string cInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//PensionRequirement/TypeAllocations/TypeAllocation[@AllocationType ='InvestmentFunded']/Allocation = 0", "");
             string vInvestmentFunded = ReportUtils.GetXMLStringValue(context.XPath, "//RARequirement/TypeAllocations/TypeAllocation[@AllocationType='InvestmentFunded']/Allocation > 0", "");
 
-            if (PensionRequirementActive && RARequirementActive && DrawDownNotEqual == "True" && celdaLixmentFunded == "True" && vInvestmentFunded == "True")
+            if (PensionRequirementActive && RARequirementActive && DrawDownNotEqual == "True" && cInvestmentFunded == "True" && vInvestmentFunded == "True")
             {
                 iteratorList.Add(context);
             }
