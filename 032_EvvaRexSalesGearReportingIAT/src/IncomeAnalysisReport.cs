@@ -520,7 +520,6 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         public IList<XmlReportingContext> PreviousTaxFreeText(XmlReportingContext context)
         {
             List<XmlReportingContext> ret = new List<XmlReportingContext>();
-            string prevTaxFree = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/PreviousTaxFree", "");
             // Empty or missing text reads as 0 and hides the text; decimal amounts are accepted.
             double prevTax = ReportUtils.GetXMLDoubleValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/PreviousTaxFree") ?? 0;
             if (prevTax > 0)
@@ -533,7 +532,6 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         public IList<XmlReportingContext> DisallowLumpSumText(XmlReportingContext context)
         {
             List<XmlReportingContext> disAllowLump = new List<XmlReportingContext>();
-            string disAllow = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/DisallowLumpSum", "");
             // Same reading as PreviousTaxFreeText: empty or missing text reads as 0.
             double disAllowLumpSum = ReportUtils.GetXMLDoubleValue(context.XPath, "/Quote/Advice/AdviceRecord/ProductSelector/CompulsoryCapital/DisallowLumpSum") ?? 0;
             if (disAllowLumpSum > 0)
