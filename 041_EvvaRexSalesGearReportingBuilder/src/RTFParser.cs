@@ -325,15 +325,14 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                         }
                         break;
                 }
-                // wSize and temp are computed here but never read later.
+                // wSize is computed here but never read later.
                 if ((newElement.Type != RTFElement.RTFTypes.Text) && (newElement.Type != RTFElement.RTFTypes.DestinationText))
                 {
                     int size = newElement.Text.Length + newElement.Paramater.ToString().Length;
 
                     if (size > wSize)
                     {
-                        wSize = size + 0;
-                        string temp = newElement.Text;
+                        wSize = size;
                     }
                 }
                 // The loop ends on the IsLast sentinel, which is never added to the tree.
@@ -693,18 +692,18 @@ namespace EvvaRex.SalesGear.Reporting.Builder
             {
                 Elements.Remove(iter);
             }
-            RTFElement ty = iter;
+            RTFElement following = iter;
 
             // remove any carriage returns between the iteration statement and the gernal start.
             do
             {
-                ty = ty.Next;
-                if (ty != null)
+                following = following.Next;
+                if (following != null)
                 {
-                    iter = ty;
-                    if (ty.Parent != null)
+                    iter = following;
+                    if (following.Parent != null)
                     {
-                        ty.Parent.Children.Remove(iter);
+                        following.Parent.Children.Remove(iter);
                     }
                     else
                     {
@@ -712,21 +711,21 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                     }
                 }
             }
-            while (ty != null && !ty.Text.Equals("\\par"));
+            while (following != null && !following.Text.Equals("\\par"));
 
             iter = iter.Next;
             // A synthetic "}" closes the original group early, and curr reopens a copy of its
             // first element as a sibling after it.
-            RTFElement dummy = new RTFElement();
-            dummy.Parent = parent;
-            dummy.Type = RTFElement.RTFTypes.EndGroup;
-            dummy.TextParts.Add("}");
-            dummy.Previous = previter;
-            previter.Next = dummy;
-            parent.Children.Add(dummy);
+            RTFElement groupEnd = new RTFElement();
+            groupEnd.Parent = parent;
+            groupEnd.Type = RTFElement.RTFTypes.EndGroup;
+            groupEnd.TextParts.Add("}");
+            groupEnd.Previous = previter;
+            previter.Next = groupEnd;
+            parent.Children.Add(groupEnd);
 
-            dummy.Next = curr;
-            curr.Previous = dummy;
+            groupEnd.Next = curr;
+            curr.Previous = groupEnd;
             curr.Parent = parent.Parent;
             if (curr.Parent == null)
             {
@@ -791,17 +790,17 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                 while (iter != null && iter.Type != RTFElement.RTFTypes.EndGroup)
                 {
                     iter.Parent.Children.Remove(iter);
-                    RTFElement dd = null;
+                    RTFElement last = null;
                     if (curr.Children.Count == 0)
                     {
-                        dd = curr;
+                        last = curr;
                     }
                     else
                     {
-                        dd = curr.Children[curr.Children.Count - 1];
+                        last = curr.Children[curr.Children.Count - 1];
                     }
-                    dd.Next = iter;
-                    iter.Previous = dd;
+                    last.Next = iter;
+                    iter.Previous = last;
                     curr.Children.Add(iter);
                     iter.Parent = curr;
                     iter = iter.Next;
@@ -809,17 +808,17 @@ namespace EvvaRex.SalesGear.Reporting.Builder
                 if (iter != null)
                 {
                     iter.Parent.Children.Remove(iter);
-                    RTFElement dd = null;
+                    RTFElement last = null;
                     if (curr.Children.Count == 0)
                     {
-                        dd = curr;
+                        last = curr;
                     }
                     else
                     {
-                        dd = curr.Children[curr.Children.Count - 1];
+                        last = curr.Children[curr.Children.Count - 1];
                     }
-                    dd.Next = iter;
-                    iter.Previous = dd;
+                    last.Next = iter;
+                    iter.Previous = last;
                     curr.Children.Add(iter);
                     iter.Parent = curr;
                     result.Append(iter.Text);
