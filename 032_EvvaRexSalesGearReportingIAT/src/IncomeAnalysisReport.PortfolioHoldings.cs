@@ -243,10 +243,10 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         // Setting the label type inside the loop repeats the same assignment per sector, so with
         // no sectors it is never set.
         series.YLabelType = SeriesLabelType.Entity;
+        name = info.Name;
 
-        // Only the listed sector categories set the name, and name is not reset per item, so a
-        // sector with an unrecognised name takes the label of the previous recognised sector, or
-        // an empty label if none came before.
+        // The name is reset for each item, so a sector with an unrecognised name is labelled
+        // with its own name.
         if (info.Name == SectorCategories.OilandGas.Name)
         {
           name = SectorCategories.OilandGas.Name;
