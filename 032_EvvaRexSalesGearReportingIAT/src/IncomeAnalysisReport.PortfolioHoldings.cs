@@ -295,8 +295,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         // summing to 100 give percentage slices.
         ChartItem item = new ChartItem(name, info.SectorSplit);
         item.Label = name;
-        string legendText = string.Format("{0}", name);
-        item.LegendText = legendText;
+        item.LegendText = name;
         series.Values.Add(item);
       }
     }

@@ -246,8 +246,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         public string SharpeFundName(TypedReportingContext<FundVolatilityIndices> context, string formatStr)
         {
             // FundName must not be null, because ToString is called on it without a check.
-            var temp = context.Entity.FundName;
-            return temp.ToString();
+            return context.Entity.FundName.ToString();
         }
 
         public string SharpeY1(TypedReportingContext<FundVolatilityIndices> context, string formatStr)
@@ -414,7 +413,7 @@ namespace EvvaRex.SalesGear.Reporting.IAT
         {
             // The label is reset for each item. A sector whose name matches none of the
             // categories below is labelled with its own name.
-            var temp = "";
+            var label = "";
             if (context.Entity.PortfolioSectors != null)
             {
                 
@@ -423,30 +422,29 @@ namespace EvvaRex.SalesGear.Reporting.IAT
                     // This is set on every iteration, but the value never changes. A null or empty
                     // sector list leaves the label type at its default.
                     series.YLabelType = SeriesLabelType.Percentage;
-                    temp = item.Name;
+                    label = item.Name;
                                        
                     
                     // At most one category can match, because each comparison checks the item's
                     // name against a distinct category name.
-                    if (item.Name == SectorCategories.OilandGas.Name) { temp = SectorCategories.OilandGas.Name; }
-                    if (item.Name == SectorCategories.BasicMaterials.Name) { temp = SectorCategories.BasicMaterials.Name; }
-                    if (item.Name == SectorCategories.Industrials.Name) { temp = SectorCategories.Industrials.Name; }
-                    if (item.Name == SectorCategories.ConsumerGoods.Name) { temp = SectorCategories.ConsumerGoods.Name; }
-                    if (item.Name == SectorCategories.HealthCare.Name) { temp = SectorCategories.HealthCare.Name; }
-                    if (item.Name == SectorCategories.ConsumerServices.Name) { temp = SectorCategories.ConsumerServices.Name; }
-                    if (item.Name == SectorCategories.Telecommunications.Name) { temp = SectorCategories.Telecommunications.Name; }
-                    if (item.Name == SectorCategories.Utilities.Name) { temp = SectorCategories.Utilities.Name; }
-                    if (item.Name == SectorCategories.Financials.Name) { temp = SectorCategories.Financials.Name; }
-                    if (item.Name == SectorCategories.Technology.Name) { temp = SectorCategories.Technology.Name; }
-                    if (item.Name == SectorCategories.NonSAEquity.Name) { temp = SectorCategories.NonSAEquity.Name; }
+                    if (item.Name == SectorCategories.OilandGas.Name) { label = SectorCategories.OilandGas.Name; }
+                    if (item.Name == SectorCategories.BasicMaterials.Name) { label = SectorCategories.BasicMaterials.Name; }
+                    if (item.Name == SectorCategories.Industrials.Name) { label = SectorCategories.Industrials.Name; }
+                    if (item.Name == SectorCategories.ConsumerGoods.Name) { label = SectorCategories.ConsumerGoods.Name; }
+                    if (item.Name == SectorCategories.HealthCare.Name) { label = SectorCategories.HealthCare.Name; }
+                    if (item.Name == SectorCategories.ConsumerServices.Name) { label = SectorCategories.ConsumerServices.Name; }
+                    if (item.Name == SectorCategories.Telecommunications.Name) { label = SectorCategories.Telecommunications.Name; }
+                    if (item.Name == SectorCategories.Utilities.Name) { label = SectorCategories.Utilities.Name; }
+                    if (item.Name == SectorCategories.Financials.Name) { label = SectorCategories.Financials.Name; }
+                    if (item.Name == SectorCategories.Technology.Name) { label = SectorCategories.Technology.Name; }
+                    if (item.Name == SectorCategories.NonSAEquity.Name) { label = SectorCategories.NonSAEquity.Name; }
 
 
                     // The split is boxed as object for the chart value, while the series is
                     // declared with a Double value type.
-                    ChartItem ci = new ChartItem(temp, (object)item.SectorSplit);
-                    ci.Label = temp;
-                    var temp3 =  String.Format("{0}", temp);
-                    ci.LegendText = temp3;
+                    ChartItem ci = new ChartItem(label, (object)item.SectorSplit);
+                    ci.Label = label;
+                    ci.LegendText = label;
 
                     series.Values.Add(ci);
                     
