@@ -1681,47 +1681,47 @@ namespace EvvaRex.SalesGear.Domain.FundsUtility
                 {
                     this._actualAssetAllocation = new ActualAssetAllocation();
 
-                    decimal aa = 0.0M;
+                    decimal sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.SAMoneyMarketPercent;
+                        sum += fund.SAMoneyMarketPercent;
                     }
-                    this._actualAssetAllocation.SAMoneyMarket = aa;
+                    this._actualAssetAllocation.SAMoneyMarket = sum;
 
-                    aa = 0.0M;
+                    sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.SAFixedInterestPercent;
+                        sum += fund.SAFixedInterestPercent;
                     }
-                    this._actualAssetAllocation.SAFixedInterest = aa;
+                    this._actualAssetAllocation.SAFixedInterest = sum;
 
-                    aa = 0.0M;
+                    sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.SAEquityPercent;
+                        sum += fund.SAEquityPercent;
                     }
-                    this._actualAssetAllocation.SAEquity = aa;
+                    this._actualAssetAllocation.SAEquity = sum;
 
-                    aa = 0.0M;
+                    sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.SAPropertyPercent;
+                        sum += fund.SAPropertyPercent;
                     }
-                    this._actualAssetAllocation.SAProperty = aa;
+                    this._actualAssetAllocation.SAProperty = sum;
 
-                    aa = 0.0M;
+                    sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.ForeignEquityPercent;
+                        sum += fund.ForeignEquityPercent;
                     }
-                    this._actualAssetAllocation.ForeignEquity = aa;
+                    this._actualAssetAllocation.ForeignEquity = sum;
 
-                    aa = 0.0M;
+                    sum = 0.0M;
                     foreach (FundDisplay fund in this._fundSelection)
                     {
-                        aa += fund.ForeignAAFIPercent;
+                        sum += fund.ForeignAAFIPercent;
                     }
-                    this._actualAssetAllocation.ForeignAAFI = aa;
+                    this._actualAssetAllocation.ForeignAAFI = sum;
                 }
                 return _actualAssetAllocation;
             }
