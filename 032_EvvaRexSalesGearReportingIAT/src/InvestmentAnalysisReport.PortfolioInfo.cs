@@ -164,8 +164,8 @@ namespace EvvaRex.SalesGear.Reporting.IAT
                     portfolioContext.Parameters["TotalTop20"] = 0.ToDecimal();
                     portfolioContext.Parameters["IsAdvancedBuilder"] = advancedBuilder;
 
-                    var isOptimal = productCode == "OPTIINV" ? true : false;
-                    var isEldaLix = productCode == "TELRIVIO" || productCode == "TELRIVIO_" ? true : false;
+                    var isOptimal = productCode == "OPTIINV";
+                    var isEldaLix = productCode == "TELRIVIO" || productCode == "TELRIVIO_";
 
                     portfolioContext.Parameters["isOptimal"] = isOptimal;
                     portfolioContext.Parameters["isEldaLix"] = isEldaLix;
