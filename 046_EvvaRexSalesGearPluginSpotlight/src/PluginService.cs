@@ -123,7 +123,7 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
         /// allLangs is true, a match on either one is accepted.
         /// </summary>
         private object DoLookup<T, TId>(ReferenceObjectList<T, TId> list, int lookupid, int value, string column,
-                                        bool allLangs, bool stipFullStop = false, T @default = null,
+                                        bool allLangs, bool stripFullStop = false, T @default = null,
                                         Func<string, T, T> extraMatch = null)
             where T : class, IIdObject<TId>
             where TId : IComparable
@@ -147,7 +147,7 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
                 string itemName = rows[0]["F0"].ToString();
                 string itemId = rows[0]["F1"].ToString();
 
-                if (stipFullStop)
+                if (stripFullStop)
                 {
                     itemName = itemName.Trim('.');
                     itemId = itemId.Trim('.');
@@ -352,12 +352,11 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
                     // An account type is a savings account unless the text is exactly "Cheque
                     // Account" or "Transmission Account".
                     var type = AccountTypes.SAV;
-                    object obj7 = bankType;
-                    if (Operators.ConditionalCompareObjectEqual(obj7, "Cheque Account", false))
+                    if (Operators.ConditionalCompareObjectEqual(bankType, "Cheque Account", false))
                     {
                         type = AccountTypes.CUR;
                     }
-                    else if (Operators.ConditionalCompareObjectEqual(obj7, "Transmission Account", false))
+                    else if (Operators.ConditionalCompareObjectEqual(bankType, "Transmission Account", false))
                     {
                         type = AccountTypes.TRANS;
                     }
@@ -631,26 +630,25 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
         /// </summary>
         private Language ExtraLanguage(object lang, Language original)
         {
-            var lang2 = lang;
-            if (Operators.ConditionalCompareObjectEqual(lang2, "Ndebele - North", false))
+            if (Operators.ConditionalCompareObjectEqual(lang, "Ndebele - North", false))
             {
             }
             else
             {
-                if (Operators.ConditionalCompareObjectEqual(lang2, "Ndebele - South", false))
+                if (Operators.ConditionalCompareObjectEqual(lang, "Ndebele - South", false))
                 {
                     return Languages.NDB;
                 }
-                if (Operators.ConditionalCompareObjectEqual(lang2, "Sesotho", false))
+                if (Operators.ConditionalCompareObjectEqual(lang, "Sesotho", false))
                 {
                 }
                 else
                 {
-                    if (Operators.ConditionalCompareObjectEqual(lang2, "Sotho - South", false))
+                    if (Operators.ConditionalCompareObjectEqual(lang, "Sotho - South", false))
                     {
                         return Languages.SSTH;
                     }
-                    if (Operators.ConditionalCompareObjectEqual(lang2, "Siswati", false))
+                    if (Operators.ConditionalCompareObjectEqual(lang, "Siswati", false))
                     {
                         return Languages.SWT;
                     }
