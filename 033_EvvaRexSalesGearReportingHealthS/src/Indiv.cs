@@ -204,8 +204,8 @@ namespace EvvaRex.SalesGear.Reporting.HealthSolutions
 		{
 			string Emerald = "";
 			// IsEmerald must be exactly "True".
-			string spes = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Preparer/IsEmerald", "");
-			if (spes == "True")
+			string isEmerald = ReportUtils.GetXMLStringValue(context.XPath, "/Quote/Preparer/IsEmerald", "");
+			if (isEmerald == "True")
 				Emerald = " (Emerald)";
 
 			string channelName = ReportUtils.GetXMLStringValue(XMLRootContext.XPath, "/Quote/Preparer/Channel", "");
