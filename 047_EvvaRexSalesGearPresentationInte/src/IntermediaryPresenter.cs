@@ -35,8 +35,8 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
         {
             // In Namibia only channels flagged for Namibia are offered. Elsewhere every channel is
             // listed.
-            bool nam = Subject.SalesOffice.Territory == Territories.Namibia;
-            return Channels.Items.Where(ch => (nam == false) || ch.Namibia);
+            bool namibia = Subject.SalesOffice.Territory == Territories.Namibia;
+            return Channels.Items.Where(ch => (namibia == false) || ch.Namibia);
         }
 
         public IntermediaryPresenter(IIntermediaryView view, IIntermediaryService service, IPartyService partyService) : base(view, service)

@@ -32,9 +32,9 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
 
 		private void NewIntermediary()
 		{
-			var newint = _service.NewIntermediary();
+			var intermediary = _service.NewIntermediary();
 
-			if (ApplicationController.RunModal<IntermediaryPresenter, Intermediary>(newint))
+			if (ApplicationController.RunModal<IntermediaryPresenter, Intermediary>(intermediary))
 			{
 				// Reload after a confirmed edit so the new intermediary appears in the list.
 				_intermediaries = _service.GetAll(true, _subject.Territories);
