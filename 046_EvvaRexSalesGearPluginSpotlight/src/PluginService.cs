@@ -379,61 +379,61 @@ namespace EvvaRex.SalesGear.Plugin.Spotlight
         /// This map is built on first use. Keys are lower case and are compared after the name is
         /// lowered. Several external spellings can point to the same local institution.
         /// </summary>
-        Dictionary<string, string> spotlightInstitionMappings;
+        Dictionary<string, string> spotlightInstitutionMappings;
 
         private void InitialiseSpotlightMappingDictionary()
         {
-            spotlightInstitionMappings = new Dictionary<string, string>();
+            spotlightInstitutionMappings = new Dictionary<string, string>();
 
   
-            spotlightInstitionMappings.Add("absa", "Absa");
-            spotlightInstitionMappings.Add("absa bank", "Absa");
-            spotlightInstitionMappings.Add("african bank", "African Bank");
-            spotlightInstitionMappings.Add("african bank limited", "African Bank");
-            spotlightInstitionMappings.Add("bank of athens ltd", "Bank Of Athens Ltd");
-            spotlightInstitionMappings.Add("bank windhoek", "Bank Windhoek");
-            spotlightInstitionMappings.Add("bank windhoek limited", "Bank Windhoek");
-            spotlightInstitionMappings.Add("citibank n a", "Citibank N A");
-            spotlightInstitionMappings.Add("citizen bank", "Citibank N A");
-            spotlightInstitionMappings.Add("fidelity bank", "Fidelity Bank");
-            spotlightInstitionMappings.Add("fbc fidelity bank", "Fidelity Bank");
-            spotlightInstitionMappings.Add("firstrand bank limited", "Firstrand Bank Limited");
-            spotlightInstitionMappings.Add("habib overseas bank limited", "Habib Overseas Bank Limited");
-            spotlightInstitionMappings.Add("hbz bank limited", "Hbz Bank Limited");
-            spotlightInstitionMappings.Add("investec bank", "Investec Bank Limited");
-            spotlightInstitionMappings.Add("investec bank limited", "Investec Bank Limited");
-            spotlightInstitionMappings.Add("kwazulu ithala bank", "Ithala Bank (Absa)");
-            spotlightInstitionMappings.Add("mercantile bank", "Mercantile Bank Limited");
-            spotlightInstitionMappings.Add("mercantile bank limited", "Mercantile Bank Limited");
-            spotlightInstitionMappings.Add("ixbezo lesotho", "Ixbezo Lesotho");
-            spotlightInstitionMappings.Add("ixbezo limited", "Ixbezo Limited");
-            spotlightInstitionMappings.Add("ixbezo ltd incorp. boe bank", "Ixbezo Limited");
-            spotlightInstitionMappings.Add("ixbezo", "Ixbezo Limited");
-            spotlightInstitionMappings.Add("ixbezo swaziland", "Ixbezo Swaziland");
-            spotlightInstitionMappings.Add("perm", "Permanent Bank");
-            spotlightInstitionMappings.Add("permanent bank", "Permanent Bank");
-            spotlightInstitionMappings.Add("post bank", "Post Bank");
-            spotlightInstitionMappings.Add("reserve bank", "Reserve Bank");
-            spotlightInstitionMappings.Add("sa reserve bank", "Reserve Bank");
-            spotlightInstitionMappings.Add("standard bank", "Standard Bank");
-            spotlightInstitionMappings.Add("standard bank ithala", "Standard Bank");
-            spotlightInstitionMappings.Add("standard bank lesotho", "Standard Bank Lesotho");
-            spotlightInstitionMappings.Add("standard bank swaziland", "Standard Bank Swaziland");
-            spotlightInstitionMappings.Add("standard chartered swaziland ltd", "Standard Chartered Bank");
+            spotlightInstitutionMappings.Add("absa", "Absa");
+            spotlightInstitutionMappings.Add("absa bank", "Absa");
+            spotlightInstitutionMappings.Add("african bank", "African Bank");
+            spotlightInstitutionMappings.Add("african bank limited", "African Bank");
+            spotlightInstitutionMappings.Add("bank of athens ltd", "Bank Of Athens Ltd");
+            spotlightInstitutionMappings.Add("bank windhoek", "Bank Windhoek");
+            spotlightInstitutionMappings.Add("bank windhoek limited", "Bank Windhoek");
+            spotlightInstitutionMappings.Add("citibank n a", "Citibank N A");
+            spotlightInstitutionMappings.Add("citizen bank", "Citibank N A");
+            spotlightInstitutionMappings.Add("fidelity bank", "Fidelity Bank");
+            spotlightInstitutionMappings.Add("fbc fidelity bank", "Fidelity Bank");
+            spotlightInstitutionMappings.Add("firstrand bank limited", "Firstrand Bank Limited");
+            spotlightInstitutionMappings.Add("habib overseas bank limited", "Habib Overseas Bank Limited");
+            spotlightInstitutionMappings.Add("hbz bank limited", "Hbz Bank Limited");
+            spotlightInstitutionMappings.Add("investec bank", "Investec Bank Limited");
+            spotlightInstitutionMappings.Add("investec bank limited", "Investec Bank Limited");
+            spotlightInstitutionMappings.Add("kwazulu ithala bank", "Ithala Bank (Absa)");
+            spotlightInstitutionMappings.Add("mercantile bank", "Mercantile Bank Limited");
+            spotlightInstitutionMappings.Add("mercantile bank limited", "Mercantile Bank Limited");
+            spotlightInstitutionMappings.Add("ixbezo lesotho", "Ixbezo Lesotho");
+            spotlightInstitutionMappings.Add("ixbezo limited", "Ixbezo Limited");
+            spotlightInstitutionMappings.Add("ixbezo ltd incorp. boe bank", "Ixbezo Limited");
+            spotlightInstitutionMappings.Add("ixbezo", "Ixbezo Limited");
+            spotlightInstitutionMappings.Add("ixbezo swaziland", "Ixbezo Swaziland");
+            spotlightInstitutionMappings.Add("perm", "Permanent Bank");
+            spotlightInstitutionMappings.Add("permanent bank", "Permanent Bank");
+            spotlightInstitutionMappings.Add("post bank", "Post Bank");
+            spotlightInstitutionMappings.Add("reserve bank", "Reserve Bank");
+            spotlightInstitutionMappings.Add("sa reserve bank", "Reserve Bank");
+            spotlightInstitutionMappings.Add("standard bank", "Standard Bank");
+            spotlightInstitutionMappings.Add("standard bank ithala", "Standard Bank");
+            spotlightInstitutionMappings.Add("standard bank lesotho", "Standard Bank Lesotho");
+            spotlightInstitutionMappings.Add("standard bank swaziland", "Standard Bank Swaziland");
+            spotlightInstitutionMappings.Add("standard chartered swaziland ltd", "Standard Chartered Bank");
         }
 
         private string MapInstitutionName(string slInstitution)
         {
-            if (spotlightInstitionMappings == null)
+            if (spotlightInstitutionMappings == null)
             {
                 InitialiseSpotlightMappingDictionary();
             }
 
             // ToLower uses the current culture, which matches the lower-case keys for the names
             // listed here.
-            if (spotlightInstitionMappings.ContainsKey(slInstitution.ToLower()))
+            if (spotlightInstitutionMappings.ContainsKey(slInstitution.ToLower()))
             {
-                return spotlightInstitionMappings[slInstitution.ToLower()];
+                return spotlightInstitutionMappings[slInstitution.ToLower()];
             }
 
             return slInstitution;
