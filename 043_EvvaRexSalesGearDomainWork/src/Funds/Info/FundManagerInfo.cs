@@ -31,8 +31,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 
             fundManagerType = new FundManagerType(id_Other);
             fundManagerType.set_Name("", "Other");
-            // An empty Afrikaans name is stored. Because a value is present, get_Name returns it
-            // for af-ZA instead of falling back to the English name.
+            // An empty Afrikaans name is stored, so get_Name falls back to the English name for
+            // af-ZA.
             fundManagerType.set_Name("af-ZA", "");
             this.InnerList.Add(fundManagerType);
 
@@ -420,9 +420,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
         private IDictionary<string, string> _Name = new Dictionary<string, string>();
         /// <summary>
         /// en-ZA always reads the culture-neutral entry stored under the empty key. Other cultures
-        /// try their own key first. A miss leaves s null, which triggers the fallback to the
-        /// neutral entry. A stored value stops the fallback. If neither key exists, null is
-        /// returned.
+        /// try their own key first. A miss or an empty value triggers the fallback to the neutral
+        /// entry. If neither key exists, null is returned.
         /// </summary>
         public string get_Name(string culture)
         {
@@ -435,7 +434,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             else
             {
                 this._Name.TryGetValue(culture, out s);
-                if (s == null)
+                if (string.IsNullOrEmpty(s))
                     this._Name.TryGetValue("", out s);
                 return s;
             }

@@ -20,8 +20,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 
             fundStatusType = new FundStatusType(id_Open);
             fundStatusType.set_Name("", "Open");
-            // The stored Afrikaans value is returned as-is for af-ZA. It is not replaced by the
-            // English name.
+            // The stored Afrikaans value is empty, so af-ZA falls back to the English name.
             fundStatusType.set_Name("af-ZA", "");
             this.InnerList.Add(fundStatusType);
 
@@ -123,9 +122,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 
         private IDictionary<string, string> _Name = new Dictionary<string, string>();
         /// <summary>
-        /// en-ZA maps to the neutral entry. Other cultures fall back to it only when their own key
-        /// is missing, in which case TryGetValue leaves s null. With neither key present, the
-        /// result is null.
+        /// en-ZA maps to the neutral entry. Other cultures fall back to it when their own key is
+        /// missing or empty. With neither key present, the result is null.
         /// </summary>
         public string get_Name(string culture)
         {
@@ -138,7 +136,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             else
             {
                 this._Name.TryGetValue(culture, out s);
-                if (s == null)
+                if (string.IsNullOrEmpty(s))
                     this._Name.TryGetValue("", out s);
                 return s;
             }

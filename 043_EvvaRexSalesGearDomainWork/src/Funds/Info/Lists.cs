@@ -21,8 +21,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
         {
             PIGSModelType instance = new PIGSModelType(id_Mandate);
             instance.set_Name("", "Mandate");
-            // The Afrikaans name is an empty string, not a missing entry, so get_Name("af-ZA")
-            // returns "" rather than falling back to the English name.
+            // The Afrikaans name is an empty string, so get_Name("af-ZA") falls back to the
+            // English name.
             instance.set_Name("af-ZA", "");
             InnerList.Add(instance);
             instance = new PIGSModelType(id_Compliant);
@@ -85,8 +85,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 
 
         /// <summary>
-        /// Culture "en-ZA" reads only the "" entry. Any other culture with no entry of its own
-        /// falls back to "". The result is null only if "" was never set.
+        /// Culture "en-ZA" reads only the "" entry. Any other culture with no entry of its own, or an
+        /// empty one, falls back to "". The result is null only if "" was never set.
         /// </summary>
         public string get_Name(string culture)
         {
@@ -96,7 +96,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
                 return value;
             }
             _Name.TryGetValue(culture, out value);
-            if (value == null) {
+            if (string.IsNullOrEmpty(value)) {
                 _Name.TryGetValue("", out value);
             }
             return value;

@@ -40,8 +40,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
  
 		/// <summary>
 		/// For "en-ZA" only the entry under the empty-string key is read, even when an "en-ZA"
-		/// entry exists; any other culture falls back to that key when its own entry is missing, so
-		/// the result can be null.
+		/// entry exists; any other culture falls back to that key when its own entry is missing or
+		/// empty, so the result can be null.
 		/// </summary>
 		public string get_Name(string culture)
 		{
@@ -52,7 +52,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
 				return s;
 			}
 			_Name.TryGetValue(culture, out s);
-			if (s == null) _Name.TryGetValue("", out s);
+			if (string.IsNullOrEmpty(s)) _Name.TryGetValue("", out s);
 			return s;
 		}
 		/// <summary>
