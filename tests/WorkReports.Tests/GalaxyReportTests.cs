@@ -59,6 +59,8 @@ namespace WorkReports.Tests
                 Assert.Contains(@"Fund alloc perc sp: 100.00%\par", rtf);
                 Assert.Contains(@"Transaction date sp: " + single.DateOfEntry.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + @"\par", rtf);
                 Assert.Matches(shown, rtf);
+                // The lump sum's asset allocation as a pie chart.
+                Assert.Contains(@"{\pict", rtf);
                 // No recurring premium and no contract number: their sections stay out.
                 Assert.DoesNotContain("When recurring premium", rtf);
                 Assert.DoesNotContain("Contract num value", rtf);
