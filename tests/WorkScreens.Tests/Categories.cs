@@ -127,6 +127,8 @@ namespace WorkScreens.Tests
                     lumpSum.Payment = 100000;
                     withdrawal.Percentage = 5;
                     Assert.InRange(withdrawal.CalcAmount().Value, 1m, 5000m);
+                    // Its lowest amount is that of its lowest percentage (2.5%).
+                    Assert.InRange(withdrawal.CalcMinAmount().Value, 1m, 2500m);
                 }
             }
         }
