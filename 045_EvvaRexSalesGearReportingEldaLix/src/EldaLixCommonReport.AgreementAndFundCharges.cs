@@ -177,7 +177,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             if (context.Entity as TransferAgreement != null)
             {
-                return ((TransferAgreement)context.Entity as TransferAgreement).ProductName.ToString();
+                return ((TransferAgreement)context.Entity).ProductName.ToString();
             }
             else
             {
@@ -189,16 +189,16 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             if (context.Entity as TransferAgreement != null)
             {
-                string temp = ((TransferAgreement)context.Entity as TransferAgreement).ProviderName.ToString();
+                string providerName = ((TransferAgreement)context.Entity).ProviderName.ToString();
                 // Only the literal provider name "Other" switches to the free-text
                 // ProviderNameOther field. Any other name is printed unchanged.
-                if (temp != "" && temp == "Other")
+                if (providerName != "" && providerName == "Other")
                 {
-                    return ((TransferAgreement)context.Entity as TransferAgreement).ProviderNameOther.ToString();
+                    return ((TransferAgreement)context.Entity).ProviderNameOther.ToString();
                 }
                 else
                 {
-                    return ((TransferAgreement)context.Entity as TransferAgreement).ProviderName.ToString();
+                    return ((TransferAgreement)context.Entity).ProviderName.ToString();
                 }
             }
             else
@@ -211,7 +211,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             if (context.Entity as TransferAgreement != null)
             {
-                decimal value = ((TransferAgreement)context.Entity as TransferAgreement).CurrentYearContribution ?? 0;
+                decimal value = ((TransferAgreement)context.Entity).CurrentYearContribution ?? 0;
                 return value.ToString(formatStr);
             }
             else
@@ -224,7 +224,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             if (context.Entity as TransferAgreement != null)
             {
-                return ((TransferAgreement)context.Entity as TransferAgreement).PolicyNumber.ToString();
+                return ((TransferAgreement)context.Entity).PolicyNumber.ToString();
             }
             else
             {
@@ -248,13 +248,13 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         {
             if (context.Entity as RecurringAgreement != null)
             {
-                return ((RecurringAgreement)context.Entity as RecurringAgreement).PaymentMethod.Name.ToString();
+                return ((RecurringAgreement)context.Entity).PaymentMethod.Name.ToString();
             }
             else
             {
                 // Any agreement that is not recurring is cast straight to SingleAgreement. A
                 // transfer or other agreement type would make the cast yield null here.
-                return ((SingleAgreement)context.Entity as SingleAgreement).PaymentMethod.Name.ToString();
+                return ((SingleAgreement)context.Entity).PaymentMethod.Name.ToString();
             }
         }
 
@@ -264,7 +264,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
             {
                 // Only debit order and stop order get the "commencing" wording. Single agreements
                 // and other payment methods get an empty string.
-                if (((RecurringAgreement)context.Entity as RecurringAgreement).PaymentMethod == EvvaRex.SalesGear.Domain.Work.Agreements.Info.PaymentMethodTypes.DebitOrder || ((RecurringAgreement)context.Entity as RecurringAgreement).PaymentMethod == EvvaRex.SalesGear.Domain.Work.Agreements.Info.PaymentMethodTypes.StopOrder)
+                if (((RecurringAgreement)context.Entity).PaymentMethod == EvvaRex.SalesGear.Domain.Work.Agreements.Info.PaymentMethodTypes.DebitOrder || ((RecurringAgreement)context.Entity).PaymentMethod == EvvaRex.SalesGear.Domain.Work.Agreements.Info.PaymentMethodTypes.StopOrder)
                 {
                     return ReportingResources.Commencing;
                 }
@@ -322,7 +322,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
             string value = string.Empty;
             if (context.Entity as RecurringAgreement != null)
             {
-                switch (((RecurringAgreement)context.Entity as RecurringAgreement).PremiumIncrease.Id.ToString())
+                switch (((RecurringAgreement)context.Entity).PremiumIncrease.Id.ToString())
                 {
                     // Premium increase ids are compared as strings. "EduInflation" and "CPI" print
                     // fixed wording instead of a number.
@@ -335,7 +335,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
                     default:
                         // Any other increase type prints the stored rate divided by 100 for a
                         // percent format, so 10 becomes 0.1. A missing rate prints as 0.
-                        value = ((((RecurringAgreement)context.Entity as RecurringAgreement).PremiumIncreaseRate ?? 0) / 100).ToString(formatStr);
+                        value = ((((RecurringAgreement)context.Entity).PremiumIncreaseRate ?? 0) / 100).ToString(formatStr);
                         break;
                 }
             }
@@ -353,9 +353,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         public string EscalationMonthLisp(TypedReportingContext<Agreement> context, string formatStr)
         {
             string value = string.Empty;
-            if (context.Entity as RecurringAgreement != null && ((RecurringAgreement)context.Entity as RecurringAgreement).Included)
+            if (context.Entity as RecurringAgreement != null && ((RecurringAgreement)context.Entity).Included)
             {
-                value = CultureInfo.CurrentUICulture.DateTimeFormat.MonthNames[((RecurringAgreement)context.Entity as RecurringAgreement).PremiumIncreaseDate.Value.Month - 1];
+                value = CultureInfo.CurrentUICulture.DateTimeFormat.MonthNames[((RecurringAgreement)context.Entity).PremiumIncreaseDate.Value.Month - 1];
             }
             return value;
         }
@@ -370,9 +370,9 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
         public string EscalationCommencementYearLisp(TypedReportingContext<Agreement> context, string formatStr)
         {
             string value = string.Empty;
-            if (context.Entity as RecurringAgreement != null && ((RecurringAgreement)context.Entity as RecurringAgreement).Included)
+            if (context.Entity as RecurringAgreement != null && ((RecurringAgreement)context.Entity).Included)
             {
-               value = ((RecurringAgreement)context.Entity as RecurringAgreement).PremiumIncreaseDate.Value.Year.ToString();
+               value = ((RecurringAgreement)context.Entity).PremiumIncreaseDate.Value.Year.ToString();
             }
             return value;
         }
