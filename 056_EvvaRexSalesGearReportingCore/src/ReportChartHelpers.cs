@@ -116,10 +116,10 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum SeriesLabelType
     {
-        NoLabel = (int)0,
-        OnElement = (int)1,
-        OnAxis = (int)2,
-        Both = (int)3,
+        NoLabel = 0,
+        OnElement = 1,
+        OnAxis = 2,
+        Both = 3,
         // The names the reports use, for the placements above.
         None = NoLabel,
         HorizontalRotate = OnAxis,
@@ -414,10 +414,10 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum ChartType
     {
-        Standard = (int)0,
-        Horizontal = (int)1,
-        Pie = (int)2,
-        Pies = (int)3,
+        Standard = 0,
+        Horizontal = 1,
+        Pie = 2,
+        Pies = 3,
         // The names the reports use, for the layouts above.
         Column = Standard,
         Line = Standard,
@@ -433,25 +433,25 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum ChartValueType
     {
-        Numeric = (int)0,
-        Text = (int)1,
-        DateTime = (int)2,
+        Numeric = 0,
+        Text = 1,
+        DateTime = 2,
         // The kinds the reports name; the chart reads their values by the values' own type.
-        Percentage = (int)3,
-        Double = (int)4,
-        Integer = (int)5,
-        Number = (int)6,
-        Currency = (int)7,
-        String = (int)8,
-        Object = (int)9,
-        Other = (int)10,
-        Auto = (int)11,
-        Blank = (int)12,
-        Dynamic = (int)13,
-        FieldValue = (int)14,
-        Property = (int)15,
-        Range = (int)16,
-        Set = (int)17
+        Percentage = 3,
+        Double = 4,
+        Integer = 5,
+        Number = 6,
+        Currency = 7,
+        String = 8,
+        Object = 9,
+        Other = 10,
+        Auto = 11,
+        Blank = 12,
+        Dynamic = 13,
+        FieldValue = 14,
+        Property = 15,
+        Range = 16,
+        Set = 17
     }
 
     /// <summary>
@@ -459,22 +459,22 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum SeriesType
     {
-        Marker = (int)0,            //Plots a shape for each item in the series
-        Line = (int)1,              //Plots a straight line from point to point
-        Spline = (int)2,            //Plots a curved line from point to point
-        AreaLine = (int)3,          //Fills in the area between the X axis and the line plotted by the plot points (AreaLine connects (xi) to (yi) when XValueType = DateTime)
-        Column = (int)4,            //Plots a column for each point in the series
-        Cylinder = (int)5,          //Plots a cylinder for each point in the series
-        Bar = (int)6,               //Plots a horizontal bar for each point in the series, horizontal bars extend to the right
-        Bubble = (int)7,            //Plots a bubble for each point in the series (the size of the bubble is relative to the Z axis)
-        AreaSpline = (int)8,        //Fills in the area between the X axis and the spline plotted by the plot points (AreaSpline connects (xi) to (yi) when XValueType = DateTime)
-        Pyramid=(int)9,             //Plots a pyramid-shaped bar for each point in the series
-        Cone=(int)10,                //Plots a cone-shaped bar for each point in the series
-        BubbleShape=(int)11,        //Plots a symbol for each point in the series
+        Marker = 0,            //Plots a shape for each item in the series
+        Line = 1,              //Plots a straight line from point to point
+        Spline = 2,            //Plots a curved line from point to point
+        AreaLine = 3,          //Fills in the area between the X axis and the line plotted by the plot points (AreaLine connects (xi) to (yi) when XValueType = DateTime)
+        Column = 4,            //Plots a column for each point in the series
+        Cylinder = 5,          //Plots a cylinder for each point in the series
+        Bar = 6,               //Plots a horizontal bar for each point in the series, horizontal bars extend to the right
+        Bubble = 7,            //Plots a bubble for each point in the series (the size of the bubble is relative to the Z axis)
+        AreaSpline = 8,        //Fills in the area between the X axis and the spline plotted by the plot points (AreaSpline connects (xi) to (yi) when XValueType = DateTime)
+        Pyramid=9,             //Plots a pyramid-shaped bar for each point in the series
+        Cone=10,                //Plots a cone-shaped bar for each point in the series
+        BubbleShape=11,        //Plots a symbol for each point in the series
         /// <summary>
         /// Segmented variant of Bar.
         /// </summary>
-        BarSegmented=(int)12,
+        BarSegmented=12,
         // The names the reports use, for the renderings above.
         Area = AreaLine,
         StepArea = AreaLine,
@@ -491,20 +491,20 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum MarkerShape
     {
-        None = (int)0,				//A marker is not drawn.
-        Square = (int)1,			// A square.	
-        Triangle = (int)2,			// A triangle.	
-        Circle = (int)3,			// A circle.	
-        Diamond = (int)4,			// A diamond.	
-        FourPointStar = (int)5,		// Standard star looking thing with four sides.	
-        FivePointStar = (int)6,		// Standard star looking thing with five sides.	
-        SixPointStar = (int)7,		// Standard star looking thing with six sides.	
-        SevenPointStar = (int)8,		// Standard star looking thing with seven sides.	
-        Split = (int)9,				// This looks like two arrows. One pointing up with the tail attached to the tail of another arrow pointing down.	
-        ReverseSplit = (int)10,		// The opposite of Split.	
-        Merger = (int)11,			// This looks like two arrows coming together pointing up. One from the left low side and the other from the right low side.	
-        Dividend = (int)12,			// A dollar sign.	
-        Spinoff = (int)13,
+        None = 0,				//A marker is not drawn.
+        Square = 1,			// A square.	
+        Triangle = 2,			// A triangle.	
+        Circle = 3,			// A circle.	
+        Diamond = 4,			// A diamond.	
+        FourPointStar = 5,		// Standard star looking thing with four sides.	
+        FivePointStar = 6,		// Standard star looking thing with five sides.	
+        SixPointStar = 7,		// Standard star looking thing with six sides.	
+        SevenPointStar = 8,		// Standard star looking thing with seven sides.	
+        Split = 9,				// This looks like two arrows. One pointing up with the tail attached to the tail of another arrow pointing down.	
+        ReverseSplit = 10,		// The opposite of Split.	
+        Merger = 11,			// This looks like two arrows coming together pointing up. One from the left low side and the other from the right low side.	
+        Dividend = 12,			// A dollar sign.	
+        Spinoff = 13,
         // The names the reports use, for the shapes above.
         X = Spinoff,
         XCross = Spinoff,
@@ -521,12 +521,12 @@ namespace EvvaRex.SalesGear.Reporting.Core
     /// </summary>
     public enum PieLabelMode
     {
-        Outside = (int)0,				//Labels for each pie item are drawn outside the pie
-        Inside = (int)1,				//Labels for each pie item are drawn inside the pie, near the top
+        Outside = 0,				//Labels for each pie item are drawn outside the pie
+        Inside = 1,				//Labels for each pie item are drawn inside the pie, near the top
         /// <summary>
         /// Placement is left to the renderer.
         /// </summary>
-        Auto=(int)2,
+        Auto=2,
         Horizontal = Outside
     }
 
@@ -538,37 +538,37 @@ namespace EvvaRex.SalesGear.Reporting.Core
         /// <summary>
         /// Fill patterns; the numbers are explicit so cast or stored values stay stable.
         /// </summary>
-        Horizontal = (int)0,
-        Vertical = (int)1,
-        ForwardDiagonal = (int)2,
-        BackwardDiagonal = (int)3,
-        Cross = (int)4,
-        DiagonalCross = (int)5,
-        Percent10 = (int)6,
-        Percent20 = (int)7,
-        Percent25 = (int)8,
-        Percent30 = (int)9,
-        Percent40 = (int)10,
-        Percent50 = (int)11,
-        Percent60 = (int)12,
-        Percent70 = (int)13,
-        Percent75 = (int)14,
-        Percent80 = (int)15,
-        Percent90 = (int)16,
-        LightHorizontal = (int)17,
-        LightVertical = (int)18,
-        LightForwardDiagonal = (int)19,
-        LightBackwardDiagonal = (int)20,
-        DottedDiamond = (int)21,
-        OutlinedDiamond = (int)22,
-        Wave = (int)23,
-        Weave = (int)24,
-        Plaid = (int)25,
-        Divot = (int)26,
-        NarrowVertical = (int)27,
-        NarrowHorizontal = (int)28,
-        Shingle = (int)29,
-        Trellis = (int)30,
-        Sphere = (int)31
+        Horizontal = 0,
+        Vertical = 1,
+        ForwardDiagonal = 2,
+        BackwardDiagonal = 3,
+        Cross = 4,
+        DiagonalCross = 5,
+        Percent10 = 6,
+        Percent20 = 7,
+        Percent25 = 8,
+        Percent30 = 9,
+        Percent40 = 10,
+        Percent50 = 11,
+        Percent60 = 12,
+        Percent70 = 13,
+        Percent75 = 14,
+        Percent80 = 15,
+        Percent90 = 16,
+        LightHorizontal = 17,
+        LightVertical = 18,
+        LightForwardDiagonal = 19,
+        LightBackwardDiagonal = 20,
+        DottedDiamond = 21,
+        OutlinedDiamond = 22,
+        Wave = 23,
+        Weave = 24,
+        Plaid = 25,
+        Divot = 26,
+        NarrowVertical = 27,
+        NarrowHorizontal = 28,
+        Shingle = 29,
+        Trellis = 30,
+        Sphere = 31
     }
 }
