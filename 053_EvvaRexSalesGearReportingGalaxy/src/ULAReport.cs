@@ -725,7 +725,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         public string AnnuityWithdrawalPerc(TypedReportingContext<FundWithdrawal> context, string formatStr)
         {
             decimal _percentage = GetAnnuityWithdrawalPercentage(context);
-            _percentage /= (decimal)100;
+            _percentage /= 100;
             return _percentage.ToString(formatStr);
         }
 

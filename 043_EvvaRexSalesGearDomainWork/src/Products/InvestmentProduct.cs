@@ -1129,7 +1129,7 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
             decimal FrmNetAmt = GetTaxFreeNetAmount(parDateOfEntry, IncludeLSInCalc);
             // The 0.01 margin stops a total equal to the limit after rounding from counting as an
             // overflow.
-            return FrmNetAmt > (TaxFreeMaxAnnualLimit(parDateOfEntry) + (decimal)0.01);
+            return FrmNetAmt > (TaxFreeMaxAnnualLimit(parDateOfEntry) + 0.01M);
         }
 
         /// <summary>
