@@ -96,7 +96,7 @@ namespace EvvaRex.SalesGear.Reporting.EldaLix
 			return channelName;
 		}
 
-		public string QuoteVersionNo(ReportingContext contect, string formatStr)
+		public string QuoteVersionNo(ReportingContext context, string formatStr)
 		{
 			var versionNoString = string.Empty;
 

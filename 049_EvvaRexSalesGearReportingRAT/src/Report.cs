@@ -3363,7 +3363,7 @@ namespace EvvaRex.SalesGear.Reporting.RAT
         /// The Admin suffix is added when the flag captured at initialisation says this is the
         /// admin system.
         /// </summary>
-        public string QuoteVersionNo(XmlReportingContext contect, string formatStr)
+        public string QuoteVersionNo(XmlReportingContext context, string formatStr)
         {
             string admin = string.Empty;
 

@@ -403,7 +403,7 @@ namespace EvvaRex.SalesGear.Reporting.BERNI
         /// Admin-system sessions get " (Admin)" appended to the version so printed copies can be
         /// told apart.
         /// </summary>
-        public string QuoteVersionNo(ReportingContext contect, string formatStr)
+        public string QuoteVersionNo(ReportingContext context, string formatStr)
         {
             string suffix = string.Empty;
             if (_isAdminSystem)

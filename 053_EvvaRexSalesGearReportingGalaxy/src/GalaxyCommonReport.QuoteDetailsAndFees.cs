@@ -208,10 +208,10 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         /// <summary>
         ///  Gets the Quote Version No. Also adds (Admin) label where the quote has been created through the Admin System.
         /// </summary>
-        /// <param name="contect"></param>
+        /// <param name="context"></param>
         /// <param name="formatStr"></param>
         /// <returns></returns>
-        public string QuoteVersionNo(ReportingContext contect, string formatStr)
+        public string QuoteVersionNo(ReportingContext context, string formatStr)
         {
             string adminLabel = string.Empty;
 
