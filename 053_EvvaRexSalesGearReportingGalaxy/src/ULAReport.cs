@@ -897,7 +897,7 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
         /// </summary>
         private IList<HiLowProjection> GetProjections()
         {
-            decimal LowRate = GalaxyContract.Info.LowProjectionRate;
+            decimal ProjectionRate = GalaxyContract.Info.LowProjectionRate;
             decimal TaxRate = GetTaxRate();
             int Months = 120;
 
@@ -923,9 +923,9 @@ namespace EvvaRex.SalesGear.Reporting.Galaxy
                 }
             }
 
-            IList<Calculators.Projection> projectionsLow = CalcWrapper.CalcProjections(GalaxyContract.Info.Brand.ToString(), LowRate, TaxRate, Months, Frequency, Income, GalaxySinglePaymentAgreement);
-            LowRate = GalaxyContract.Info.HighProjectionRate;
-            IList<Calculators.Projection> projectionsHigh = CalcWrapper.CalcProjections(GalaxyContract.Info.Brand.ToString(), LowRate, TaxRate, Months, Frequency, Income, GalaxySinglePaymentAgreement);
+            IList<Calculators.Projection> projectionsLow = CalcWrapper.CalcProjections(GalaxyContract.Info.Brand.ToString(), ProjectionRate, TaxRate, Months, Frequency, Income, GalaxySinglePaymentAgreement);
+            ProjectionRate = GalaxyContract.Info.HighProjectionRate;
+            IList<Calculators.Projection> projectionsHigh = CalcWrapper.CalcProjections(GalaxyContract.Info.Brand.ToString(), ProjectionRate, TaxRate, Months, Frequency, Income, GalaxySinglePaymentAgreement);
 
             int x = 0;
             decimal SumLowGross = 0;
