@@ -149,6 +149,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 				String aData = workItem.Data.AsString;
 				XmlDocument xDoc = new XmlDocument();
 				xDoc.XmlResolver = null;
+				if (string.IsNullOrEmpty(aData))
+					continue;
 				xDoc.LoadXml(aData);
 				if (xDoc.SelectSingleNode("//Contract[@ContractID=\"20002\"]") != null)
 				{
@@ -210,6 +212,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 				String aData = workItem.Data.AsString;
 				XmlDocument xDoc = new XmlDocument();
 				xDoc.XmlResolver = null;
+				if (string.IsNullOrEmpty(aData))
+					continue;
 				xDoc.LoadXml(aData);
 
 				if (xDoc.SelectSingleNode("//Quote/Advice/AdviceRecord/ProductSelector/ProductSelections/ProductSelection/ProductOptions/ProductOption[ContractID=\"20001\"]") != null)

@@ -36,8 +36,10 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     string quoteData = workItem.Data.AsString;
 
                     XmlDocument quoteDataXML = new XmlDocument();
-                    // LoadXml throws on empty or malformed data. The catch below wraps that, and
-                    // the remaining items are not processed.
+                    // Items with empty data are skipped. LoadXml throws on malformed data. The catch
+                    // below wraps that, and the remaining items are not processed.
+                    if (string.IsNullOrEmpty(quoteData))
+                        continue;
                     quoteDataXML.LoadXml(quoteData);
 
                     // The two option IDs are compared as strings within ProductOption elements.
@@ -243,6 +245,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     string quoteData = workItem.Data.AsString;
 
                     XmlDocument quoteDataXML = new XmlDocument();
+                    if (string.IsNullOrEmpty(quoteData))
+                        continue;
                     quoteDataXML.LoadXml(quoteData);
 
                     XmlNode products = quoteDataXML.SelectSingleNode("//Quote/Contracts/Contract/Products");
@@ -362,6 +366,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 string quoteData = workItem.Data.AsString;
 
                 XmlDocument quoteDataXML = new XmlDocument();
+                if (string.IsNullOrEmpty(quoteData))
+                    continue;
                 quoteDataXML.LoadXml(quoteData);
 
                 XmlNode products = quoteDataXML.SelectSingleNode("//Quote/Contracts/Contract/Products");

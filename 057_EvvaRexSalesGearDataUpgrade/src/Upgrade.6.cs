@@ -30,6 +30,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 				// Setting the resolver to null stops LoadXml from fetching external DTDs or
 				// entities named in the stored quote text.
 				dom.XmlResolver = null;
+				if (string.IsNullOrEmpty(quoteXml))
+					continue;
 				dom.LoadXml(quoteXml);
 
 				// The path takes only the first Contract's Products element, so funds under any
@@ -260,6 +262,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 				var quoteXml = wi.Data.AsString;
 				var dom = new XmlDocument();
 				dom.XmlResolver = null;
+				if (string.IsNullOrEmpty(quoteXml))
+					continue;
 				dom.LoadXml(quoteXml);
 
 				var products = dom.SelectSingleNode("//Quote/Contracts/Contract/Products");
@@ -373,6 +377,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 				var quoteXml = wi.Data.AsString;
 				var dom = new XmlDocument();
 				dom.XmlResolver = null;
+				if (string.IsNullOrEmpty(quoteXml))
+					continue;
 				dom.LoadXml(quoteXml);
 
 				var products = dom.SelectSingleNode("//Quote/Contracts/Contract/Products");

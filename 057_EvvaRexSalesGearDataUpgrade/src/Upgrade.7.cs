@@ -142,6 +142,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             {
                 xmlData = w1.Data.AsString;
                 xmlDoc = new XmlDocument();
+                if (string.IsNullOrEmpty(xmlData))
+                    continue;
                 xmlDoc.LoadXml(xmlData);
 
                 // SelectSingleNode returns only the first Products node in document order, so
@@ -245,10 +247,12 @@ namespace EvvaRex.SalesGear.Data.Upgrade
 
                 foreach (WorkItem w1 in workitems1)
                 {
-                    // If LoadXml fails on empty or malformed data, the catch below wraps the error
+                    // If LoadXml fails on malformed data, the catch below wraps the error
                     // and keeps the parser's exception as InnerException.
                     xmlData = w1.Data.AsString;
                     xmlDoc = new XmlDocument();
+                    if (string.IsNullOrEmpty(xmlData))
+                        continue;
                     xmlDoc.LoadXml(xmlData);
 
                     // A case is blocked if any AdviceRecord under Quote/Advice has a Goal child

@@ -101,6 +101,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 {
                     var xml = workItem.Data.AsString;
                     var workItemDom = new XmlDocument();
+                    if (string.IsNullOrEmpty(xml))
+                        continue;
                     workItemDom.LoadXml(xml);
                     if (workItemDom.SelectSingleNode(@"//Quote/Advice/AdviceRecord[Goal=""8""]") != null)
                     {
@@ -122,6 +124,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                 {
                     var xml = workItem.Data.AsString;
                     var workItemDom = new XmlDocument();
+                    if (string.IsNullOrEmpty(xml))
+                        continue;
                     workItemDom.LoadXml(xml);
                     if (workItemDom.SelectSingleNode(
                         @"//Quote/Advice/AdviceRecord/ProductSelector/ProductSelections/ProductSelection[UniqueID=""2""]") !=
@@ -188,6 +192,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             {
                 var xml = workItem.Data.AsString;
                 var workItemDom = new XmlDocument();
+                if (string.IsNullOrEmpty(xml))
+                    continue;
                 workItemDom.LoadXml(xml);
 
                 // Every fetched quote is rewritten and saved, even when it holds no IRP node.
@@ -235,6 +241,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
             {
                 var xml = workItem.Data.AsString;
                 var workItemDom = new XmlDocument();
+                if (string.IsNullOrEmpty(xml))
+                    continue;
                 workItemDom.LoadXml(xml);
 
                 // Only the Products of the first matching Contract are examined.

@@ -846,8 +846,10 @@ namespace EvvaRex.SalesGear.Data.Upgrade
           string data = item.Data.AsString;
           XmlDocument xdoc = new XmlDocument();
           xdoc.XmlResolver = null;
-          // Unlike the special offer step, this step has no empty-data guard. A null or empty
-          // Data, or malformed XML, throws and fails the whole step through the catch below.
+          // A null or empty Data is skipped and stays loadable. Malformed XML throws and fails
+          // the whole step through the catch below.
+          if (string.IsNullOrEmpty(data))
+            continue;
           xdoc.LoadXml(data);
 
           // All three attributes must match on one Product element. For example, OPTIINV with
@@ -880,6 +882,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
           string data = item.Data.AsString;
           XmlDocument xdoc = new XmlDocument();
           xdoc.XmlResolver = null;
+          if (string.IsNullOrEmpty(data))
+            continue;
           xdoc.LoadXml(data);
 
           // A case is blocked if any one of these six product, sell type and licence combinations

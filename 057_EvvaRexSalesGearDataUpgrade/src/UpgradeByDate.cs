@@ -207,6 +207,8 @@ namespace EvvaRex.SalesGear.Data.Upgrade
                     string fileContents = submission.Data.AsString;
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
+                    if (string.IsNullOrEmpty(fileContents))
+                        continue;
                     doc.LoadXml(fileContents);
 
                     XmlNode products = doc.SelectSingleNode("//Quote/Contracts/Contract/Products");
