@@ -300,7 +300,7 @@ namespace CalvoTia.PD
                         FontFile[i].FontDataSize,
                         str,
                         StrSize,
-                        FontFile[i].LowGlyphs) != false)
+                        null) != false)
                     {
                         return i;
                     }
