@@ -1,6 +1,7 @@
 namespace EvvaRex.SalesGear.Calculators
 {
     using System.Collections.Generic;
+    using System.Globalization;
 
     using EvvaRex.SalesGear.Core;
 
@@ -37,8 +38,8 @@ namespace EvvaRex.SalesGear.Calculators
             // When this check fails, the row has two fewer values than the header.
             if (eliteRIYOutput != null)
             {
-                rowDetails.Add(eliteRIYOutput.SizeBonusAmt.ToString());
-                rowDetails.Add(eliteRIYOutput.TermBonusAmt.ToString());
+                rowDetails.Add(eliteRIYOutput.SizeBonusAmt?.ToString(CultureInfo.InvariantCulture));
+                rowDetails.Add(eliteRIYOutput.TermBonusAmt?.ToString(CultureInfo.InvariantCulture));
             }
         }        
 

@@ -195,28 +195,28 @@ namespace EvvaRex.SalesGear.Calculators
             string remunerationFeeValue;
 
             var amfExpenseValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.AssetManagementFee);
-            amfValue = amfExpenseValue.ToString();
+            amfValue = amfExpenseValue.ToString(CultureInfo.InvariantCulture);
 
             var adminFeeExpenseValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.AdministrationFee);
-            adminFeeValue = adminFeeExpenseValue.ToString();
+            adminFeeValue = adminFeeExpenseValue.ToString(CultureInfo.InvariantCulture);
 
-            var tmpValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.RemunerationFee).ToString();
+            var tmpValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.RemunerationFee).ToString(CultureInfo.InvariantCulture);
             remunerationFeeValue = tmpValue.ToString();
             
             rowDetails.Add(month.ToString());
-            rowDetails.Add(riyUpfrontOutput.GrossInvestmentAmt.ToString());
-            rowDetails.Add(riyUpfrontOutput.UpfrontAdministrationFeeAmt.ToString());
-            rowDetails.Add(riyUpfrontOutput.UpfrontRemunerationFeeAmt.ToString());
-            rowDetails.Add(riyUpfrontOutput.UpfrontUnitTrustFeeAmt.ToString());
-            rowDetails.Add(riyOutput.NettInvestmentAmt.ToString());
+            rowDetails.Add(riyUpfrontOutput.GrossInvestmentAmt?.ToString(CultureInfo.InvariantCulture));
+            rowDetails.Add(riyUpfrontOutput.UpfrontAdministrationFeeAmt?.ToString(CultureInfo.InvariantCulture));
+            rowDetails.Add(riyUpfrontOutput.UpfrontRemunerationFeeAmt?.ToString(CultureInfo.InvariantCulture));
+            rowDetails.Add(riyUpfrontOutput.UpfrontUnitTrustFeeAmt?.ToString(CultureInfo.InvariantCulture));
+            rowDetails.Add(riyOutput.NettInvestmentAmt?.ToString(CultureInfo.InvariantCulture));
             
-            rowDetails.Add(riyOutput.GrossFundValueBeforeFeesAmt.ToString());
+            rowDetails.Add(riyOutput.GrossFundValueBeforeFeesAmt?.ToString(CultureInfo.InvariantCulture));
             rowDetails.Add(amfValue.ToString());
-            rowDetails.Add(riyOutput.GrossIncomeAmt.ToString());
+            rowDetails.Add(riyOutput.GrossIncomeAmt?.ToString(CultureInfo.InvariantCulture));
            
             rowDetails.Add(adminFeeValue.ToString());
             rowDetails.Add(remunerationFeeValue.ToString());
-            rowDetails.Add(riyOutput.NettFundValueAfterFeesAmt.ToString());
+            rowDetails.Add(riyOutput.NettFundValueAfterFeesAmt?.ToString(CultureInfo.InvariantCulture));
         }      
 
         /// <summary>
