@@ -92,6 +92,19 @@ namespace Calculators.Tests
         }
 
         [Fact]
+        public void UpfrontFeeChargesEachAgreementItsOwnRateOnItsOwnAmount()
+        {
+            var transfer = new CalcAgreementDetails
+            {
+                InputParameters = new TransferInvestmentInputParameters(ProductCodes.SA_LISP_INV02_STANDALONE, "", 50000, 0, Start, Upfront(1),
+                    new IFund[] { Fund(1, 100, 0, 0) }, new IFund[0], false, 40, 39, null)
+            };
+            var agreements = new[] { transfer, Single(100000, 3, Fund(1, 100, 0, 0)) };
+
+            Assert.Equal(3500m, new UpfrontRemuneration(FundGroups.All, agreements, ProductCodes.SA_LISP_INV02_STANDALONE).CalculateUpfrontRemuneration(1));
+        }
+
+        [Fact]
         public void SlidingScaleChargesEachBandAtItsRateLessTheDiscount()
         {
             var bands = new List<Limit<decimal>> { new Limit<decimal>(0, 100000, 1.5m, 0), new Limit<decimal>(100000, 200000, 1m, 0) };
