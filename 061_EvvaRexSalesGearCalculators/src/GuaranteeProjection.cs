@@ -126,7 +126,7 @@ namespace EvvaRex.SalesGear.Calculators
                         initial += extra.Item1;
 
                     // calculate growth
-                    initial *= (growth(initial) / ((decimal)frequency.Multiplier * 1) + 1);
+                    initial *= (growth(initial) / (decimal)frequency.Multiplier + 1);
 
                     // Year within the current interval. The guarantee used is the lowest among
                     // thresholds whose year is at or below it, and Min throws if none qualify.
@@ -139,7 +139,7 @@ namespace EvvaRex.SalesGear.Calculators
 
                     // The guaranteed value grows like the accumulated value, by growth divided by
                     // the frequency multiplier.
-                    guaranteed *= (growth(initial) / ((decimal)frequency.Multiplier * 1) + 1);
+                    guaranteed *= (growth(initial) / (decimal)frequency.Multiplier + 1);
                 }
 
                 // add value only at interval

@@ -181,7 +181,7 @@ namespace EvvaRex.SalesGear.Calculators
                 return expensesList[selectedExpenseType];
             }
 
-            return (decimal)0;
+            return 0;
         }
 
         /// <summary>
@@ -200,8 +200,7 @@ namespace EvvaRex.SalesGear.Calculators
             var adminFeeExpenseValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.AdministrationFee);
             adminFeeValue = adminFeeExpenseValue.ToString(CultureInfo.InvariantCulture);
 
-            var tmpValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.RemunerationFee).ToString(CultureInfo.InvariantCulture);
-            remunerationFeeValue = tmpValue.ToString();
+            remunerationFeeValue = this.GetValueFromExpensesList(riyOutput.ExpensesList, ExpenseTypes.RemunerationFee).ToString(CultureInfo.InvariantCulture);
             
             rowDetails.Add(month.ToString());
             rowDetails.Add(riyUpfrontOutput.GrossInvestmentAmt?.ToString(CultureInfo.InvariantCulture));
@@ -211,11 +210,11 @@ namespace EvvaRex.SalesGear.Calculators
             rowDetails.Add(riyOutput.NettInvestmentAmt?.ToString(CultureInfo.InvariantCulture));
             
             rowDetails.Add(riyOutput.GrossFundValueBeforeFeesAmt?.ToString(CultureInfo.InvariantCulture));
-            rowDetails.Add(amfValue.ToString());
+            rowDetails.Add(amfValue);
             rowDetails.Add(riyOutput.GrossIncomeAmt?.ToString(CultureInfo.InvariantCulture));
            
-            rowDetails.Add(adminFeeValue.ToString());
-            rowDetails.Add(remunerationFeeValue.ToString());
+            rowDetails.Add(adminFeeValue);
+            rowDetails.Add(remunerationFeeValue);
             rowDetails.Add(riyOutput.NettFundValueAfterFeesAmt?.ToString(CultureInfo.InvariantCulture));
         }      
 
