@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -116,6 +118,28 @@ namespace Screens.Tests
                 screens.Container.Resolve<IPartyService>().Refresh(client);
                 Assert.Equal(new[] { "0825551234" }, client.ContactNumbers.Select(n => n.Number));
                 Assert.Equal(ContactNumberTypes.Cellular, client.ContactNumbers[0].Type);
+            }
+        }
+
+        // Under South African English the title box offers the English titles (Master), not the Afrikaans-only ones (Ds).
+        [Fact]
+        public void AClientsTitlesUnderSouthAfricanEnglishAreTheEnglishOnes()
+        {
+            var culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-ZA");
+            try
+            {
+                using (var screens = new Screens())
+                {
+                    var presenter = Open<PersonPresenter, Person>(screens, Saved<Person>(screens, "Mokoena"));
+                    var titles = Find<ComboBoxEdit>((Control)presenter.View, "cbeTitle").Properties.Items.Cast<Title>().ToList();
+                    Assert.Contains(Titles.Master, titles);
+                    Assert.DoesNotContain(Titles.Ds, titles);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
             }
         }
 
