@@ -111,11 +111,18 @@ namespace Start.Tests
                 var unusable = new List<string>();
                 Action<string[]> look = names => unusable.AddRange(names.Where(n => !WhatTheUserSeesTests.Usable(part(n))));
                 var seen = new List<string>();
+                // The wizard shows an English client's suburbs under en-ZA and gives the user's UI culture back as it closes.
+                var culture = System.Globalization.CultureInfo.CurrentUICulture;
+                System.Globalization.CultureInfo closed = null;
 
                 using (var user = new MainWindowTests.User(main))
                 {
                     Open(user, container, client)
-                        .Step("the addresses", () => Shown(main, "gcAddresses") != null, () => Add(container, main, "gcAddresses", AddressTypes.Physical))
+                        .Step("the addresses", () => Shown(main, "gcAddresses") != null, () =>
+                        {
+                            Add(container, main, "gcAddresses", AddressTypes.Physical);
+                            closed = System.Globalization.CultureInfo.CurrentUICulture;
+                        })
                         .Step("the type", () => (wizard = MainWindowTests.Dialog<AddressWizardView>()) != null && on("wwpAddress"), () =>
                         {
                             look(new[] { "rgType" });
@@ -167,6 +174,7 @@ namespace Start.Tests
                     Assert.True(user.Failure == null, user.Failure);
                     Assert.True(user.Done);
                 }
+                Assert.Equal(culture, closed);
                 Assert.Empty(unusable);
 
                 using (var again = program.Restart())
