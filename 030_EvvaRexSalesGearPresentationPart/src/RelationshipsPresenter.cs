@@ -121,10 +121,8 @@ namespace EvvaRex.SalesGear.Presentation.Party
 
         void RelationshipSelected(Relationship relationship)
         {
-            // A null selection is ignored, so the previous current relationship and its command
-            // state remain.
-            if (relationship != null)
-                ItemSelected(relationship, ref _currentRelationship, "Commands.Party.Remove", "Commands.Party.Copy");
+            // A null selection clears the current relationship and disables its commands.
+            ItemSelected(relationship, ref _currentRelationship, "Commands.Party.Remove", "Commands.Party.Copy");
         }
 
         protected override void CoreAssignSubject()
