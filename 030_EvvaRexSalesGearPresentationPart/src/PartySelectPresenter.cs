@@ -93,10 +93,10 @@ namespace EvvaRex.SalesGear.Presentation.Party
                 Subject.Selected.Add(party);
             // Parties whose external source contains this marker never pull in their related
             // parties.
-            var conditionOnTermios = party.ExternalSource.Contains("SPOTLIGHT");
+            var fromSpotlight = party.ExternalSource.Contains("SPOTLIGHT");
 
 
-            if (addToSubject && !Subject.SkipRelationships && !conditionOnTermios)
+            if (addToSubject && !Subject.SkipRelationships && !fromSpotlight)
             {
                 // Only related parties not yet in Selected are added; the query is lazy and reads
                 // Selected on each step.
