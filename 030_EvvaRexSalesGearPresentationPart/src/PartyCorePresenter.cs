@@ -153,7 +153,6 @@ namespace EvvaRex.SalesGear.Presentation.Party {
 
 		public override void Deactivate() {
 			if (_copy != _source) {
-				var tmpx = _copy.Rules.MessagingService;
 				foreach (var rt in _source.Rules.AdditionalState)
 					_copy.Rules.UnRegisterStateRule(rt.Item1, rt.Item2, true);
 			}
