@@ -978,13 +978,13 @@ namespace EvvaRex.SalesGear.Plugin.XPlan
             // picks which cashflows count as that person's income.
             if (_xplanSession.FetchXplanClientFullDetails(relatedPerson.ExternalId, out dependentDetails))
             {
-                string xplantOwner = "partner";
+                string xplanOwner = "partner";
                 if (relationship.Type == RelationshipTypes.Dependant)
                 {
-                    xplantOwner = "dependant";
+                    xplanOwner = "dependant";
                 }
 
-                PopulatePerson(dependentDetails, relatedPerson, xplantOwner);
+                PopulatePerson(dependentDetails, relatedPerson, xplanOwner);
             }
             else
             {
