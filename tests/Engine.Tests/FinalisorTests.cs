@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using EvvaRex.SalesGear.Core;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Data;
@@ -83,6 +85,26 @@ namespace Engine.Tests
                 Assert.Equal(TxPayMethod.tm_EFT, benefit.PayMethod);
                 Assert.Equal("Balanced Fund", benefit.Portfolios.Cast<QuotePortfolio>().Single().FundDescr);
                 Assert.Equal("INIT_ADV_FEE", ((ICommissionItem)benefit.CommissionLst.Cast<object>().Single()).CommissionCode);
+            }
+        }
+
+        [Fact]
+        public void AQuoteExportedUnderAnAfrikaansCultureIsAnAfrikaansQuote()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            using (var fixture = new WorkReports.Tests.WorkItemFixture())
+            {
+                var workItem = NewWorkItem(fixture, true);
+                // The log-on (003 MainPresenter.Login) sets a copy of the user's culture.
+                Thread.CurrentThread.CurrentCulture = (CultureInfo)new CultureInfo("af-ZA").Clone();
+                try
+                {
+                    Assert.Equal("AF", QuoteServerClass.Saved(Export(fixture, workItem).Result).LangID);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
 
