@@ -211,6 +211,10 @@ namespace RiskScreens.Tests
             amount.DataBindings[0].WriteValue();
             sureties.SetRowCellValue(0, "Percentage", 50m);
             Assert.Equal(500000m, RequiredCoverLoan.CalcLoanDeathCover(contingency, loan, loan.Sureties[0], false));
+
+            // The loans added up to "Loan 10" number the next one after the highest.
+            while (contingency.Loans.Count < 10) contingency.AddLoanItem();
+            Assert.Equal("Loan 11", contingency.AddLoanItem().Name);
         }
 
         public void Dispose()
