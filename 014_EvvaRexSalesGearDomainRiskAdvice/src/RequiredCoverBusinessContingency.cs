@@ -27,7 +27,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                 decimal? monthCovered = lifeCovered.Party is Person ? (lifeCovered.Party as Person).MonthlyIncome : 0;
                 // For example, a monthly income of 10,000 at rates of 1 gives 10,000 × 12 × 7 =
                 // 840,000, less existing cover.
-                result = monthCovered * 12 * 7 * taxRate * esacRate - existingCover;
+                result = monthCovered * 12 * RequiredCover.SalaryMultiple * taxRate * esacRate - existingCover;
             }
             // A null income yields 0. The result is rounded to whole units and never negative.
             return Math.Max(Math.Round(result ?? 0, 0), 0);

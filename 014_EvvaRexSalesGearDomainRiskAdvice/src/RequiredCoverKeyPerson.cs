@@ -20,7 +20,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 			var keyPersonNeed = need as KeyPersonNeed;
 			if (keyPersonNeed != null)
 			{
-				var requiredCoverTimes = (decimal)7;
+				var requiredCoverTimes = RequiredCover.SalaryMultiple;
 				var companyTaxRate = RequiredCover.CalcCompanyTaxRate(keyPersonNeed.Conforming, keyPersonNeed.CoverStyle);
 				var estateDutyRate = (decimal)1;
 
@@ -54,7 +54,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 
 			// A quarter of death cover; because death cover is already floored at zero, so is
 			// this.
-			requiredCover = (CalcDeathCover(need, contractingParty, lifeCovered, applyEstateDuty) * (decimal).25);
+			requiredCover = (CalcDeathCover(need, contractingParty, lifeCovered, applyEstateDuty) * RequiredCover.FutureCoverRate);
 
 			return Math.Max(Math.Round(requiredCover.GetValueOrDefault(), 0), 0);
 		}
@@ -69,7 +69,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 			var keyPersonNeed = need as KeyPersonNeed;
 			if (keyPersonNeed != null)
 			{
-				var requiredCoverTimes = (decimal)7;
+				var requiredCoverTimes = RequiredCover.SalaryMultiple;
 				var companyTaxRate = RequiredCover.CalcCompanyTaxRate(keyPersonNeed.Conforming, keyPersonNeed.CoverStyle);
 				var estateDutyRate = (decimal)1;
 

@@ -179,7 +179,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
 
 		public static decimal CalcLoanFutureCover(BusinessContingencyNeed need, Loan loan, Surety lifeCovered, bool applyEstateDuty)
 		{
-			decimal requiredCover = (CalcLoanDeathCover(need, loan, lifeCovered, applyEstateDuty) * (decimal).25);
+			decimal requiredCover = (CalcLoanDeathCover(need, loan, lifeCovered, applyEstateDuty) * RequiredCover.FutureCoverRate);
 
 			return Math.Max(Math.Round(requiredCover, 0), 0);
 		}
