@@ -161,7 +161,7 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
                 {
                     // Equal split divides the life's holding among the other participants, e.g. 40
                     // over 4 participants gives 13.33 each.
-                    value = Math.Round((decimal)part.PercentageShare / (decimal)(need.Participants.Count - 1), 2);
+                    value = Math.Round(part.PercentageShare / (need.Participants.Count - 1), 2);
                 }
             }
             else
