@@ -187,7 +187,7 @@ namespace EvvaRex.SalesGear.Reporting.Max
             {
                 if (curProduct.Included)
                 {
-                    if (MaxProduct.Info.ProductCode.BackEndCode.ToUpper().Contains("FOCUS"))
+                    if (curProduct.Info.ProductCode.BackEndCode.ToUpper().Contains("FOCUS"))
                     {
                         foreach (Agreement x in curProduct.Agreements)
                         {
