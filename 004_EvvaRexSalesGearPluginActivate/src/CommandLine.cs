@@ -159,10 +159,9 @@ namespace EvvaRex.SalesGear.Plugin.Activate
       if (!string.IsNullOrEmpty(phoneNo))
       {
         #region Phase 2
-        // Only a leading "+27" is removed, e.g. "+27215551234" becomes "215551234"; no leading
-        // zero is put back.
+        // A leading "+27" becomes the national "0", e.g. "+27215551234" becomes "0215551234".
         if (phoneNo.IndexOf("+27") == 0)
-          phoneNo = phoneNo.Remove(0,3);
+          phoneNo = "0" + phoneNo.Remove(0,3);
         imed.Person.AddContactNumber(ContactNumberTypes.Work, null, phoneNo);
         #endregion
       }
