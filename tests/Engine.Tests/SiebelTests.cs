@@ -31,7 +31,7 @@ namespace Engine.Tests
         private const string Application = @"<Record RowId=""{0}""><Application><Client>
             <Title_spcText>Mrs</Title_spcText><First_spcNames>Thandi</First_spcNames><Surname>Mokoena</Surname><Gender>F</Gender>{1}
             <Marital_spcStatus>Married</Marital_spcStatus><Corr_spcLanguage>English</Corr_spcLanguage>
-            <Email_spcAddress>thandi.mokoena@example.co.za</Email_spcAddress></Client>
+            <Mobile_spcPhone>+27825550101</Mobile_spcPhone><Email_spcAddress>thandi.mokoena@example.co.za</Email_spcAddress></Client>
             <Preparer><Code>004711</Code></Preparer></Application></Record>";
 
         private readonly Domain.Tests.Domain _domain = new Domain.Tests.Domain();
@@ -83,6 +83,8 @@ namespace Engine.Tests
             Assert.Equal(new DateTime(1982, 4, 17), client.DateOfBirth);
             Assert.Same(Genders.Female, client.Gender);
             Assert.Equal("thandi.mokoena@example.co.za", client.EmailAddresses.Single().Address);
+            // The service's international number is kept as the national one.
+            Assert.Equal("0825550101", client.ContactNumbers.Single().Number);
         }
 
         [Fact]
