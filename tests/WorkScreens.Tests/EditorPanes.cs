@@ -205,13 +205,18 @@ namespace WorkScreens.Tests
         {
             using (var quote = new Quote("INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (103, 'DistributionFee', 0, 1, 0, 0)",
                 "INSERT INTO RemunerationAgreementInfo (Id, Description, DefaultPercent, MinimumPercent, MaximumPercent, NumberOfDecimals, VATIncluded, CalculatedPercentageBase, InfoId) VALUES (103, 'Distribution fee', 0.25, 0, 1, 2, 0, 0, 103)",
-                "INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (101, 103)"))
+                "INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (101, 103)",
+                "INSERT INTO RemunerationInfo (Id, Code, Criteria, Trail, DefaultStandard, StateStandard) VALUES (104, 'TrailRemunerationFee_ELITE_Additional', 0, 1, 0, 0)",
+                "INSERT INTO RemunerationAgreementInfo (Id, Description, DefaultPercent, MinimumPercent, MaximumPercent, NumberOfDecimals, VATIncluded, CalculatedPercentageBase, InfoId) VALUES (104, 'Elite fee', 0.3, 0, 1, 2, 0, 0, 104)",
+                "INSERT INTO AgreementInfoRemuneration (AgreementInfoId, RemunerationAgreementInfoId) VALUES (101, 104)"))
             {
                 var lumpSum = quote.Product.Agreements.Single(a => a.Included);
                 var pane = quote.Run<GalaxyRemunerationPresenter, Agreement>(lumpSum);
                 var view = (IGalaxyRemunerationView)pane.View;
                 Assert.Equal(3m, view.Upfront.Percentage);
                 Assert.Equal(0.75m, view.TrailTotal);
+                // An Elite additional fee without an Elite discount is the one the Elite box shows.
+                Assert.Equal(0.3m, Convert.ToDecimal(Quote.Find<TextEdit>(pane.View, "edtElite").EditValue));
 
                 view.Trail.Percentage = 1;
                 Assert.Equal(1.25m, view.TrailTotal);
