@@ -22,7 +22,7 @@ namespace EvvaRex.SalesGear.Windows.Work.Brand.Galaxy
     /// </remarks>
     public class GalaxyRemunerationView : GalaxyRemunerationViewGen, IGalaxyRemunerationView
     {
-        bool lol;
+        bool layoutMoved;
         // Should standard funds not fall in the Galaxy remunerations, then bugger off!
         private bool _ShowStandardFundsNote;
 
@@ -978,9 +978,9 @@ namespace EvvaRex.SalesGear.Windows.Work.Brand.Galaxy
             // calls from moving the same layout items again, which would shift them further each
             // time. Once moved, the items stay moved even if ShowStandardFundsNote later becomes
             // true.
-            if (lv == LayoutVisibility.Never && !lol)
+            if (lv == LayoutVisibility.Never && !layoutMoved)
             {
-                lol = true;
+                layoutMoved = true;
                 // With the standard funds label hidden, the fee editor and its name label are
                 // shifted left into the freed column; the editor must be moved beside the label
                 // before the label is moved, so both end up in the same row.
