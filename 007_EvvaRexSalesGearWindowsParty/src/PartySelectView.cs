@@ -173,9 +173,8 @@ namespace EvvaRex.SalesGear.Windows.Party
                 _selection.Remove(party);
                 // Related parties of this manager's party type are unselected and removed from
                 // this grid's list together with the deleted party.
-                foreach (PartyCore item in party.Relationships.Select(x => x.RelatedParty).OfType<T>())
+                foreach (var related in party.Relationships.Select(x => x.RelatedParty).OfType<T>())
                 {
-                    var related = (T)item;
                     _view.UnselectParty(related);
                     _selection.Remove(related);
                 }
