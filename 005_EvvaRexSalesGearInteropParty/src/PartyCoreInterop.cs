@@ -162,18 +162,8 @@ namespace EvvaRex.SalesGear.Interop.Party
         }
         IBankingDetails IBankingDetailsList.Add(string type, string institution, string branchName, string branchCode, string accountNumber, string accountHolder)
         {
-            // Arguments arrive in host order (branchName, branchCode, accountNumber) but
-            // AddBankingDetails takes branch code before account number, hence the reordering
-            // through locals.
-            AccountType ti = AccountTypes.Items[type];
-            string str1 = institution;
-            string str2 = branchName;
-            string str3 = accountNumber;
-            string str4 = branchCode;
-            string str5 = accountHolder;
-            // str4 is the branch code and str3 the account number; swapping them would store each
-            // in the other's field.
-            BankingDetails bankingDetails = Class.AddBankingDetails(ti, str1, str2, str4, str3, str5);
+            AccountType accountType = AccountTypes.Items[type];
+            BankingDetails bankingDetails = Class.AddBankingDetails(accountType, institution, branchName, branchCode, accountNumber, accountHolder);
             return DynamicInterfaceWrapper.GetWrapper<IBankingDetails, BankingDetails>(bankingDetails);
         }
         bool IBankingDetailsList.Delete(int index)
