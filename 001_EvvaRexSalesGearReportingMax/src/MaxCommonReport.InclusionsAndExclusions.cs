@@ -553,11 +553,11 @@ namespace EvvaRex.SalesGear.Reporting.Max {
                 // through the Institution branch and shows FullName.
                 var p = ContractingPartyRole.Party as Person;
                 if (p != null) {
-                    return ((PartyCore)p).FullNameByFirstName;
+                    return p.FullNameByFirstName;
                 }
                 else {
                     var i = ContractingPartyRole.Party as Institution;
-                    return ((PartyCore)i).FullName;
+                    return i.FullName;
                 }
 
             }
