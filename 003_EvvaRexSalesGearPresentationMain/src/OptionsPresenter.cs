@@ -175,7 +175,7 @@ namespace EvvaRex.SalesGear.Presentation.Main
                 return ExecutableType.Error;
             }
             int peOffset = BitConverter.ToInt32(bytes, 0);
-            if (input.Seek((long)peOffset, SeekOrigin.Begin) != peOffset)
+            if (input.Seek(peOffset, SeekOrigin.Begin) != peOffset)
             {
                 return ExecutableType.Error;
             }
@@ -185,10 +185,10 @@ namespace EvvaRex.SalesGear.Presentation.Main
 
             input.Seek(22L, SeekOrigin.Current);
             input.Read(bytes, 0, 2);
-            var flags1 = BitConverter.ToInt16(bytes, 0);
+            var magic = BitConverter.ToInt16(bytes, 0);
 
             bool is64Bit;
-            switch (flags1)
+            switch (magic)
             {
                 case 0x010B:
                     is64Bit = false;
