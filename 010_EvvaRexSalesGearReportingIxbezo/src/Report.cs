@@ -266,12 +266,10 @@ namespace EvvaRex.SalesGear.Reporting.Ixbezo
         #region Natural
         public IList<XmlReportingContext> Natural(XmlReportingContext context)
         {
-            // The variable holds the client type, not the tax status; the comparison is against
-            // "Individual".
-            string tstatus = ReportUtils.GetXMLStringValue(context.XPath, "@ClientType", "");
+            string clientType = ReportUtils.GetXMLStringValue(context.XPath, "@ClientType", "");
             
             List<XmlReportingContext> rv = new List<XmlReportingContext>();
-            if (tstatus == "Individual")
+            if (clientType == "Individual")
             { rv.Add(context); }
             return rv;
         }
