@@ -36,7 +36,7 @@ namespace Start.Tests
                 .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)wParam, (IntPtr)lParam });
         }
 
-        // Job 47: the adviser opened from the Intermediaries side bar, on its External Interfaces tab the XPlan URL (the
+        // The adviser opened from the Intermediaries side bar, on its External Interfaces tab the XPlan URL (the
         // stand-in's), user name and password typed with the keys, the password box left with Tab, clicked into and left
         // again, then Save, Exit. Started again, the stored password is the one typed, as Fetch > XPlan logs on with it.
         [Fact]

@@ -631,7 +631,7 @@ namespace Start.Tests
             }
         }
 
-        // Job 66: New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
+        // New -> Packages -> E.R.N.I., a client fetched from the XPlan stand-in: the scenario page lists his XPlan
         // scenarios and the one chosen is on the quote the engine builds, saves and shows: My Work lists it with its client
         // and its status, and it reopens from there.
         [Fact]
@@ -1036,7 +1036,7 @@ namespace Start.Tests
             }
         }
 
-        // Job 39: a new client refused lists its reasons under the refusal. Its occupation, Sales representative (class B),
+        // A new client refused lists its reasons under the refusal. Its occupation, Sales representative (class B),
         // picked with the Up key and its working hours typed in their grid: 60 in all shows the allocation's message and no
         // class; 60 and 40 manual hours give class C (more than 20 manual), 80 and 20 class B, saved and shown after a restart.
         [Fact]

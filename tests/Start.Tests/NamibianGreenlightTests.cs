@@ -19,7 +19,7 @@ namespace Start.Tests
     /// </summary>
     public class NamibianGreenlightTests
     {
-        // Job 37: New -> Greenlight (the Greenlight Namibia category), Life Cover and a client make the quote; the contract's
+        // New -> Greenlight (the Greenlight Namibia category), Life Cover and a client make the quote; the contract's
         // commission options are shown read-only (a click leaves them as they are); the cover typed on the product's page is
         // calculated there (the ribbon's Calculate is the advice's) and Complete has the engine save the quote with its report.
         [Fact]

@@ -366,7 +366,7 @@ namespace WorkReports.Tests
             }
         }
 
-        // Job 62: in the shown main window, the host opens the Funds Utility on the lump sum's two funds (60% balanced, 40%
+        // In the shown main window, the host opens the Funds Utility on the lump sum's two funds (60% balanced, 40%
         // money market), on the shipped benchmark history; its tab charts their asset allocation, each class weighted by
         // the funds' splits.
         [Fact]

@@ -18,7 +18,7 @@ namespace WorkReports.Tests
 {
     public class TelrivioQuoteTests
     {
-        // Job 52 and the Finalisor's export: New -> TELRIVIO with the Flexible Plan and the Tax Free Plan (whose rules read
+        // The TELRIVIO quote and the Finalisor's export: New -> TELRIVIO with the Flexible Plan and the Tax Free Plan (whose rules read
         // both its payments) and a client -> Finish; a lump sum on each plan, the Flexible Plan's split over its funds to
         // 90%, the Tax Free Plan's split equally and 2.50% typed for its advice fee (job 21), and no contracting party
         // ticked: Finalise later refuses it with those reasons, nothing exported. The party ticked and the split mended, it
@@ -146,7 +146,7 @@ namespace WorkReports.Tests
                 Assert.Contains("40 000.00", preview);
                 Assert.Contains("30 000.00", preview);
                 Assert.Contains("Fund alloc perc: 50.00%\n", preview);
-                // Job 21: the Tax Free Plan's advice fee as typed, taken off its lump sum of 40 000.
+                // The Tax Free Plan's advice fee as typed, taken off its lump sum of 40 000.
                 Assert.Contains("Advice fee amt: 1 000.00\n", preview);
                 Assert.Contains("Advice fee perc: 2.50%\n", preview);
                 Assert.Contains("Nett investment amt: 39 000.00\n", preview);

@@ -7,7 +7,7 @@ namespace WorkScreens.Tests
 {
     public class CalculatorPaneTests
     {
-        // Job 22: the TELRIVIO fee calculator pane opens on the quote's product, named after it, with its Calculate
+        // The TELRIVIO fee calculator pane opens on the quote's product, named after it, with its Calculate
         // button (its presenter gives the product view no investor name).
         [Fact]
         public void TelrivioCalculatorPaneOpensOnTheProduct()

@@ -33,7 +33,7 @@ namespace WorkScreens.Tests
     /// </summary>
     public class CategoryTests
     {
-        // Job 12: the new-work wizard's menu offers an adviser each category of his territory.
+        // The new-work wizard's menu offers an adviser each category of his territory.
         [Theory]
         [InlineData("SouthAfrica", "UT_QUOTE_SA,MAXINV_SA,MAXINC_SA,MAXED_SA,GLX_SA,TELRIVIO_SA,GLT_SA,PKG_SA,IAT_SA,IF_SA,HEALTH_SA,HEALTH_COMP_SA")]
         [InlineData("Namibia", "MAXINV_NAM,GLX_NAM,GLT_NAM,PKG_NAM")]
@@ -87,7 +87,7 @@ namespace WorkScreens.Tests
                 foreach (var payment in product.Agreements)
                     Assert.Equal(Names("AgreementContainerPresenter,InvestmentAgreementPresenter," + paymentPanes), Panes(app, payment));
 
-                // Job 16: the gallery offers the brand's other product, and choosing it adds it (to the contract that offers it).
+                // The gallery offers the brand's other product, and choosing it adds it (to the contract that offers it).
                 // The editor's view keeps the gallery of the first main window the process made (a static field).
                 var gallery = (GalleryEvents)typeof(EditorView).GetField("_productsGallery", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 gallery.RefreshGallery();
@@ -99,7 +99,7 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 20: the unit trust preservation fund, chosen in the wizard, brings its investment withdrawal, drawn from
+        // The unit trust preservation fund, chosen in the wizard, brings its investment withdrawal, drawn from
         // its lump sum (an agreement of type Withdrawal); the editor opens the withdrawal's pane, and its percentage
         // gives it its amount from the lump sum.
         [Fact]
@@ -133,7 +133,7 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 41: the address wizard, opened for a new street address from the client's contact details, lists the
+        // The address wizard, opened for a new street address from the client's contact details, lists the
         // suburbs of the reference data and, one chosen and the street typed, its Finish closes it and the address
         // shows on the client.
         [Fact]

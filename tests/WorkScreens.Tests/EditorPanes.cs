@@ -163,7 +163,7 @@ namespace WorkScreens.Tests
 
     public class EditorPaneTests
     {
-        // Job 19: the lump sum's two funds split equally from the ribbon, each taking half the payment; Reset puts
+        // The lump sum's two funds split equally from the ribbon, each taking half the payment; Reset puts
         // each back to its own minimum (its minimum lump sum of N$10 000 as a share of the payment).
         [Fact]
         public void FundsSplitEquallyAndResetToTheirMinimums()
@@ -183,7 +183,7 @@ namespace WorkScreens.Tests
                 Assert.Equal(new decimal?[] { 25, 25 }, Quote.Rows<Fund>(presenter.View).Select(f => f.Split));
             }
         }
-        // Job 18: the agreement's details pane names the payment it sets up as required and offers the payment
+        // The agreement's details pane names the payment it sets up as required and offers the payment
         // methods that payment allows.
         [Fact]
         public void AgreementPaneNamesThePaymentAndItsMethods()
@@ -198,7 +198,7 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 21: the Galaxy fee pane shows the lump sum's initial fee and its annual fee with the distribution fee
+        // The Galaxy fee pane shows the lump sum's initial fee and its annual fee with the distribution fee
         // as one trail total, kept up to date as the annual fee is changed.
         [Fact]
         public void GalaxyFeesTotalTheTrail()
@@ -223,7 +223,7 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 22: the Galaxy F Cash product pane offers the lump sum's and the debit order's payment methods, the
+        // The Galaxy F Cash product pane offers the lump sum's and the debit order's payment methods, the
         // debit order's frequencies, and shows the lump sum's F Cash annual adviser fee.
         [Fact]
         public void FCashProductShowsThePaymentChoicesAndTheFCashFee()
@@ -240,7 +240,7 @@ namespace WorkScreens.Tests
             }
         }
 
-        // Job 23: the portfolio-value pane lists the quote's clients as possible contracting parties; ticking one
+        // The portfolio-value pane lists the quote's clients as possible contracting parties; ticking one
         // makes her the contract's contracting party, unticking her takes the role off again.
         [Fact]
         public void PortfolioValueTicksTheContractingParties()
