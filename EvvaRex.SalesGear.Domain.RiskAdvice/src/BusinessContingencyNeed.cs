@@ -153,20 +153,18 @@ namespace EvvaRex.SalesGear.Domain.RiskAdvice
             Loan loan = this.IocContainer.Resolve<Loan>();
             // Get the max loan number
             var lNumbers = from ln in Loans select ln.Name;
-            string maxLNumber = "Loan 1";
             int maxCount = 0;
             if (lNumbers.Count() > 0)
             {
                 // find largest suffix number among all the names
                 foreach (var lName in lNumbers)
                 {
-                    maxLNumber = lName;
                     int lCount;
                     // find suffix integer
                     try
                     {
-                        int intIndex = maxLNumber.LastIndexOf(' ');
-                        lCount = int.Parse(maxLNumber.Substring(intIndex + 1).Trim());
+                        int intIndex = lName.LastIndexOf(' ');
+                        lCount = int.Parse(lName.Substring(intIndex + 1).Trim());
                     }
                     catch
                     {
