@@ -30,10 +30,6 @@ namespace EvvaRex.SalesGear.Core
         {
             var response = new Response { State = Status.Error };
 
-            response.Messages.Length = 0;
-            response.LongMessages.Length = 0;
-            response.State = Status.Error;
-
             Exception ex;
 
             if (!string.IsNullOrEmpty(message))
