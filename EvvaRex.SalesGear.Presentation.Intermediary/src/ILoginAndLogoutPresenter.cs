@@ -8,7 +8,7 @@ namespace EvvaRex.SalesGear.Presentation.Intermediary
 	/// </summary>
 	public interface ILoginAndLogoutPresenter : IPresenter
 	{
-		void Logoff();
+		bool Logoff();
 		bool Login(bool allowUserMode);
 		bool Login(Intermediary intermediary);
 		void RefreshIntermediaries();

@@ -70,11 +70,12 @@ namespace EvvaRex.SalesGear.Presentation.Main
             base.ConfigureRibbon(state);
         }
 
-        public void Logoff()
+        public bool Logoff()
         {
             if (!ApplicationController.TabController.CanDispose(false))
-                return;
+                return false;
             ApplicationController.TabController.DisposeAll(true);
+            return true;
         }
 
         #endregion
@@ -289,9 +290,8 @@ namespace EvvaRex.SalesGear.Presentation.Main
 
         void SwitchIntermediary(int index, Domain.Intermediary.Intermediary item)
         {
-            if (!ApplicationController.TabController.CanDispose(false))
+            if (!Logoff())
                 return;
-            ApplicationController.TabController.DisposeAll(true);
             Login(item);
         }
 
