@@ -5,8 +5,9 @@ using System.Windows.Forms;
 namespace CalvoTia.PD
 {
     /// <summary>
-    /// Computes the per-document password strings and the 5-byte key, and encrypts strings with MD5
-    /// and RC4 as 40-bit PDF security requires. The MD5 here is built from scratch in the class.
+    /// Computes the per-document password strings and the 16-byte key, and encrypts strings with MD5
+    /// and RC4 as 128-bit PDF security (revision 3) requires. The MD5 here is built from scratch in
+    /// the class.
     /// </summary>
     class CEnc : COp
     {
@@ -44,9 +45,8 @@ namespace CalvoTia.PD
             byte[] key = new byte[16];
 
             CEnc.ClsMd5 md = MdBegin();
-            // Only the first 5 bytes of the document key go in. Together with 3 object bytes and 2
-            // generation bytes, that makes 10 bytes of hash input.
-            for (int i = 0; i < 5; ++i) MdPass(md, e.EncKey[i]);
+            // The 16 bytes of the document key go in, then 3 object bytes and 2 generation bytes.
+            for (int i = 0; i < 16; ++i) MdPass(md, e.EncKey[i]);
 
             // The object number is taken low byte first and limited to 24 bits, so object numbers
             // above 16777215 wrap.
@@ -58,7 +58,7 @@ namespace CalvoTia.PD
             MdEnd(md, key);
 
             //09100913
-            RC4(str, StrLen, key, 10);
+            RC4(str, StrLen, key, 16);
         }
 
         //0911
@@ -92,7 +92,7 @@ namespace CalvoTia.PD
             byte[] UserPass32 = new byte[32 + 18];
 
             byte[] key = new byte[16];
-            int rev, UserLen, keylen = 5;
+            int rev, UserLen, keylen = 16;
 
             // An empty owner password falls back to the user password.
             if (OwnPass.Length == 0)
@@ -109,6 +109,13 @@ namespace CalvoTia.PD
             CEnc.ClsMd5 md = MdBegin();
             for (UserLen = 0; UserLen < 32; UserLen++)             MdPass(md, UserPass32[UserLen]);
             MdEnd(md, key);
+            // Revision 3 hashes the hash 50 times more.
+            for (int n = 0; n < 50; n++)
+            {
+                md = MdBegin();
+                for (UserLen = 0; UserLen < 16; UserLen++) MdPass(md, key[UserLen]);
+                MdEnd(md, key);
+            }
 
             for (UserLen = 0; UserLen < (int)UserPass.Length && UserLen < 32; UserLen++) //0913
                 UserPass32[UserLen] = (byte)UserPass[UserLen];
@@ -116,8 +123,10 @@ namespace CalvoTia.PD
             for (UserLen = rev; UserLen < 32; UserLen++)
                 UserPass32[UserLen] = PaddingStr[UserLen - rev];
 
-            // RC4 uses only the first 5 bytes of the owner-password hash as its key.
+            // RC4 uses the 16 bytes of the owner-password hash as its key, then 19 more times that
+            // key with each byte XORed with the round number.
             RC4(UserPass32, 32, key, keylen);
+            for (int n = 1; n <= 19; n++) RC4(UserPass32, 32, XorKey(key, keylen, n), keylen);
 
             for (UserLen = 0; UserLen < 32; UserLen++) OwnStr[UserLen] = UserPass32[UserLen];
         }
@@ -135,16 +144,23 @@ namespace CalvoTia.PD
         {
             int i;
 
-            int keylen = 5;
+            int keylen = 16;
 
             // The key is built before UserStr is filled. The caller may pass the same array as key
             // elsewhere, so this order matters.
             MakeEncKey(UserPass, PermVal, OwnStr, id, IdLen, key);
 
-            // The user string is the fixed padding table encrypted with the derived key.
+            // The user string is the MD5 of the padding table and the file id, encrypted with the
+            // derived key and then 19 more times with each key byte XORed with the round number. Its
+            // last 16 bytes stay the end of the padding table.
             for (i = 0; i < 32; ++i) UserStr[i] = PaddingStr[i];
+            CEnc.ClsMd5 md = MdBegin();
+            for (i = 0; i < 32; ++i) MdPass(md, PaddingStr[i]);
+            for (i = 0; i < IdLen; ++i) MdPass(md, id[i]);
+            MdEnd(md, UserStr);
 
-            RC4(UserStr, 32, key, keylen);
+            RC4(UserStr, 16, key, keylen);
+            for (i = 1; i <= 19; ++i) RC4(UserStr, 16, XorKey(key, keylen, i), keylen);
         }
 
         //0911
@@ -159,7 +175,7 @@ namespace CalvoTia.PD
 
             byte[] hash = new byte[16];
             int rev;
-            int UserLen, keylen = 5;
+            int UserLen, keylen = 16;
 
             for (UserLen = 0; UserLen < (int)password.Length && UserLen < 32; UserLen++) //0913
                 UserPass32[UserLen] = (byte)password[UserLen];
@@ -180,10 +196,25 @@ namespace CalvoTia.PD
             // IdLen must not be larger than id.Length. Callers pass 16, the MD5 size of FileId.
             for (UserLen = 0; UserLen < IdLen; UserLen++) MdPass(md, id[UserLen]);
             MdEnd(md, hash); //0911
+            // Revision 3 hashes the hash 50 times more.
+            for (int n = 0; n < 50; n++)
+            {
+                md = MdBegin();
+                for (UserLen = 0; UserLen < keylen; UserLen++) MdPass(md, hash[UserLen]);
+                MdEnd(md, hash);
+            }
 
-            // Only the first keylen (5) bytes of the hash become the key, so key must hold at
-            // least 5 bytes.
+            // The keylen (16) bytes of the hash become the key, so key must hold at least 16
+            // bytes.
             for (UserLen = 0; UserLen < keylen; UserLen++) key[UserLen] = hash[UserLen];
+        }
+
+        // The key with each byte XORed with n, for the extra RC4 rounds of revision 3.
+        private byte[] XorKey(byte[] key, int KeyLen, int n)
+        {
+            byte[] k = new byte[KeyLen];
+            for (int i = 0; i < KeyLen; ++i) k[i] = (byte)(key[i] ^ n);
+            return k;
         }
 
         //0912

@@ -180,7 +180,7 @@ namespace CalvoTia.PD
 		internal byte[] OwnerString = new byte[32];
 		internal byte[] UserString = new byte[32];
 		internal byte[] FileId = new byte[16];
-		internal byte[] EncKey = new byte[5];
+		internal byte[] EncKey = new byte[16];
 
 		internal string OutFile = "";
 		internal bool eval = true;
@@ -308,8 +308,13 @@ namespace CalvoTia.PD
             pPdf = pTOut = new ClsPdfOut();
 
             // Keep only permission bits 3 to 6, i.e. 4+8+16+32 = 60. For example, PermFlags 255
-            // becomes 60 and PermFlags 5 becomes 4.
+            // becomes 60 and PermFlags 5 becomes 4. Revision 3 moves full-quality printing, page
+            // assembly and extraction for accessibility to bits 12, 11 and 10, so these follow
+            // print (4), modify (8) and copy (16), which covered them in revision 2.
             PermFlagsOrg = (uint)(PropPermFlags & 60);
+            if ((PermFlagsOrg & 4) != 0) PermFlagsOrg |= 2048;
+            if ((PermFlagsOrg & 8) != 0) PermFlagsOrg |= 1024;
+            if ((PermFlagsOrg & 16) != 0) PermFlagsOrg |= 512;
 
             // The file id is set before the password strings, which are built from the same state.
             // The trailer ID written in PdcEndDoc uses this id again.
@@ -503,8 +508,9 @@ namespace CalvoTia.PD
                 WritePdfText(pOut, "<<", true);
                 pOut.indents += 2;
                 // PermFlagsOrg was masked with 60 in PdcStartDoc, so only bits 4, 8, 16 and 32 of
-                // PermFlags reach the P entry. The other bits are always written as zero.
-                str = string.Concat("/Filter/Standard /R 2 /V 1 /P ", PermFlagsOrg.ToString());
+                // PermFlags reach the P entry, with bits 2048, 1024 and 512 following the first
+                // three. The other bits are always written as zero.
+                str = string.Concat("/Filter/Standard /R 3 /V 2 /Length 128 /P ", PermFlagsOrg.ToString());
 
                 WritePdfText(pOut, str, true);
                 WritePdfText(pOut, "/O", false);
