@@ -112,5 +112,13 @@ namespace Domain.Tests
                 Assert.NotNull(domain.Parties.GetById(person.Id));
             }
         }
+
+        [Fact]
+        public void RatedTaxCountriesAreFoundByTheirUnderscoreKeys()
+        {
+            Assert.Equal("15.00", SARSCountries.Items["ITA15_00"].Rate);
+            Assert.Equal("05.00", SARSCountries.Items["MYS05_00"].Rate);
+            Assert.Equal("10.00", SARSCountries.Items["MYS10_00"].Rate);
+        }
     }
 }

@@ -158,7 +158,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
 		/// accessor looks up, so the two stay in step. Change the string here and both sides
 		/// follow.
 		/// </summary>
-		public const string id_ITA15_00 = "ITA15.00";
+		public const string id_ITA15_00 = "ITA15_00";
 		public const string id_CIV = "CIV";
 		public const string id_JAM = "JAM";
 		public const string id_JPN05_00 = "JPN05_00";
@@ -186,8 +186,8 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
 		/// The Malawi entry's Rate is set to "15.00" in the constructor.
 		/// </summary>
 		public const string id_MWI00_15 = "MWI00_15";
-		public const string id_MYS05_00 = "MYS05.00";
-		public const string id_MYS10_00 = "MYS10.00";
+		public const string id_MYS05_00 = "MYS05_00";
+		public const string id_MYS10_00 = "MYS10_00";
 		public const string id_MDV = "MDV";
 		public const string id_MLI = "MLI";
 		public const string id_MLT05_00 = "MLT05_00";
