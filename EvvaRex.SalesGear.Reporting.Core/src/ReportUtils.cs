@@ -207,7 +207,7 @@ namespace EvvaRex.SalesGear.Reporting.Core
                 if (iout != null)
                     return iout.ToString(format, null);
                 else
-                    return val.ToString();
+                    return val != null ? val.ToString() : string.Empty;
             }
 
             return null;

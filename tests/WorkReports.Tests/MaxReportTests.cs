@@ -47,5 +47,17 @@ namespace WorkReports.Tests
                 Assert.DoesNotContain("Reduction in yield:", rtf);
             }
         }
+
+        // A template's entity property that holds no value adds empty text.
+        [Fact]
+        public void EntityPropertyWithoutValueGivesEmptyText()
+        {
+            Assert.Equal("", ReportUtils.GetPropertyText(new Named(), "Name", null));
+        }
+
+        private class Named : EvvaRex.SalesGear.Core.Entity<int>
+        {
+            public string Name { get; set; }
+        }
     }
 }
