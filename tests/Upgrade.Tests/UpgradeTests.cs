@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.IO.Compression;
 using System.Net.Sockets;
 using System.Text;
 using EvvaRex.SalesGear.Core;
@@ -145,6 +146,28 @@ namespace Upgrade.Tests
                 Assert.Throws<FormatException>(() => commandLine.Process(true, new[] { update }));
                 Assert.Equal(1, database.Scalar(CountQuestionaires));
                 container.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PackageCaseHoldingTheLastIllnessCodeAsAProductIsBlockedByTheUpgradeOf20175()
+        {
+            using (var database = new UserDatabase())
+            {
+                var upgrade = new UpgradeWrapper();
+                database.Create(upgrade);
+                var id = Guid.NewGuid();
+                var dataId = Guid.NewGuid();
+                var data = new MemoryStream();
+                using (var writer = new StreamWriter(new DeflateStream(data, CompressionMode.Compress)))
+                    writer.Write("<Case><Product ProductCode=\"NLEIMC\" /></Case>");
+                database.Scalar("INSERT INTO DataBlob (Id, Data) VALUES (@id, @data)", new SqlParameter("@id", dataId), new SqlParameter("@data", data.ToArray()));
+                database.Scalar("INSERT INTO WorkItem (Id, WorkItemType, CanLoad, CategoryId, DataId) VALUES (@id, 'WorkItem', 1, 'PKG_SA', @dataId)",
+                    new SqlParameter("@id", id), new SqlParameter("@dataId", dataId));
+
+                upgrade.PerformUpgrade(database.DataPath, 20175, 20176);
+
+                Assert.Equal(false, database.Scalar("SELECT CanLoad FROM WorkItem WHERE Id = @id", new SqlParameter("@id", id)));
             }
         }
     }
