@@ -183,7 +183,7 @@ namespace EvvaRex.SalesGear.Interop.Core
                         default:
                             // Ldarg_S takes a single byte, so this form works only for up to 255
                             // arguments.
-                            generator.Emit(OpCodes.Ldarg_S, i + 1);
+                            generator.Emit(OpCodes.Ldarg_S, (byte)(i + 1));
                             break;
                     }
                 }
@@ -225,7 +225,7 @@ namespace EvvaRex.SalesGear.Interop.Core
                         {
                             // A null Nullable comes back as default(T), for example 0 for int.
                             generator.Emit(OpCodes.Stloc_1);
-                            generator.Emit(OpCodes.Ldloca_S, 1);
+                            generator.Emit(OpCodes.Ldloca_S, (byte)1);
                             generator.Emit(OpCodes.Call,
                                            implementedMethodInfo.ImplementedMethod.ReturnType.GetMethod(
                                                "GetValueOrDefault", Type.EmptyTypes));

@@ -56,5 +56,29 @@ namespace Interop.Tests
                 Assert.ThrowsAny<Exception>(() => DynamicInterfaceWrapper.GetWrapper<IPerson, Institution>(domain.Parties.New<Institution>()));
             }
         }
+
+        [Fact]
+        public void WrapperEmitsOneByteOperandsForItsShortFormOpcodes()
+        {
+            var wrapper = DynamicInterfaceWrapper.GetWrapper<IFourArguments, FourArguments>(new FourArguments());
+            Assert.Equal("abcd", wrapper.Join("a", "b", "c", "d"));
+            Assert.Equal(0, wrapper.Count);
+            // ldarg.0, ldfld, ldarg.1-3, ldarg.s 4, callvirt, stloc.0, ldloc.0, ret
+            Assert.Equal(19, wrapper.GetType().GetMethod("Join").GetMethodBody().GetILAsByteArray().Length);
+            // ldarg.0, ldfld, callvirt, stloc.1, ldloca.s 1, call, stloc.0, ldloc.0, ret
+            Assert.Equal(22, wrapper.GetType().GetMethod("get_Count").GetMethodBody().GetILAsByteArray().Length);
+        }
+    }
+
+    public interface IFourArguments
+    {
+        string Join(string a, string b, string c, string d);
+        int Count { get; }
+    }
+
+    public class FourArguments
+    {
+        public string Join(string a, string b, string c, string d) { return a + b + c + d; }
+        public int? Count { get { return null; } }
     }
 }
