@@ -384,6 +384,8 @@ namespace EvvaRex.SalesGear.Interop.Risk
             set
             {
                 SetValue(ref _commissionPaymentOption, value);
+                // Kept aside: a change of choice copies the wrapper's old percentage into the option.
+                var asAndWhenPercentage = _commissionPaymentOption.AsAndWhenPercentage;
 
                 // The chosen option is set first, because the branch below decides which dependent
                 // value to copy. Only the value belonging to that option is pushed to the wrapper.
@@ -392,7 +394,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                 if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.asAndWhenCommission)
                     AsAndWhenCommissionPaidOver = _commissionPaymentOption.AsAndWhenCommissionPaidOver;
                 else if (ChosenCommissionPaymentOption == CommissionPaymentOptionType.combination)
-                    AsAndWhenPercentage = Convert.ToSingle(_commissionPaymentOption.AsAndWhenPercentage);
+                    AsAndWhenPercentage = Convert.ToSingle(asAndWhenPercentage);
             }
         }
 
