@@ -136,12 +136,11 @@ namespace EvvaRex.SalesGear.Interop.Risk
 			get
 			{
 				// While a sync is pending, the engine may not match this role, so the local field
-				// is returned instead. Otherwise Wrapper must not be null, because it is
-				// dereferenced directly.
+				// is returned instead. Without a risk product there is no engine, and so no rating.
 				if (_requireSynchronization)
 					return _IndividualRating;
 
-				var irp = Wrapper.IRPRating;
+				var irp = Wrapper?.IRPRating;
 				// A null engine rating maps to null. A non-null rating is used as a key into
 				// IndividualRatings.Items.
 				return irp == null ? null : IndividualRatings.Items[irp];
