@@ -264,8 +264,8 @@ namespace EvvaRex.SalesGear.Interop.External
                     addAnswer.Description = need.Info.Description;
                 }
 
-                // Starts as accepted; a single recommendation whose cover equals the need switches
-                // the whole need to "different".
+                // Starts as accepted; a single recommendation whose cover differs from the need
+                // switches the whole need to "different".
                 addAnswer.NeedAddressed = TxAnswerType.txtAccept;
                 addAnswer.NeedIdentified = TxAnswerState.txsYes;
 
@@ -281,7 +281,7 @@ namespace EvvaRex.SalesGear.Interop.External
                         // Assumes every recommendation here is a RiskRecommendation; any other
                         // type gives null and throws on the next line.
                         var riskRecommendation = recommendation as Domain.RiskAdvice.RiskRecommendation;
-                        if (riskRecommendation.CoverComparedToNeed == Reference.Shared.Comparison.Equal)
+                        if (riskRecommendation.CoverComparedToNeed != Reference.Shared.Comparison.Equal)
                         {
                             addAnswer.NeedAddressed = TxAnswerType.txtDifferent;
                         }
