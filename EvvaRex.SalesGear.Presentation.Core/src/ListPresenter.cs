@@ -110,7 +110,6 @@ namespace EvvaRex.SalesGear.Presentation.Core
             // Reselecting the record that is already activated does nothing.
             if (subject == _activated) return;
 
-            _activated = subject;
             // Two progress steps: one before the old editor closes and one after the new tab
             // opens.
             using (var status = WaitingService.Start(2))
@@ -127,6 +126,8 @@ namespace EvvaRex.SalesGear.Presentation.Core
                     _subjectPresenter.Dispose();
                 }
 
+                // Marked only once the old editor has closed; its Disposed handler clears the mark.
+                _activated = subject;
                 _subjectPresenter = ApplicationController.RunInTab(subject, false, RibbonMode.Full);
                 _subjectPresenter.Disposed += PresenterDisposed;
 

@@ -110,6 +110,44 @@ namespace Presentation.Tests
         public void Dispose() { }
     }
 
+    // The shell's tabs: each client opened in a tab gets its own editor, which shows what it asks on the given messages.
+    public class FakeTabs : IApplicationController
+    {
+        public readonly Dictionary<object, ClientEditor> Opened = new Dictionary<object, ClientEditor>();
+        public IMessagingService Messages;
+
+        public ISubjectPresenter RunInTab<TSubject>(TSubject subject, bool childContainer, RibbonMode configureRibbon) where TSubject : class
+        {
+            var editor = new ClientEditor(new FakeView(), new FakeClientService()) { Service = Messages };
+            editor.Activate(subject as Client);
+            return Opened[subject] = editor;
+        }
+
+        public IEnumerable<IPresenter> FindPresenters(object subject) { throw new NotImplementedException(); }
+        public ITabController TabController { get { throw new NotImplementedException(); } }
+        public ISideBarController SideBarController { get { throw new NotImplementedException(); } }
+        public bool RunModal<TPresenter, TResult>(ref TResult result, bool asChild = false) where TPresenter : IModalPresenter<TResult> { throw new NotImplementedException(); }
+        public bool RunModal<TPresenter>() where TPresenter : IModalPresenter { throw new NotImplementedException(); }
+        public bool RunModal<TPresenter, TSubject>(TSubject subject) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public TPresenter Run<TPresenter>() where TPresenter : IPresenter { throw new NotImplementedException(); }
+        public TPresenter Run<TPresenter, TSubject>(TSubject subject) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public TPresenter Run<TPresenter, TSubject>(string unityName, TSubject subject) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public TPresenter RunInTab<TPresenter>() where TPresenter : IPresenter { throw new NotImplementedException(); }
+        public TPresenter RunInTab<TPresenter, TSubject>(TSubject subject) where TPresenter : IPresenter, ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public TPresenter RunInTab<TPresenter>(bool childContainer) where TPresenter : IPresenter { throw new NotImplementedException(); }
+        public TPresenter RunInTab<TPresenter, TSubject>(TSubject subject, bool childContainer) where TPresenter : IPresenter, ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public IPresenter Run(Type presenterType) { throw new NotImplementedException(); }
+        public TPresenter Run<TPresenter, TSubject>(TSubject subject, RibbonMode configureRibbon) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public TPresenter Run<TPresenter, TSubject>(string unityName, TSubject subject, RibbonMode configureRibbon) where TPresenter : ISubjectPresenter<TSubject> where TSubject : class { throw new NotImplementedException(); }
+        public ISubjectPresenter Run<TSubject>(TSubject subject, bool childContainer, RibbonMode configureRibbon = RibbonMode.None) where TSubject : class { throw new NotImplementedException(); }
+        public ISubjectPresenter Run<TSubject>(TSubject subject, string contractName, bool childContainer, RibbonMode configureRibbon = RibbonMode.None) where TSubject : class { throw new NotImplementedException(); }
+        public bool RunModal<TSubject>(TSubject subject) where TSubject : class { throw new NotImplementedException(); }
+        public bool RunModal<TSubject>(TSubject subject, Action<ISubjectPresenter> action) where TSubject : class { throw new NotImplementedException(); }
+        public void ResetRibbon() { throw new NotImplementedException(); }
+        public bool Paused { get; set; }
+        public IPresenter ActiveTabbedPresenter { get { throw new NotImplementedException(); } }
+    }
+
     // The store of clients: keeps what is saved, refuses to delete the locked one.
     public class FakeClientService : IService<Client, int>
     {

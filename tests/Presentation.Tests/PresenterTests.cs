@@ -104,6 +104,30 @@ namespace Presentation.Tests
             Assert.Equal(new[] { b, locked }, view.Listed);
             Assert.Contains("The operation failed.", messages.Shown);
         }
+
+        // The open client's editor, with unsaved edits, kept once (Cancel) as another client is picked: picked again, the
+        // list asks again, and on No opens that client.
+        [Fact]
+        public void AClientPickedAgainAfterTheOpenEditorStayedIsOpened()
+        {
+            var messages = new FakeMessaging { ConfirmAnswer = ConfirmResult.Cancel };
+            var tabs = new FakeTabs { Messages = messages };
+            var view = new FakeView();
+            var list = new ClientList(view, new FakeClientService()) { ApplicationController = tabs, WaitingService = new FakeWaiting() };
+            var a = Client.New("A").Stored(1);
+            var b = Client.New("B").Stored(2);
+            view.ActivateSubject(a);
+            a.Surname = "Changed";
+
+            view.ActivateSubject(b);
+            Assert.False(tabs.Opened[a].IsDisposed);
+            messages.ConfirmAnswer = ConfirmResult.No;
+            view.ActivateSubject(b);
+
+            Assert.Equal(2, messages.Shown.Count);
+            Assert.True(tabs.Opened[a].IsDisposed);
+            Assert.True(tabs.Opened.ContainsKey(b));
+        }
     }
 
     // Saving and leaving a client's screen.
