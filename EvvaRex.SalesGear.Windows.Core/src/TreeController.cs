@@ -301,12 +301,12 @@ namespace EvvaRex.SalesGear.Windows.Core
         public bool Next()
         {
             PresenterTreeNode next = NextNode();
-            if (next == null)
-                return false;
             // A child navigator that can step forward handles the move inside its own page.
             bool done = Navigate(c => c.Next());
             if (done)
                 return next != null;
+            if (next == null)
+                return false;
             _treeView.SelectedNode = (next);
             var nav = next.Presenter.Presenter as INavigator;
             // Entering a page that navigates within itself starts at its first position.

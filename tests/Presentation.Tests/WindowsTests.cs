@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using EvvaRex.SalesGear.Presentation.Core;
 using EvvaRex.SalesGear.Windows.Core;
 using Xunit;
 
@@ -71,6 +72,72 @@ namespace Presentation.Tests
                 client.Surname = "Jones";
                 Assert.True(string.IsNullOrWhiteSpace(edit.ErrorText));
                 provider.Dispose();
+            }
+        }
+    }
+
+    // An editor's tree of pages, the last with steps of its own (as tabs): Next steps through them too.
+    public class TreeControllerTests
+    {
+        public class Steps : INavigator
+        {
+            public int At;
+            public INavigator GetChild() { return null; }
+            public NavigationState Status { get { return At == 0 ? NavigationState.First : At == 2 ? NavigationState.Last : NavigationState.Middle; } }
+            public bool First() { At = 0; return true; }
+            public bool Next() { return At < 2 && ++At > 0; }
+            public bool Previous() { return At > 0 && --At >= 0; }
+            public bool Last() { At = 2; return true; }
+        }
+
+        public class PageView : Control, IView
+        {
+            public INavigator LayoutNavigator { get; set; }
+            public bool NavigationEnabled { get { return true; } }
+            public void Activate() { }
+            public void Deactivate() { }
+            public void AfterInitialise() { }
+            public void DisableAll(bool disabled) { }
+            public void PostCurrentEditor() { }
+        }
+
+        public class Page : Presenter<PageView>
+        {
+            public Page(PageView view) : base(view) { }
+        }
+
+        public class PageNode : PresentationNode
+        {
+            private readonly IPresenter _page;
+            public PageNode(string text, IPresenter page) : base(Client.New(text), text) { _page = page; }
+            public override int ImageIndex { get { return 0; } }
+            protected override IPresenter ResolvePresenter() { return _page; }
+        }
+
+        [Fact]
+        public void NextStepsOnWithinTheLastPage()
+        {
+            var steps = new Steps();
+            var root = new PageNode("Quote", null);
+            root.AddChild(new PageNode("Contract", new Page(new PageView())));
+            root.AddChild(new PageNode("Product", new Page(new PageView { LayoutNavigator = steps })));
+            using (var form = new Form())
+            {
+                var tree = new TreeView();
+                var pane = new Panel();
+                form.Controls.AddRange(new Control[] { tree, pane });
+                var controller = new TreeController(tree, pane, new FakeWaiting(), null) { RootNode = root };
+                form.Show();
+
+                Assert.True(controller.Next());
+                Assert.Equal("Product", tree.SelectedNode.Text);
+                // The user picks the product's second tab: Next is offered.
+                steps.At = 1;
+                Assert.Equal(NavigationState.Next, controller.Status & NavigationState.Next);
+
+                controller.Next();
+                Assert.Equal(2, steps.At);
+                Assert.Equal(NavigationState.Last, controller.Status);
             }
         }
     }
