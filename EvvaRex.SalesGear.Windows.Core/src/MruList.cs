@@ -221,7 +221,7 @@ namespace EvvaRex.SalesGear.Windows.Core
 		{
 			foreach (AppMenuFileLabel item in _container.Controls)
 			{
-				if (item.Tag.Equals(name))
+				if (((T)item.Tag).Description == name)
 					return item.Checked;
 			}
 			return false;

@@ -76,6 +76,30 @@ namespace Presentation.Tests
         }
     }
 
+    // The recent work items of the application menu: a pinned one is found checked by its name.
+    public class MruListTests
+    {
+        public class Recent : IMruItem
+        {
+            public bool Pinned { get; set; }
+            public string Description { get; set; }
+        }
+
+        [Fact]
+        public void APinnedItemIsCheckedByItsName()
+        {
+            using (var panel = new Panel())
+            {
+                var list = new MruList<Recent>(panel, null, null);
+                list.Add(new Recent { Description = "Retirement", Pinned = true });
+                list.Add(new Recent { Description = "Education" });
+
+                Assert.True(list.GetLabelChecked("Retirement"));
+                Assert.False(list.GetLabelChecked("Education"));
+            }
+        }
+    }
+
     // An editor's tree of pages, the last with steps of its own (as tabs): Next steps through them too.
     public class TreeControllerTests
     {
