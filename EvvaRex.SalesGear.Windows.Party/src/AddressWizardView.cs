@@ -265,7 +265,7 @@ namespace EvvaRex.SalesGear.Windows.Party
                 int[] selectedRows = gvAddressInfo.GetSelectedRows();
                 if (selectedRows.Length > 0)
                 {
-                    if (selectedRows.Length > 1 || e.Action == System.ComponentModel.CollectionChangeAction.Add)
+                    if (selectedRows.Length > 1)
                     {
                         gvAddressInfo.UnselectRow(selectedRows[0]);
                     }
