@@ -176,7 +176,7 @@ namespace EvvaRex.SalesGear.Domain.Work
                 for(int i = item.Intermediaries.Count -1; i > -1; i--)
                 {
                     // Channel intermediaries are swapped for local records by code; unknown ones
-                    // are merged and saved as they are.
+                    // are merged, and the attached result replaces them and is saved.
                     var imed = item.Intermediaries[i];
                     var d = activeFintercDB.GetByCode(imed.Code);
                     if(d != null)
@@ -185,8 +185,8 @@ namespace EvvaRex.SalesGear.Domain.Work
                     }
                     else
                     {
-                        intRepo.Merge(imed);
-                        intRepo.Save(imed, true);
+                        item.Intermediaries[i] = intRepo.Merge(imed);
+                        intRepo.Save(item.Intermediaries[i], true);
                     }
                 }
 

@@ -160,6 +160,39 @@ namespace Work.Tests
             }
         }
 
+        // Work that names a channel intermediary not known here is loaded with that intermediary saved here once, and
+        // the loaded work names the saved record.
+        [Fact]
+        public void LoadFromDiscSavesAnUnknownChannelIntermediaryOnce()
+        {
+            using (var work = new Work())
+            {
+                var intermediaries = work.Container.Resolve<IIntermediaryService>();
+                var channel = intermediaries.NewIntermediary();
+                channel.Code = "4713";
+                channel.Person = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>().New<EvvaRex.SalesGear.Domain.Party.Person>();
+                channel.Person.Surname = "Zulu";
+                channel.SalesOffice = intermediaries.NewSalesOffice();
+                channel.SalesOffice.Territory = Territories.SouthAfrica;
+                var item = work.NewItem("Imported");
+                item.AddIntermediary(channel);
+                var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fo");
+                try
+                {
+                    WorkCommand.ExecuteHelper(() => new SaveAsFileWorkCommand(item, path), work.Container);
+
+                    var loaded = work.Service.LoadFromDisc(path);
+                    var saved = intermediaries.GetByCode(channel.Code);
+                    Assert.Equal("Zulu", saved.Person.Surname);
+                    Assert.Equal(saved.Id, loaded.Intermediaries.Single().Id);
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+            }
+        }
+
         // A new quotation stays open (its wizard's editor) until closed and cannot be loaded a second time; once
         // closed, loading opens it in an editor tab.
         [Fact]
