@@ -6,8 +6,10 @@ using EvvaRex.SalesGear.Domain.Intermediary;
 using EvvaRex.SalesGear.Domain.Party;
 using EvvaRex.SalesGear.Domain.Work;
 using EvvaRex.SalesGear.Domain.Work.Agreements;
+using EvvaRex.SalesGear.Domain.Work.Agreements.Info;
 using EvvaRex.SalesGear.Domain.Work.Contracts.Info;
 using EvvaRex.SalesGear.Domain.Work.Roles.Info;
+using EvvaRex.SalesGear.Domain.Work.Strategies;
 using EvvaRex.SalesGear.Domain.Work.WorkItems;
 using EvvaRex.SalesGear.Domain.Work.WorkItems.Info;
 using EvvaRex.SalesGear.Process.Work;
@@ -108,6 +110,32 @@ namespace WorkTests
             Assert.Equal(_workItem.Category, loaded.Category);
             Assert.Equal(_intermediary.Id, loaded.PrimaryIntermediary.Id);
             Assert.Equal(new[] { 50m, 50m }, LumpSum(loaded).Funds.Select(f => f.Split.Value));
+        }
+
+        /// <summary>
+        /// A TELRIVIO plan (its start dates by the default rules here) with a small lump sum and, after it, a once-off
+        /// debit order over the limit of 2 million: the rule on large once-off debit orders fails.
+        /// </summary>
+        [Fact]
+        public void OnceOffDebitOrderOverTheLimitAfterASmallLumpSumFailsTheRule()
+        {
+            _work.Container.RegisterInstance<MinStartDateStrategy>("EldaLix", new MinStartDateStrategy(DefaultAgreement.GetMinStartDate))
+                .RegisterInstance<MaxStartDateStrategy>("EldaLix", new MaxStartDateStrategy(DefaultAgreement.GetMaxStartDate))
+                .RegisterInstance<DefaultStartDateStrategy>("EldaLix", new DefaultStartDateStrategy(DefaultAgreement.GetDefaultStartDate));
+            var category = CategoryInfos.Items["TELRIVIO_SA"];
+            var builder = new WorkItemBuilder(category, _work.Container.Resolve<IRepository<BrandInfo, int>>().GetById(category.InfoId), _intermediary, _work.Container);
+            builder.AddItem(builder.AvailableItems.Single(p => p.Description == "Flexible Plan"));
+            var product = ((WorkItem)builder.Create(null)).Contracts.Single().Products.Single();
+            product.Agreements.OfType<SingleAgreement>().Single().Payment = 50000;
+            var debitOrder = product.Agreements.OfType<RecurringAgreement>().Single();
+            debitOrder.Included = true;
+            debitOrder.PaymentMethod = PaymentMethodTypes.OnceOffDebitOrder;
+            debitOrder.Payment = 3000000;
+            var rule = new EvvaRex.SalesGear.Core.Rule();
+
+            product.RuleAboveOneMillion(debitOrder, rule);
+
+            Assert.Equal(EvvaRex.SalesGear.Core.Status.Critical, rule.Status);
         }
 
         public void Dispose()

@@ -527,12 +527,11 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
                 foreach (Agreement ag in _Agreements)
                 {
                     // A null Payment makes the lifted comparison false, so it falls through to the
-                    // Ok branch. Every branch breaks, so only the first agreement in the
-                    // collection is ever examined.
+                    // Ok branch. The agreements are examined in turn until one fails the rule.
                     if (ag.Payment > check && ag.Payment != null)
                     {
-                        // PaymentValue is written as a side effect of rule evaluation whenever the
-                        // first agreement's payment exceeds the limit, even if no error is raised.
+                        // PaymentValue is written as a side effect of rule evaluation whenever an
+                        // agreement's payment exceeds the limit, even if no error is raised.
                         PaymentValue = ag.Payment;
 
                         // get the contract
@@ -550,13 +549,11 @@ namespace EvvaRex.SalesGear.Domain.Work.Products
                         else
                         {
                             e.Status = Status.Ok;
-                            break;
                         }
                     }
                     else
                     {
                         e.Status = Status.Ok;
-                        break;
                     }
                 }
             }
