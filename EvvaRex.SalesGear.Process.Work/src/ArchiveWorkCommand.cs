@@ -74,6 +74,7 @@ namespace EvvaRex.SalesGear.Process.Work
                     done = Email.Send(new[]{archiveFilename}, new[] { Settings.Default.ArchiveEMail}, new[]{cc}, "Fabrikam Archive Data", string.Empty, false);
                 }
                 while(done == false && messagingService.Ask("You did not archive. Do you want to retry?"));
+                if (!done) return Response.Error;
             }
             finally
             {
