@@ -1,4 +1,5 @@
 using EvvaRex.SalesGear.Domain.FundsUtility;
+using EvvaRex.SalesGear.Domain.Work.Funds.Info;
 using Xunit;
 
 namespace Small.Tests
@@ -11,6 +12,13 @@ namespace Small.Tests
         public void VolatilityIsTheSampleStandardDeviation(double[] returns, double expected)
         {
             Assert.Equal(expected, Maths.CalculateStandardDeviation(returns), 12);
+        }
+
+        // The sixth optimal profile, whose id is published, is in the list the utility's profile is chosen from.
+        [Fact]
+        public void OptimalProfileSixIsMaximumReturn()
+        {
+            Assert.Equal("Maximum Return", OptInvestmentObjectiveProfiles.GetItem(OptInvestmentObjectiveProfiles.id__6)?.Name);
         }
     }
 }

@@ -34,6 +34,8 @@ namespace EvvaRex.SalesGear.Domain.Work.Funds.Info
             rec = new OptInvestmentObjectiveProfile(id__4) { }; rec.set_Name("", "Inflation plus 4-5%"); rec.set_Name("af-ZA", "Inflasie plus 4-5%"); InnerList.Add(rec);
 
             rec = new OptInvestmentObjectiveProfile(id__5) { }; rec.set_Name("", "Inflation plus 5-7%"); rec.set_Name("af-ZA", "Inflasie plus 5-7%"); InnerList.Add(rec);
+
+            rec = new OptInvestmentObjectiveProfile(id__6) { }; rec.set_Name("", "Maximum Return"); InnerList.Add(rec);
         }
 
         /// <summary>
