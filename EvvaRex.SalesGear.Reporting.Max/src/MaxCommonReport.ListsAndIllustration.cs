@@ -398,9 +398,8 @@ namespace EvvaRex.SalesGear.Reporting.Max
                             }
                             break;
                         case FundTypeCheck.AnyUnitTrustFund:
-                            // InternalUnitTrusts also matches the external unit trust category, so
-                            // it covers both categories. ExternalUnitTrusts matches only the
-                            // external one.
+                            // AnyUnitTrustFund matches the internal and the external unit trust
+                            // categories. ExternalUnitTrustFund matches only the external one.
                             if (fund.Info.ContractGroupFundInfo.MarketingSubCategory.MarketingCategory.Id == c_InternalUnitTrusts || fund.Info.ContractGroupFundInfo.MarketingSubCategory.MarketingCategory.Id == c_ExternalUnitTrusts)
                             {
                                 checkStatus = true;
