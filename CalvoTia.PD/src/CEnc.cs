@@ -109,13 +109,7 @@ namespace CalvoTia.PD
             CEnc.ClsMd5 md = MdBegin();
             for (UserLen = 0; UserLen < 32; UserLen++)             MdPass(md, UserPass32[UserLen]);
             MdEnd(md, key);
-            // Revision 3 hashes the hash 50 times more.
-            for (int n = 0; n < 50; n++)
-            {
-                md = MdBegin();
-                for (UserLen = 0; UserLen < 16; UserLen++) MdPass(md, key[UserLen]);
-                MdEnd(md, key);
-            }
+            HashFiftyTimes(key);
 
             for (UserLen = 0; UserLen < (int)UserPass.Length && UserLen < 32; UserLen++) //0913
                 UserPass32[UserLen] = (byte)UserPass[UserLen];
@@ -125,8 +119,7 @@ namespace CalvoTia.PD
 
             // RC4 uses the 16 bytes of the owner-password hash as its key, then 19 more times that
             // key with each byte XORed with the round number.
-            RC4(UserPass32, 32, key, keylen);
-            for (int n = 1; n <= 19; n++) RC4(UserPass32, 32, XorKey(key, keylen, n), keylen);
+            RC4TwentyTimes(UserPass32, 32, key, keylen);
 
             for (UserLen = 0; UserLen < 32; UserLen++) OwnStr[UserLen] = UserPass32[UserLen];
         }
@@ -159,8 +152,7 @@ namespace CalvoTia.PD
             for (i = 0; i < IdLen; ++i) MdPass(md, id[i]);
             MdEnd(md, UserStr);
 
-            RC4(UserStr, 16, key, keylen);
-            for (i = 1; i <= 19; ++i) RC4(UserStr, 16, XorKey(key, keylen, i), keylen);
+            RC4TwentyTimes(UserStr, 16, key, keylen);
         }
 
         //0911
@@ -196,25 +188,34 @@ namespace CalvoTia.PD
             // IdLen must not be larger than id.Length. Callers pass 16, the MD5 size of FileId.
             for (UserLen = 0; UserLen < IdLen; UserLen++) MdPass(md, id[UserLen]);
             MdEnd(md, hash); //0911
-            // Revision 3 hashes the hash 50 times more.
-            for (int n = 0; n < 50; n++)
-            {
-                md = MdBegin();
-                for (UserLen = 0; UserLen < keylen; UserLen++) MdPass(md, hash[UserLen]);
-                MdEnd(md, hash);
-            }
+            HashFiftyTimes(hash);
 
             // The keylen (16) bytes of the hash become the key, so key must hold at least 16
             // bytes.
             for (UserLen = 0; UserLen < keylen; UserLen++) key[UserLen] = hash[UserLen];
         }
 
-        // The key with each byte XORed with n, for the extra RC4 rounds of revision 3.
-        private byte[] XorKey(byte[] key, int KeyLen, int n)
+        // Revision 3 hashes a 16-byte hash 50 times more.
+        private void HashFiftyTimes(byte[] hash)
+        {
+            for (int n = 0; n < 50; n++)
+            {
+                CEnc.ClsMd5 md = MdBegin();
+                for (int i = 0; i < 16; i++) MdPass(md, hash[i]);
+                MdEnd(md, hash);
+            }
+        }
+
+        // Revision 3 encrypts with the key, then 19 more times with each key byte XORed with the
+        // round number.
+        private void RC4TwentyTimes(byte[] text, int TextLen, byte[] key, int KeyLen)
         {
             byte[] k = new byte[KeyLen];
-            for (int i = 0; i < KeyLen; ++i) k[i] = (byte)(key[i] ^ n);
-            return k;
+            for (int n = 0; n <= 19; ++n)
+            {
+                for (int i = 0; i < KeyLen; ++i) k[i] = (byte)(key[i] ^ n);
+                RC4(text, TextLen, k, KeyLen);
+            }
         }
 
         //0912
