@@ -31,12 +31,7 @@ namespace Pdf.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "pdn-secret.pdf");
             Pdn pdf = new Pdn { UserPassword = "secret", InWebServer = true };
-            pdf.InDrawEval = true;
-            pdf.PdcStartDoc(file);
-            pdf.PdcStartPage(12240, 15840);
-            pdf.PdcDrawMetafile(PdfWriterTests.LineAndText("Hidden words"), 300, 300);
-            pdf.PdcEndPage();
-            pdf.PdcEndDoc();
+            WriteHiddenWords(pdf, file);
 
             Assert.Null(PdfWriterTests.Run("pdftotext", "\"" + file + "\" -"));
             Assert.Contains("Hidden words", PdfWriterTests.Run("pdftotext", "-upw secret \"" + file + "\" -"));
@@ -47,17 +42,23 @@ namespace Pdf.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "pdn-owner.pdf");
             Pdn pdf = new Pdn { OwnerPassword = "owner", UserPassword = "secret", PermFlags = 4, InWebServer = true };
+            WriteHiddenWords(pdf, file);
+
+            // Printing is allowed at full quality (2048) as in revision 2.
+            Assert.Contains("/R 3 /V 2 /Length 128 /P 2052", File.ReadAllText(file));
+            Assert.Contains("Hidden words", PdfWriterTests.Run("pdftotext", "-upw secret \"" + file + "\" -"));
+            Assert.Contains("Hidden words", PdfWriterTests.Run("pdftotext", "-opw owner \"" + file + "\" -"));
+        }
+
+        // One page with a line and the words "Hidden words".
+        private static void WriteHiddenWords(Pdn pdf, string file)
+        {
             pdf.InDrawEval = true;
             pdf.PdcStartDoc(file);
             pdf.PdcStartPage(12240, 15840);
             pdf.PdcDrawMetafile(PdfWriterTests.LineAndText("Hidden words"), 300, 300);
             pdf.PdcEndPage();
             pdf.PdcEndDoc();
-
-            // Printing is allowed at full quality (2048) as in revision 2.
-            Assert.Contains("/R 3 /V 2 /Length 128 /P 2052", File.ReadAllText(file));
-            Assert.Contains("Hidden words", PdfWriterTests.Run("pdftotext", "-upw secret \"" + file + "\" -"));
-            Assert.Contains("Hidden words", PdfWriterTests.Run("pdftotext", "-opw owner \"" + file + "\" -"));
         }
     }
 }

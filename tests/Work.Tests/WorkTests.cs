@@ -133,12 +133,7 @@ namespace Work.Tests
             using (var work = new Work())
             {
                 var intermediaries = work.Container.Resolve<IIntermediaryService>();
-                var other = intermediaries.NewIntermediary();
-                other.Code = "4712";
-                other.Person = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>().New<EvvaRex.SalesGear.Domain.Party.Person>();
-                other.Person.Surname = "Dlamini";
-                other.SalesOffice = intermediaries.NewSalesOffice();
-                other.SalesOffice.Territory = Territories.SouthAfrica;
+                var other = NewIntermediary(work, "4712", "Dlamini");
                 var item = (WorkItem)work.Container.Resolve<IWorkProvider>("Native").Create(work.Category("INV"), other, false).Create(null);
                 item.Description = "Imported";
                 item.VersionNumber = "5.2.1.0";
@@ -168,12 +163,7 @@ namespace Work.Tests
             using (var work = new Work())
             {
                 var intermediaries = work.Container.Resolve<IIntermediaryService>();
-                var channel = intermediaries.NewIntermediary();
-                channel.Code = "4713";
-                channel.Person = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>().New<EvvaRex.SalesGear.Domain.Party.Person>();
-                channel.Person.Surname = "Zulu";
-                channel.SalesOffice = intermediaries.NewSalesOffice();
-                channel.SalesOffice.Territory = Territories.SouthAfrica;
+                var channel = NewIntermediary(work, "4713", "Zulu");
                 var item = work.NewItem("Imported");
                 item.AddIntermediary(channel);
                 var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".fo");
@@ -285,6 +275,19 @@ namespace Work.Tests
                 Assert.Equal(new object[] { "Retirement", client.Id }, new object[] { copy.Description, copy.Parties.Single().Id });
                 Assert.Equal(new[] { item.WorkNumber, item.WorkNumber + 1 }, work.Service.GetAllByIntermediary(work.Intermediary).Select(w => w.WorkNumber).OrderBy(n => n));
             }
+        }
+
+        // An intermediary of South Africa not saved here, with the person it names.
+        private static Intermediary NewIntermediary(Work work, string code, string surname)
+        {
+            var intermediaries = work.Container.Resolve<IIntermediaryService>();
+            var intermediary = intermediaries.NewIntermediary();
+            intermediary.Code = code;
+            intermediary.Person = work.Container.Resolve<EvvaRex.SalesGear.Domain.Party.IPartyService>().New<EvvaRex.SalesGear.Domain.Party.Person>();
+            intermediary.Person.Surname = surname;
+            intermediary.SalesOffice = intermediaries.NewSalesOffice();
+            intermediary.SalesOffice.Territory = Territories.SouthAfrica;
+            return intermediary;
         }
     }
 }
