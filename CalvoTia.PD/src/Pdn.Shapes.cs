@@ -47,7 +47,7 @@ namespace CalvoTia.PD
 			pLogPen = GetLogPen(out IsStockPen);
 			pLogBrush = GetLogBrush(out IsStockBrush);
 
-			if(IsStockPen && IsStockBrush)
+			if(!WritingPath && IsStockPen && IsStockBrush)
 				return true;
 
 			if(!IsStockBrush) // If not a stock brush, write fill color

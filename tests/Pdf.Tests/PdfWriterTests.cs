@@ -79,6 +79,35 @@ namespace Pdf.Tests
         }
 
         [Fact]
+        public void PolygonBuiltWithNullPenAndBrushIsFilledByFillPath()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "pdn-path.pdf");
+            Pdn pdf = NewDoc(file);
+            pdf.PdcStartPage(12240, 15840);
+            // A black brush is created; the path is built with the null pen and brush selected and
+            // filled with the black brush: a square from 600 to 1800 units, two to six inches.
+            Metafile mf = new Emf(2550, 3300)
+                .Record(39, 1, 0, 0, 0)
+                .Record(37, unchecked((int)0x80000008))
+                .Record(37, unchecked((int)0x80000005))
+                .Record(59)
+                .Record(86, 600, 600, 1800, 1800, 4, 600 << 16 | 600, 600 << 16 | 1800, 1800 << 16 | 1800, 1800 << 16 | 600)
+                .Record(60)
+                .Record(37, 1)
+                .Record(62, 600, 600, 1800, 1800)
+                .ToMetafile();
+            Assert.True(pdf.PdcDrawMetafile(mf, 300, 300));
+            pdf.PdcEndPage();
+            Assert.True(pdf.PdcEndDoc());
+
+            Assert.NotNull(Run("pdftoppm", "-r 72 -gray \"" + file + "\" \"" + file + "\""));
+            // At 72 pixels an inch the square covers pixels 144 to 432; its middle is black.
+            byte[] page = File.ReadAllBytes(file + "-1.pgm");
+            Assert.True(page[15 + 288 * 612 + 288] < 100);
+            Assert.True(page[15 + 500 * 612 + 288] > 200);
+        }
+
+        [Fact]
         public void FlateStreamIsZlibWithAdler32()
         {
             byte[] text = Encoding.ASCII.GetBytes("Wikipedia");
