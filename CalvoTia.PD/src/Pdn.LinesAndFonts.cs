@@ -19,7 +19,7 @@ namespace CalvoTia.PD
         /// <summary>
         /// Emits PDF path operators for an EMF rectangle or rounded rectangle using the current pen
         /// and brush. Y values are negated because EMF y grows downward and PDF y grows upward. It
-        /// always returns true; a null pen and null brush together produce no output.
+        /// always returns true; a null pen and null brush together produce no output outside a path.
         /// </summary>
         internal bool DoRectangle(System.Drawing.Imaging.EmfPlusRecordType type, pc.StrRectangle rect,
                 int CornerWidth, int CornerHeight)
@@ -35,9 +35,9 @@ namespace CalvoTia.PD
             logpen = GetLogPen(out IsNullPen);
             logbrush = GetLogBrush(out IsNullBrush);
 
-            // With neither pen nor brush nothing would be visible, so no color, width or path text
-            // is written.
-            if (IsNullPen  &&  IsNullBrush)		// if not used, full transparency so skip rest
+            // Outside a path, with neither pen nor brush nothing would be visible, so no color,
+            // width or path text is written; inside one the outline is still part of the path.
+            if (!this.WritingPath  &&  IsNullPen  &&  IsNullBrush)		// if not used, full transparency so skip rest
                 return true;
 
             if (!IsNullBrush)

@@ -159,7 +159,7 @@ namespace CalvoTia.PD
 			pLogPen = GetLogPen(out IsStockPen);
 			pLogBrush = GetLogBrush(out IsStockBrush);
 
-			if(IsStockPen && IsStockBrush)
+			if(!WritingPath && IsStockPen && IsStockBrush)
 				return true;
 
 			if(!IsStockBrush) // If not a stock brush, write fill color
@@ -681,7 +681,7 @@ namespace CalvoTia.PD
 			pLogPen = GetLogPen(out IsStockPen);
 			pLogBrush = GetLogBrush(out IsStockBrush);
 
-			if(IsStockPen && IsStockBrush)
+			if(!WritingPath && IsStockPen && IsStockBrush)
 				return true;
 
 			if(!IsStockBrush) // If not a stock brush, write fill color

@@ -822,7 +822,7 @@ namespace CalvoTia.PD
 			}
 			pc.LOGPEN pen = GetLogPen(out bool _PenNull);
 			pc.LOGBRUSH brush = GetLogBrush(out bool _BrushNull);
-			if (_PenNull && _BrushNull)
+			if (!WritingPath && _PenNull && _BrushNull)
 			{
 				return true;
 			}

@@ -78,20 +78,28 @@ namespace Pdf.Tests
             Assert.True(page[15 + 150 * 612 + 300] > 200);
         }
 
-        [Fact]
-        public void PolygonBuiltWithNullPenAndBrushIsFilledByFillPath()
+        /// <summary>
+        /// Polygon16, Polygon, PolyPolygon16, Rectangle and Ellipse records inside a path bracket.
+        /// </summary>
+        [Theory]
+        [InlineData(86, new[] { 600, 600, 1800, 1800, 4, 600 << 16 | 600, 600 << 16 | 1800, 1800 << 16 | 1800, 1800 << 16 | 600 })]
+        [InlineData(3, new[] { 600, 600, 1800, 1800, 4, 600, 600, 1800, 600, 1800, 1800, 600, 1800 })]
+        [InlineData(91, new[] { 600, 600, 1800, 1800, 1, 4, 4, 600 << 16 | 600, 600 << 16 | 1800, 1800 << 16 | 1800, 1800 << 16 | 600 })]
+        [InlineData(43, new[] { 600, 600, 1800, 1800 })]
+        [InlineData(42, new[] { 600, 600, 1800, 1800 })]
+        public void ShapeBuiltWithNullPenAndBrushIsFilledByFillPath(int record, int[] shape)
         {
-            string file = Path.Combine(Path.GetTempPath(), "pdn-path.pdf");
+            string file = Path.Combine(Path.GetTempPath(), "pdn-path-" + record + ".pdf");
             Pdn pdf = NewDoc(file);
             pdf.PdcStartPage(12240, 15840);
             // A black brush is created; the path is built with the null pen and brush selected and
-            // filled with the black brush: a square from 600 to 1800 units, two to six inches.
+            // filled with the black brush: a shape within 600 to 1800 units, two to six inches.
             Metafile mf = new Emf(2550, 3300)
                 .Record(39, 1, 0, 0, 0)
                 .Record(37, unchecked((int)0x80000008))
                 .Record(37, unchecked((int)0x80000005))
                 .Record(59)
-                .Record(86, 600, 600, 1800, 1800, 4, 600 << 16 | 600, 600 << 16 | 1800, 1800 << 16 | 1800, 1800 << 16 | 600)
+                .Record(record, shape)
                 .Record(60)
                 .Record(37, 1)
                 .Record(62, 600, 600, 1800, 1800)
@@ -101,7 +109,7 @@ namespace Pdf.Tests
             Assert.True(pdf.PdcEndDoc());
 
             Assert.NotNull(Run("pdftoppm", "-r 72 -gray \"" + file + "\" \"" + file + "\""));
-            // At 72 pixels an inch the square covers pixels 144 to 432; its middle is black.
+            // At 72 pixels an inch the shape lies within pixels 144 to 432; its middle is black.
             byte[] page = File.ReadAllBytes(file + "-1.pgm");
             Assert.True(page[15 + 288 * 612 + 288] < 100);
             Assert.True(page[15 + 500 * 612 + 288] > 200);
