@@ -137,11 +137,13 @@ namespace EvvaRex.SalesGear.Reporting.Core
         {
             string strVal = GetXMLStringValue(nav, xpath, "");
             DateTime dt = DateTime.MinValue;
-            // A failed parse sets dt to DateTime.MinValue, so this returns MinValue instead of
-            // null for empty or unreadable text.
-            DateTime.TryParse(strVal, out dt);
+            // Empty or unreadable text gives null, not the DateTime.MinValue a failed parse leaves.
+            if (DateTime.TryParse(strVal, out dt))
+            {
+                return dt;
+            }
 
-            return dt;
+            return null;
         }
 
         public static int? GetXMLIntValue(this XPathNavigator nav, string xpath)

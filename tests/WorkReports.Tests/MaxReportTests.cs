@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Xml.XPath;
 using EvvaRex.SalesGear.Calculators;
 using EvvaRex.SalesGear.Core.Types;
 using EvvaRex.SalesGear.Domain.Party.Info;
@@ -53,6 +55,15 @@ namespace WorkReports.Tests
         public void EntityPropertyWithoutValueGivesEmptyText()
         {
             Assert.Equal("", ReportUtils.GetPropertyText(new Named(), "Name", null));
+        }
+
+        // A quote's date node that is missing or holds no date gives no date.
+        [Fact]
+        public void MissingOrUnreadableXmlDateGivesNoDate()
+        {
+            var client = new XPathDocument(new StringReader("<Client><DOB>unknown</DOB></Client>")).CreateNavigator();
+            Assert.Null(ReportUtils.GetXMLDateValue(client, "Client/DOB"));
+            Assert.Null(ReportUtils.GetXMLDateValue(client, "Client/IncomeStartDate"));
         }
 
         private class Named : EvvaRex.SalesGear.Core.Entity<int>
