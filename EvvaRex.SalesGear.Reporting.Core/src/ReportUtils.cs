@@ -151,9 +151,9 @@ namespace EvvaRex.SalesGear.Reporting.Core
             string strVal = GetXMLStringValue(nav, xpath, "");
             if (IsNumber(strVal))
             {
-                // Text such as "2.5" passes IsNumber but makes int.Parse throw; values beyond int
-                // range overflow and throw too.
-                return int.Parse(strVal);
+                // Text such as "2.5" passes IsNumber and reads as its whole part, 2; values beyond
+                // int range overflow and throw.
+                return (int)decimal.Parse(strVal, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             return null;

@@ -66,6 +66,14 @@ namespace WorkReports.Tests
             Assert.Null(ReportUtils.GetXMLDateValue(client, "Client/IncomeStartDate"));
         }
 
+        // A quote's amount with cents reads as its whole part.
+        [Fact]
+        public void XmlNumberWithDecimalsReadsAsItsWholePart()
+        {
+            var member = new XPathDocument(new StringReader("<Member><Threshold>1500.50</Threshold></Member>")).CreateNavigator();
+            Assert.Equal(1500, ReportUtils.GetXMLIntValue(member, "Member/Threshold"));
+        }
+
         private class Named : EvvaRex.SalesGear.Core.Entity<int>
         {
             public string Name { get; set; }
