@@ -120,5 +120,14 @@ namespace Domain.Tests
             Assert.Equal("05.00", SARSCountries.Items["MYS05_00"].Rate);
             Assert.Equal("10.00", SARSCountries.Items["MYS10_00"].Rate);
         }
+
+        [Fact]
+        public void EveryCountryOfIssueShortcutFindsItsCountry()
+        {
+            var shortcuts = typeof(CountriesOfIssue).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .Where(p => p.PropertyType == typeof(CountryOfIssue));
+            Assert.Empty(shortcuts.Where(p => p.GetValue(null, null) == null).Select(p => p.Name));
+            Assert.Equal("Vatican City State (Holy See)", CountriesOfIssue.VAT.ToString());
+        }
     }
 }

@@ -84,6 +84,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             CreateCountry("BES", "Bonaire ST Eustatius and Saba", "Bonaire St Eustatius en Saba");
             CreateCountry("BIH", "Bosnia and Herzegovina", "Bosnië en Herzegowina");
             CreateCountry("BWA", "Botswana", "Botswana");
+            CreateCountry("BVT", "Bouvet Island", "Bouvet Island");
             CreateCountry("BRA", "Brazil", "Brasilië");
             CreateCountry("IOT", "British Indian Ocean Territory", "Britse Indiese Oseaan-gebied");
             CreateCountry("BRN", "Brunei Darussalam", "Brunei Darussalam");
@@ -154,6 +155,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             CreateCountry("GNB", "Guinea-Bissau", "Guinee-Bissau");
             CreateCountry("GUY", "Guyana", "Guyana");
             CreateCountry("HTI", "Haiti", "Haïti");
+            CreateCountry("HMD", "Heard and McDonald Islands", "Heard and McDonald Islands");
             CreateCountry("HND", "Honduras", "Honduras");
             CreateCountry("HKG", "Hong Kong Special Administrative Region of China", "Hongkong Spesiale Administratiewe Streek van China");
             CreateCountry("HUN", "Hungary", "Hongarye");
@@ -212,6 +214,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             CreateCountry("NPL", "Nepal", "Nepal");
             CreateCountry("NLD", "Netherlands", "Nederland");
             CreateCountry("ANT", "Netherlands Antilles", "Nederlands-Antille");
+            CreateCountry("NTZ", "Neutral Zone", "Neutral Zone");
             CreateCountry("NCL", "New Caledonia", "Nieu-Kaledonië");
             CreateCountry("NZL", "New Zealand", "Nieu-Seeland");
             CreateCountry("NIC", "Nicaragua", "Nicaragua");
@@ -306,6 +309,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             CreateCountry("UMI", "US Minor Outlying Islands", "VS Kleiner Afgeleë Eilande");
             CreateCountry("UZB", "Uzbekistan", "Oezbekistan");
             CreateCountry("VUT", "Vanuatu", "Vanuatu");
+            CreateCountry("VAT", "Vatican City State (Holy See)", "Vatican City State (Holy See)");
             CreateCountry("VEN", "Venezuela", "Venezuela");
             CreateCountry("VNM", "Viet Nam", "Viëtnam");
             CreateCountry("VGB", "Virgin Islands (British)", "Virginiese Eilande (Brits)");
@@ -315,6 +319,7 @@ namespace EvvaRex.SalesGear.Domain.Party.Info
             CreateCountry("YEM", "Yemen", "Jemen");
             CreateCountry("ZMB", "Zambia", "Zambië");
             CreateCountry("ZWE", "Zimbabwe", "Zimbabwe");
+            CreateCountry("ZNC", "Any country not on this list", "Any country not on this list");
         }
 
         public static CountriesOfIssue Items
