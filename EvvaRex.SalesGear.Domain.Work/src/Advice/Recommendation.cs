@@ -421,11 +421,11 @@ namespace EvvaRex.SalesGear.Domain.Work.Advice
         /// <returns></returns>
         public virtual Agreement Instantiate(WorkItem workItem, IEnumerable<ContractingPartyItem> contractingParties, PartyCore lifeCovered, Need need, int adviceContractId)
         {
-            // Runs only when there is exactly one allowed option; that option must be active or
-            // First throws, and assigning Agreement triggers the rationale and subscription logic.
+            // Runs only when there is exactly one allowed option; an inactive option gives no
+            // agreement, and assigning Agreement triggers the rationale and subscription logic.
             if (Info.AllowedOptions.Count == 1)
             {
-                return Agreement = Instantiate(workItem, contractingParties, lifeCovered, Info.AllowedOptions.First(x => x.Active == true), need, adviceContractId);
+                return Agreement = Instantiate(workItem, contractingParties, lifeCovered, Info.AllowedOptions.First(), need, adviceContractId);
             }
 
             return null;
