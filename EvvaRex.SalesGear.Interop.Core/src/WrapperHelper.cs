@@ -337,14 +337,13 @@ namespace EvvaRex.SalesGear.Interop.Core
         {
 
             // Add and remove methods also appear in GetMethods, so they were already generated
-            // there. Generating them again defines duplicate methods and replaces the dictionary
-            // entries.
+            // there and are found here by name, as property accessors are.
             EventBuilder pb = _typeBuilder.DefineEvent(pi.Name, pi.Attributes, pi.EventHandlerType);
 
-            MethodBuilder mb = GenMethod(pi.GetAddMethod());
+            MethodBuilder mb = _methodBuilders[pi.GetAddMethod().Name];
             pb.SetAddOnMethod(mb);
 
-            mb = GenMethod(pi.GetRemoveMethod());
+            mb = _methodBuilders[pi.GetRemoveMethod().Name];
             pb.SetRemoveOnMethod(mb);
         }
 

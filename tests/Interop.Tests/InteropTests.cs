@@ -68,6 +68,34 @@ namespace Interop.Tests
             // ldarg.0, ldfld, callvirt, stloc.1, ldloca.s 1, call, stloc.0, ldloc.0, ret
             Assert.Equal(22, wrapper.GetType().GetMethod("get_Count").GetMethodBody().GetILAsByteArray().Length);
         }
+
+        [Fact]
+        public void WrapperOfAnInterfaceWithAnEventAddsAndRemovesHandlersOnTheClass()
+        {
+            var source = new Changing();
+            var wrapper = DynamicInterfaceWrapper.GetWrapper<IChanging, Changing>(source);
+            int raised = 0;
+            EventHandler handler = (sender, e) => raised++;
+            wrapper.Changed += handler;
+            source.Change();
+            wrapper.Changed -= handler;
+            source.Change();
+            Assert.Equal(1, raised);
+            // One add and one remove method, those of the event.
+            Assert.Single(wrapper.GetType().GetMethods(), m => m.Name == "add_Changed");
+            Assert.Single(wrapper.GetType().GetMethods(), m => m.Name == "remove_Changed");
+        }
+    }
+
+    public interface IChanging
+    {
+        event EventHandler Changed;
+    }
+
+    public class Changing
+    {
+        public event EventHandler Changed;
+        public void Change() { if (Changed != null) Changed(this, EventArgs.Empty); }
     }
 
     public interface IFourArguments
