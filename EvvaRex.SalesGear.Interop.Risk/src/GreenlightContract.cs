@@ -155,7 +155,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
             base.Loaded(context);
 
             // Only parties that are not original contracting parties are sent to the wrapper. The
-            // business manager, if any, is sent as the business entity.
+            // business manager's party, if any, is sent as the business entity.
             foreach (var role in this.Roles.OfType<ContractingPartyRole>().Where(role => ((Role)role).Party != null))
             {
                 if (!role.OriginalCP)
@@ -163,7 +163,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
             }
 
             Role businessRole = Roles.FirstOrDefault(role => role.Info.Type == RoleType.BE);
-            if (businessRole != null)
+            if (businessRole != null && businessRole.Party != null)
             {
                 Wrapper.TrySetBusinessEntity(businessRole.Party.Id.ToString("B"));
             }
