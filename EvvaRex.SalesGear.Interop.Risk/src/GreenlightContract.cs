@@ -262,8 +262,8 @@ namespace EvvaRex.SalesGear.Interop.Risk
         private void Roles_CollectionChanged(object sender, EntityCollectionChangedEventArgs e)
         {
             // Added roles are pushed to the wrapper now if they already have a party, and later
-            // through RolePartyAssigned. On removal only final-cedent roles are deselected. Both
-            // branches do nothing while no wrapper exists.
+            // through RolePartyAssigned. On removal only final-cedent roles with a party are
+            // deselected. Both branches do nothing while no wrapper exists.
             if (e.ChangeType == EntityCollectionChangeType.Add)
             {
                 if (Wrapper == null)
@@ -285,7 +285,7 @@ namespace EvvaRex.SalesGear.Interop.Risk
                 { return; }
 
                 Role role = e.ChangedItem as Role;
-                if (role != null && role.Info.Type == RoleType.CP)
+                if (role != null && role.Info.Type == RoleType.CP && role.Party != null)
                 {
                     Wrapper.DeselectContractingParty(role.Party.Id.ToString("B"));
                 }
