@@ -482,8 +482,9 @@ namespace EvvaRex.SalesGear.Interop.Risk
         {
             get
             {
-                // A null wrapper value maps to null. Any other value is parsed case-insensitively.
-                return Wrapper.AsAndWhenCommissionPaidOver != null
+                // A null or empty wrapper value (the setter writes null as "") maps to null. Any other
+                // value is parsed case-insensitively.
+                return !string.IsNullOrEmpty(Wrapper.AsAndWhenCommissionPaidOver)
                     ? (AsAndWhenCommissionPaidOverType?)Enum.Parse(typeof(AsAndWhenCommissionPaidOverType), Wrapper.AsAndWhenCommissionPaidOver, true)
                     : null;
             }
