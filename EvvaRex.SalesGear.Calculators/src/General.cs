@@ -117,9 +117,9 @@ namespace EvvaRex.SalesGear.Calculators
             int? numberOfWithdrawalsAsNullableInt = GetNumberOfWithdrawals(freq);
             int numberOfWithdrawals = (numberOfWithdrawalsAsNullableInt.HasValue) ? numberOfWithdrawalsAsNullableInt.GetValueOrDefault() : 0;
 
-            // Throws DivideByZeroException for a null or unmapped frequency, because the count is
-            // then 0.
-            return nettInvestment * safeIncomePerc / 100 / numberOfWithdrawals;
+            // A null or unmapped frequency gives 0 withdrawals and so a zero income, as in
+            // CalcGrossFrequentialIncomeRequiredAmount.
+            return (numberOfWithdrawals != 0) ? nettInvestment * safeIncomePerc / 100 / numberOfWithdrawals : 0;
         }
 
         /// <summary>

@@ -133,5 +133,15 @@ namespace Calculators.Tests
         {
             Assert.Equal(97000m, FixedBondProjection.CalcNettInvestmentAmount(3, 100000));
         }
+
+        // A withdrawal with no frequency, or the not-applicable one (an annuity report's default when no withdrawal is
+        // included), pays no income.
+        [Fact]
+        public void WithNoWithdrawalFrequencyTheSafeIncomeIsZero()
+        {
+            Assert.Equal(500m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.Monthly));
+            Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, null));
+            Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.NA));
+        }
     }
 }
