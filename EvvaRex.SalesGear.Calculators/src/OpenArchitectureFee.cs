@@ -67,6 +67,10 @@ namespace EvvaRex.SalesGear.Calculators
         {
             _fundGroup = fundGroup;
             _applicableFunds = applicableFunds;
+            // The given funds fill all three fund sets, as in GuaranteeFee.
+            _applicableFundsForSingle = applicableFunds;
+            _applicableFundsForSchedule = applicableFunds;
+            _applicableFundsForTransfer = applicableFunds;
             CalcWeightedOpenArchitectureFeePercAcrossAgreements();
         }
 

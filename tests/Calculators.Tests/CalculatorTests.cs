@@ -143,5 +143,17 @@ namespace Calculators.Tests
             Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, null));
             Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.NA));
         }
+
+        [Fact]
+        public void OpenArchitectureFeeGivenItsFundsIsTheirSplitWeightedFee()
+        {
+            var funds = new Dictionary<IFund, decimal>
+            {
+                { new CalcFund { ContractFundInfo = new ContractFundInfo { OpenArchitectureFee = 1m }, FundSplit = new FundSplit { Split = 60, Amount = 60000 } }, 60 },
+                { new CalcFund { ContractFundInfo = new ContractFundInfo { OpenArchitectureFee = 0.5m }, FundSplit = new FundSplit { Split = 40, Amount = 40000 } }, 40 }
+            };
+
+            Assert.Equal(0.8m, new OpenArchitectureFee(FundGroups.All, funds, ProductCodes.SA_LISP_INV02_STANDALONE, "").OpenArchitectureFeePercentage);
+        }
     }
 }
