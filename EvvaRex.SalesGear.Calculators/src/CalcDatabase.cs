@@ -317,11 +317,12 @@ namespace EvvaRex.SalesGear.Calculators
                 }
             }
 
-            // The running-total column exists only if the table was first loaded with rollup.
-            // rollupCalculation must therefore be the same on every call for a given calc name and
-            // level.
+            // The running-total column is added on the first load with rollup, or here when a
+            // table first loaded without rollup is later asked for with it.
             if (selectedRows != null && selectedRows.Length > 0)
             {
+                if (rollupCalculation && !selectedRows[0].Table.Columns.Contains(TotalAmountPreviousDBField))
+                    AddTotalAmountOfPreviousRanges(selectedRows[0].Table.TableName, rollupAction);
                 foreach (DataRow row in selectedRows)
                 {
                     Limit<decimal> newCalcLimit;
@@ -453,6 +454,8 @@ namespace EvvaRex.SalesGear.Calculators
             
             if (selectedRows != null && selectedRows.Length > 0)
             {
+                if (rollupCalculation && !selectedRows[0].Table.Columns.Contains(TotalAmountPreviousDBField))
+                    AddTotalAmountOfPreviousRanges(selectedRows[0].Table.TableName, rollupAction);
                 foreach (DataRow row in selectedRows)
                 {
                     Limit<int> newCalcLimit;

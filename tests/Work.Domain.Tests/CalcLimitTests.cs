@@ -19,5 +19,23 @@ namespace WorkTests
                     Expenses.CalcTrailAdminFeeAmount(60000, 40000, ProductCodes.NAM_LISP_INV02_STANDALONE, ""));
             }
         }
+
+        /// <summary>
+        /// The territory's admin fee band, loaded first by a lookup without running totals, is then asked for with them
+        /// (the lowest band, as the tax calculators ask for it).
+        /// </summary>
+        [Fact]
+        public void ABandLoadedWithoutRunningTotalsIsGivenWithThemWhenAskedLater()
+        {
+            using (new Work())
+            {
+                Assert.Single(CalcDatabase.Instance.GetLimitsBasedOnAmount("TrailAdminFeeAmt", ProductCodes.SA_LISP_INV02_STANDALONE, "", 100000, false));
+
+                Limit<decimal> band = CalcDatabase.Instance.GetLimitDetailsOfMinimumRangeBasedOnAmount("TrailAdminFeeAmt", ProductCodes.SA_LISP_INV02_STANDALONE, "");
+
+                Assert.Equal(CalculatorConstants.STANDARD_ADMIN_FEE_PERC, band.PercentageToApply);
+                Assert.Equal(0m, band.TotalAmountOfPreviousRanges);
+            }
+        }
     }
 }
