@@ -106,9 +106,12 @@ namespace EvvaRex.SalesGear.Calculators
             }
 
             //print to file for testing
+            try
+            {
             string dir = @"C:\ToDelete\CalcTests\Projections";
             // Every call writes a CSV of the inputs and rows to this local folder and creates the
-            // folder if needed. A file with the same name is replaced.
+            // folder if needed. A file with the same name is replaced. A folder that cannot be
+            // created or written is passed over, as in CalcMaxProjection.
             if (!System.IO.Directory.Exists(dir))
                 System.IO.Directory.CreateDirectory(dir);
             string filename = "Projections_" + grossInvestmentAmt.ToString() + "_"
@@ -135,6 +138,13 @@ namespace EvvaRex.SalesGear.Calculators
                 }
 
                 file.Close();
+            }
+            }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
             }
 
             return projections;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using EvvaRex.SalesGear.Calculators;
 using EvvaRex.SalesGear.Calculators.Interfaces;
@@ -142,6 +143,42 @@ namespace Calculators.Tests
             Assert.Equal(500m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.Monthly));
             Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, null));
             Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.NA));
+        }
+
+        // The income projection writes a test CSV under a fixed folder, relative to the working folder here; each case
+        // runs in a folder of its own, removed afterwards.
+        private static void InScratchFolder(Action test)
+        {
+            string previous = Environment.CurrentDirectory;
+            string scratch = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(scratch);
+            Environment.CurrentDirectory = scratch;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = previous;
+                Directory.Delete(scratch, true);
+            }
+        }
+
+        [Fact]
+        public void ProjectionIsReturnedWhenItsTestOutputFolderCannotBeCreated()
+        {
+            InScratchFolder(() =>
+            {
+                // A file stands where the folder would be created.
+                string folder = Path.GetFullPath(@"C:\ToDelete\CalcTests\Projections");
+                Directory.CreateDirectory(Path.GetDirectoryName(folder));
+                File.WriteAllText(folder, "");
+
+                var projections = Projections.CalcProjection(100000, 0, 0, 12, Frequencies.Monthly, 6);
+
+                Assert.Equal(12, projections.Count);
+                Assert.Equal(94000m, projections[11].ProjectedAmount);
+            });
         }
 
         [Fact]
