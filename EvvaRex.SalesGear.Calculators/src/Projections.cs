@@ -49,9 +49,9 @@ namespace EvvaRex.SalesGear.Calculators
                 op = new Projection();
                 op.GrossIncomeAmount = 0; 
 
-                // Withdrawals happen only when both Divider and Multiplier have values. They fall
-                // in months 0, Divider, 2 × Divider and so on.
-                if (frequency.HasValue && roundFrequency.HasValue && (i == nextMonthToWithdraw))
+                // Withdrawals happen only when both Divider and Multiplier are above zero, so not
+                // for NA. They fall in months 0, Divider, 2 × Divider and so on.
+                if (frequency > 0 && roundFrequency > 0 && (i == nextMonthToWithdraw))
                 {
                     decimal prevProjectedAmt = 0;
                     int remainder = 0;

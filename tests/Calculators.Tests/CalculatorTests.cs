@@ -145,6 +145,18 @@ namespace Calculators.Tests
             Assert.Equal(0m, General.CalcFrequentialSafeIncomeAmount(100000, 6, Frequencies.NA));
         }
 
+        [Fact]
+        public void ProjectionWithTheNotApplicableFrequencyPaysNoIncome()
+        {
+            InScratchFolder(() =>
+            {
+                var projections = Projections.CalcProjection(100000, 0, 0, 12, Frequencies.NA, 0);
+
+                Assert.Equal(0m, projections.Sum(p => p.GrossIncomeAmount));
+                Assert.Equal(100000m, projections[11].ProjectedAmount);
+            });
+        }
+
         // The income projection writes a test CSV under a fixed folder, relative to the working folder here; each case
         // runs in a folder of its own, removed afterwards.
         private static void InScratchFolder(Action test)
