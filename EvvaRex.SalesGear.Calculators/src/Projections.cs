@@ -39,8 +39,8 @@ namespace EvvaRex.SalesGear.Calculators
             decimal grossMonthlyGrowthRate = CalcGrossMonthlyGrowthRate(annualInterestPerc);
 
             int nextMonthToWithdraw = 0;
-            int? frequency = withdrawalFrequency.Divider;
-            int? roundFrequency = withdrawalFrequency.Multiplier;
+            int? frequency = withdrawalFrequency != null ? withdrawalFrequency.Divider : (int?)null;
+            int? roundFrequency = withdrawalFrequency != null ? withdrawalFrequency.Multiplier : (int?)null;
 
             IList<Projection> projections = new List<Projection>();
             Projection op;
@@ -50,7 +50,7 @@ namespace EvvaRex.SalesGear.Calculators
                 op.GrossIncomeAmount = 0; 
 
                 // Withdrawals happen only when both Divider and Multiplier are above zero, so not
-                // for NA. They fall in months 0, Divider, 2 × Divider and so on.
+                // for NA or no frequency. They fall in months 0, Divider, 2 × Divider and so on.
                 if (frequency > 0 && roundFrequency > 0 && (i == nextMonthToWithdraw))
                 {
                     decimal prevProjectedAmt = 0;
@@ -127,7 +127,7 @@ namespace EvvaRex.SalesGear.Calculators
                 file.WriteLine(grossInvestmentAmt.ToString() + "," + annualInterestPerc.ToString() + ","
                     + taxRatePerc.ToString()
                     + "," + numberOfMonths.ToString()
-                    + "," + withdrawalFrequency.Id.ToString() + ","
+                    + "," + (withdrawalFrequency != null ? withdrawalFrequency.Id.ToString() : "") + ","
                     + withdrawalPercent.ToString());
 
                 file.WriteLine("Projected Amount, Gross Income Amt, Nett Income Amt");

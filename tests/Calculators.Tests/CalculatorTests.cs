@@ -146,14 +146,17 @@ namespace Calculators.Tests
         }
 
         [Fact]
-        public void ProjectionWithTheNotApplicableFrequencyPaysNoIncome()
+        public void ProjectionWithNoOrTheNotApplicableFrequencyPaysNoIncome()
         {
             InScratchFolder(() =>
             {
-                var projections = Projections.CalcProjection(100000, 0, 0, 12, Frequencies.NA, 0);
+                foreach (var frequency in new[] { Frequencies.NA, null })
+                {
+                    var projections = Projections.CalcProjection(100000, 0, 0, 12, frequency, 0);
 
-                Assert.Equal(0m, projections.Sum(p => p.GrossIncomeAmount));
-                Assert.Equal(100000m, projections[11].ProjectedAmount);
+                    Assert.Equal(0m, projections.Sum(p => p.GrossIncomeAmount));
+                    Assert.Equal(100000m, projections[11].ProjectedAmount);
+                }
             });
         }
 
