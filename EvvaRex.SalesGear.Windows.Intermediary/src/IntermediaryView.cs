@@ -132,8 +132,9 @@ namespace EvvaRex.SalesGear.Windows.Intermediary
         public IntermediaryView()
         {
             InitializeComponent();
-            // The commission frequency list offers only Monthly and Yearly.
+            // Both commission frequency lists offer only Monthly and Yearly.
             cbeCommissionFrequency.AddItems(new Frequency[] { Frequencies.Monthly, Frequencies.Yearly });
+            cbeCOCommissionFrequency.AddItems(new Frequency[] { Frequencies.Monthly, Frequencies.Yearly });
             cbeBrokerType.AddItems<BrokerType>(BrokerTypes.Items);
             cbeGroupScheme.AddItems<GroupSchemeType>(GroupSchemeTypes.Items);
             cbeBankBrokertype.AddItems<BankBrokerType>(BankBrokerTypes.Items);

@@ -301,5 +301,54 @@ namespace Start.Tests
                 Assert.Equal("Shilongo", intermediary.SalesOffice.Submitter.Surname);
             }
         }
+
+        // A new intermediary's sales office moved to South Africa shows the risk benefits' commission options in place of
+        // the standard fields; the commission frequency (the BD channel's own choice) is chosen from that group's own list.
+        [Fact]
+        public void ASouthAfricanIntermediarysCommissionFrequencyIsChosenAmongTheRiskCommissionOptions()
+        {
+            using (var program = new ProgramContainer(14396))
+            {
+                var container = program.Container;
+                Assert.True(program.Main.Login(StartTests.NewAdviser(container, "5120", "Nghipandulwa")));
+                var main = (MainView)container.Resolve<EvvaRex.SalesGear.Presentation.Main.IMainView>();
+                Intermediary intermediary = null;
+                Control view = null;
+                List<object> offered = null;
+
+                // In the shown main window, as the user makes it.
+                using (var user = new MainWindowTests.User(main))
+                {
+                    user
+                        .Step("New Intermediary", () => main.Visible, () => StartTests.Ribbon(container, "bbiNewIntermediary").PerformClick())
+                        .Step("South Africa", () => StartTests.ActiveTab(container) is IntermediaryPresenter, () =>
+                        {
+                            var tab = StartTests.ActiveTab(container);
+                            intermediary = (Intermediary)((ISubjectPresenter)tab).Subject;
+                            view = (Control)tab.View;
+                            StartTests.Fill(container, intermediary, "6001", "Iipumbu");
+                            ShowTab(view, "Sales / Submission Office");
+                            Type(view, "cbeTerritory", Territories.SouthAfrica);
+                            ShowTab(view, "Intermediary");
+                        })
+                        // Its list offers Monthly and Yearly; the arrow key up from Yearly, the default, picks Monthly.
+                        .Step("Monthly", () => WhatTheUserSeesTests.Usable(Find<Control>(view, "cbeCOCommissionFrequency")) && Find<Control>(view, "cbeCOCommissionFrequency").Enabled, () =>
+                        {
+                            var combo = Find<ComboBoxEdit>(view, "cbeCOCommissionFrequency");
+                            offered = combo.Properties.Items.Cast<object>().ToList();
+                            combo.Focus();
+                            MainWindowTests.Raise(All(combo).OfType<TextBox>().Single(), "OnKeyDown", new KeyEventArgs(Keys.Up));
+                            Find<BaseEdit>(view, "teCODefaultComm").Focus();
+                            main.Dispose();
+                        });
+                    user.Run();
+
+                    Assert.True(user.Failure == null, user.Failure);
+                    Assert.True(user.Done);
+                }
+                Assert.Equal(new object[] { Frequencies.Monthly, Frequencies.Yearly }, offered);
+                Assert.Equal(Frequencies.Monthly, intermediary.CommissionFrequency);
+            }
+        }
     }
 }
