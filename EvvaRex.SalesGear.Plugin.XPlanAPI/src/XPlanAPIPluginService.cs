@@ -384,6 +384,10 @@ namespace EvvaRex.SalesGear.Plugin.XPlanAPI
                     catch (Exception)
                     {
                         Logout();
+                        // A failure on the last pass reaches the caller instead of a partial
+                        // collection.
+                        if (retryCount == maxRetries)
+                            throw;
                     }
                     
                     

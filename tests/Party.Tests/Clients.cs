@@ -37,7 +37,7 @@ namespace Party.Tests
         private readonly HttpListener _xplan;
         private readonly string _directory;
 
-        public Clients(string xplanPassword)
+        public Clients(string xplanPassword, string xplanRecords = null)
         {
             _directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(_directory);
@@ -53,7 +53,7 @@ namespace Party.Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            _xplan = EvvaRex.XPlanApiStandin.Program.Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json"));
+            _xplan = EvvaRex.XPlanApiStandin.Program.Start(port, xplanRecords ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json"));
 
             Container = new UnityContainer();
             Container.RegisterInstance(new SessionManager(Container, null, connectionString, typeof(PartyCore).Assembly, typeof(EvvaRex.SalesGear.Domain.Shared.Questionaire<>).Assembly,

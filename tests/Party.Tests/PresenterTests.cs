@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EvvaRex.SalesGear.Core;
@@ -42,6 +43,36 @@ namespace Party.Tests
                 Assert.Equal("XPlan", view.CurrentProxy);
                 Assert.Equal("Mary", clients.Stored("2002").FirstNames);
                 Assert.Null(clients.Stored("2003"));
+            }
+        }
+
+        // One of the adviser's clients has no creation date in XPlan, so reading it fails on both passes of the import:
+        // the failure is shown, and no client is listed or stored and XPlan does not become the current source.
+        [Fact]
+        public void XPlanSourceShowsTheFailureOfAnImportThatFailsOnBothPassesAndListsNothing()
+        {
+            string records = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            File.WriteAllText(records, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clients.json"))
+                .Replace("\"create_date\": { \"_val\": \"2025-01-10\", \"_type\": \"date\" },", ""));
+            try
+            {
+                using (var clients = new Clients("secret", records))
+                using (var dialogs = new Dialogs("OK"))
+                {
+                    var view = new FakeSelectView();
+                    new PartySelectPresenter(view, clients.Service, clients.Container);
+
+                    view.SelectProxy(view.AvailableProxies.Single(proxy => proxy.Code == "XPlan"));
+
+                    Assert.Single(dialogs.Shown);
+                    Assert.Empty(view.Listed);
+                    Assert.Null(view.CurrentProxy);
+                    Assert.Null(clients.Stored("2001"));
+                }
+            }
+            finally
+            {
+                File.Delete(records);
             }
         }
     }
