@@ -262,8 +262,9 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
                 {
                     Fund f = IocContainer.Resolve<Fund>();
                     f.Info = fund.InnerFund;
-                    // The integer split means 3 funds get 33 each, which totals 99, not 100.
-                    f.Split = 100 / funds.Count;
+                    // The integer split gives every fund the same whole share and the last fund the
+                    // remainder too, so 3 funds get 33, 33 and 34, which totals 100.
+                    f.Split = 100 / funds.Count + (fund == funds[funds.Count - 1] ? 100 % funds.Count : 0);
                     Subject.Funds.Add(f);
                 }
             }
