@@ -121,8 +121,8 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
         }
 
         /// <summary>
-        /// Returns true once any core fund of the strategy holds exactly the equal share; it does
-        /// not check that every core fund matches.
+        /// Returns true only when every core fund of the strategy holds exactly the share that
+        /// getCoreFunds gives it.
         /// </summary>
         public bool FundsMatchProfile()
         {
@@ -137,12 +137,13 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
                 {
                     Fund fund = Subject.Funds.FirstOrDefault(fnd => fnd.Info.Id == corefnd.InnerFund.Id);
                     // This is integer division before the cast, so 3 core funds give 33, not
-                    // 33.33; with no core funds the loop body never runs, so there is no division
-                    // by zero.
-                    decimal amount = (decimal)(100 / funds.Count);
-                    if (fund != null && fund.Split == amount && fund.Split != null)
+                    // 33.33, and the last core fund also holds the remainder (34), as getCoreFunds
+                    // splits them; with no core funds the loop body never runs, so there is no
+                    // division by zero.
+                    decimal amount = (decimal)(100 / funds.Count + (corefnd == funds[funds.Count - 1] ? 100 % funds.Count : 0));
+                    correctSelection = fund != null && fund.Split == amount && fund.Split != null;
+                    if (!correctSelection)
                     {
-                        correctSelection = true;
                         break;
                     }
                 }
