@@ -39,8 +39,8 @@ namespace EvvaRex.SalesGear.Calculators
             decimal grossMonthlyGrowthRate = CalcGrossMonthlyGrowthRate(annualInterestPerc);
 
             int nextMonthToWithdraw = 0;
-            int? frequency = withdrawalFrequency != null ? withdrawalFrequency.Divider : (int?)null;
-            int? roundFrequency = withdrawalFrequency != null ? withdrawalFrequency.Multiplier : (int?)null;
+            int? frequency = withdrawalFrequency?.Divider;
+            int? roundFrequency = withdrawalFrequency?.Multiplier;
 
             IList<Projection> projections = new List<Projection>();
             Projection op;
@@ -127,7 +127,7 @@ namespace EvvaRex.SalesGear.Calculators
                 file.WriteLine(grossInvestmentAmt.ToString() + "," + annualInterestPerc.ToString() + ","
                     + taxRatePerc.ToString()
                     + "," + numberOfMonths.ToString()
-                    + "," + (withdrawalFrequency != null ? withdrawalFrequency.Id.ToString() : "") + ","
+                    + "," + withdrawalFrequency?.Id.ToString() + ","
                     + withdrawalPercent.ToString());
 
                 file.WriteLine("Projected Amount, Gross Income Amt, Nett Income Amt");
