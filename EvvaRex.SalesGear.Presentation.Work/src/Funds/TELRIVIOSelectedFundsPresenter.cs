@@ -136,11 +136,8 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
                 if (Subject.Funds.Count > 0)
                 {
                     Fund fund = Subject.Funds.FirstOrDefault(fnd => fnd.Info.Id == corefnd.InnerFund.Id);
-                    // This is integer division before the cast, so 3 core funds give 33, not
-                    // 33.33, and the last core fund also holds the remainder (34), as getCoreFunds
-                    // splits them; with no core funds the loop body never runs, so there is no
-                    // division by zero.
-                    decimal amount = (decimal)(100 / funds.Count + (corefnd == funds[funds.Count - 1] ? 100 % funds.Count : 0));
+                    // With no core funds the loop body never runs, so there is no division by zero.
+                    decimal amount = CoreFundShare(funds, corefnd);
                     correctSelection = fund != null && fund.Split == amount && fund.Split != null;
                     if (!correctSelection)
                     {
@@ -263,14 +260,21 @@ namespace EvvaRex.SalesGear.Presentation.Work.Funds
                 {
                     Fund f = IocContainer.Resolve<Fund>();
                     f.Info = fund.InnerFund;
-                    // The integer split gives every fund the same whole share and the last fund the
-                    // remainder too, so 3 funds get 33, 33 and 34, which totals 100.
-                    f.Split = 100 / funds.Count + (fund == funds[funds.Count - 1] ? 100 % funds.Count : 0);
+                    f.Split = CoreFundShare(funds, fund);
                     Subject.Funds.Add(f);
                 }
             }
 
             return funds;
+        }
+
+        /// <summary>
+        /// The integer split gives every core fund the same whole share and the last fund the
+        /// remainder too, so 3 funds get 33, 33 and 34, which totals 100.
+        /// </summary>
+        private static int CoreFundShare(IList<CoreFundSelection> funds, CoreFundSelection fund)
+        {
+            return 100 / funds.Count + (fund == funds[funds.Count - 1] ? 100 % funds.Count : 0);
         }
 
         public void SplitEqually()
