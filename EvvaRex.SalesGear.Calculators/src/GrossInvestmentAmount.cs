@@ -256,9 +256,9 @@ namespace EvvaRex.SalesGear.Calculators
             foreach (CalcAgreementDetails calcAgreement in _listOfAgreements)
             {
                 scheduledInput = calcAgreement.InputParameters as ScheduledInvestmentInputParameters;
-                if (scheduledInput == null)
+                // Scheduled and transfer inputs are skipped; transfers have their own percentage.
+                if (scheduledInput == null && !(calcAgreement.InputParameters is TransferInvestmentInputParameters))
                 {
-                    // This includes transfer inputs, since only scheduled ones are skipped.
                     grossInvestmentAmount += calcAgreement.InputParameters.InvestmentAmount;
                 }
             }

@@ -48,6 +48,15 @@ namespace Calculators.Tests
             };
         }
 
+        private static CalcAgreementDetails Transfer(decimal amount, decimal upfrontPercentage)
+        {
+            return new CalcAgreementDetails
+            {
+                InputParameters = new TransferInvestmentInputParameters(ProductCodes.SA_LISP_INV02_STANDALONE, "", amount, 0, Start, Upfront(upfrontPercentage),
+                    new IFund[] { Fund(1, 100, 0, 0) }, new IFund[0], false, 40, 39, null)
+            };
+        }
+
         [Fact]
         public void ProjectionTakesTheUpfrontFeeThenGrowsAndChargesAssetManagementMonthly()
         {
@@ -95,14 +104,17 @@ namespace Calculators.Tests
         [Fact]
         public void UpfrontFeeChargesEachAgreementItsOwnRateOnItsOwnAmount()
         {
-            var transfer = new CalcAgreementDetails
-            {
-                InputParameters = new TransferInvestmentInputParameters(ProductCodes.SA_LISP_INV02_STANDALONE, "", 50000, 0, Start, Upfront(1),
-                    new IFund[] { Fund(1, 100, 0, 0) }, new IFund[0], false, 40, 39, null)
-            };
-            var agreements = new[] { transfer, Single(100000, 3, Fund(1, 100, 0, 0)) };
+            var agreements = new[] { Transfer(50000, 1), Single(100000, 3, Fund(1, 100, 0, 0)) };
 
             Assert.Equal(3500m, new UpfrontRemuneration(FundGroups.All, agreements, ProductCodes.SA_LISP_INV02_STANDALONE).CalculateUpfrontRemuneration(1));
+        }
+
+        [Fact]
+        public void OverallSingleInvestmentAmountLeavesTransfersOut()
+        {
+            var agreements = new[] { Transfer(50000, 1), Single(100000, 3, Fund(1, 100, 0, 0)) };
+
+            Assert.Equal(100000m, new GrossInvestmentAmount(agreements, FundGroups.All).CalculateOverallSingleInvestmentAmount());
         }
 
         [Fact]
